@@ -1,0 +1,16 @@
+using UnityEngine;
+
+namespace RENNOTIA.Client.HS
+{
+	public class HSJPSCMichaelJacksonPopupRequestManager : HSPopupRequestManager {
+		protected override bool ShowPopup () {
+			return Client.JPSCMichaelJacksonModel.ShowDialog;
+		}
+		
+		protected override void PopupClosed () {
+			Client.JPSCMichaelJacksonModel.ShowDialog = false;
+			
+			base.PopupClosed ();
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace RENNOTIA.Client.HS
+{
+	/// <summary>
+	/// Hides the shared spinner and destroys its icon.
+	/// </summary>
+	public class HSLoadingSpinnerHideEvent
+	{
+	}
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+namespace RENNOTIA.Client.HS {
+	public class HSLobbyLoadComplete : ScriptableObject { }
+}

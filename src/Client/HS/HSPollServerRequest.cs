@@ -1,0 +1,13 @@
+using UnityEngine;
+
+using Newtonsoft.Json;
+
+using RENNOTIA.Foundation.Slot;
+
+namespace RENNOTIA.Client.HS {
+	public class HSPollServerRequest : HSServerRequest<HSPollServerResponse>
+	{
+		[JsonProperty("player_id")]
+		public string PlayerId { get { return SGMonoBehaviourSingleton<HSClient>.Instance.Player.ID.ToString(); } }
+	}
+}

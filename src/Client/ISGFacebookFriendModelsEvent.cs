@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace RENNOTIA.Client
+{
+	public interface ISGFacebookFriendModelsEvent
+	{
+		IEnumerable<ISGFacebookFriendModel> Friends {get;}
+	}
+}

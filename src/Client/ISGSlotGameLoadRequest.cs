@@ -1,0 +1,9 @@
+using RENNOTIA.Foundation.Slot;
+
+namespace RENNOTIA.Client
+{
+	public interface ISGSlotGameLoadRequest : ISGAsyncRequest
+	{
+		SGSlotGameInfo SlotInfo {get;}	
+	}
+}

@@ -1,0 +1,7 @@
+namespace RENNOTIA.Client
+{
+	public interface ISGUUIDEvent
+	{
+		string UUID {get;}
+	}
+}

@@ -1,0 +1,13 @@
+namespace RENNOTIA.Foundation
+{
+    /// <summary>
+    /// Error categories for the load path: local read, local write, web and texture decoding.
+    /// </summary>
+    public enum OnDemandErrorCodes
+    {
+        LocalFileReadError,
+        LocalFileWriteError,
+        WebError,
+        LoadIntoTextureError
+    }
+}
