@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using UnityEngine.Events;
 
 namespace RENNOTIA.Client
@@ -22,5 +23,43 @@ namespace RENNOTIA.Client
 
 		void Reset();
 		void Cancel();
+
+		/// <summary>
+		/// Runs the request: broadcasts it through the current client, whose services handle it,
+		/// and waits until it is done or cancelled. A request that is already done is reset first,
+		/// so it runs again.
+		/// </summary>
+		IEnumerator Process()
+		{
+			if (IsDone)
+			{
+				Reset();
+			}
+			SGSingleton<SGGlobals>.Instance.Client.Broadcast(this);
+			while (!IsDone && !HasBeenCancelled)
+			{
+				yield return null;
+			}
+		}
+
+		/// <summary>
+		/// Process with the three listeners added for this run only.
+		/// </summary>
+		IEnumerator Send(UnityAction<float> progress, UnityAction<Exception> error, UnityAction complete)
+		{
+			OnProgress.AddListener(progress);
+			OnException.AddListener(error);
+			OnComplete.AddListener(complete);
+			try
+			{
+				yield return Process();
+			}
+			finally
+			{
+				OnProgress.RemoveListener(progress);
+				OnException.RemoveListener(error);
+				OnComplete.RemoveListener(complete);
+			}
+		}
 	}
 }

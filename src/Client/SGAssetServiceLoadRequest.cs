@@ -183,11 +183,11 @@ namespace RENNOTIA.Client
             /// Default consturctor
             /// </summary>
             /// <param name="assetName"></param>
-            /// <param name="load"></param>
-            /// <param name="instantiateCount"></param>
-            /// <param name="autoRelease"></param>
-            /// <param name="callback"></param>
-            public Item(string assetName, bool load, int instantiateCount, bool autoRelease, UnityAction<GameObject, int> callback = null)
+            /// <param name="instantiate">Sets Load</param>
+            /// <param name="count">Sets InstantiateCount</param>
+            /// <param name="unload">Sets Unload</param>
+            /// <param name="onDownloaded">Added to OnInstantiated</param>
+            public Item(string assetName, bool instantiate, int count, bool unload, UnityAction<GameObject, int> onDownloaded = null)
             {
                 // Instantiate
                 OnInstantiated = new OnIstantiatedEvent();
@@ -196,17 +196,23 @@ namespace RENNOTIA.Client
                 AssetName = assetName;
 
                 // Set autoload
-                Load = load;
+                Load = instantiate;
 
                 // Instantiate count
-                InstantiateCount = instantiateCount;
+                InstantiateCount = count;
 
                 // Autorelease
-                Unload = autoRelease;
+                Unload = unload;
 
                 // Add callbackm
-                if (callback != null) OnInstantiated.AddListener(callback);
+                if (onDownloaded != null) OnInstantiated.AddListener(onDownloaded);
             }
+
+            /// <summary>
+            /// Loads (when useFullResource) and instantiates the asset once, releasing it with the
+            /// request.
+            /// </summary>
+            public Item(string assetName, bool useFullResource) : this(assetName, useFullResource, 1, true) { }
 
             /// <summary>
             /// Name of the item to be loaded

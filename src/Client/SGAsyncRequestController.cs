@@ -263,8 +263,8 @@ namespace RENNOTIA.Client
 
                     this.OnItemProgress.Invoke(0f);
 
-                    // Requests run one after another through a coroutine on C, not this component.
-                    yield return this.C.StartCoroutine(this.currentRequest.Process());
+                    // Requests run one after another through a coroutine on Client, not this component.
+                    yield return this.Client.StartCoroutine(this.currentRequest.Process());
 
                     this.currentRequest.OnStarted.RemoveListener(sBegin);
                     this.currentRequest.OnProgress.RemoveListener(sProgress);

@@ -203,7 +203,7 @@ namespace RENNOTIA.Client
 				{
 					// A finished request is skipped, but its weight is still counted so overall
 					// progress keeps its place.
-					if(request.IsComplete)
+					if(request.IsDone)
 					{
 						currentWeight = currentWeight + currentRequestWeight;
 						Progress = totalWeight <= 0 ? 1 : currentWeight/(float)totalWeight;

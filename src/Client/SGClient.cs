@@ -432,7 +432,7 @@ namespace RENNOTIA.Client
 		
 		public void RemoveAll<T>()
 		{
-			Broadcaster.RemoveAll();
+			Broadcaster.RemoveAll<T>();
 		}
 		
 		public void RemoveAll()

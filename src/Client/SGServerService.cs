@@ -488,7 +488,7 @@ namespace RENNOTIA.Client
 			base.Initialize(provider);
 			if (this.Serializer != null && this.Serializer.SerializationSettings != null)
 			{
-				using (List<JsonConverter>.Enumerator enumerator = this.Serializer.SerializationSettings.Converters.GetEnumerator())
+				using (IEnumerator<JsonConverter> enumerator = this.Serializer.SerializationSettings.Converters.GetEnumerator())
 				{
 					while (enumerator.MoveNext())
 					{

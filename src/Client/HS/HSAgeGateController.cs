@@ -79,6 +79,7 @@ namespace RENNOTIA.Client.HS
 
         if (age >= 18)
         {
+          PlayerPrefs.SetInt("age_gate", 1);
           SGMonoBehaviourSingleton<HSClient>.Instance.Broadcast(new HSAgeGatePassedEvent());
           // Stored as month/day/year with no zero padding.
           PlayerPrefs.SetString("player_age", result.Month + "/" + result.Day + "/" + result.Year);

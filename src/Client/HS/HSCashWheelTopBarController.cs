@@ -170,7 +170,7 @@ namespace RENNOTIA.Client.HS
 
         protected void HandleLoadSlotGame(HSLoadSlotGameEvent evnt)
         {
-            DestroyGameObject();
+            DestoryGameObject();
         }
 
         

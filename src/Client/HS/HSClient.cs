@@ -565,7 +565,7 @@ namespace RENNOTIA.Client.HS
 			return FormatNumberString(credits, true);
 		}
 
-		public string FormatNumberString(long amt, bool isCredits)
+		public string FormatNumberString(long amt, bool isCredits = false)
 		{
 			long amount = isCredits ? amt/100: amt;
 			string strAmount = amount.ToString();

@@ -13,7 +13,7 @@ namespace RENNOTIA.Client.HS
         /// This payload is broadcast to whatever shows the error popup. The listener calls OnClose
         /// with how the player dismissed it.
         /// </summary>
-        public HSShowErrorPopupEvent(string errorMessageHeader, string errorMessage, int errorCode, Exception exception)
+        public HSShowErrorPopupEvent(string errorMessageHeader, string errorMessage, int errorCode = 0, Exception exception = null)
         {
             ErrorMessage = errorMessage;
             ErrorMessageHeader = errorMessageHeader;

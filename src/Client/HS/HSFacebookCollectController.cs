@@ -606,7 +606,7 @@ namespace RENNOTIA.Client.HS
 			{ // RequestIDs, TrackingTag
 				HSSendRequestRequest request = Instantiate(SendRequestRequestItem.Request) as HSSendRequestRequest;
 				request.RequestType = (requestType == NotificationType.Help || requestType == NotificationType.RequestedHelp ?
-					HSSendRequestRequest.SendRequestType.Gift : HSSendRequestRequest.SendRequestType.Invite);
+					HSSendRequestRequest.SendRequestType.gift : HSSendRequestRequest.SendRequestType.invite);
 				request.RequestIDList = requestIDs;
 
 				SendRequestRequestItem.Request = request;

@@ -368,9 +368,9 @@ namespace RENNOTIA.Client.HS
                 // The id and url are set even if parsing the name failed, so the tile can still be
                 // invited.
                 controller.FriendID = subfriendData.id;
-                controller.PictureURL = subfriendData.picture;
+                controller.PictureURL = subfriendData.friendPicture.friendPictureData.pictureUrl;
 
-                Client.CrittercismService.LeaveBreadcrumb("Loading image for " + subfriendData.name + " with url " + subfriendData.picture);
+                Client.CrittercismService.LeaveBreadcrumb("Loading image for " + subfriendData.name + " with url " + subfriendData.friendPicture.friendPictureData.pictureUrl);
 
                 UnityAction<Texture2D> complete
                 = (Texture2D texture) =>

@@ -516,6 +516,30 @@ namespace RENNOTIA.Client.HS
 			}
 			return string.Empty;
 		}
+		
+		/// <summary>
+		/// The first count invitable friends not yet invited; empty before the friends are loaded.
+		/// </summary>
+		public List<FacebookInvitableFriendData> GetUsersToBeInvited( int count )
+		{
+			List<FacebookInvitableFriendData> users = new List<FacebookInvitableFriendData>( );
+			if( invitableFriendsModel == null || invitableFriendsModel.friendData == null )
+			{
+				return users;
+			}
+			foreach( FacebookInvitableFriendData data in invitableFriendsModel.friendData )
+			{
+				if( users.Count >= count )
+				{
+					break;
+				}
+				if( alreadyInvitedIdsModel.Contains( data.id ) == false )
+				{
+					users.Add( data );
+				}
+			}
+			return users;
+		}
 		#endregion
 		
 		#region Gifting Facebook Friends Functionality

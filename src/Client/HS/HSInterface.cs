@@ -116,7 +116,7 @@ namespace RENNOTIA.Client.HS
 		/// <summary>
 		/// isCredits selects between formatting the amount as credits or not.
 		/// </summary>
-		string FormatNumberString(long amt, bool isCredits);
+		string FormatNumberString(long amt, bool isCredits = false);
 
 		/*** SERVICES ***/
 		IHSFacebookService FacebookService {get;}

@@ -133,11 +133,11 @@ namespace RENNOTIA.Client.HS
     /// <param name="a_Id">Id.</param>
     public EHSJackpotType GetJackpotType(int a_GameId, int a_Id)
     {
-      // Id 1 is the base jackpot, labelled TRIPLE when the game also has a "_2" entry; other ids
-      // cast directly to the enum.
+      // Id 1 is the base jackpot, labelled Mini (the triple's first tier) when the game also has
+      // a "_2" entry; other ids cast directly to the enum.
       if (a_Id == 1)
       {
-        return IsTripleJackpot(a_GameId) ? EHSJackpotType.TRIPLE : EHSJackpotType.NORMAL;
+        return IsTripleJackpot(a_GameId) ? EHSJackpotType.Mini : EHSJackpotType.Normal;
       }
       else
       {

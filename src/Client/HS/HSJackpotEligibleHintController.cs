@@ -51,7 +51,7 @@ namespace RENNOTIA.Client.HS
 			m_EligibleState = a_EligibleState;
 
 			// set the minimum bet
-			if(m_EligibleState	== EHSJackpotEligibleState.In)
+			if(m_EligibleState	== EHSJackpotEligibleState.Eligible)
 			{
 				// Only the In state shows the minimum bet.
 				m_EligibleHint[(int)m_EligibleState].MinimumBet.text = string.Format("{0:#,###0}", a_MinimumBet);

@@ -32,6 +32,7 @@ namespace RENNOTIA.Client.HS
 		protected virtual void Start()
 		{
 			Add<HSReloadGameEvent>(HandleReloadGameEvent, uint.MaxValue);
+			Add<HSAgeGatePassedEvent>(HandleAgeGatePassedEvent, uint.MaxValue);
 
 			Client.HSPlayer.PlayerHitLoginScreen = true;
 			
@@ -65,7 +66,7 @@ namespace RENNOTIA.Client.HS
             if (client != null)
             {
                 // A stored age_gate of 0 means the gate has not been passed yet. Return skips the
-                // login prompt; the age gate flow must lead to login afterwards.
+                // login prompt; HandleAgeGatePassedEvent leads to login afterwards.
                 if ( PlayerPrefs.GetInt("age_gate", 0) == 0 && previousPlayer )
                 {
                     HSOnboardLoader.Instance.State = HSOnboardLoader.States.AgeGate;
@@ -83,6 +84,7 @@ namespace RENNOTIA.Client.HS
 		protected virtual void OnDestroy()
 		{
 			Remove<HSReloadGameEvent>(HandleReloadGameEvent);
+			Remove<HSAgeGatePassedEvent>(HandleAgeGatePassedEvent);
 			
 			HSOnboardLoader.Instance.OnGuestLogin.RemoveListener(HandleGuestLogin);
 			
@@ -279,6 +281,11 @@ namespace RENNOTIA.Client.HS
 		protected void HandleReloadGameEvent(HSReloadGameEvent evt)
 		{
 			DoDestroy();
+		}
+
+		protected void HandleAgeGatePassedEvent(HSAgeGatePassedEvent evt)
+		{
+			PromptUserForLogin();
 		}
 	}
 }

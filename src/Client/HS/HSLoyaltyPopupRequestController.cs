@@ -6,7 +6,7 @@ namespace RENNOTIA.Client.HS
 	/// The numeric values come from declaration order, so a member inserted mid-list changes every
 	/// later value.
 	/// </summary>
-	public enum LoyaltyDialogTypes
+	public enum LoyaltyRequestDialogTypes
 	{
 		BROADCAST,
 		TRANSITIONAL,
@@ -42,12 +42,13 @@ namespace RENNOTIA.Client.HS
 	public class HSLoyaltyPopupRequestController : HSPopupRequestController
 	{
 		[SerializeField]
-		private LoyaltyDialogTypes dialogType;
+		private LoyaltyRequestDialogTypes dialogType;
 
 		protected override void OnPopupClose(GameObject popup)
 		{
-			// Records which loyalty dialog was closed last, before base close handling runs.
-			this.Client.HSPlayer.lastDialogueTypeClosed = dialogType;
+			// Records which loyalty dialog was closed last (its int, as a LoyaltyDialogTypes), before
+			// base close handling runs.
+			this.Client.HSPlayer.lastDialogueTypeClosed = (LoyaltyDialogTypes)dialogType;
 			base.OnPopupClose(popup);
 		}
 	}

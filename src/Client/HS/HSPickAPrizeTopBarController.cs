@@ -268,7 +268,7 @@ namespace RENNOTIA.Client.HS
 
         protected void HandleLoadSlotGame(HSLoadSlotGameEvent evnt)
         {
-            DestroyGameObject();
+            DestoryGameObject();
         }
 	}
 }

@@ -20,7 +20,7 @@ namespace RENNOTIA.Client.HS
 		
 		//kill this when the game restarts if the popup didn't close / show yet
 		protected virtual void HandleGameReloaded(HSReloadGameEvent evnt) {
-			DestroyGameObject();
+			DestoryGameObject();
 		}
 		
 		protected virtual void HandlePlayerenteredLobby(HSPlayerEnteredLobbyEvent evnt) {
@@ -44,12 +44,12 @@ namespace RENNOTIA.Client.HS
 		
 		protected virtual void PopupClosed () {
 
-			DestroyGameObject ();
+			DestoryGameObject ();
 		}
 		
 		protected virtual void PopupNotShown () {
 
-			DestroyGameObject ();
+			DestoryGameObject ();
 		}
 	}
 }

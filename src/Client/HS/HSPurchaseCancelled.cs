@@ -4,6 +4,7 @@ namespace RENNOTIA.Client.HS {
     /// <summary>
     /// Parameterless UnityEvent raised when a purchase is cancelled.
     /// </summary>
-    public class HSPurchaseCancelled : UnityEvent, IHSPurchaseCancelled {
+    public class HSPurchaseCancelled : HSPurchaseEvent {
+        public HSPurchaseCancelled() : base(HSPurchaseEventType.Cancelled) { }
     }
 }

@@ -4,6 +4,7 @@ namespace RENNOTIA.Client.HS {
     /// <summary>
     /// Parameterless UnityEvent raised when a purchase completes.
     /// </summary>
-    public class HSPurchaseCompleted : UnityEvent, IHSPurchaseCompleted {
+    public class HSPurchaseCompleted : HSPurchaseEvent {
+        public HSPurchaseCompleted() : base(HSPurchaseEventType.Completed) { }
     }
 }

@@ -4,6 +4,7 @@ namespace RENNOTIA.Client.HS {
     /// <summary>
     /// Parameterless UnityEvent raised when a purchase fails.
     /// </summary>
-    public class HSPurchaseFailed : UnityEvent, IHSPurchaseFailed {
+    public class HSPurchaseFailed : HSPurchaseEvent {
+        public HSPurchaseFailed() : base(HSPurchaseEventType.Failed) { }
     }
 }

@@ -34,11 +34,17 @@ namespace RENNOTIA.Client.HS {
 			Interface.OnInsufficentFunds.AddListener(HandleInsufficentFundsEvent);
             Interface.OnIsDoingFreeSpinsUpdated.AddListener(HandleFreeSpinUpdateEvent);
             Interface.OnIsAutoSpinningUpdated.AddListener(HandleAutoSpinUpdateEvent);
+            Interface.OnFreeSpinsRemainingUpdated.AddListener(HandleFreeSpinRemainingUpdateEvent);
+            Interface.OnAutoSpinsRemainingUpdated.AddListener(HandleAutoSpinRemainingUpdateEvent);
             Interface.OnBonusStarted.AddListener(HandleBonusStartedEvent);
             Interface.OnBonusEnded.AddListener(HandleBonusEndedEvent);
             Add<HSSpinSubmitInitiated>(HandleSpinSubmitInitiatedEvent);
 			Add<HSSpinSubmitComplete>(HandleSpinSubmitCompleteEvent);
 			Add<HSSpinSubmitFailed>(HandleSpinSubmitFailedEvent);
+			Add<HSGameDownloadStartedEvent>(HandleOnDownloadStarted);
+			Add<HSGameDownloadCompleteEvent>(HandleOnDownloadComplete);
+			Add<HSGameDownloadCanceledEvent>(HandleOnDownloadCancelled);
+			Add<HSGameDownloadFailedEvent>(HandleOnDownloadFailed);
 		}
 		
 		#region [HSGameDownload Events]

@@ -87,7 +87,7 @@ namespace RENNOTIA.Client.HS
 		    // The layered music needs at least three sounds: drums, bass and piano in that order.
 		    if (loadingMusic && loadingMusic.Sounds.Length >= 3)
 		    {
-                if (loadingMusic.Type == HSSoundInstanceType.Music)
+                if (loadingMusic.Type == HSSoundInstanceController.SoundType.Music)
                 {
                     // Music-type sounds follow the music setting, other types the sound effects
                     // setting; when off, all layers are muted but timing still runs.

@@ -147,7 +147,7 @@ namespace RENNOTIA.Client.HS
 									int rank = l_PlayerData.Score == 0 ? 0 : l_PlayerData.Position;
 									long score = l_PlayerData.Score;
 									var itemType =  l_PlayerData.PlayerId == HSClient.Instance.Player.ID && m_LastTournamentData.PlayerList[arrayIdex].Score > 0 ?
-													ETournamentsPlayerItemType.CurrentPlayer :
+													ETournamentsPlayerItemType.Player :
 													ETournamentsPlayerItemType.Opponent;
 									// Positions 1 to 3 cast straight to trophy values, so the enum
 									// order must match those positions.
@@ -186,11 +186,11 @@ namespace RENNOTIA.Client.HS
 								int rank = l_PlayerData.Score == 0 ? 0 : invalidDataCount + 1;
 								long score = l_PlayerData.Score;
 								var itemType =  l_PlayerData.PlayerId == HSClient.Instance.Player.ID && l_PlayerData.Score > 0 ?
-												ETournamentsPlayerItemType.CurrentPlayer :
+												ETournamentsPlayerItemType.Player :
 												ETournamentsPlayerItemType.Opponent;
 								// Leaders get a trophy offset by their index, which relies on the
-								// enum holding enough values after First for every item.
-								var trophy =    ETournamentsTrophy.First + invalidDataCount;
+								// enum holding enough values after Gold for every item.
+								var trophy =    ETournamentsTrophy.Gold + invalidDataCount;
 
 								l_CrrItem.UpdateItemData(rank, score, itemType, trophy);
 
@@ -214,7 +214,7 @@ namespace RENNOTIA.Client.HS
 							                                                0),
 							                                                ETournamentsPlayerItemType.Trophy, 
 							                                                invalidDataCount < 4 ?
-							                                                ETournamentsTrophy.First + invalidDataCount :
+							                                                ETournamentsTrophy.Gold + invalidDataCount :
 							                                                ETournamentsTrophy.None);
 						}
 						break;

@@ -538,12 +538,25 @@ namespace RENNOTIA.Client.HS
 			RefreshStoreData();
 		}
 
+		/// <summary>
+		/// SGServerService puts "StatusException: ... - server response:\n" before the server's
+		/// body, so the final texts are looked for inside the message; the one found is returned.
+		/// </summary>
+		private static string FinalVerificationError(SGServerErrorException ex)
+		{
+			foreach (string text in new string[] { "could not verify purchase", "duplicate receipt", "missing or invalid store item", "bad token" })
+			{
+				if (ex.Error.ErrorMessage != null && ex.Error.ErrorMessage.Contains(text)) { return text; }
+			}
+			return ex.Error.ErrorMessage;
+		}
+
 		public void OnVerificationError(SGServerErrorException ex)
 		{
 			// These server messages are final answers, so retrying would not help and the saved
 			// receipt is dropped. Any other error leaves the receipt saved so it is checked again
 			// from the lobby.
-			switch(ex.Error.ErrorMessage)
+			switch(FinalVerificationError(ex))
 			{
 				case "could not verify purchase":
 				case "duplicate receipt":
@@ -653,7 +666,7 @@ namespace RENNOTIA.Client.HS
 		/// </summary>
 		public void OnPendingPurchaseItemVerificationError(SGServerErrorException ex)
 		{
-			switch(ex.Error.ErrorMessage)
+			switch(FinalVerificationError(ex))
 			{
 				case "could not verify purchase":
 				case "duplicate receipt":

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Logger = SGLogger;
 using UnityEngine;
 
 namespace RENNOTIA.Client.HS

@@ -57,6 +57,7 @@ namespace RENNOTIA.Client.HS
 		List<string> GetAlreadyInvitedIds ();
 		string GetPlayingFriendName (string facebookID);
 		string GetInvitableFriendName (string facebookID);
+		List<FacebookInvitableFriendData> GetUsersToBeInvited (int count);
 		void AddAlreadyInvitedId (string id);
 
 		/// <summary>
