@@ -111,7 +111,7 @@ namespace RENNOTIA.Foundation
 			} else if (IsDoingFreeSpins) {
 				State = ISGSlotGameInterfaceState.FreeSpin;
 			} else if (IsViewingPaycharts) {
-				State = EnableDuringPaychartViewing ? ISGSlotGameInterfaceState.PaychartViewing : ISGSlotGameInterfaceState.Normal;
+				State = EnableDuringPaychartViewing ? ISGSlotGameInterfaceState.Paychart : ISGSlotGameInterfaceState.Normal;
 			} else if (IsAutoSpinning) {
 				State = ISGSlotGameInterfaceState.AutoSpin;
 			} else {
@@ -561,9 +561,9 @@ namespace RENNOTIA.Foundation
 			protected set {
 				if (value != IsDoingSkillStop) {
 					base.IsDoingSkillStop = value;
-					// Turning skill stop on sets PushStop. Turning it off leaves SpinState as it
+					// Turning skill stop on sets Stopping. Turning it off leaves SpinState as it
 					// is, so a later IsSpinning or submit change has to move it back.
-					SpinState = value ? ISGSlotGameInterfaceSpinState.PushStop : SpinState;
+					SpinState = value ? ISGSlotGameInterfaceSpinState.Stopping : SpinState;
 					OnIsDoingSkillStopUpdated.Invoke(value);
 				}
 			}

@@ -31,7 +31,8 @@ namespace UnityEngine
 		internal void Stop()
 		{
 			m_Done = true;
-			m_Stack.Clear();
+			// Disposing runs the routines' finally blocks, so listeners they added are removed.
+			while (m_Stack.Count > 0) (m_Stack.Pop() as System.IDisposable)?.Dispose();
 			m_Wait = null;
 		}
 	}
