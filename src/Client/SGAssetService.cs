@@ -12,7 +12,7 @@ namespace RENNOTIA.Client
     /// instances, progress and other neccessary data.
     /// </summary>
     [JsonObject(MemberSerialization = MemberSerialization.OptIn)]
-    public class SGAssetService : SGMonoBehaviourService
+    public class SGAssetService : SGMonoBehaviourService, ISGAssetService
     {
         /// <summary>
         /// Local number of parallel loads of the request queue

@@ -140,7 +140,7 @@ namespace UnityEngine
 	/// children. The clone's components get the source's serialized fields (public or [SerializeField],
 	/// not [NonSerialized]; values, strings, enums, engine objects, arrays, List&lt;T&gt;, [Serializable]
 	/// classes copied deeply); references to objects inside the copied hierarchy point to their copies;
-	/// UnityEvent fields get a fresh event of the same type; other (runtime) fields keep the values the
+	/// UnityEvent fields get a fresh event of the same type with the persistent listeners only; other (runtime) fields keep the values the
 	/// constructor gave. Fields of engine types (UnityEngine.*) are all copied. Awake/OnEnable run when
 	/// the clone is active.
 	/// </summary>
@@ -272,7 +272,7 @@ namespace UnityEngine
 				if (map.TryGetValue(o, out mapped)) result = mapped;
 				return true;
 			}
-			if (v is UnityEventBase) { result = CreateInstance(v.GetType()); return true; }
+			if (v is UnityEventBase) { result = CreateInstance(v.GetType()); CopyFields(v, result, map, depth + 1); return true; }
 			if (v is Delegate) return false;
 			Type t = v.GetType();
 			if (t.IsPrimitive || t.IsEnum || v is string || t.IsValueType) return true;

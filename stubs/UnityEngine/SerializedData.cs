@@ -20,11 +20,13 @@
 //     "#"            the prefab root        "#Child/Grandchild"  the object at that path under the root
 //                    (a component type takes that component of the object)
 //     "@path"        Resources.Load(path, field type)
+//   A UnityEvent field takes the listeners the editor would bind ("m_PersistentCalls", see Events.cs).
 // After filling, a serialized field of the project's classes that is still null gets what Unity's
 // deserializer or missing art would give: "" for a string, an empty array / List, a new [Serializable]
 // class or UnityEvent; and for an engine type a blank placeholder: a GameObject -> a new child
 // GameObject named after the field; a Transform or component -> that component on such a child; another
-// engine object (Sprite, Texture2D, Font, Material, AudioClip, TextAsset...) -> a new blank one.
+// engine object (Sprite, Texture2D, Font, Material, AudioClip...) -> a new blank one (a TextAsset is
+// data, not art: it stays null).
 // Project component types and ScriptableObjects are not invented. Types are looked up by full name
 // ("Namespace.Outer+Nested") over the loaded assemblies.
 using System;
@@ -249,7 +251,7 @@ namespace UnityEngine
 		{
 			if (!Cloner.IsEngineType(type) || type.IsAbstract || typeof(ScriptableObject).IsAssignableFrom(type)
 				|| type == typeof(Object) || type == typeof(Component) || type == typeof(Behaviour) || type == typeof(MonoBehaviour)
-				|| type == typeof(AssetBundle))
+				|| type == typeof(AssetBundle) || type == typeof(TextAsset))
 				return null;
 			if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
 			{
@@ -282,7 +284,7 @@ namespace UnityEngine
 		/// types (Vector3, Color, Rect...) and library types by Newtonsoft's default.</summary>
 		sealed class UnityContractResolver : DefaultContractResolver
 		{
-			static bool UnityRule(Type t) { return !Cloner.IsEngineType(t) && !IsCoreLib(t) && t.Assembly != typeof(JToken).Assembly; }
+			static bool UnityRule(Type t) { return typeof(UnityEventBase).IsAssignableFrom(t) || (!Cloner.IsEngineType(t) && !IsCoreLib(t) && t.Assembly != typeof(JToken).Assembly); }
 
 			protected override List<MemberInfo> GetSerializableMembers(Type objectType)
 			{

@@ -91,13 +91,13 @@ namespace Game.Tests.Core
 			return SGClient.Initialize(new TextAsset(Configuration()));
 		}
 
-		/// <summary>Ticks 10 ms frames, giving the network a moment each, until done or 800 frames.</summary>
+		/// <summary>Ticks frames (10 ms of game time by default), giving the network 5 ms each, until done or 800 frames.</summary>
 		protected static void TickUntil(Func<bool> done, float dt = 0.01f)
 		{
 			for (int i = 0; i < 800 && !done(); i++)
 			{
 				PlayerLoop.Tick(dt);
-				Thread.Sleep(2);
+				Thread.Sleep(5);
 			}
 		}
 

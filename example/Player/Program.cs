@@ -1,0 +1,286 @@
+// The host example: does what the engine does when it loads the start scene, and nothing more. It sets
+// the data paths and Resources.RootPath, creates the start object from its description
+// (src/Resources/Start.prefab.json) and runs the player loop at 60 frames a second of simulated time,
+// paced in real time (the client talks to a real server). Typed commands on standard input stand in
+// for what a scene and a finger do:
+//   prefab <ResourcesPath>                          instantiate a prefab description from src/Resources
+//   add <GameObjectPath> <ComponentType>            create a component (and the GameObjects on the path)
+//   call <GameObjectPath> <ComponentType> <Method> [args...]
+//                                                   call a public method of a live component as a tap
+//                                                   would (or fire its UnityEvent field, e.g. onClick)
+//   tick <N>   print   records   quit              (lines starting with # are skipped)
+// Time stands still between commands. With --frames N, or when standard input holds no command, it
+// runs N frames (default 600) and prints.
+// Usage: Player [--resources DIR] [--data DIR] [--start PATH] [--frames N] [--no-sleep]
+using System;
+using System.Collections;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using RENNOTIA.Client;
+using RENNOTIA.Client.HS;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+using Object = UnityEngine.Object;
+
+namespace Player
+{
+	public static class Program
+	{
+		const float FrameTime = 1f / 60f;
+		static bool s_Sleep = true;
+
+		public static int Main(string[] args)
+		{
+			string resources = null, data = null, start = "Start";
+			int frames = -1;
+			for (int i = 0; i < args.Length; i++)
+			{
+				string next = i + 1 < args.Length ? args[i + 1] : null;
+				switch (args[i])
+				{
+					case "--resources": resources = next; i++; break;
+					case "--data": data = next; i++; break;
+					case "--start": start = next; i++; break;
+					case "--frames": frames = int.Parse(next, CultureInfo.InvariantCulture); i++; break;
+					case "--no-sleep": s_Sleep = false; break;
+					default: Console.Error.WriteLine("usage: Player [--resources DIR] [--data DIR] [--start PATH] [--frames N] [--no-sleep]"); return 2;
+				}
+			}
+			resources = resources ?? FindResources();
+			if (resources is null) { Console.Error.WriteLine("Player: src/Resources not found; pass --resources DIR"); return 2; }
+			data = Path.GetFullPath(data ?? Path.Combine(Path.GetTempPath(), "Player"));
+			Directory.CreateDirectory(data);
+			Application.persistentDataPath = data;
+			Application.dataPath = Path.Combine(data, "Data");
+			Resources.RootPath = resources;
+			Console.WriteLine("Player: resources " + resources + ", data " + data);
+
+			if (Instantiate(start) is null) return 1;
+			if (frames >= 0) { Tick(frames); Print(); return 0; }
+
+			BlockingCollection<string> lines = new BlockingCollection<string>();
+			Thread reader = new Thread(() =>
+			{
+				try { for (string l = Console.In.ReadLine(); l is not null; l = Console.In.ReadLine()) lines.Add(l); }
+				catch (IOException) { }
+				finally { lines.CompleteAdding(); }
+			});
+			reader.IsBackground = true;
+			reader.Start();
+			bool any = false;
+			foreach (string line in lines.GetConsumingEnumerable())
+			{
+				string[] words = Split(line);
+				if (words.Length == 0 || words[0].StartsWith("#", StringComparison.Ordinal)) continue;
+				any = true;
+				if (words[0] == "quit") break;
+				try { Run(words); }
+				catch (Exception e) { Console.Error.WriteLine("Player: " + line + ": " + (e is TargetInvocationException && e.InnerException is not null ? e.InnerException : e)); }
+				if (Application.quitRequested) break;
+			}
+			if (!any) { Tick(600); Print(); }
+			PlayerLoop.Quit();
+			return 0;
+		}
+
+		/// <summary>src/Resources above the working folder or the program's folder.</summary>
+		static string FindResources()
+		{
+			foreach (string from in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
+				for (DirectoryInfo d = new DirectoryInfo(from); d is not null; d = d.Parent)
+				{
+					string r = Path.Combine(d.FullName, "src", "Resources");
+					if (Directory.Exists(r)) return r;
+				}
+			return null;
+		}
+
+		static void Run(string[] w)
+		{
+			switch (w[0])
+			{
+				case "prefab": Need(w, 2); Instantiate(w[1]); break;
+				case "add": Need(w, 3); Add(w[1], w[2]); break;
+				case "call": Need(w, 4); Call(w[1], w[2], w[3], w.Skip(4).ToArray()); break;
+				case "tick": Need(w, 2); Tick(int.Parse(w[1], CultureInfo.InvariantCulture)); break;
+				case "print": Print(); break;
+				case "records": Records(); break;
+				default: throw new ArgumentException("unknown command (prefab, add, call, tick, print, records, quit)");
+			}
+		}
+
+		static void Need(string[] w, int count)
+		{
+			if (w.Length < count) throw new ArgumentException("missing arguments");
+		}
+
+		/// <summary>Words split at spaces; "double quotes" keep spaces.</summary>
+		static string[] Split(string line)
+		{
+			List<string> words = new List<string>();
+			StringBuilder b = null;
+			bool quoted = false;
+			foreach (char c in line)
+			{
+				if (c == '"') { quoted = !quoted; b = b ?? new StringBuilder(); continue; }
+				if (char.IsWhiteSpace(c) && !quoted) { if (b is not null) { words.Add(b.ToString()); b = null; } continue; }
+				(b = b ?? new StringBuilder()).Append(c);
+			}
+			if (b is not null) words.Add(b.ToString());
+			return words.ToArray();
+		}
+
+		static void Tick(int frames)
+		{
+			Stopwatch clock = Stopwatch.StartNew();
+			for (int i = 0; i < frames && !Application.quitRequested; i++)
+			{
+				PlayerLoop.Tick(FrameTime);
+				int wait = (int)((i + 1) * FrameTime * 1000f - clock.ElapsedMilliseconds);
+				if (s_Sleep && wait > 0) Thread.Sleep(wait);
+			}
+		}
+
+		// ---- objects ----
+
+		static GameObject Instantiate(string path)
+		{
+			GameObject prefab = Resources.Load<GameObject>(path);
+			if (prefab is null) { Console.Error.WriteLine("Player: no prefab '" + path + "' under " + Resources.RootPath); return null; }
+			GameObject go = Object.Instantiate(prefab);
+			go.name = prefab.name;
+			return go;
+		}
+
+		/// <summary>The live root GameObjects (of active objects), oldest first.</summary>
+		static List<GameObject> Roots()
+		{
+			return Object.FindObjectsOfType<Transform>().Select(t => t.root.gameObject).Distinct()
+				.OrderBy(g => g.GetInstanceID()).ToList();
+		}
+
+		static GameObject Find(string path, bool create)
+		{
+			string[] parts = path.Split('/');
+			GameObject go = Roots().FirstOrDefault(r => r.name == parts[0]);
+			if (go is null && create) go = new GameObject(parts[0]);
+			for (int i = 1; i < parts.Length && go is not null; i++)
+			{
+				Transform child = go.transform.Find(parts[i]);
+				if (child is null && create) { child = new GameObject(parts[i]).transform; child.SetParent(go.transform, false); }
+				go = child is null ? null : child.gameObject;
+			}
+			if (go is null) throw new ArgumentException("no live object '" + path + "'");
+			return go;
+		}
+
+		static Type FindType(string name)
+		{
+			Type found = null;
+			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+			{
+				Type[] types;
+				try { types = a.GetTypes(); }
+				catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t is not null).ToArray(); }
+				foreach (Type t in types)
+					if (typeof(Component).IsAssignableFrom(t) && (t.FullName == name || t.Name == name))
+					{
+						if (t.FullName == name) return t;
+						found = found ?? t;
+					}
+			}
+			if (found is null) throw new ArgumentException("no component type '" + name + "'");
+			return found;
+		}
+
+		static void Add(string path, string type)
+		{
+			Component c = Find(path, true).AddComponent(FindType(type));
+			Console.WriteLine("added " + c.GetType().Name + " to " + path);
+		}
+
+		static void Call(string path, string type, string method, string[] args)
+		{
+			Component c = Find(path, false).GetComponent(FindType(type));
+			if (c == null) throw new ArgumentException("no " + type + " on '" + path + "'");
+			foreach (MethodInfo m in c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public))
+			{
+				ParameterInfo[] ps = m.GetParameters();
+				if (m.Name != method || m.IsGenericMethodDefinition || args.Length > ps.Length || ps.Skip(args.Length).Any(p => !p.IsOptional)) continue;
+				object[] values = ps.Select((p, i) => i < args.Length ? Convert(args[i], p.ParameterType) : p.DefaultValue).ToArray();
+				object result = m.Invoke(c, values);
+				Console.WriteLine("called " + c.GetType().Name + "." + method + (m.ReturnType == typeof(void) ? "" : " -> " + result));
+				return;
+			}
+			MemberInfo member = c.GetType().GetMember(method, BindingFlags.Instance | BindingFlags.Public).FirstOrDefault();
+			object evt = member is PropertyInfo ? ((PropertyInfo)member).GetValue(c) : member is FieldInfo ? ((FieldInfo)member).GetValue(c) : null;
+			MethodInfo invoke = evt is UnityEventBase ? evt.GetType().GetMethod("Invoke") : null;
+			if (invoke is null || invoke.GetParameters().Length != args.Length)
+				throw new ArgumentException("no public method " + method + " with " + args.Length + " argument(s) on " + c.GetType().Name);
+			invoke.Invoke(evt, invoke.GetParameters().Select((p, i) => Convert(args[i], p.ParameterType)).ToArray());
+			Console.WriteLine("fired " + c.GetType().Name + "." + method);
+		}
+
+		static object Convert(string s, Type type)
+		{
+			Type t = Nullable.GetUnderlyingType(type) ?? type;
+			if (s == "null" && !type.IsValueType) return null;
+			if (t == typeof(string) || t == typeof(object)) return s;
+			if (t.IsEnum) return Enum.Parse(t, s, true);
+			if (t == typeof(bool)) return bool.Parse(s);
+			return System.Convert.ChangeType(s, t, CultureInfo.InvariantCulture);
+		}
+
+		// ---- output ----
+
+		static void Print()
+		{
+			Console.WriteLine("--- frame " + Time.frameCount + ", time " + Time.time.ToString("0.00", CultureInfo.InvariantCulture) + " s");
+			foreach (GameObject root in Roots()) Print(root, 0);
+		}
+
+		static void Print(GameObject go, int depth)
+		{
+			StringBuilder b = new StringBuilder(new string(' ', depth * 2)).Append(go.name);
+			if (!go.activeSelf) b.Append(" (inactive)");
+			List<string> comps = new List<string>();
+			foreach (Component c in go.GetComponents<Component>())
+			{
+				if (c is Transform) continue;
+				string s = c.GetType().Name;
+				Behaviour be = c as Behaviour;
+				if (be is not null && !be.enabled) s += " (disabled)";
+				Text text = c as Text;
+				if (text is not null) s += " \"" + text.text.Replace("\n", "\\n") + "\"";
+				comps.Add(s);
+			}
+			if (comps.Count > 0) b.Append(" [").Append(string.Join(", ", comps)).Append(']');
+			Console.WriteLine(b.ToString());
+			foreach (Transform child in go.transform) Print(child.gameObject, depth + 1);
+		}
+
+		static void Records()
+		{
+			ISGClient client = SGGlobals.Instance.Client;
+			if (client is null) { Console.WriteLine("records: no client"); return; }
+			HSClient hs = client as HSClient;
+			HSPlayerModel player = hs is not null ? hs.HSPlayer : null;
+			Console.WriteLine("records: device uuid " + (client.Device is null ? "-" : client.Device.UUID));
+			if (client.Player is null) { Console.WriteLine("  no player"); return; }
+			Console.WriteLine("  player uuid " + client.Player.UUID + ", credits " + client.Player.Credits
+				+ (player is null ? "" : ", logged in " + player.PlayerIsLoggedIn
+				+ ", level " + (player.Level is null || player.Level.SlotLevel is null ? "-" : player.Level.SlotLevel.Value.ToString())));
+			if (hs is not null && hs.gameListClient is not null)
+				Console.WriteLine("  games " + hs.gameListClient.Count + ": "
+					+ string.Join(", ", hs.gameListClient.Values.Select(g => g.Id + " " + g.Name)));
+		}
+	}
+}

@@ -1,0 +1,26 @@
+namespace RENNOTIA.Foundation.Slot.Hydra
+{
+	/// <summary>
+	/// The Phoenix reel game base, version 2. Games reach the bonus-task types through it:
+	/// WMPhoenixReelSlotGamev2.BonusInformation is the inherited HydraReelSlotGame.BonusInformation,
+	/// and WMPhoenixReelSlotGamev2.BonusRoundTasks names the values of the BonusRoundTasks enum.
+	/// </summary>
+	public abstract class WMPhoenixReelSlotGamev2 : HydraReelSlotGame
+	{
+		/// <summary>
+		/// The BonusRoundTasks values, so that WMPhoenixReelSlotGamev2.BonusRoundTasks.BONUS is the
+		/// enum's BONUS.
+		/// </summary>
+		public static class BonusRoundTasks
+		{
+			public const RENNOTIA.Foundation.Slot.BonusRoundTasks NONE = RENNOTIA.Foundation.Slot.BonusRoundTasks.NONE;
+			public const RENNOTIA.Foundation.Slot.BonusRoundTasks PAYOUT = RENNOTIA.Foundation.Slot.BonusRoundTasks.PAYOUT;
+			public const RENNOTIA.Foundation.Slot.BonusRoundTasks FREE_SPINS = RENNOTIA.Foundation.Slot.BonusRoundTasks.FREE_SPINS;
+			public const RENNOTIA.Foundation.Slot.BonusRoundTasks BONUS = RENNOTIA.Foundation.Slot.BonusRoundTasks.BONUS;
+		}
+
+		public WMPhoenixReelSlotGamev2() : base()
+		{
+		}
+	}
+}
