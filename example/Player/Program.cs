@@ -13,7 +13,6 @@
 // runs N frames (default 600) and prints.
 // Usage: Player [--resources DIR] [--data DIR] [--start PATH] [--frames N] [--no-sleep]
 using System;
-using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -61,6 +60,8 @@ namespace Player
 			Application.persistentDataPath = data;
 			Application.dataPath = Path.Combine(data, "Data");
 			Resources.RootPath = resources;
+			// The engine loads the game's script assemblies before the scene.
+			foreach (AssemblyName reference in Assembly.GetExecutingAssembly().GetReferencedAssemblies()) Assembly.Load(reference);
 			Console.WriteLine("Player: resources " + resources + ", data " + data);
 
 			if (Instantiate(start) is null) return 1;
@@ -83,7 +84,8 @@ namespace Player
 				any = true;
 				if (words[0] == "quit") break;
 				try { Run(words); }
-				catch (Exception e) { Console.Error.WriteLine("Player: " + line + ": " + (e is TargetInvocationException && e.InnerException is not null ? e.InnerException : e)); }
+				catch (TargetInvocationException e) { Console.Error.WriteLine("Player: " + line + ": " + e.InnerException); }
+				catch (Exception e) { Console.Error.WriteLine("Player: " + line + ": " + e.Message); }
 				if (Application.quitRequested) break;
 			}
 			if (!any) { Tick(600); Print(); }

@@ -86,6 +86,8 @@ public static class Unibiller
 {
 	private static readonly Dictionary<string, PurchasableItem> s_items = new Dictionary<string, PurchasableItem>();
 	private static readonly List<Unibill.PurchaseEvent> s_ownedNonConsumables = new List<Unibill.PurchaseEvent>();
+	/// <summary>Products asked for whose answer has not come yet (a test's completion answers one).</summary>
+	private static readonly List<string> s_unanswered = new List<string>();
 	private static int s_nextTransaction = 1;
 
 	public static event Action<UnibillState> onBillerReady;
@@ -121,9 +123,10 @@ public static class Unibiller
 	public static void initiatePurchase(string productId, string developerPayload = "")
 	{
 		PurchaseRequests.Add(productId);
+		s_unanswered.Add(productId);
 		PurchasableItem item = Item(productId);
 		string message = Initialised ? "No payment: billing is not available in this build." : "Unibiller is not initialised.";
-		PluginCallbacks.Post(() => { if (onPurchaseFailed != null) { onPurchaseFailed(new Unibill.PurchaseFailedEvent(item, message)); } });
+		PluginCallbacks.Post(() => { if (s_unanswered.Remove(productId) && onPurchaseFailed != null) { onPurchaseFailed(new Unibill.PurchaseFailedEvent(item, message)); } });
 	}
 
 	/// <summary>Replays the non-consumables completed so far, then reports the restore as done.</summary>
@@ -142,10 +145,11 @@ public static class Unibiller
 
 	/// <summary>
 	/// Test hook, called by nothing else: completes a purchase of the product with the given store
-	/// receipt, raising onPurchaseCompleteEvent at once.
+	/// receipt, raising onPurchaseCompleteEvent at once; it is the answer to a purchase still waiting for one.
 	/// </summary>
 	public static Unibill.PurchaseEvent TestCompletePurchase(string productId, string receipt)
 	{
+		s_unanswered.Remove(productId);
 		PurchasableItem item = Item(productId);
 		item.receipt = receipt;
 		Unibill.PurchaseEvent purchase = new Unibill.PurchaseEvent(item, "test-transaction-" + s_nextTransaction++);

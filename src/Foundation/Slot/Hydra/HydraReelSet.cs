@@ -87,6 +87,11 @@ namespace RENNOTIA.Foundation.Slot
 
 		protected string sMessageText;
 		protected PhantomColor pMessageTextColor;
+		/// <summary>
+		/// Shows the current line's text where the game has set a message font (an in-game
+		/// dashboard).
+		/// </summary>
+		protected PhantomSprite pSprite_Message;
 
 		protected int[][] iCheatReelStops;
 
@@ -213,9 +218,9 @@ namespace RENNOTIA.Foundation.Slot
 			m_iBetPerLine = lBetPerLine;
 		}
 
-		public void SetPaylinesBetCount(int iCount)
+		public void SetPaylinesBetCount(long lCount)
 		{
-			m_iPaylinesBetCount = iCount;
+			m_iPaylinesBetCount = (int)System.Math.Min(lCount, int.MaxValue);
 		}
 
 		public int[] GetPaylineShape(int iPaylineIndex)
@@ -969,6 +974,11 @@ namespace RENNOTIA.Foundation.Slot
 			return bShownAllWinningPaylines || pCurrentWinningLines.Size() == 0;
 		}
 
+		public PhantomArrayList<WinningLineInfo> GetCurrentWinningLines()
+		{
+			return pCurrentWinningLines;
+		}
+
 		public int GetCurrentWinningLineIndex()
 		{
 			return iCurrentWinningLineIndex;
@@ -995,11 +1005,47 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			sMessageText = text;
 			pMessageTextColor = color;
+			if (pSprite_Message != null)
+			{
+				pSprite_Message.SetText(text);
+				if (color != null)
+				{
+					pSprite_Message.SetColor(color.Clone());
+				}
+			}
 		}
 
 		public void DisableMessageText()
 		{
 			sMessageText = null;
+			if (pSprite_Message != null)
+			{
+				pSprite_Message.SetText("");
+			}
+		}
+
+		public void SetMessageFont(PhantomFont font)
+		{
+			pSprite_Message = new PhantomSprite(sMessageText ?? "", font);
+		}
+
+		/// <summary>
+		/// Centres the message in this rectangle (after SetMessageFont).
+		/// </summary>
+		public void SetDashboardMessageRect(PhantomRect rect)
+		{
+			if (pSprite_Message != null)
+			{
+				pSprite_Message.SetMidPosition(rect.Center());
+			}
+		}
+
+		public void SetMessageDrawWithinWidth(float fWidth)
+		{
+			if (pSprite_Message != null)
+			{
+				pSprite_Message.SetDrawWithinWidth(fWidth);
+			}
 		}
 
 		/// <summary>
@@ -1062,13 +1108,17 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
-		/// The current winning line's drawing; nothing while hidden.
+		/// The current winning line's drawing and message; nothing while hidden.
 		/// </summary>
 		public virtual void DrawPaylines()
 		{
 			if (bIsVisible && paylineRenderer != null)
 			{
 				paylineRenderer.Draw();
+			}
+			if (bIsVisible && pSprite_Message != null && sMessageText != null)
+			{
+				pSprite_Message.Draw();
 			}
 		}
 		#endregion

@@ -12,7 +12,7 @@ namespace RENNOTIA.Foundation.Slot
 		public int iReelID;
 		public int iRowID;
 
-		private readonly HydraReelSet pSet;
+		public readonly HydraReelSet pSet;
 		private readonly bool bIncludeWilds;
 
 		public HydraReelSetIterator(HydraReelSet set, bool bIncludeWilds)

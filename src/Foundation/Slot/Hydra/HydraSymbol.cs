@@ -377,6 +377,11 @@ namespace RENNOTIA.Foundation.Slot
 			return fSymbolWidth;
 		}
 
+		public float GetSymbolHeight()
+		{
+			return fSymbolHeight;
+		}
+
 		/// <summary>
 		/// The symbol's rectangle centred on where it is now.
 		/// </summary>
