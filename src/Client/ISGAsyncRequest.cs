@@ -43,21 +43,28 @@ namespace RENNOTIA.Client
 		}
 
 		/// <summary>
-		/// Process with the three listeners added for this run only.
+		/// Process with the three listeners added for this run only. It also ends when the run
+		/// fails, since the error listener may reset the request (IsDone false again).
 		/// </summary>
 		IEnumerator Send(UnityAction<float> progress, UnityAction<Exception> error, UnityAction complete)
 		{
+			bool failed = false;
+			UnityAction<Exception> failure = (e) => { failed = true; error(e); };
 			OnProgress.AddListener(progress);
-			OnException.AddListener(error);
+			OnException.AddListener(failure);
 			OnComplete.AddListener(complete);
 			try
 			{
-				yield return Process();
+				IEnumerator run = Process();
+				while (!failed && run.MoveNext())
+				{
+					yield return run.Current;
+				}
 			}
 			finally
 			{
 				OnProgress.RemoveListener(progress);
-				OnException.RemoveListener(error);
+				OnException.RemoveListener(failure);
 				OnComplete.RemoveListener(complete);
 			}
 		}

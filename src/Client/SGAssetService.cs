@@ -779,8 +779,8 @@ namespace RENNOTIA.Client
             // Enqueue the load request for synconous load
             Queue.Push(request);
 
-            // If the handle coroutine is not set...
-            if (handleLoadRequestCoroutine == null)
+            // If the handle coroutine is not set, or the queue has drained since...
+            if (handleLoadRequestCoroutine == null || !Queue.Running)
                 handleLoadRequestCoroutine = StartCoroutine(DoHandleLoadRequest(request));
         }
 
@@ -801,9 +801,8 @@ namespace RENNOTIA.Client
         }
 
         /// <summary>
-        /// This field is set once and never cleared, so the code only ever starts
-        /// DoHandleLoadRequest for the first request. Later requests rely on the Queue.Running
-        /// check inside it having already started the queue.
+        /// The last DoHandleLoadRequest started. A request that arrives after the queue has drained
+        /// starts a new one, so the queue runs again.
         /// </summary>
         Coroutine handleLoadRequestCoroutine;
         #endregion

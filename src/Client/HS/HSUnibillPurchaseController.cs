@@ -613,8 +613,12 @@ namespace RENNOTIA.Client.HS
 			Log(string.Format("{0} VerifyPendingPurchases() - Pending items: {1}", LogTag, pendingList));
 
 			// One shared request object and one shared receipt field are used for all pending
-			// receipts. Each check must therefore finish before the next one starts.
-			foreach(HSPurchaseReceipt receipt in PendingItemList)
+			// receipts. Each check must therefore finish before the next one starts. The loaded
+			// receipts are walked while the list starts empty again: a check that fails adds its
+			// receipt back to it.
+			List<HSPurchaseReceipt> receipts = PendingItemList;
+			PendingItemList = new List<HSPurchaseReceipt>();
+			foreach(HSPurchaseReceipt receipt in receipts)
 			{
 				// The loyalty status is restored from the saved receipt, so any handler that reads
 				// LoyaltyLastStatusData sees the values that were in effect at purchase time.
@@ -630,8 +634,9 @@ namespace RENNOTIA.Client.HS
 				Client.CrittercismService.SetTransactionValue("PurchasePendingVerification", GetItemId(PendingPurchaseItemVerificationReceipt.ProductId));
 				Client.CrittercismService.LeaveBreadcrumb("Purchase Pending Verification Initiated - " + PendingPurchaseItemVerificationReceipt.ProductId);
 				// This waits one frame at a time until the server answers for this receipt. Moving
-				// on earlier would overwrite the shared receipt while its handlers still need it.
-				while (!PendingVerificationRequest.IsDone)
+				// on earlier would overwrite the shared receipt while its handlers still need it. The
+				// controller is watched, not the request: a refused request is reset (IsDone false).
+				while (PendingVerificationRequestController.Processing)
 				{
 					yield return null;
 				}

@@ -1,0 +1,124 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using RENNOTIA.Client.HS;
+using UnityEngine;
+
+namespace Game.Tests.Client
+{
+	/// <summary>
+	/// Per-test setup for the HS client tests: a fresh player loop and data folder, a copy of
+	/// src/Resources whose configuration points at a free port (a test may change its copy first),
+	/// then Begin() starts the stand-in game server on that port and loads the start scene
+	/// (Start.prefab) as the engine does.
+	/// </summary>
+	public abstract class ClientHost : IDisposable
+	{
+		protected readonly string ResourcesPath;
+		protected readonly int Port;
+		protected StandIns.GameServer Server;
+
+		protected ClientHost()
+		{
+			// As in a new process: no client yet (the start scene only creates one when none is set).
+			RENNOTIA.Client.SGGlobals.Instance.Client = null;
+			PlayerLoop.Reset();
+			string temp = Path.Combine(Path.GetTempPath(), "client-tests-" + Guid.NewGuid().ToString("N"));
+			Application.persistentDataPath = Path.Combine(temp, "data");
+			ResourcesPath = Path.Combine(temp, "Resources");
+			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			Port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			Copy(Path.Combine(Path.GetDirectoryName(SourceFile()), "..", "..", "..", "src", "Resources"), ResourcesPath);
+			string config = Path.Combine(ResourcesPath, "HSClientConfiguration.json");
+			File.WriteAllText(config, File.ReadAllText(config).Replace("127.0.0.1:8470", "127.0.0.1:" + Port));
+			Resources.RootPath = ResourcesPath;
+		}
+
+		private static string SourceFile([CallerFilePath] string path = null) { return path; }
+
+		private static void Copy(string from, string to)
+		{
+			Directory.CreateDirectory(to);
+			foreach (string file in Directory.GetFiles(from)) File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+			foreach (string dir in Directory.GetDirectories(from)) Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
+		}
+
+		protected static HSClient Client { get { return HSClient.Instance; } }
+
+		/// <summary>
+		/// Starts the game server, loads the start scene and ticks until the onboarding screen reaches
+		/// the state (by default the login screen asking for a login).
+		/// </summary>
+		protected void Begin(HSOnboardLoader.States state = HSOnboardLoader.States.Login)
+		{
+			Server = new StandIns.GameServer(Port, ResourcesPath);
+			Server.Start();
+			UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Start")).name = "Start";
+			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == state && UnityEngine.Object.FindObjectOfType<HSLoginScreenController>() != null);
+			Assert(HSOnboardLoader.Instance.State == state, "the onboarding screen did not reach " + state);
+		}
+
+		/// <summary>Replaces text in a file of the Resources copy.</summary>
+		protected void EditResource(string path, string from, string to)
+		{
+			string file = Path.Combine(ResourcesPath, path);
+			string text = File.ReadAllText(file);
+			Assert(text.Contains(from), path + " has no '" + from + "'");
+			File.WriteAllText(file, text.Replace(from, to));
+		}
+
+		/// <summary>Writes a file under the Resources copy, e.g. a ScriptableObject ("X.asset.json") a scene refers to.</summary>
+		protected void WriteResource(string path, string json)
+		{
+			string file = Path.Combine(ResourcesPath, path);
+			Directory.CreateDirectory(Path.GetDirectoryName(file));
+			File.WriteAllText(file, json);
+		}
+
+		/// <summary>Creates a scene object from its description (SerializedData) and gives it a frame to start.</summary>
+		protected static GameObject Place(string prefab)
+		{
+			GameObject template = SerializedData.CreatePrefab(prefab);
+			GameObject go = UnityEngine.Object.Instantiate(template);
+			go.name = template.name;
+			PlayerLoop.Tick(1f / 60f);
+			return go;
+		}
+
+		/// <summary>Taps the login screen's guest button and ticks until the login is done and remembered.</summary>
+		protected static void GuestLogin()
+		{
+			HSOnboardLoader.Instance.GuestButtonClicked();
+			TickUntil(() => Client.PreferredLoginMethod() == LoginMethod.Guest);
+			Assert(Client.HSPlayer.ID != 0 && Client.PreferredLoginMethod() == LoginMethod.Guest, "the guest login did not finish");
+		}
+
+		private static void Assert(bool condition, string message)
+		{
+			if (!condition) throw new InvalidOperationException(message);
+		}
+
+		/// <summary>Ticks frames (1/60 s of game time), giving the network 2 ms each, until done or 1500 frames.</summary>
+		protected static void TickUntil(Func<bool> done)
+		{
+			for (int i = 0; i < 1500 && !done(); i++)
+			{
+				PlayerLoop.Tick(1f / 60f);
+				Thread.Sleep(2);
+			}
+		}
+
+		public virtual void Dispose()
+		{
+			HSClient.Release();
+			RENNOTIA.Client.SGGlobals.Instance.Client = null;
+			PlayerLoop.Reset();
+			if (Server != null) Server.Stop();
+		}
+	}
+}

@@ -1,0 +1,161 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using RENNOTIA.Client;
+using RENNOTIA.Client.HS;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests.Client
+{
+	public class PurchaseTests : ClientHost
+	{
+		private readonly List<HSPurchaseEventType> m_purchaseEvents = new List<HSPurchaseEventType>();
+		private readonly List<string> m_analytics = new List<string>();
+		private readonly List<string> m_serverCalls = new List<string>();
+
+		/// <summary>The game server's log lines (one per request) that contain the text.</summary>
+		private string[] ServerCalls(string text)
+		{
+			lock (m_serverCalls) return m_serverCalls.Where(line => line.Contains(text)).ToArray();
+		}
+
+		/// <summary>
+		/// Logs in as a guest and places the store's purchasing object as the lobby scene holds it: the
+		/// purchase controller with its store-data, verification and pending-verification request
+		/// controllers, whose items' results are bound to the controller's handlers. Ticks until the
+		/// biller is ready.
+		/// </summary>
+		private HSUnibillPurchaseController Store()
+		{
+			WriteResource("Requests/HSPendingPurchaseVerificationRequest.asset.json", @"{ ""type"": ""RENNOTIA.Client.HS.HSPurchaseVerificationRequest"", ""fields"": { ""m_endpoint"": ""/player/{player_id}/purchase/verify"" } }");
+			WriteResource("Store/PurchaseRequest.asset.json", @"{ ""type"": ""RENNOTIA.Client.HS.HSPurchaseRequest"" }");
+			Begin();
+			Server.Log = line => { lock (m_serverCalls) m_serverCalls.Add(line); };
+			GuestLogin();
+			Client.Add<HSPurchaseEvent>(e => m_purchaseEvents.Add(e.Type));
+			Client.Add<HSAnalyticsEvent>(e => m_analytics.Add(e.EventName));
+			Place(@"{ ""name"": ""HSPurchasing"",
+				""components"": [ { ""type"": ""RENNOTIA.Client.HS.HSUnibillPurchaseController"", ""fields"": {
+					""m_storeDataRequestController"": ""#StoreData"", ""m_VerificationRequestController"": ""#Verification"", ""m_pendingVerificationRequestController"": ""#PendingVerification"" } } ],
+				""children"": [
+					{ ""name"": ""StoreData"", ""components"": [ { ""type"": ""RENNOTIA.Client.SGAsyncRequestItemsController"", ""fields"": {
+						""TrigerOnStart"": true, ""RequestItems"": [ { ""Request"": ""@Requests/HSStoreDataServerRequest"" } ] } } ] },
+					{ ""name"": ""Verification"", ""components"": [ { ""type"": ""RENNOTIA.Client.SGAsyncRequestItemsController"", ""fields"": {
+						""RequestItems"": [ { ""Request"": ""@Requests/HSPurchaseVerificationRequest"",
+							""m_OnItemComplete"": { ""m_PersistentCalls"": { ""m_Calls"": [ { ""m_Target"": ""#"", ""m_MethodName"": ""OnVerificationComplete"" } ] } },
+							""m_OnItemError"": { ""m_PersistentCalls"": { ""m_Calls"": [ { ""m_Target"": ""#"", ""m_MethodName"": ""OnVerificationError"" } ] } } } ] } } ] },
+					{ ""name"": ""PendingVerification"", ""components"": [ { ""type"": ""RENNOTIA.Client.SGAsyncRequestItemsController"", ""fields"": {
+						""RequestItems"": [ { ""Request"": ""@Requests/HSPendingPurchaseVerificationRequest"",
+							""m_OnItemComplete"": { ""m_PersistentCalls"": { ""m_Calls"": [ { ""m_Target"": ""#"", ""m_MethodName"": ""OnPendingPurchaseItemVerificationComplete"" } ] } },
+							""m_OnItemError"": { ""m_PersistentCalls"": { ""m_Calls"": [ { ""m_Target"": ""#"", ""m_MethodName"": ""OnPendingPurchaseItemVerificationError"" } ] } } } ] } } ] } ] }");
+			TickUntil(() => m_purchaseEvents.Contains(HSPurchaseEventType.Initialized));
+			Assert.Contains(HSPurchaseEventType.Initialized, m_purchaseEvents);
+			m_purchaseEvents.Clear();
+			return Client.Purchasing;
+		}
+
+		/// <summary>Taps a store item showing the product, as the store screen shows it, and ticks until the purchase ends.</summary>
+		private void Buy(HSUnibillPurchaseController purchasing, string productId, Action whileWaiting = null)
+		{
+			GameObject item = Place(@"{ ""name"": ""StoreItem"", ""components"": [ { ""type"": ""RENNOTIA.Client.HS.HSStoreItemController"", ""fields"": { ""m_purchaseRequest"": ""@Store/PurchaseRequest"" } } ] }");
+			HSStoreModel coins = purchasing.GetStore("coins");
+			item.GetComponent<HSStoreItemController>().SetData("coins", purchasing.GetItem(productId, coins));
+			m_purchaseEvents.Clear();
+			item.GetComponent<HSStoreItemController>().OnSelection();
+			if (whileWaiting != null) whileWaiting();
+			TickUntil(() => m_purchaseEvents.Contains(HSPurchaseEventType.Failed) || m_purchaseEvents.Contains(HSPurchaseEventType.Completed));
+		}
+
+		private static List<string> PendingTokens()
+		{
+			string stored = PlayerPrefs.GetString("purchase_pending_items", string.Empty);
+			return stored == string.Empty ? new List<string>() : Client.Serializer.Deserialize<List<HSPurchaseReceipt>>(stored).Select(r => r.Token).ToList();
+		}
+
+		/// <summary>Enters the lobby as the lobby scene does and ticks until the kept receipts were checked again.</summary>
+		private void EnterLobby()
+		{
+			// The store data is fetched again once every kept receipt was checked.
+			int before = ServerCalls("/store").Length;
+			Client.Broadcast(ScriptableObject.CreateInstance<HSPlayerEnteredLobbyEvent>());
+			TickUntil(() => ServerCalls("/store").Length > before);
+		}
+
+		[Fact]
+		public void Purchase_TheUnpaidBillerRefusesIt_NoCreditsAndNothingSentForVerification()
+		{
+			HSUnibillPurchaseController purchasing = Store();
+			long credits = Client.HSPlayer.Credits;
+
+			Buy(purchasing, "coins_3");
+
+			Assert.Equal("coins_3", Unibiller.PurchaseRequests.Last());
+			Assert.Equal(new[] { HSPurchaseEventType.Initialized, HSPurchaseEventType.Failed }, m_purchaseEvents);
+			Assert.Contains("StorePurchaseFailed", m_analytics);
+			Assert.Equal(credits, Client.HSPlayer.Credits);
+			Assert.Empty(PendingTokens());
+			Assert.Empty(ServerCalls("/purchase/verify"));
+			SGCrittercismService.TransactionState state;
+			Assert.True(((SGCrittercismService)Client.CrittercismService).TryGetTransactionState("Purchase", out state));
+			Assert.Equal(SGCrittercismService.TransactionState.Failed, state);
+			Assert.Null(purchasing.PurchaseData);
+		}
+
+		[Fact]
+		public void Verification_AFinalRefusalDropsTheReceipt_AnyOtherKeepsItForTheNextLobbyEntry()
+		{
+			HSUnibillPurchaseController purchasing = Store();
+			long credits = Client.HSPlayer.Credits;
+			string token1 = purchasing.GetItem("coins_1", purchasing.GetStore("coins")).Token;
+			const string receipt = "{\"json\":\"{\\\"orderId\\\":\\\"GPA.0001\\\"}\",\"signature\":\"c2lnbmF0dXJl\"}";
+
+			// Paid in the store, refused by the stand-in server (billing unavailable): not final, so kept,
+			// and kept again when the lobby checks it once more.
+			Buy(purchasing, "coins_1", () => Unibiller.TestCompletePurchase("coins_1", receipt));
+			Assert.Equal(HSPurchaseEventType.Failed, m_purchaseEvents.Last());
+			Assert.Contains(ServerCalls("/purchase/verify"), line => line.Contains("billing_unavailable"));
+			Assert.Equal(new[] { token1 }, PendingTokens());
+			EnterLobby();
+			Assert.Equal(2, ServerCalls("/purchase/verify").Length);
+			Assert.Equal(new[] { token1 }, PendingTokens());
+
+			// From now on the server answers the verification as final ("duplicate receipt").
+			using (HttpListener final = new HttpListener())
+			{
+				int verifications = 0;
+				final.Prefixes.Add("http://127.0.0.1:" + Port + "/player/" + Client.HSPlayer.ID + "/purchase/verify/");
+				final.Start();
+				Task.Run(async () =>
+				{
+					while (final.IsListening)
+					{
+						HttpListenerContext context;
+						try { context = await final.GetContextAsync(); } catch (Exception) { return; }
+						Interlocked.Increment(ref verifications);
+						byte[] body = Encoding.UTF8.GetBytes("{\"status\":\"error\",\"message\":\"duplicate receipt\"}");
+						context.Response.OutputStream.Write(body, 0, body.Length);
+						context.Response.Close();
+					}
+				});
+
+				// A new purchase refused as final: its receipt is dropped, the earlier one stays.
+				Buy(purchasing, "coins_2", () => Unibiller.TestCompletePurchase("coins_2", receipt));
+				Assert.Equal(1, verifications);
+				Assert.Equal(HSPurchaseEventType.Failed, m_purchaseEvents.Last());
+				Assert.Equal(new[] { token1 }, PendingTokens());
+
+				// The kept receipt checked again from the lobby, now refused as final: dropped too.
+				EnterLobby();
+				Assert.Equal(2, verifications);
+				Assert.Empty(PendingTokens());
+			}
+			Assert.Contains("StorePurchasePendingVerificationFailed", m_analytics);
+			Assert.Equal(credits, Client.HSPlayer.Credits);
+		}
+	}
+}
