@@ -1,5 +1,3 @@
-using RENNOTIA.Foundation;
-
 namespace RENNOTIA.Foundation.Slot.Hydra
 {
 	/// <summary>

@@ -3,15 +3,17 @@
 namespace RENNOTIA.Foundation.Slot.Hydra
 {
 	/// <summary>
-	/// What the Reel Boost HD games share: the layout of the reel area (coordLoader_ReelBoost), read
-	/// from the ReelBoostHD bundle's coordinate file.
+	/// What the Reel Boost HD games share: the layout of the reel area (coordLoader_ReelBoost) and
+	/// the paylines (paylineConfigData, null without the file), from the ReelBoostHD bundle.
 	/// </summary>
 	public class HydraReelBoostAssetMap : AssetMap
 	{
 		public const string BUNDLE_NAME = "ReelBoostHD.unity3d";
 		public const string COORDS_FILE = "ReelBoost_Coords_Data";
+		public const string PAYLINES_FILE = "PaylineConfiguration_ReelBoostHD";
 
 		public CoordLoader coordLoader_ReelBoost = new CoordLoader();
+		public PaylineConfigData paylineConfigData;
 
 		public HydraReelBoostAssetMap(ILoader loader) : base(loader)
 		{
@@ -22,6 +24,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			base.InitAssetConfigs();
 			AssetConfig assetConfig = new AssetConfig(BUNDLE_NAME);
 			assetConfig.AddFileToLoad(new AssetData(COORDS_FILE, AssetType.Text));
+			assetConfig.AddFileToLoad(new AssetData(PAYLINES_FILE, AssetType.Text));
 			assetConfigs.Add(assetConfig);
 		}
 
@@ -31,6 +34,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			if (resourceHolder.textAssetHolder.ContainsKey(COORDS_FILE))
 			{
 				coordLoader_ReelBoost = GetCoordLoader(COORDS_FILE);
+			}
+			if (resourceHolder.textAssetHolder.ContainsKey(PAYLINES_FILE))
+			{
+				paylineConfigData = new PaylineConfigData(GetTextAssetData(PAYLINES_FILE));
 			}
 		}
 	}

@@ -39,6 +39,21 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			assetMapManager.Add(assetMap_ReelBoost);
 		}
 
+		/// <summary>
+		/// The shared Reel Boost paylines for both sets (none without the payline file); every
+		/// line is bet.
+		/// </summary>
+		public override void InitPaylineRenderer()
+		{
+			base.InitPaylineRenderer();
+			PaylineConfigData pConfig = assetMap_ReelBoost.paylineConfigData;
+			paylines = pConfig != null ? pConfig.GetPaylineShapes() : new int[0][];
+			fsPaylines = paylines;
+			paylineColors = pConfig != null ? pConfig.GetPaylineColors() : new PhantomColor[0];
+			m_iNumberOfPaylines = System.Math.Max(1, paylines.Length);
+			m_iPaylinesBetCount = m_iNumberOfPaylines;
+		}
+
 		public override void InitCelebrations()
 		{
 			pCelebrations_ReelBoost = new HydraReelBoostCelebrationsHD(m_bShowAsCash);

@@ -678,8 +678,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			m_bNeedToCheckPayoutStatus = true;
 		}
 
+		/// <summary>
+		/// A signal given while the bonus's trigger still shows waits for the bonus; one given
+		/// while no bonus runs is dropped.
+		/// </summary>
 		private void ProcessPayoutStatus()
 		{
+			if (m_eGameState == GameStates.SHOWING_BONUS_TRIGGERED)
+			{
+				return;
+			}
 			m_bNeedToCheckPayoutStatus = false;
 			if (m_eGameState != GameStates.DOING_BONUS || m_CurrentBonusStack.Size() == 0)
 			{
@@ -753,6 +761,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 
 		private void StartBonusTask(BonusInformation pTask)
 		{
+			m_bNeedToCheckPayoutStatus = false;
 			m_CurrentBonusStack.PushBack(pTask);
 			if (pTask.bNeedsToShowPaylineInfo)
 			{
@@ -797,8 +806,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			m_eGameState = GameStates.SHOWING_FREE_SPINS_TRIGGERED;
 			m_fStateEndTime = PhantomUtil.PhantomGetTimeMS() + GetWaitTime(pTask.fTimeToShowTriggered);
 		}
-
-		private int m_iFreeSpinsSubTask;
 
 		/// <summary>
 		/// The free-spins task's own tasks first (m_bUsePayoutTaskQueue), then its spins.

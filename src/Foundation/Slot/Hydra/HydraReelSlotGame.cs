@@ -1,6 +1,3 @@
-using System.Collections.Generic;
-using UnityEngine;
-
 namespace RENNOTIA.Foundation.Slot.Hydra
 {
 	/// <summary>
@@ -32,8 +29,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		/// </summary>
 		public static class GraphicsMode
 		{
-			public const int STATIC = (int)SlotBaseGame.E_GRAPHICS_MODE.STATIC;
-			public const int ANIMATING = (int)SlotBaseGame.E_GRAPHICS_MODE.ANIMATING;
 			public const int HD = (int)SlotBaseGame.E_GRAPHICS_MODE.HD;
 		}
 
@@ -165,8 +160,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		/// Set by CheckPayoutStatus; the frame update then moves the queue on.
 		/// </summary>
 		public bool m_bNeedToCheckPayoutStatus;
+		/// <summary>
+		/// When the trigger or transition being shown ends.
+		/// </summary>
 		private float m_fStateEndTime;
+		/// <summary>
+		/// The free-spins task whose trigger and own tasks are running, and the next of its tasks.
+		/// </summary>
 		private BonusInformation m_pFreeSpinsStarting;
+		private int m_iFreeSpinsSubTask;
 
 		/// <summary>
 		/// The time reel 0 spins before it stops (the others stop one after another).
@@ -273,8 +275,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			InitSlotAnalytics();
 			InitPostAssetVariables();
 
+			foreach (HydraReelSet pSet in pListReelSets)
+			{
+				pSet.SetPaylinesBetCount((int)m_iPaylinesBetCount);
+			}
 			SetBetPerLine(m_iBetPerLine);
-			SetPaylinesBetCount(m_iPaylinesBetCount);
 			m_eGameState = GameStates.PLACING_BETS;
 			doneLoadingAssets = true;
 			SlotEventDispatcher.Broadcast(new SlotEvent(SlotEventTypes.FINISHED_LOADING));
@@ -615,10 +620,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		}
 
 		/// <summary>
-		/// Tells the dashboard the bet, the credits, the win, the lines and the free spins left.
+		/// Tells the dashboard the bet, the credits, the win, the lines and the free spins left;
+		/// from the end of loading on (the slot interface sends the credits before the bet table).
 		/// </summary>
 		protected void UpdateDashInfo()
 		{
+			if (!doneLoadingAssets)
+			{
+				return;
+			}
 			SlotEventDispatcher.Broadcast(new SlotEventDashInfo(
 				!m_bDoingSkillStop,
 				m_iBetPerLine,

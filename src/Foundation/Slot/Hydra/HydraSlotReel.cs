@@ -16,7 +16,8 @@ namespace RENNOTIA.Foundation.Slot
 	/// symbols coming in are the final window, the reel scrolls them in, snaps, bounces
 	/// (unless bBounceDisabled) and comes to rest on the stop. At rest it calls its landed
 	/// delegate with its ID. A skill stop or an insta-spin lands at the stop time without
-	/// scrolling. A locked reel does not move: it lands where it is when stopped.
+	/// scrolling. A locked reel does not move: it lands where it is, its symbols kept, when
+	/// stopped.
 	/// </summary>
 	public class HydraSlotReel
 	{
@@ -557,7 +558,10 @@ namespace RENNOTIA.Foundation.Slot
 			bool bStopDue = bOKToStopSpinning && now >= fStopTime;
 			if (bStopDue && (bReelLocked || bDoingSkillStop || bInstaSpin))
 			{
-				SetReelPosition(iFinalReelStop);
+				if (!bReelLocked)
+				{
+					SetReelPosition(iFinalReelStop);
+				}
 				StartLanding();
 				return;
 			}
