@@ -32,6 +32,11 @@ namespace RENNOTIA.Foundation
 			return Count;
 		}
 
+		public bool IsEmpty()
+		{
+			return Count == 0;
+		}
+
 		public void PushBack(T item)
 		{
 			Add(item);

@@ -46,7 +46,9 @@ namespace StandIns
 				JObject asset = JObject.Parse(File.ReadAllText(file));
 				string type = (string)asset["type"];
 				string request = type.Substring(type.LastIndexOf('.') + 1);
-				foreach (JProperty field in ((JObject)asset["fields"]).Properties())
+				JObject fields = asset["fields"] as JObject;
+				if (fields == null) continue;
+				foreach (JProperty field in fields.Properties())
 				{
 					if (field.Name == "m_endpoint" || field.Name.EndsWith("Endpoint")) AddRoute((string)field.Value, request);
 				}

@@ -2,8 +2,10 @@
 // the client, each answering with "status" and the fields the client reads, computed from the request
 // and the player's stored state. Amounts are in credits, hundredths of a displayed coin.
 // The games are the SGSlotGameInfo assets found under src/Resources (m_id, m_name); the lobby lists them
-// on "slot_center" pages whose "mobile_prefab" is "SlotTrackPage", six icons a page (keys "0".."5",
-// type "game", attributes.asset = the game's short name: its name without spaces and punctuation).
+// on "slot_center" pages keyed by page number ("0", "1", ...: SlotTrackPageLoader numbers the pages it
+// shows and HSSlotTrackIconLoader looks them up so), whose "mobile_prefab" is "SlotTrackPage", six icons
+// a page (keys "0".."5", type "game", attributes.asset = the game's short name: its name without spaces
+// and punctuation).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -17,7 +19,9 @@ namespace StandIns
 	public class Players
 	{
 		public const long StartCredits = 1000000;
-		public const int MinimumVersion = 100;
+		/// <summary>Builds below MinimumVersion must update; builds below CurrentVersion are offered the update (version codes: "1.0.0" is 100).</summary>
+		public const int MinimumVersion = 90;
+		public const int CurrentVersion = 100;
 		const int SessionBonusSeconds = 3600;
 		const int TournamentSeconds = 600;
 		const long TournamentBasePrize = 500000;
@@ -524,7 +528,7 @@ namespace StandIns
 					case "one_time_flags": features[name] = new JObject { ["flags"] = new JArray(player.Flags.ToArray()) }; break;
 					case "game_locking": features[name] = GameLocking(player); break;
 					case "tournament": features[name] = Tournament(player); break;
-					case "soft_update": features[name] = new JObject { ["current_version"] = MinimumVersion, ["force"] = false }; break;
+					case "soft_update": features[name] = new JObject { ["current_version"] = CurrentVersion, ["force"] = false }; break;
 					case "rate_the_app": features[name] = new JObject { ["reward_yes"] = player.ReviewCollected ? 0 : 100000, ["reward_no"] = player.ReviewCollected ? 0 : 50000 }; break;
 				}
 			}
@@ -579,7 +583,7 @@ namespace StandIns
 					Game game = m_games[i + j];
 					icons[j.ToString()] = new JObject { ["id"] = game.Id, ["type"] = "game", ["attributes"] = new JObject { ["game_id"] = game.Id, ["asset"] = game.ShortName } };
 				}
-				pages["page_" + (i / IconsPerPage)] = new JObject { ["mobile_prefab"] = "SlotTrackPage", ["elements"] = icons };
+				pages[(i / IconsPerPage).ToString()] = new JObject { ["mobile_prefab"] = "SlotTrackPage", ["elements"] = icons };
 			}
 			return new JObject { ["slot_center"] = pages, ["footer"] = new JObject(), ["header"] = new JObject() };
 		}

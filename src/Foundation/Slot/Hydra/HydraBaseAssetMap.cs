@@ -17,6 +17,13 @@ namespace RENNOTIA.Foundation.Slot
 		static readonly string[] SOUND_FILES = new string[] {
 			"ButtonClick", "Click", "reelstop", "help", "helpNext", "helpPrevious", "helpReturnToGame", "ZBELL_03a2" };
 
+		/// <summary>
+		/// The shared payline configurations (PaylineConfigData text), read by the games through
+		/// GetTextAssetData.
+		/// </summary>
+		static readonly string[] PAYLINE_FILES = new string[] {
+			"PaylineConfiguration_25_Lines_OriginalIP", "PaylineConfiguration_40_Lines_OriginalIP", "PaylineConfiguration_50_Lines_5x4" };
+
 		public PhantomTexture paylineDrawable;
 		public PhantomTexture payboxDrawable;
 		public PhantomTexture pTexture_coloredBox;
@@ -44,6 +51,8 @@ namespace RENNOTIA.Foundation.Slot
 			foreach (string sTexture in new string[] { "payline", "paybox", "coloredBox", "whiteBox" })
 				assetConfig.AddFileToLoad(new AssetData(sTexture, AssetType.Texture));
 			assetConfig.AddSoundsToAssetConfig(SOUND_FILES);
+			foreach (string sPaylines in PAYLINE_FILES)
+				assetConfig.AddFileToLoad(new AssetData(sPaylines, AssetType.Text));
 			assetConfig.AddFileToLoad(new WrappedAssetData("CoinSpray", typeof(NewPhantomParticleSystem)));
 			assetConfigs.Add(assetConfig);
 		}

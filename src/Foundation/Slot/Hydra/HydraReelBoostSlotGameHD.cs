@@ -3,9 +3,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 	/// <summary>
 	/// Base of the HD Reel Boost games: a base reel set (0) and a free-spin reel set (1) built by
 	/// InitReelSet, reels that stop one after another (an anticipated reel spins on), and the heat
-	/// meter bonus: three or more bonus symbols landing trigger HEAT_METER_FREE_SPINS free spins on
-	/// set 1 (a retrigger during them is the game's AddRetriggerBonusToQueue), with the bonus
-	/// sounds the game supplies through the Play*/Get* hooks.
+	/// meter bonus: bonus symbols landing trigger free spins on set 1 (three or more give
+	/// HEAT_METER_FREE_SPINS unless the game's GetNumberOfFreeSpinsAwarded says otherwise; a
+	/// retrigger during them adds its spins and runs the game's AddRetriggerBonusToQueue), with
+	/// the bonus sounds the game supplies through the Play*/Get* hooks.
 	/// </summary>
 	public abstract class HydraReelBoostSlotGameHD : HydraReelSlotGame
 	{
@@ -168,12 +169,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		}
 
 		/// <summary>
-		/// Three or more bonus symbols: the heat meter free spins (a retrigger during them).
+		/// Bonus symbols that award free spins: the heat meter free spins (a retrigger during them).
 		/// </summary>
 		protected override void AddPrePayBonusRoundsToQueue(PhantomArrayList<BonusInformation> theQueue)
 		{
 			base.AddPrePayBonusRoundsToQueue(theQueue);
-			if (iNumberOfBonusSymbolsLanded < BONUS_SYMBOLS_TO_TRIGGER)
+			int iFreeSpins = GetNumberOfFreeSpinsAwarded(iNumberOfBonusSymbolsLanded, m_bDoingFreeSpins);
+			if (iFreeSpins <= 0)
 			{
 				return;
 			}
@@ -193,6 +195,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			}
 			if (m_bDoingFreeSpins)
 			{
+				AdjustNumberOfFreeSpins(iFreeSpins, true);
 				AddRetriggerBonusToQueue(theQueue);
 				return;
 			}
@@ -203,7 +206,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			pFreeSpins.bNeedToShowTriggeredText = true;
 			pFreeSpins.fTimeToShowTriggered = GetTimeToShowTriggeredForBonus(BONUSID_HEAT_METER);
 			pFreeSpins.fTimeToTransitionOutOf = GetTimeToTransitionOutOfForBonus(BONUSID_HEAT_METER);
-			pFreeSpins.iFreeSpinCount = HEAT_METER_FREE_SPINS;
+			pFreeSpins.iFreeSpinCount = iFreeSpins;
 			SetWinningLinesForBonus(pFreeSpins, iSetID);
 			AddBonusToQueue(pFreeSpins, theQueue);
 		}
@@ -225,11 +228,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		}
 
 		/// <summary>
-		/// A retrigger during the free spins: the game queues its own rounds; the base adds spins.
+		/// A retrigger during the free spins (its spins already added): the game queues its own
+		/// rounds.
 		/// </summary>
 		protected virtual void AddRetriggerBonusToQueue(PhantomArrayList<BonusInformation> theQueue)
 		{
-			AdjustNumberOfFreeSpins(HEAT_METER_FREE_SPINS, true);
+		}
+
+		/// <summary>
+		/// The free spins nBonusSymbols bonus symbols award (bRetrigger: landed during free spins);
+		/// 0 for none.
+		/// </summary>
+		protected virtual int GetNumberOfFreeSpinsAwarded(int nBonusSymbols, bool bRetrigger)
+		{
+			return nBonusSymbols >= BONUS_SYMBOLS_TO_TRIGGER ? HEAT_METER_FREE_SPINS : 0;
 		}
 
 		public override void InitBonus()

@@ -43,6 +43,7 @@ namespace RENNOTIA.Foundation.Slot
 		protected PhantomArrayList<PhantomSprite> pList_AECompAnimations = new PhantomArrayList<PhantomSprite>();
 		protected PhantomArrayList<PhantomPoint> pList_AECompOffsets = new PhantomArrayList<PhantomPoint>();
 		protected PhantomArrayList<PhantomSprite> pList_OverlayAnimations = new PhantomArrayList<PhantomSprite>();
+		protected PhantomArrayList<HydraSymbolAction> pList_HydraActions = new PhantomArrayList<HydraSymbolAction>();
 		protected bool bAnimationEnabled = true;
 		protected bool bAnimating;
 		protected float fAnimationDuration;
@@ -269,6 +270,14 @@ namespace RENNOTIA.Foundation.Slot
 			pList_OverlayAnimations.Clear();
 		}
 
+		/// <summary>
+		/// Update runs the action from its start time until it is done.
+		/// </summary>
+		public void AddHydraActionToQueue(HydraSymbolAction action)
+		{
+			pList_HydraActions.Add(action);
+		}
+
 		public void SetAnimationEnabled(bool bEnabled)
 		{
 			bAnimationEnabled = bEnabled;
@@ -422,6 +431,8 @@ namespace RENNOTIA.Foundation.Slot
 			{
 				pSprite_Controller.Update();
 			}
+			float fNow = PhantomUtil.PhantomGetTimeMS();
+			pList_HydraActions.RemoveAll(action => fNow >= action.fStartTime && action.Update(this, fNow));
 		}
 
 		/// <summary>

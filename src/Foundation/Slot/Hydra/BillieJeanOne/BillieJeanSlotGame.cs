@@ -48,6 +48,8 @@ public class BillieJeanOneAssetMap : AssetMap {
     assetConfig.AddFileToLoad(new JsonAssetData("MJBJGameFontsFINAL1"));
     assetConfig.AddFileToLoad(new AssetData("MJ_BJ_ReelBoost_Coords_Data", AssetType.Text));  
     assetConfig.AddFileToLoad(new AssetData("MathData_96", AssetType.Text));
+    assetConfig.AddFileToLoad(new AssetData("PaylineConfiguration_BillieJeanOne", AssetType.Text));
+    assetConfig.AddAECompositionToAssetConfig(new string[] { "BGSymWildPayAECompData", "BGSymBPayAECompData", "BGSymScatterPayAECompData", "BGBkgCutUpAECompData", "FGBkgCutUpAECompData", "BGReelFrameAECompData", "FGReelFrameAECompData", "Help11AECompData", "Help12AECompData", "Help13AECompData", "Help14AECompData", "Help15AECompData", "Help16AECompData", "Help17AECompData", "Help18AECompData" }, viewWidth, viewHeight);
    
 
     assetConfigs.Add(assetConfig);
@@ -391,7 +393,7 @@ public class BillieJeanOneSlotGame : HydraReelSlotGame {
   public override void InitPaylineRenderer() {
     base.InitPaylineRenderer();
     //initPaylines
-    pPaylineConfigData = null;
+    pPaylineConfigData = new PaylineConfigData(_assetMap_Game.GetTextAssetData("PaylineConfiguration_BillieJeanOne"));
     m_iNumberOfPaylines = pPaylineConfigData.GetPaylineShapes().Length;
     m_iPaylinesBetCount = m_iNumberOfPaylines;
   }
