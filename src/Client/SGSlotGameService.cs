@@ -1,7 +1,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using Newtonsoft.Json;
+using UnityEngine;
 using UnityEngine.Events;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
@@ -129,6 +131,7 @@ namespace RENNOTIA.Client
 			Interface.OnLoaded.AddListener(loaded);
 
 			request.OnStarted.Invoke();
+			LoadSlotPrefab(request.SlotInfo);
 			IEnumerator load = Interface.DoLoad(request.SlotInfo, Client.Player.Credits, Client.Player.DefaultBet, Client.Player.BetAmounts);
 			while (!request.IsDone)
 			{
@@ -150,6 +153,31 @@ namespace RENNOTIA.Client
 			Interface.OnLoadProgress.RemoveListener(progress);
 			Interface.OnLoadException.RemoveListener(error);
 			Interface.OnLoaded.RemoveListener(loaded);
+		}
+
+		/// <summary>
+		/// The slot's prefab travels in its downloaded bundles, named as the last part of its
+		/// resources path ("Slots/BillieJeanOne" is "BillieJeanOne"); when none of them holds it,
+		/// DoLoad falls back to Resources.
+		/// </summary>
+		protected virtual void LoadSlotPrefab(SGSlotGameInfo info)
+		{
+			string name = Path.GetFileName(info.SlotPrefabResourcesPath ?? string.Empty);
+			foreach (SGSlotAssetBundleManifest bundle in info.AssetBundles ?? new SGSlotAssetBundleManifest[0])
+			{
+				AssetBundle assetBundle = bundle.IsCached ? AssetBundle.CreateFromFile(bundle.CachePath.ToSystemPath()) : null;
+				if (assetBundle == null)
+				{
+					continue;
+				}
+				GameObject prefab = assetBundle.Load(name, typeof(GameObject)) as GameObject;
+				assetBundle.Unload(false);
+				if (prefab != null)
+				{
+					info.SlotPrefab = prefab;
+					return;
+				}
+			}
 		}
 	}
 }

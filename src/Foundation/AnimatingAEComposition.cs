@@ -78,8 +78,9 @@ namespace RENNOTIA.Foundation
             
             Boolean _bIsUsingClipRect = this.bIsUsingClipRect;
             Boolean _bClipRectIsRelative = this.bClipRectIsRelative;
-            PhantomRect _clipRect = clipRect.Clone();
-            PhantomRect _relativeClipRect = relativeClipRect.Clone();
+            // A composition whose file gave no clip has no clip rectangles to copy.
+            PhantomRect _clipRect = clipRect != null ? clipRect.Clone() : null;
+            PhantomRect _relativeClipRect = relativeClipRect != null ? relativeClipRect.Clone() : null;
             Single _fScreenWidth = this.fScreenWidth;
             Single _fScreenHeight = this.fScreenHeight;
             PhantomPoint _centerPoint = centerPoint.Clone();

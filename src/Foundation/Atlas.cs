@@ -170,16 +170,16 @@ namespace RENNOTIA.Foundation
 
 		/// <summary>
 		/// A file the bundle lacks is left out of the holder (the bundle has logged it), so asking
-		/// the map for it fails there.
+		/// the map for it fails there; but art and sounds are not shipped, so a missing texture
+		/// or sound is a blank one.
 		/// </summary>
 		private void LoadFile(PhantomAssetBundle bundle, AssetData file, ResourceHolder holder, List<Object> objects)
 		{
 			switch (file.assetType)
 			{
 				case AssetType.Texture:
-					Texture2D texture = LoadObject<Texture2D>(bundle, file.filePath, objects);
-					if (texture != null)
-						holder.textureHolder[file.uniqueIdentifier] = texture;
+					Texture2D texture = LoadObject<Texture2D>(bundle, file.filePath, objects) ?? new Texture2D(2, 2);
+					holder.textureHolder[file.uniqueIdentifier] = texture;
 					JsonAssetData jsonFile = file as JsonAssetData;
 					if (jsonFile != null)
 					{
@@ -192,9 +192,7 @@ namespace RENNOTIA.Foundation
 					}
 					break;
 				case AssetType.Audio:
-					AudioClip clip = LoadObject<AudioClip>(bundle, file.filePath, objects);
-					if (clip != null)
-						holder.audioClipHolder[file.uniqueIdentifier] = clip;
+					holder.audioClipHolder[file.uniqueIdentifier] = LoadObject<AudioClip>(bundle, file.filePath, objects) ?? new AudioClip();
 					break;
 				case AssetType.Text:
 					TextAsset text = LoadObject<TextAsset>(bundle, file.filePath, objects);
@@ -218,10 +216,10 @@ namespace RENNOTIA.Foundation
 			}
 			else if (particles != null)
 			{
+				// Particle art is not shipped either: without its description the system is empty.
 				TextAsset description = bundle.Load(file.filePath, typeof(TextAsset)) as TextAsset;
-				if (description == null)
-					return;
-				particles.LoadFromText(description.text);
+				if (description != null)
+					particles.LoadFromText(description.text);
 			}
 			holder.wrappedAssetHolder[file.uniqueIdentifier] = wrapped;
 		}

@@ -2,7 +2,8 @@
 // handler of the request class whose asset (src/Resources/Requests/<Class>.asset.json) names the
 // endpoint, and serves the asset bundles. The players and their rules are in Players.cs, the bundles
 // and the manifest in Bundles.cs.
-//   dotnet run --project stubs/GameServer -- [--port 8470] [--resources src/Resources]
+//   dotnet run --project stubs/GameServer -- [--port 8470] [--resources src/Resources] [--disable-game ID]...
+//     [--preview ID:SECONDS] [--idle SESSION_SECONDS:RESTART_SECONDS]   (operator settings, see Players)
 //   new StandIns.GameServer(port, resourcesPath).Start() ... Stop()   (in-process, e.g. from tests)
 // Replies are JSON: {"status": "ok", ...} or {"status": "error", "reason": ..., "message": ...} (HTTP
 // 200, so the client reads the status); an unknown path gives HTTP 404.
@@ -58,6 +59,9 @@ namespace StandIns
 		}
 
 		public int Port { get; private set; }
+
+		/// <summary>The players and the operator settings (disabled games, preview, idle times).</summary>
+		public Players Players { get { return m_players; } }
 
 		public string Url { get { return "http://127.0.0.1:" + Port + "/"; } }
 
@@ -193,15 +197,22 @@ namespace StandIns
 			return null;
 		}
 
+		const string Usage = "usage: GameServer [--port N] [--resources PATH] [--disable-game ID]... [--preview ID:SECONDS] [--idle SESSION_SECONDS:RESTART_SECONDS]";
+
 		public static int Main(string[] args)
 		{
 			int port = DefaultPort;
 			string resources = null;
+			List<int> disabled = new List<int>();
+			string[] preview = null, idle = null;
 			for (int i = 0; i + 1 < args.Length; i += 2)
 			{
 				if (args[i] == "--port") port = int.Parse(args[i + 1]);
 				else if (args[i] == "--resources") resources = Path.GetFullPath(args[i + 1]);
-				else { Console.Error.WriteLine("usage: GameServer [--port N] [--resources PATH]"); return 2; }
+				else if (args[i] == "--disable-game") disabled.Add(int.Parse(args[i + 1]));
+				else if (args[i] == "--preview") preview = args[i + 1].Split(':');
+				else if (args[i] == "--idle") idle = args[i + 1].Split(':');
+				else { Console.Error.WriteLine(Usage); return 2; }
 			}
 			resources = resources ?? FindResources();
 			if (resources == null)
@@ -210,6 +221,17 @@ namespace StandIns
 				return 2;
 			}
 			GameServer server = new GameServer(port, resources);
+			server.Players.DisabledGames.UnionWith(disabled);
+			if (preview != null)
+			{
+				server.Players.PreviewGame = int.Parse(preview[0]);
+				server.Players.PreviewEnds = DateTime.UtcNow.AddSeconds(int.Parse(preview[1]));
+			}
+			if (idle != null)
+			{
+				server.Players.IdleSessionSeconds = int.Parse(idle[0]);
+				server.Players.IdleRestartSeconds = int.Parse(idle[1]);
+			}
 			server.Log = line => Console.WriteLine(line);
 			server.Start();
 			Console.WriteLine("GameServer listening on " + server.Url + " (resources: " + resources + ")");

@@ -84,6 +84,7 @@ namespace StandIns
 			public HashSet<string> Invited = new HashSet<string>();
 			public HashSet<string> Asked = new HashSet<string>();
 			public int CurrentGame;
+			public HashSet<int> PreviewsSeen = new HashSet<int>();
 		}
 
 		class Entry
@@ -102,6 +103,13 @@ namespace StandIns
 		readonly Dictionary<long, Dictionary<int, Entry>> m_tournaments = new Dictionary<long, Dictionary<int, Entry>>();
 		readonly Dictionary<string, Func<Call, JObject>> m_handlers;
 		int m_nextId = 1000;
+
+		/// <summary>Operator settings: games taken down (listed as disabled and refused), the game in preview (an exclusive first look, open at every level until PreviewEnds) and the idle times the client is told (idle_game).</summary>
+		public readonly HashSet<int> DisabledGames = new HashSet<int>();
+		public int PreviewGame;
+		public DateTime PreviewEnds;
+		public int IdleSessionSeconds = 120;
+		public int IdleRestartSeconds = 1800;
 
 		public Players(string resources, Bundles bundles, string url)
 		{
@@ -190,7 +198,7 @@ namespace StandIns
 				player.FacebookId = (100000000000000L + player.Id).ToString();
 			}
 			JObject reply = Reply(player, "player", "games", "containers", "settings", "visible_config", "friends");
-			reply["features"] = Features(player, "periodic_bonus", "daily_bonus_wheel", "one_time_flags", "game_locking", "tournament", "soft_update", "rate_the_app");
+			reply["features"] = Features(player, "periodic_bonus", "daily_bonus_wheel", "one_time_flags", "game_locking", "tournament", "soft_update", "rate_the_app", "idle_game", "game_preview");
 			reply["manifest"] = m_bundles.Manifest();
 			reply["minimum_version"] = MinimumVersion;
 			reply["connection_type"] = "WWW";
@@ -211,7 +219,7 @@ namespace StandIns
 			reply["features"] = features;
 			foreach (string refresh in call.List("refresh"))
 			{
-				if (refresh == "game_preview") features["game_preview"] = new JObject();
+				if (refresh == "game_preview") features["game_preview"] = GamePreview(player);
 			}
 			reply["manifest"] = m_bundles.Manifest();
 			return reply;
@@ -486,7 +494,8 @@ namespace StandIns
 			long id = call.Long("game");
 			Game game = m_games.FirstOrDefault(g => g.Id == id);
 			if (game == null) throw new ServerError("unknown_game", "No game " + id);
-			if (player.Level < game.UnlockLevel) throw new ServerError("game_locked", game.Name + " opens at level " + game.UnlockLevel);
+			if (Locked(player, game)) throw new ServerError("game_locked", game.Name + " opens at level " + game.UnlockLevel);
+			if (DisabledGames.Contains(game.Id)) throw new ServerError("game_disabled", game.Name + " is not available");
 			return game;
 		}
 
@@ -500,7 +509,7 @@ namespace StandIns
 				{
 					case "player": reply["player"] = PlayerJson(player); break;
 					case "games": reply["games"] = Games(player); break;
-					case "containers": reply["containers"] = Containers(); break;
+					case "containers": reply["containers"] = Containers(player); break;
 					case "settings": reply["settings"] = (JObject)player.Settings.DeepClone(); break;
 					case "friends": reply["friends"] = Friends(player); break;
 					case "visible_config":
@@ -529,6 +538,8 @@ namespace StandIns
 					case "game_locking": features[name] = GameLocking(player); break;
 					case "tournament": features[name] = Tournament(player); break;
 					case "soft_update": features[name] = new JObject { ["current_version"] = CurrentVersion, ["force"] = false }; break;
+					case "idle_game": features[name] = new JObject { ["default_seconds"] = IdleRestartSeconds, ["session_seconds"] = IdleSessionSeconds, ["header"] = "Still there?", ["message"] = "The game restarts after a while without play.", ["show_dialog"] = false }; break;
+					case "game_preview": features[name] = GamePreview(player); break;
 					case "rate_the_app": features[name] = new JObject { ["reward_yes"] = player.ReviewCollected ? 0 : 100000, ["reward_no"] = player.ReviewCollected ? 0 : 50000 }; break;
 				}
 			}
@@ -565,14 +576,19 @@ namespace StandIns
 				slots.Add(new JObject
 				{
 					["game_id"] = game.Id, ["name"] = game.Name, ["short_name"] = game.ShortName, ["description"] = game.Name,
-					["game_type"] = "slot", ["locked"] = player.Level < game.UnlockLevel, ["disabled"] = false,
+					["game_type"] = "slot", ["locked"] = Locked(player, game), ["disabled"] = DisabledGames.Contains(game.Id),
 					["restriction"] = new JObject { ["type"] = "level", ["level"] = game.UnlockLevel },
 				});
 			}
 			return new JObject { ["slot"] = slots };
 		}
 
-		JObject Containers()
+		/// <summary>
+		/// The slot track pages and the lobby's banner ads (header "0"): the game in preview (exclusive first
+		/// look popup), the next game the player unlocks (coming soon popup) and the newest game the player
+		/// can open (launches it).
+		/// </summary>
+		JObject Containers(Player player)
 		{
 			JObject pages = new JObject();
 			for (int i = 0; i < m_games.Count; i += IconsPerPage)
@@ -585,13 +601,51 @@ namespace StandIns
 				}
 				pages[(i / IconsPerPage).ToString()] = new JObject { ["mobile_prefab"] = "SlotTrackPage", ["elements"] = icons };
 			}
-			return new JObject { ["slot_center"] = pages, ["footer"] = new JObject(), ["header"] = new JObject() };
+			JObject ads = new JObject();
+			Game preview = m_games.FirstOrDefault(InPreview), next = m_games.FirstOrDefault(g => Locked(player, g));
+			Game newest = m_games.LastOrDefault(g => !Locked(player, g) && !DisabledGames.Contains(g.Id));
+			if (preview != null) ads[ads.Count.ToString()] = Ad("exclusive_first_look_" + preview.Id, "ShowPopup", preview, "ExclusiveFirstLookPopup");
+			if (next != null) ads[ads.Count.ToString()] = Ad("coming_soon_" + next.Id, "ShowPopup", next, "ComingSoonPopup");
+			if (newest != null) ads[ads.Count.ToString()] = Ad("launch_" + newest.Id, "LaunchSlot", newest, null);
+			JObject header = new JObject { ["0"] = new JObject { ["elements"] = ads } };
+			return new JObject { ["slot_center"] = pages, ["footer"] = new JObject(), ["header"] = header };
+		}
+
+		static JObject Ad(string id, string action, Game game, string prefab)
+		{
+			return new JObject { ["id"] = id, ["type"] = "ad", ["attributes"] = new JObject { ["asset"] = "BannerAd", ["action_name"] = action, ["parameters"] = new JObject { ["game_id"] = game.Id, ["prefab"] = prefab } } };
+		}
+
+		bool InPreview(Game game)
+		{
+			return game.Id == PreviewGame && DateTime.UtcNow < PreviewEnds;
+		}
+
+		bool Locked(Player player, Game game)
+		{
+			return player.Level < game.UnlockLevel && !InPreview(game);
+		}
+
+		/// <summary>The game in preview with the seconds it has left; its dialog shows once a player.</summary>
+		JObject GamePreview(Player player)
+		{
+			JObject instances = new JObject();
+			Game game = m_games.FirstOrDefault(InPreview);
+			if (game != null)
+			{
+				instances[game.Id.ToString()] = new JObject
+				{
+					["preview_seconds"] = (int)Math.Ceiling((PreviewEnds - DateTime.UtcNow).TotalSeconds), ["show_dialog"] = player.PreviewsSeen.Add(game.Id),
+					["dialog"] = new JObject { ["client_type"] = "exclusive_first_look", ["description"] = game.Name, ["show_only_once"] = true },
+				};
+			}
+			return new JObject { ["instances"] = instances };
 		}
 
 		JObject GameLocking(Player player)
 		{
 			JObject instances = new JObject();
-			foreach (Game game in m_games) instances[game.Id.ToString()] = new JObject { ["locked"] = player.Level < game.UnlockLevel, ["level"] = game.UnlockLevel };
+			foreach (Game game in m_games) instances[game.Id.ToString()] = new JObject { ["locked"] = Locked(player, game), ["level"] = game.UnlockLevel };
 			return new JObject { ["instances"] = instances };
 		}
 

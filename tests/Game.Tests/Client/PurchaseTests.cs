@@ -25,10 +25,10 @@ namespace Game.Tests.Client
 		}
 
 		/// <summary>
-		/// Logs in as a guest and places the store's purchasing object as the lobby scene holds it: the
-		/// purchase controller with its store-data, verification and pending-verification request
-		/// controllers, whose items' results are bound to the controller's handlers. Ticks until the
-		/// biller is ready.
+		/// Logs in as a guest and ticks until the biller is ready: the lobby manager (loaded at the start)
+		/// holds the store's purchasing object, the purchase controller with its store-data, verification
+		/// and pending-verification request controllers, whose items' results are bound to the
+		/// controller's handlers; the lobby's login asks for the store data.
 		/// </summary>
 		private HSUnibillPurchaseController Store()
 		{
@@ -39,20 +39,6 @@ namespace Game.Tests.Client
 			GuestLogin();
 			Client.Add<HSPurchaseEvent>(e => m_purchaseEvents.Add(e.Type));
 			Client.Add<HSAnalyticsEvent>(e => m_analytics.Add(e.EventName));
-			Place(@"{ ""name"": ""HSPurchasing"",
-				""components"": [ { ""type"": ""RENNOTIA.Client.HS.HSUnibillPurchaseController"", ""fields"": {
-					""m_storeDataRequestController"": ""#StoreData"", ""m_VerificationRequestController"": ""#Verification"", ""m_pendingVerificationRequestController"": ""#PendingVerification"" } } ],
-				""children"": [
-					{ ""name"": ""StoreData"", ""components"": [ { ""type"": ""RENNOTIA.Client.SGAsyncRequestItemsController"", ""fields"": {
-						""TrigerOnStart"": true, ""RequestItems"": [ { ""Request"": ""@Requests/HSStoreDataServerRequest"" } ] } } ] },
-					{ ""name"": ""Verification"", ""components"": [ { ""type"": ""RENNOTIA.Client.SGAsyncRequestItemsController"", ""fields"": {
-						""RequestItems"": [ { ""Request"": ""@Requests/HSPurchaseVerificationRequest"",
-							""m_OnItemComplete"": { ""m_PersistentCalls"": { ""m_Calls"": [ { ""m_Target"": ""#"", ""m_MethodName"": ""OnVerificationComplete"" } ] } },
-							""m_OnItemError"": { ""m_PersistentCalls"": { ""m_Calls"": [ { ""m_Target"": ""#"", ""m_MethodName"": ""OnVerificationError"" } ] } } } ] } } ] },
-					{ ""name"": ""PendingVerification"", ""components"": [ { ""type"": ""RENNOTIA.Client.SGAsyncRequestItemsController"", ""fields"": {
-						""RequestItems"": [ { ""Request"": ""@Requests/HSPendingPurchaseVerificationRequest"",
-							""m_OnItemComplete"": { ""m_PersistentCalls"": { ""m_Calls"": [ { ""m_Target"": ""#"", ""m_MethodName"": ""OnPendingPurchaseItemVerificationComplete"" } ] } },
-							""m_OnItemError"": { ""m_PersistentCalls"": { ""m_Calls"": [ { ""m_Target"": ""#"", ""m_MethodName"": ""OnPendingPurchaseItemVerificationError"" } ] } } } ] } } ] } ] }");
 			TickUntil(() => m_purchaseEvents.Contains(HSPurchaseEventType.Initialized));
 			Assert.Contains(HSPurchaseEventType.Initialized, m_purchaseEvents);
 			m_purchaseEvents.Clear();

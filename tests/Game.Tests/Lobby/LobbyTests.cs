@@ -110,7 +110,7 @@ namespace Game.Tests.Lobby
 			Assert.Equal(0, ServerCalls("HSFacebookLoginServerRequest"));
 			Assert.False(FB.IsLoggedIn);
 			Assert.Equal(LoginMethod.NotSet, Client.PreferredLoginMethod());
-			Assert.Null(Object.FindObjectOfType<HSLobbyManagerController>());
+			Assert.Null(Object.FindObjectOfType<HSBaseLobbyController>());
 			Assert.NotNull(Object.FindObjectOfType<HSLoginScreenController>());
 			Assert.Equal(HSOnboardLoader.States.Login, HSOnboardLoader.Instance.State);
 		}

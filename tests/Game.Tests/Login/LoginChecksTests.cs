@@ -159,7 +159,7 @@ namespace Game.Tests.Login
 			Assert.Equal(0, ServerCalls("HSAgeGateConfirmServerRequest"));
 
 			SubmitAge("01/15/1990");
-			TickUntil(() => Live<HSAgeGatePopupController>() == null);
+			TickUntil(() => Live<HSAgeGatePopupController>() == null && ServerCalls("HSAgeGateConfirmServerRequest ok") == 1);
 			Assert.Null(Live<HSAgeGatePopupController>());
 			Assert.DoesNotContain("age_gate", Client.OneTimeFlagsModel.flags);
 			Assert.Equal(1, ServerCalls("HSAgeGateConfirmServerRequest ok"));
@@ -185,7 +185,7 @@ namespace Game.Tests.Login
 
 			StartServer();
 			popup.transform.Find("RetryButton").GetComponent<Button>().onClick.Invoke();
-			TickUntil(() => Client.PreferredLoginMethod() == LoginMethod.Guest);
+			TickUntil(() => Client.PreferredLoginMethod() == LoginMethod.Guest && ServerCalls("HSGuestLoginServerRequest ok") == 1);
 			Assert.Null(Live<HSErrorRetryPopupController>());
 			Assert.Equal(1, ServerCalls("HSGuestLoginServerRequest ok"));
 			Assert.NotEqual(0, Client.HSPlayer.ID);

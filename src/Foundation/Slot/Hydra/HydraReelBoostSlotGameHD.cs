@@ -254,15 +254,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		}
 
 		/// <summary>
-		/// The bonus end lasts its sound; other bonuses are the game's.
+		/// A Reel Boost bonus only shows something (a retrigger's TRIGGERED for its trigger time, the
+		/// bonus end for its sound's length): it is over once shown. A game with a bonus round of
+		/// its own overrides this without calling the base.
 		/// </summary>
 		public override void UpdateBonus()
 		{
 			base.UpdateBonus();
-			if (GetCurrentBonusID() == BONUSID_BONUS_END)
-			{
-				CheckPayoutStatus();
-			}
+			CheckPayoutStatus();
 		}
 
 		/// <summary>

@@ -680,7 +680,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 
 		/// <summary>
 		/// A signal given while the bonus's trigger still shows waits for the bonus; one given
-		/// while no bonus runs is dropped.
+		/// between spins starts the bonuses the game queued (a game's own bonus button); one given
+		/// while no bonus runs is otherwise dropped.
 		/// </summary>
 		private void ProcessPayoutStatus()
 		{
@@ -689,6 +690,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 				return;
 			}
 			m_bNeedToCheckPayoutStatus = false;
+			if (m_eGameState == GameStates.PLACING_BETS && m_BonusQueue.Size() > 0 && m_CurrentBonusStack.Size() == 0)
+			{
+				AdvanceBonusQueue();
+				return;
+			}
 			if (m_eGameState != GameStates.DOING_BONUS || m_CurrentBonusStack.Size() == 0)
 			{
 				return;

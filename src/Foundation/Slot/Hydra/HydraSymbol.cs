@@ -228,11 +228,11 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
-		/// Replaces the win animations with this composition, centred on the symbol.
+		/// Adds a win animation centred on the symbol (games that set two read the second with
+		/// GetAECompSymbolAnimations().At(1); ClearListOfAECompsAsSymbolsAnimations starts over).
 		/// </summary>
 		public void SetAECompAsSymbolAnimation(AnimatingAEComposition aeComp)
 		{
-			ClearListOfAECompsAsSymbolsAnimations();
 			SetAECompAsSymbolAnimationWithOffset(aeComp, new PhantomPoint());
 		}
 

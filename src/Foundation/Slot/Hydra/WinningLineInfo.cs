@@ -23,7 +23,7 @@ namespace RENNOTIA.Foundation.Slot
 		public int iReelSet;
 		public PhantomArrayList<SlotSymbolPosition> symbolsOfInterest = new PhantomArrayList<SlotSymbolPosition>();
 
-		private PhantomArrayList<HydraSymbol> pList_SymbolsInPayline;
+		private PhantomArrayList<HydraSymbol> pList_SymbolsInPayline = new PhantomArrayList<HydraSymbol>();
 		private HydraSymbol pWinningHydraSymbol;
 		private PhantomArrayList<int> pList_WinningSymbolIDs = new PhantomArrayList<int>();
 
@@ -45,7 +45,7 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
-		/// Null until SetSymbolsInPayline.
+		/// Empty until SetSymbolsInPayline (a bonus's line may have none).
 		/// </summary>
 		public PhantomArrayList<HydraSymbol> GetSymbolsInPayline()
 		{

@@ -569,7 +569,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
 			// them.
 			base.AddPrePayBonusRoundsToQueue(theQueue);
 
-			if (ShouldDoWildMultiplier(this.pListReelSets.At(0).GetDummyPaylines(GetTotalBetAmount(true), HydraFSMGame.m_iBetPerLine, false)))
+			if (ShouldDoWildMultiplier(this.pListReelSets.At(0).GetDummyPaylines(GetTotalBetAmount(true), m_iBetPerLine, false)))
 			{
 				AddWildMultiplierToQueue(theQueue);
 			}
@@ -796,7 +796,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
 			// This is the only stage here with a BONUS line and payline info.
 			// Init42YahtzeeTransOut adds the last bonus stack entry's line to reel set 0 as the
 			// winning line.
-			transIn.line.winningLineType = WMPhoenixReelSlotGamev2.WinningLineTypes.BONUS;
+			transIn.line.winningLineType = WinningLineTypes.BONUS;
 			AddBonusToQueue(transIn, theQueue);
 		}
 

@@ -21,6 +21,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DragonsInferno
 			sWeightKeys.Add("FSMultiplierSymbol");
 			sWeightKeys.Add("FSMultiplierValue");
 			sWeightKeys.Add("BonusWatermark");
+			sWeightKeys.Add("JackpotReelWeights");
 
 			sValueKeys.Add("MixedPay");
 			sValueKeys.Add("Multiplier");
@@ -77,8 +78,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DragonsInferno
 			//From GDD: Option 1 is Watermark, Option 2 is No Watermark. The Watermark is located in the middle 12 spaces on the game screen.
 			watermarkOn = (GetWeightTable("BonusWatermark").GetRandomID() == 1);
 			
-			// One entry per reel set id 0..3; -1 means no multiplier dragon on that set.
-			iDragonMultiplierSymbol = new int[] { -1, -1, -1, -1 };
+			// One entry per reel set id 0..4; -1 means no multiplier dragon on that set.
+			iDragonMultiplierSymbol = new int[] { -1, -1, -1, -1, -1 };
 
 			string sWTName = bDoingFreeSpins ? "FSMultiplierValue" : "MultiplierValue";
 			iMultiplierValue = (pwtWeightTables.Get(sWTName) as PhantomWeightTable).GetRandomID();
@@ -144,7 +145,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DragonsInferno
 			if (numDragons == 0)
 				return 0;
 
-			PhantomArrayList mixedPayArray = GetArrayList("MixedPay");
+			PhantomArrayList<int> mixedPayArray = GetArrayList("MixedPay");
 			// The MixedPay table starts at one dragon, so index 0 is the pay for one.
 			int index = numDragons - 1;
 			return mixedPayArray.At(index);
@@ -158,14 +159,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DragonsInferno
 
 		public int GetFreeSpinBonusCredits(int numPurpleDragons)
 		{
-			PhantomArrayList purpleDragonsArray = GetArrayList("CreditAward");
+			PhantomArrayList<int> purpleDragonsArray = GetArrayList("CreditAward");
 			// Indexed by the count itself, so entry 0 is the award for zero purple dragons.
 			return purpleDragonsArray.At(numPurpleDragons);
 		}
 
 		public int GetFreeSpinMultiplier(int numOrangeDragons)
 		{
-			PhantomArrayList orangeDragonsArray = GetArrayList("Multiplier");
+			PhantomArrayList<int> orangeDragonsArray = GetArrayList("Multiplier");
 			return orangeDragonsArray.At(numOrangeDragons);
 		}
 	}

@@ -10,6 +10,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LoteriaElDiablitoHD
 	/// </summary>
 	public class LoteriaElDiablitoHDMathModel : HydraPhantomMathModel
 	{
+		/// <summary>
+		/// The game's names for the symbol and reel set IDs of LoteriaElDiablitoHDSlotEnums.
+		/// </summary>
+		public enum SYMBOL_LED { VALIENTE_WILD = LoteriaElDiablitoHDSlotEnums.SYM_WILD_DEVIL, ESCALERA_BONUS = LoteriaElDiablitoHDSlotEnums.SYM_BONUS_HEART, GRITO_BONUS, CUCHARAS_BONUS, CROWN_REGULAR_MYSTERY, CROWN_GRAND_JACKPOT, CROWN_MAJOR_JACKPOT, CROWN_MINOR_JACKPOT, CROWN_MINI_JACKPOT, MAX_COUNT }
+		public enum SYMBOL_FREESPIN_LED { VALIENTE_WILD = LoteriaElDiablitoHDSlotEnums.SYM_WILD_DEVIL, ESCALERA_BONUS = LoteriaElDiablitoHDSlotEnums.SYM_BONUS_HEART, GRITO_BONUS, CUCHARAS_BONUS, MAX_COUNT }
+		public enum REELSET_LED { MAIN = LoteriaElDiablitoHDSlotEnums.REEL_SET_MAIN, FREE, LOCKIT_GUARANTEE, LOCKIT }
+
 		const int LOCK_IT_FEATURE_REELSET = 3;
 
 		const string CROWN_VALUE_BG_NOT_REEL_3 = "BG_Crown_Value_Not_Reel_3";

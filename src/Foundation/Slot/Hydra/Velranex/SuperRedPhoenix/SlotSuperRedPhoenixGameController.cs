@@ -1,6 +1,5 @@
 using UnityEngine;
 using FoundationCommon;
-using RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.SuperJungleWild;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.SuperRedPhoenix {
     [RequireComponent(typeof(SuperRedPhoenixSlotGame))]

@@ -1,0 +1,263 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Game.Tests.Lobby;
+using RENNOTIA.Client.HS;
+using RENNOTIA.Foundation.Slot.Hydra.BillieJeanOne;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests.SlotLoad
+{
+	/// <summary>
+	/// BillieJeanOne opened and played from the lobby as the client does it: the icon, the slot load
+	/// screen (lobby unload, slot bundle download, game load request, slot load, dashboard), the
+	/// dashboard's spins against the stand-in server, and the way back to the lobby.
+	/// </summary>
+	public class SlotLoadTests : LobbyHost
+	{
+		/// <summary>Starts the client, logs in as a guest and waits for the lobby.</summary>
+		void EnterLobby()
+		{
+			StartServer();
+			LoadStartScene();
+			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
+			HSOnboardLoader.Instance.GuestButtonClicked();
+			TickUntil(InLobby);
+			Assert.True(InLobby());
+		}
+
+		static SlotIconController Icon(int id)
+		{
+			return Live("BaseLobby/SlotTrack/SlotTrackPage").GetComponentsInChildren<SlotIconController>(true).First(i => i.GetID() == id);
+		}
+
+		/// <summary>The slot is up: the game loaded, its dashboard lives, the load screen is gone.</summary>
+		static bool InSlot()
+		{
+			return Client.HSPlayer.PlayerIsInSlotGame && Client.Slots.Interface.IsLoaded && Object.FindObjectOfType<HSSlotDashboardController>() != null
+				&& Object.FindObjectOfType<HSSlotLoadController>() == null;
+		}
+
+		/// <summary>The player's credits as the server keeps them.</summary>
+		long ServerCredits()
+		{
+			Dictionary<string, List<string>> args = new Dictionary<string, List<string>> { { "player_id", new List<string> { Client.HSPlayer.ID.ToString() } } };
+			return (long)Server.Players.Handle("HSBaseServerRequest", new StandIns.Call(args, null))["player"]["credits"];
+		}
+
+		static string Md5(string value)
+		{
+			return System.Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes(value))).ToLowerInvariant();
+		}
+
+		/// <summary>A spin from another session of the player, straight to the server.</summary>
+		void SpinElsewhere(long bet, long won)
+		{
+			string key = Md5("SPIN_KEY_SALT_PLACEHOLDER" + Client.HSPlayer.ID + bet + won + 0);
+			Dictionary<string, List<string>> args = new Dictionary<string, List<string>>();
+			foreach (KeyValuePair<string, object> arg in new Dictionary<string, object> { { "player", Client.HSPlayer.ID }, { "game", 1 }, { "creditsBet", bet }, { "creditsWon", won }, { "lineBet", bet }, { "key", key } })
+				args[arg.Key] = new List<string> { arg.Value.ToString() };
+			Server.Players.Handle("HSSpinRequest", new StandIns.Call(args, null));
+		}
+
+		static void Tap(string path)
+		{
+			Live(path).GetComponent<Button>().onClick.Invoke();
+		}
+
+		/// <summary>Logs in and opens BillieJeanOne from its lobby icon.</summary>
+		void OpenSlot()
+		{
+			EnterLobby();
+			Tap("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1");
+			TickUntil(InSlot);
+			Assert.True(InSlot());
+		}
+
+		[Fact]
+		public void TappingAnUnlockedIcon_LoadsBillieJeanOneFromItsSlotBundle_WithThePlayersCreditsAndBets()
+		{
+			// Only the slot bundle holds the game's prefab and data.
+			File.Delete(Path.Combine(ResourcesPath, "Slots", "BillieJeanOne.prefab.json"));
+			Directory.Delete(Path.Combine(ResourcesPath, "BillieJeanOneIterationOne"), true);
+			EnterLobby();
+			List<string> percents = new List<string>();
+
+			Icon(1).GetComponent<Button>().onClick.Invoke();
+			TickUntil(() =>
+			{
+				Text pct = Live("BillieJeanOne_LoadingScreen/LoadingBar/Pct")?.GetComponent<Text>();
+				if (pct != null && !percents.Contains(pct.text)) percents.Add(pct.text);
+				return InSlot();
+			});
+
+			Assert.True(InSlot());
+			Assert.IsType<BillieJeanOneSlotGame>(Client.Slots.Interface.Slot);
+			Assert.Equal(1, Client.Slots.Interface.Info.ID);
+			Assert.Null(Object.FindObjectOfType<HSBaseLobbyController>());
+			Assert.Equal(1, ServerCalls("HSGameLoadServerRequest"));
+			Assert.True(percents.Count > 2 && percents.Last() == "100%", string.Join(" ", percents));
+			// The player's credits and bets: 25 lines at the lowest denomination.
+			Assert.Equal(StandIns.Players.StartCredits, Client.Slots.Interface.Bankroll);
+			Assert.Equal(new long[] { 100, 200, 500 }, Client.Slots.Interface.BetAmounts);
+			Assert.Equal(25 * 100, Client.Slots.Interface.TotalBet);
+			Assert.Equal("10,000", Live("SlotDashboard/Bankroll").GetComponent<Text>().text);
+			Assert.Equal("25", Live("SlotDashboard/TotalBet").GetComponent<Text>().text);
+		}
+
+		[Fact]
+		public void TappingALockedIcon_IsRefused()
+		{
+			EnterLobby();
+
+			Icon(2).GetComponent<Button>().onClick.Invoke();
+			PlayerLoop.Run(180, 1f / 60f);
+
+			// Clue opens at level 3: nothing loads and the lobby stays.
+			Assert.True(Icon(2).Locked());
+			Assert.False(Client.HSPlayer.playerLoadingSlotGame);
+			Assert.Null(Object.FindObjectOfType<HSSlotLoadController>());
+			Assert.Null(Client.Slots.Interface.Info);
+			Assert.True(InLobby());
+		}
+
+		[Fact]
+		public void LoadSlotTest_LoadsTheSlotById()
+		{
+			EnterLobby();
+
+			Object.Instantiate(Resources.Load<GameObject>("Slots/LoadSlotTest")).GetComponent<Button>().onClick.Invoke();
+			TickUntil(InSlot);
+
+			Assert.True(InSlot());
+			Assert.Equal(1, Client.Slots.Interface.Info.ID);
+			Assert.Equal(1, ServerCalls("HSGameLoadServerRequest"));
+		}
+
+		[Fact]
+		public void SpinAtARaisedBet_SendsBetWinAndKey_AndTheServerMovesTheCredits()
+		{
+			OpenSlot();
+			List<long> wins = new List<long>();
+			Client.Slots.Interface.OnDoSubmitSpin.AddListener((slot, done) => wins.Add(slot.AccumulatedPayout));
+			int answered = 0;
+			Client.Add<HSSpinSubmitComplete>(e => answered++);
+
+			// Up to the top denomination and one back: 200 a line on 25 lines.
+			Tap("SlotDashboard/BetUp");
+			Tap("SlotDashboard/BetUp");
+			Tap("SlotDashboard/BetDown");
+			Assert.Equal("50", Live("SlotDashboard/TotalBet").GetComponent<Text>().text);
+			Tap("SlotDashboard/SpinButton");
+			TickUntil(() => answered == 1);
+
+			Assert.Single(wins);
+			long credits = StandIns.Players.StartCredits - 5000 + wins[0];
+			Assert.Equal(credits, ServerCredits());
+			Assert.Equal(credits, Client.HSPlayer.Credits);
+			Assert.Equal(credits, Client.Slots.Interface.Bankroll);
+			Assert.Equal(Client.FormatCredits(credits), Live("SlotDashboard/Bankroll").GetComponent<Text>().text);
+		}
+
+		[Fact]
+		public void SpinTheServerRejects_ShowsTheLostConnectionPopup_AndRefundsTheBet()
+		{
+			OpenSlot();
+			// A spin from another session (bet 100, won 100) moves the lifetime payouts the spin key
+			// is salted with, so the server refuses this client's next key.
+			SpinElsewhere(100, 100);
+			int failed = 0;
+			Client.Add<HSSpinSubmitFailed>(e => failed++);
+
+			Tap("SlotDashboard/SpinButton");
+			TickUntil(() => Live("ErrorPopup/Message")?.GetComponent<Text>().text.Length > 0);
+			Assert.Equal("Something went wrong with your last spin. We've refunded your bet.", Live("ErrorPopup/Message").GetComponent<Text>().text);
+			Tap("ErrorPopup/ContinueButton");
+			TickUntil(() => failed == 1);
+
+			// The refund puts the bet back on the credits the client last had from the server.
+			Assert.Equal(1, failed);
+			Assert.Equal(0, ServerCalls("HSSpinRequest"));
+			Assert.Single(ServerLog, l => l.EndsWith("HSSpinRequest error invalid_key"));
+			Assert.Equal(StandIns.Players.StartCredits, ServerCredits());
+			Assert.Equal(StandIns.Players.StartCredits + 2500, Client.Slots.Interface.Bankroll);
+		}
+
+		[Fact]
+		public void SpinWinningTenTimesTheBet_OpensTheBigWinPopup()
+		{
+			OpenSlot();
+			int answered = 0;
+			Client.Add<HSSpinSubmitComplete>(e => answered++);
+
+			// This seed stops the reels on two lines of four H: 420 coins on a 25 coin bet.
+			UnityEngine.Random.seed = 15;
+			Tap("SlotDashboard/SpinButton");
+			TickUntil(() => Live("BigWinPopup/Amount")?.GetComponent<Text>().text == "420");
+
+			Assert.Equal("420", Live("BigWinPopup/Amount").GetComponent<Text>().text);
+			Assert.Equal(StandIns.Players.StartCredits - 2500 + 42000, ServerCredits());
+			Tap("BigWinPopup/ContinueButton");
+			TickUntil(() => answered == 1 && Live("BigWinPopup") == null);
+			Assert.Null(Live("BigWinPopup"));
+			Assert.Equal(StandIns.Players.StartCredits - 2500 + 42000, Client.Slots.Interface.Bankroll);
+		}
+
+		[Fact]
+		public void SpinWithoutCredits_AsksForTheStore()
+		{
+			EnterLobby();
+			// Another session spends every credit (its level-ups pay some back, spent in turn).
+			while (ServerCredits() > 0)
+				SpinElsewhere(ServerCredits(), 0);
+			Tap("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1");
+			TickUntil(InSlot);
+			List<string> popups = new List<string>();
+			Client.Add<HSPopupRequestController>(r => popups.Add(r.name));
+
+			Tap("SlotDashboard/SpinButton");
+			TickUntil(() => popups.Count > 0);
+
+			// The game load brought the spent credits; the game refuses the spin and the dashboard
+			// asks for its out-of-coins store popup.
+			Assert.Equal(0, Client.Slots.Interface.Bankroll);
+			Assert.Equal(new[] { "OutOfCoins" }, popups);
+			Assert.Equal(0, ServerCalls("HSSpinRequest"));
+		}
+
+		[Fact]
+		public void Autospin_SpinsTheTierItWasGiven_EachSpinSettledWithTheServer()
+		{
+			OpenSlot();
+			int answered = 0;
+			Client.Add<HSSpinSubmitComplete>(e => answered++);
+
+			// The buttons take the player's tiers (10, 25, 50, 100) from the last child up.
+			Assert.Equal("10", Live("SlotDashboard/AutospinPanel/Autospin3/Label").GetComponent<Text>().text);
+			// This seed makes the first spin a big win.
+			UnityEngine.Random.seed = 15;
+			Tap("SlotDashboard/AutospinPanel/Autospin3");
+			Assert.True(Client.Slots.Interface.IsAutoSpinning);
+			// A big win on the way waits for its popup to be closed.
+			HashSet<GameObject> closed = new HashSet<GameObject>();
+			for (int i = 0; i < 4 && answered < 10; i++)
+			{
+				TickUntil(() =>
+				{
+					GameObject popup = Live("BigWinPopup");
+					if (popup != null && closed.Add(popup)) Tap("BigWinPopup/ContinueButton");
+					return answered == 10;
+				});
+			}
+			TickUntil(() => !Client.Slots.Interface.IsAutoSpinning);
+
+			Assert.Equal(10, answered);
+			Assert.Equal(10, ServerCalls("HSSpinRequest"));
+			Assert.False(Client.Slots.Interface.IsAutoSpinning);
+			Assert.Equal(ServerCredits(), Client.HSPlayer.Credits);
+			Assert.Equal(ServerCredits(), Client.Slots.Interface.Bankroll);
+		}
+	}
+}
