@@ -2,7 +2,8 @@ namespace RENNOTIA.Foundation
 {
 	/// <summary>
 	/// A pick'em bonus's prizes, revealed from the front: GetNext takes the first prize off the
-	/// list and CheckNext looks at it without taking it. Both throw once the list is empty.
+	/// list (null once the list is empty, which ends a pick'em round) and CheckNext looks at it
+	/// without taking it (it throws on an empty list).
 	/// </summary>
 	public class PhantomPickemPrizeList : PhantomPrizeList<PhantomPickemPrize>
 	{
@@ -17,6 +18,10 @@ namespace RENNOTIA.Foundation
 
 		public PhantomPickemPrize GetNext()
 		{
+			if (prizes.Count == 0)
+			{
+				return null;
+			}
 			PhantomPickemPrize prize = prizes[0];
 			prizes.RemoveAt(0);
 			return prize;

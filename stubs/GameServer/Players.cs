@@ -111,6 +111,9 @@ namespace StandIns
 		public int IdleSessionSeconds = 120;
 		public int IdleRestartSeconds = 1800;
 
+		/// <summary>Sent as visible_config.can_cheat: whether the clients offer their cheats (off unless turned on).</summary>
+		public bool CanCheat { get; set; }
+
 		public Players(string resources, Bundles bundles, string url)
 		{
 			m_bundles = bundles;
@@ -515,7 +518,7 @@ namespace StandIns
 					case "visible_config":
 						reply["visible_config"] = new JObject
 						{
-							["can_cheat"] = false, ["big_win_threshold"] = 10, ["mobile_fb_incentive"] = 0, ["poll_seconds"] = 60, ["poll_timeout"] = 10,
+							["can_cheat"] = CanCheat, ["big_win_threshold"] = 10, ["mobile_fb_incentive"] = 0, ["poll_seconds"] = 60, ["poll_timeout"] = 10,
 							["jackpots_enabled"] = false, ["tournament_enabled"] = true, ["app_store_link"] = null,
 						};
 						break;

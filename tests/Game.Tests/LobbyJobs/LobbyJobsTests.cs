@@ -228,6 +228,7 @@ namespace Game.Tests.LobbyJobs
 			Assert.True(InLobby());
 			Assert.Single(Object.FindObjectsOfType<HSLobbyManagerController>());
 			Assert.Single(Object.FindObjectsOfType<HSBaseLobbyController>());
+			Assert.Equal(6, Live("BaseLobby/SlotTrack/SlotTrackPage").GetComponentsInChildren<SlotIconController>(true).Length);
 			Assert.Equal(1, ServerCalls("HSGuestLoginServerRequest"));
 		}
 
@@ -254,6 +255,7 @@ namespace Game.Tests.LobbyJobs
 			Assert.True(InLobby());
 			Assert.Equal(2, ServerCalls("HSGuestLoginServerRequest"));
 			Assert.Equal(id, Client.HSPlayer.ID);
+			Assert.Equal(6, Live("BaseLobby/SlotTrack/SlotTrackPage").GetComponentsInChildren<SlotIconController>(true).Length);
 		}
 
 		[Fact]

@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using Game.Tests.Lobby;
 using RENNOTIA.Client.HS;
+using RENNOTIA.Foundation;
+using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra.BillieJeanOne;
 using UnityEngine;
 using UnityEngine.UI;
@@ -18,9 +20,10 @@ namespace Game.Tests.SlotLoad
 	public class SlotLoadTests : LobbyHost
 	{
 		/// <summary>Starts the client, logs in as a guest and waits for the lobby.</summary>
-		void EnterLobby()
+		void EnterLobby(bool canCheat = false)
 		{
 			StartServer();
+			Server.Players.CanCheat = canCheat;
 			LoadStartScene();
 			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
 			HSOnboardLoader.Instance.GuestButtonClicked();
@@ -68,12 +71,20 @@ namespace Game.Tests.SlotLoad
 		}
 
 		/// <summary>Logs in and opens BillieJeanOne from its lobby icon.</summary>
-		void OpenSlot()
+		void OpenSlot(bool canCheat = false)
 		{
-			EnterLobby();
+			EnterLobby(canCheat);
 			Tap("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1");
 			TickUntil(InSlot);
 			Assert.True(InSlot());
+		}
+
+		public override void Dispose()
+		{
+			// The cheat switch is static, as in the engine: a later test starts with it off.
+			PhantomGame.CONFIG_IsCheatingEnabled = false;
+			SlotGame.CONFIG_handleCheatInputWithoutAltKey = true;
+			base.Dispose();
 		}
 
 		[Fact]
@@ -240,14 +251,15 @@ namespace Game.Tests.SlotLoad
 			UnityEngine.Random.seed = 15;
 			Tap("SlotDashboard/AutospinPanel/Autospin3");
 			Assert.True(Client.Slots.Interface.IsAutoSpinning);
-			// A big win on the way waits for its popup to be closed.
-			HashSet<GameObject> closed = new HashSet<GameObject>();
+			// The big win pauses the autospins until its popup is closed, a second after it shows.
+			Dictionary<GameObject, int> shown = new Dictionary<GameObject, int>();
 			for (int i = 0; i < 4 && answered < 10; i++)
 			{
 				TickUntil(() =>
 				{
 					GameObject popup = Live("BigWinPopup");
-					if (popup != null && closed.Add(popup)) Tap("BigWinPopup/ContinueButton");
+					if (popup != null && !shown.ContainsKey(popup)) shown[popup] = Time.frameCount;
+					if (popup != null && Time.frameCount - shown[popup] == 60) Tap("BigWinPopup/ContinueButton");
 					return answered == 10;
 				});
 			}
@@ -258,6 +270,95 @@ namespace Game.Tests.SlotLoad
 			Assert.False(Client.Slots.Interface.IsAutoSpinning);
 			Assert.Equal(ServerCredits(), Client.HSPlayer.Credits);
 			Assert.Equal(ServerCredits(), Client.Slots.Interface.Bankroll);
+		}
+
+		[Fact]
+		public void CheatsWhereTheServerAllows_TurnOn_AndTheGamesFreeSpinCheatLandsBonusSymbols()
+		{
+			OpenSlot(canCheat: true);
+			int answered = 0;
+			Client.Add<HSSpinSubmitComplete>(e => answered++);
+			HSSlotDashboardController dashboard = Live("SlotDashboard").GetComponent<HSSlotDashboardController>();
+			BillieJeanOneSlotGame game = (BillieJeanOneSlotGame)Client.Slots.Interface.Slot;
+
+			dashboard.ToggleCheats();
+			Assert.True(Client.Slots.Interface.CheatsEnabled);
+			// A tap on the game's cheat window: the next spin stops every reel on a bonus symbol.
+			game.pCheatWindow.PressFreeSpinCheat();
+			Tap("SlotDashboard/SpinButton");
+			TickUntil(() => answered == 1);
+
+			for (int reel = 0; reel < BillieJeanOneSlotEnums.NUM_OF_REELS; reel++)
+				Assert.True(game.GetReelSet(BillieJeanOneSlotEnums.REEL_SET_MAIN).GetReel(reel).GetSymbolCountOnReel(BillieJeanOneSlotEnums.SYMBOL_BONUS, false) > 0);
+			dashboard.ToggleCheats();
+			Assert.False(Client.Slots.Interface.CheatsEnabled);
+		}
+
+		[Fact]
+		public void CheatsWhereTheServerDoesNotAllow_StayOff()
+		{
+			OpenSlot();
+
+			Live("SlotDashboard").GetComponent<HSSlotDashboardController>().ToggleCheats();
+
+			Assert.False(Client.VisibleConfigModel.canCheat);
+			Assert.False(Client.Slots.Interface.CheatsEnabled);
+		}
+
+		[Fact]
+		public void HomeButton_LeavesTheSlotForTheLobby_WhichOpensItAgainFromTheCachedBundle()
+		{
+			OpenSlot();
+			int left = 0, entered = 0;
+			Client.Add<HSPlayerLeaveSlotEvent>(e => left++);
+			Client.Add<HSPlayerEnteredLobbyEvent>(e => entered++);
+
+			Tap("SlotDashboard/HomeButton");
+			TickUntil(() => entered == 1);
+
+			Assert.True(InLobby());
+			Assert.Equal(1, left);
+			Assert.False(Client.HSPlayer.PlayerIsInSlotGame);
+			Assert.Null(Client.Slots.Interface.Info);
+			Assert.Null(Live("SlotDashboard"));
+			Assert.Null(Live("ParentObject"));
+			Assert.Equal("10,000", Live("BaseLobby/BotBar/Bankroll").GetComponent<Text>().text);
+
+			Tap("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1");
+			TickUntil(InSlot);
+			Assert.True(InSlot());
+			Assert.Single(ServerLog, l => l.Contains("/bundles/slots/"));
+		}
+
+		[Fact]
+		public void CancelOnTheLoadScreen_StopsTheDownload_AndReturnsToTheLobby()
+		{
+			EnterLobby();
+			int entered = 0;
+			Client.Add<HSPlayerEnteredLobbyEvent>(e => entered++);
+
+			SGSlotGameInfo info = Resources.Load<SGSlotGameInfo>("Games/BillieJeanOne");
+
+			// The cancel button shows once the lobby is unloaded; it is tapped while the slot
+			// bundle is on its way.
+			Tap("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1");
+			TickUntil(() => { lock (ServerLog) return ServerLog.Any(l => l.Contains("/bundles/slots/")); });
+			Assert.Equal("SLOT DOWNLOADING...", Live("BillieJeanOne_LoadingScreen/LoadingText").GetComponent<Text>().text);
+			Assert.True(Live("BillieJeanOne_LoadingScreen/CancelButton").activeSelf);
+			Tap("BillieJeanOne_LoadingScreen/CancelButton");
+			TickUntil(() => entered == 1);
+			PlayerLoop.Run(60, 1f / 60f);
+
+			// The downloaded bytes were dropped: nothing is cached.
+			Assert.NotNull(info.AssetBundles);
+			Assert.False(info.IsCached);
+
+			Assert.True(InLobby());
+			Assert.Null(Live("BillieJeanOne_LoadingScreen"));
+			Assert.Null(Client.Slots.Interface.Info);
+			Assert.Null(Live("SlotDashboard"));
+			Assert.Equal(0, ServerCalls("HSGameLoadServerRequest"));
+			Assert.False(Client.HSPlayer.playerLoadingSlotGame);
 		}
 	}
 }

@@ -1,0 +1,501 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.CompilerServices;
+using RENNOTIA.Foundation;
+using RENNOTIA.Foundation.Slot;
+using RENNOTIA.Foundation.Slot.Hydra;
+using RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.GoldmineGulch;
+using RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.TempleOfTheMayans;
+using RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.BillieJean;
+using RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.Clue;
+using RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.EmpireGold;
+using RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.WealthOfTheDragon;
+using RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.WrathOfKhan;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests.Games
+{
+	/// <summary>
+	/// The Original IP 2014 and 2015 HD games, loaded through their own classes with their data
+	/// from src/Resources: seeded spins paid by their own reel sets, and each game's features.
+	/// </summary>
+	public class OriginalIPTests : IDisposable
+	{
+		const long BetPerLine = 10;
+		const long Bankroll = 1000000;
+
+		readonly string m_Dir;
+		readonly string m_OldRoot = Resources.RootPath;
+		// The games and their controllers set these shared switches; they are put back afterwards.
+		readonly bool m_OldCheating = PhantomGame.CONFIG_IsCheatingEnabled;
+		readonly bool m_OldInGameDashboard = HydraReelSlotGame.CONFIG_UsingInGameDashboard;
+		readonly bool m_OldDashboardPaycharts = HydraReelSlotGame.CONFIG_DashboardControlsPaycharts;
+		readonly bool m_OldBehindPaycharts = HydraReelSlotGame.CONFIG_ShouldRenderGameBehindPaycharts;
+		readonly int m_OldGraphicsMode = HydraReelSlotGame.CONFIG_GraphicsMode;
+		int m_ReadyForNewSpin;
+		int m_FreeSpinsStarted;
+		int m_FreeSpinsEnded;
+		readonly List<int> m_Bonuses = new List<int>();
+		readonly List<bool> m_Spins = new List<bool>();
+		readonly List<long> m_Submitted = new List<long>();
+		readonly SGSlotGameInterface m_Slot = new SGSlotGameInterface();
+
+		public class CoroutineHost : MonoBehaviour { }
+
+		public OriginalIPTests()
+		{
+			PlayerLoop.Reset();
+			m_Dir = Path.Combine(Path.GetTempPath(), "gb-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(m_Dir);
+			Application.persistentDataPath = m_Dir;
+			PhantomAssetBundle.PersistentDataRelativePath = null;
+			Resources.RootPath = Path.Combine(Path.GetDirectoryName(SourceFile()), "..", "..", "..", "src", "Resources");
+			SlotEventDispatcher.DeInit();
+		}
+
+		public void Dispose()
+		{
+			PhantomGame.CONFIG_IsCheatingEnabled = m_OldCheating;
+			HydraReelSlotGame.CONFIG_UsingInGameDashboard = m_OldInGameDashboard;
+			HydraReelSlotGame.CONFIG_DashboardControlsPaycharts = m_OldDashboardPaycharts;
+			HydraReelSlotGame.CONFIG_ShouldRenderGameBehindPaycharts = m_OldBehindPaycharts;
+			HydraReelSlotGame.CONFIG_GraphicsMode = m_OldGraphicsMode;
+			SlotEventDispatcher.DeInit();
+			Resources.RootPath = m_OldRoot;
+			try { Directory.Delete(m_Dir, true); } catch (IOException) { }
+		}
+
+		static string SourceFile([CallerFilePath] string path = null) { return path; }
+
+		/// <summary>
+		/// The game component on its own object, loaded, with the bankroll inserted and bets of 1,
+		/// 5 and 10 per line (10 chosen).
+		/// </summary>
+		T LoadOwn<T>() where T : HydraReelSlotGame
+		{
+			T game = new GameObject(typeof(T).Name).AddComponent<T>();
+			for (int i = 0; i < 100 && !game.doneLoadingAssets; i++)
+				PlayerLoop.Tick(0.02f);
+			Assert.True(game.doneLoadingAssets);
+			Listen();
+			SlotEventDispatcher.Broadcast(new SlotEventInsertMoney(Bankroll, (int)SlotMachineDenominations.DENOM_1_CENT, false, false));
+			game.SetBetPerLineAmounts(new PhantomArrayList<long>(new long[] { 1, 5, BetPerLine }), BetPerLine);
+			return game;
+		}
+
+		/// <summary>
+		/// The game of the prefab Slots/name, loaded as the client loads a slot
+		/// (SGSlotGameInterface.DoLoad), each spin's submission accepted.
+		/// </summary>
+		T LoadSlot<T>(string name) where T : HydraReelSlotGame
+		{
+			SGSlotGameInfo info = ScriptableObject.CreateInstance<SGSlotGameInfo>();
+			info.Name = name;
+			info.SlotPrefabResourcesPath = "Slots/" + name;
+			bool loaded = false;
+			Exception error = null;
+			m_Slot.OnLoaded.AddListener(slot => loaded = true);
+			m_Slot.OnLoadException.AddListener((slot, e) => error = e);
+			m_Slot.OnDoSubmitSpin.AddListener((slot, done) => { m_Submitted.Add(m_Slot.AccumulatedPayout); done(true); });
+			new GameObject("Host").AddComponent<CoroutineHost>().StartCoroutine(m_Slot.DoLoad(info, Bankroll, BetPerLine, new long[] { 1, 5, BetPerLine }));
+			for (int i = 0; i < 100 && !loaded && error == null; i++)
+				PlayerLoop.Tick(0.02f);
+			Assert.Null(error);
+			Assert.True(loaded);
+			Listen();
+			return Assert.IsAssignableFrom<T>(m_Slot.Slot);
+		}
+
+		void Listen()
+		{
+			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_STARTED, e => m_Bonuses.Add(((SlotEventBonusStarted)e).bonusID));
+			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => m_ReadyForNewSpin++);
+			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FREE_SPINS_STARTED, e => m_FreeSpinsStarted++);
+			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FREE_SPINS_ENDED, e => m_FreeSpinsEnded++);
+			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_STARTED, e => m_Spins.Add(((SlotEventSpinStarted)e).bFreeSpin));
+		}
+
+		/// <summary>
+		/// A spin as the dashboard asks for it, run until the game is ready for the next one.
+		/// </summary>
+		void Spin(HydraReelSlotGame game, PhantomPoint[] taps = null)
+		{
+			int ready = m_ReadyForNewSpin;
+			int iTap = 0;
+			Assert.Equal(VetoResult.ALLOWED, SlotEventDispatcher.VetoableBroadcast(new SlotEvent(SlotEventTypes.REQUEST_REPEAT_BET_EXTERNAL)));
+			for (int i = 0; i < 20000 && m_ReadyForNewSpin == ready; i++)
+			{
+				// A bonus waiting for the player is tapped through, at the next of the given points.
+				if (game.m_eGameState == GameStates.DOING_BONUS && i % 4 == 0)
+				{
+					PhantomPoint at = taps != null ? taps[iTap++ % taps.Length] : new PhantomPoint(0.5f, 0.5f);
+					Input.mousePosition = new Vector3(at.x * Screen.width, (1f - at.y) * Screen.height, 0f);
+					Input.SetMouseButton(0, false, true, true);
+				}
+				PlayerLoop.Tick(0.05f);
+				Input.ResetInputState();
+			}
+			Assert.Equal(ready + 1, m_ReadyForNewSpin);
+		}
+
+		/// <summary>
+		/// What the lines pay on the window the set shows: per line the run from the first reel
+		/// of its first symbol, pay x bet per line.
+		/// </summary>
+		static long LinePays(HydraReelSet set, int[][] lines, long betPerLine)
+		{
+			long total = 0;
+			foreach (int[] line in lines)
+			{
+				HydraSymbol first = set.GetHydraSymbolImage(0, line[0]);
+				int run = 1;
+				while (run < line.Length && set.GetSymbolImageIndex(run, line[run]) == first.GetIndex())
+					run++;
+				total += first.GetSymbolPay(run) * betPerLine;
+			}
+			return total;
+		}
+
+		static int CheatIndex(HydraCheatWindow cheats, string text)
+		{
+			for (int i = 0; ; i++)
+				if (cheats.GetCustomCheat(i).sText == text)
+					return i;
+		}
+
+		/// <summary>
+		/// The next spin of the set lands each reel on the given stop.
+		/// </summary>
+		static void ForceStops(HydraReelSet set, params int[] stops)
+		{
+			int[][] cheat = new int[stops.Length][];
+			for (int i = 0; i < stops.Length; i++)
+				cheat[i] = new[] { stops[i] };
+			set.CheatAllReels(cheat);
+			set.SetReelsToCheat();
+		}
+
+		/// <summary>
+		/// A stop of the reel whose window shows the symbol on the row, or (row 0) does not show it
+		/// at all.
+		/// </summary>
+		static int StopFor(HydraReelSet set, int reel, int symbol, int row)
+		{
+			HydraSlotReel r = set.GetReel(reel);
+			int rows = r.GetNumberOfVisibleRows();
+			for (int p = 0; p < r.GetNumberOfStops(); p++)
+			{
+				bool shown = false;
+				for (int k = 0; k < rows; k++)
+					shown |= r.GetSymbolIDAtReelStop(p + k) == symbol;
+				if (row == 0 ? !shown : r.GetSymbolIDAtReelStop(p + row - 1) == symbol)
+					return p;
+			}
+			throw new InvalidOperationException("no such stop");
+		}
+
+		static int Count(HydraReelSet set, int symbol)
+		{
+			int n = 0;
+			for (int reel = 0; reel < set.GetNumberOfReels(); reel++)
+				n += set.GetNumberOfSymbolsOnReel(reel, symbol);
+			return n;
+		}
+
+		/// <summary>
+		/// A seeded spin on a fresh game: the set's lines pay what its window shows, and the
+		/// credits move by the bet and that win.
+		/// </summary>
+		void AssertSeededSpinPaysItsLines(HydraReelSlotGame game, int seed, int setID)
+		{
+			HydraReelSet set = game.GetReelSet(setID);
+			long bet = game.GetTotalBetAmount(true);
+			UnityEngine.Random.seed = seed;
+			Spin(game);
+
+			Assert.False(AnyWild(set));
+			long win = LinePays(set, game.pPaylineConfigData.GetPaylineShapes(), game.m_iBetPerLine);
+			Assert.True(win > 0);
+			Assert.Equal(win, set.GetWinningLinesTotal());
+			Assert.Equal(Bankroll - bet + win, game.GetBankroll());
+			Assert.Equal(new[] { false }, m_Spins);
+		}
+
+		/// <summary>
+		/// A spin that started free spins: they all ran on the free set (the base set hidden) and
+		/// ended, back on the base set, with the spin's whole win credited.
+		/// </summary>
+		void AssertFreeSpinsRanAndPaid(HydraReelSlotGame game, long before, int baseSet, int freeSet, int minFreeSpins)
+		{
+			Assert.True(m_FreeSpinsStarted >= 1);
+			Assert.Equal(m_FreeSpinsStarted, m_FreeSpinsEnded);
+			Assert.True(m_Spins.FindAll(free => free).Count >= minFreeSpins);
+			Assert.False(game.m_bDoingFreeSpins);
+			Assert.True(game.GetReelSet(baseSet).GetIsActive());
+			Assert.False(game.GetReelSet(freeSet).GetIsActive());
+			Assert.Equal(before - game.GetTotalBetAmount(true) + game.GetTotalWinAmount(), game.GetBankroll());
+		}
+
+		static bool AnyWild(HydraReelSet set)
+		{
+			for (int reel = 0; reel < set.GetNumberOfReels(); reel++)
+				for (int row = 1; row <= set.GetNumberOfVisibleRowsForReel(reel); row++)
+					if (set.GetHydraSymbolImage(reel, row).SymbolIsWild())
+						return true;
+			return false;
+		}
+
+		static int WildReels(HydraReelSet set)
+		{
+			int n = 0;
+			for (int reel = 1; reel < 5; reel++)
+				if (((TempleOfTheMayansReel)set.GetReel(reel)).IsWild())
+					n++;
+			return n;
+		}
+
+		[Fact]
+		public void TempleSeededSpinPaysTheLinesOfItsRegularSet()
+		{
+			TempleOfTheMayansSlotGame game = LoadOwn<TempleOfTheMayansSlotGame>();
+			HydraReelSet set = game.GetReelSet((int)TempleOfTheMayansReelSetIDS.REG);
+
+			UnityEngine.Random.seed = 55;
+			Spin(game);
+
+			Assert.False(AnyWild(set));
+			long win = LinePays(set, new TempleOfTheMayansPaylineConfiguration().GetPaylineShapes(), BetPerLine);
+			Assert.True(win > 0);
+			Assert.Equal(win, set.GetWinningLinesTotal());
+			Assert.Equal(Bankroll - 25 * BetPerLine + win, game.GetBankroll());
+			Assert.Equal(new[] { false }, m_Spins);
+		}
+
+		[Fact]
+		public void TempleGoldReelMultipliesTheLinesThroughIt()
+		{
+			TempleOfTheMayansSlotGame game = LoadOwn<TempleOfTheMayansSlotGame>();
+			HydraReelSet set = game.GetReelSet((int)TempleOfTheMayansReelSetIDS.REG);
+			game.pCheatWindow.Press(CheatIndex(game.pCheatWindow, "Toggle Reel2 Gold"));
+			Assert.True(((TempleOfTheMayansReel)set.GetReel(1)).IsGold());
+			Assert.Equal(3, ((TempleOfTheMayansSymbol)set.GetHydraSymbolImage(1, 1)).GetUnappliedPaylineMultiplier());
+
+			UnityEngine.Random.seed = 28;
+			Spin(game);
+
+			// Every paying run starts on reel 0 and covers at least three reels, so reel 2's 3x applies.
+			Assert.False(AnyWild(set));
+			long win = 3 * LinePays(set, new TempleOfTheMayansPaylineConfiguration().GetPaylineShapes(), BetPerLine);
+			Assert.True(win > 0);
+			Assert.Equal(win, set.GetWinningLinesTotal());
+			Assert.Equal(Bankroll - 25 * BetPerLine + win, game.GetBankroll());
+		}
+
+		[Fact]
+		public void TempleReflectorsTurnSuitReelsWildThenStartTheFreeSpins()
+		{
+			TempleOfTheMayansSlotGame game = LoadOwn<TempleOfTheMayansSlotGame>();
+			HydraReelSet set = game.GetReelSet((int)TempleOfTheMayansReelSetIDS.REG);
+
+			// A reflector lands on reel 0 and turns one suit reel wild; the wild stays for the next spins.
+			UnityEngine.Random.seed = 6;
+			Spin(game);
+			Assert.True(((TempleOfTheMayansReel)set.GetReel(0)).SymbolIsVisibleAtRow(TempleOfTheMayansSlotEnums.SYMBOL_REFLECTOR) >= 0);
+			Assert.Equal(1, WildReels(set));
+
+			// With all four suit reels wild, the next reflector starts the free spins instead.
+			game.pCheatWindow.Press(CheatIndex(game.pCheatWindow, "Setup Free Spin"));
+			Assert.Equal(4, WildReels(set));
+			long before = game.GetBankroll();
+			Spin(game);
+
+			Assert.Equal(1, m_FreeSpinsStarted);
+			Assert.Equal(1, m_FreeSpinsEnded);
+			Assert.Equal(8, m_Spins.FindAll(free => free).Count);
+			Assert.False(game.m_bDoingFreeSpins);
+			Assert.Equal(0, WildReels(set));
+			Assert.True(set.GetIsActive());
+			Assert.False(game.GetReelSet((int)TempleOfTheMayansReelSetIDS.FRS).GetIsActive());
+			Assert.Equal(before - 25 * BetPerLine + game.GetTotalWinAmount(), game.GetBankroll());
+		}
+
+		[Fact]
+		public void WealthSeededSpinPaysTheLinesOfItsMainSet()
+		{
+			AssertSeededSpinPaysItsLines(LoadOwn<WealthOfTheDragonSlotGame>(), 1, WealthOfTheDragonSlotEnums.REEL_SET_MAIN);
+		}
+
+		[Fact]
+		public void WealthThreeBonusSymbolsStartItsFreeSpins()
+		{
+			WealthOfTheDragonSlotGame game = LoadOwn<WealthOfTheDragonSlotGame>();
+			HydraReelSet set = game.GetReelSet(WealthOfTheDragonSlotEnums.REEL_SET_MAIN);
+			const int bonus = WealthOfTheDragonSlotEnums.SYMBOL_BONUS_1;
+			ForceStops(set, StopFor(set, 0, bonus, 2), StopFor(set, 1, bonus, 0), StopFor(set, 2, bonus, 2), StopFor(set, 3, bonus, 0), StopFor(set, 4, bonus, 2));
+			long before = game.GetBankroll();
+
+			UnityEngine.Random.seed = 5;
+			Spin(game);
+
+			Assert.Equal(3, Count(set, bonus));
+			AssertFreeSpinsRanAndPaid(game, before, WealthOfTheDragonSlotEnums.REEL_SET_MAIN, WealthOfTheDragonSlotEnums.REEL_SET_FREE, 10);
+		}
+
+		[Fact]
+		public void GoldmineGulchSeededSpinPaysTheLinesOfItsMainSet()
+		{
+			AssertSeededSpinPaysItsLines(LoadSlot<GoldmineGulchSlotGame>("GoldmineGulch"), 21, GoldmineGulchSlotGame.REEL_SET_MAIN);
+		}
+
+		[Fact]
+		public void GoldmineGulchThreeBonusSymbolsStartTheMathClassesFreeSpins()
+		{
+			GoldmineGulchSlotGame game = LoadSlot<GoldmineGulchSlotGame>("GoldmineGulch");
+			Assert.IsType<GoldmineGulch96Percent>(game.mathModel);
+			HydraReelSet set = game.GetReelSet(GoldmineGulchSlotGame.REEL_SET_MAIN);
+			const int bonus = (int)SYMBOL.BONUS;
+			ForceStops(set, StopFor(set, 0, bonus, 1), StopFor(set, 1, bonus, 2), StopFor(set, 2, bonus, 3), StopFor(set, 3, bonus, 0), StopFor(set, 4, bonus, 0));
+			long before = game.GetBankroll();
+
+			UnityEngine.Random.seed = 5;
+			Spin(game);
+
+			Assert.Equal(3, Count(set, bonus));
+			AssertFreeSpinsRanAndPaid(game, before, GoldmineGulchSlotGame.REEL_SET_MAIN, GoldmineGulchSlotGame.REEL_SET_FREE, game.mathModel.GetNumberOfInitialFreeSpins(3));
+		}
+
+		[Fact]
+		public void BillieJeanSeededSpinPaysTheLinesOfItsMainSet()
+		{
+			AssertSeededSpinPaysItsLines(LoadSlot<BillieJeanSlotGame>("BillieJean"), 1, BillieJeanSlotEnums.REEL_SET_MAIN);
+		}
+
+		[Fact]
+		public void BillieJeanWildBonusPutsBonusWildsWhereTheMathPlacesThem()
+		{
+			BillieJeanSlotGame game = LoadSlot<BillieJeanSlotGame>("BillieJean");
+			game.pCheatWindow.Press(CheatIndex(game.pCheatWindow, "Toggle Wild Bonus"));
+			HydraReelSet set = game.GetReelSet(BillieJeanSlotEnums.REEL_SET_MAIN);
+
+			UnityEngine.Random.seed = 2;
+			Spin(game);
+
+			BillieJeanMathModel math = (BillieJeanMathModel)game.mathModel;
+			Assert.True(math.bDoWildBonus);
+			Assert.True(math.sspWildList.Count >= 4);
+			foreach (SlotSymbolPosition wild in math.sspWildList)
+				Assert.Equal(BillieJeanSlotEnums.SYMBOL_BONUS_WILD, set.GetSymbolImageIndex(wild.reel, wild.row));
+			Assert.Equal(Bankroll - game.GetTotalBetAmount(true) + set.GetWinningLinesTotal(), game.GetBankroll());
+		}
+
+		[Fact]
+		public void BillieJeanThreeBonusSymbolsStartItsFreeSpins()
+		{
+			BillieJeanSlotGame game = LoadSlot<BillieJeanSlotGame>("BillieJean");
+			HydraReelSet set = game.GetReelSet(BillieJeanSlotEnums.REEL_SET_MAIN);
+			const int bonus = BillieJeanSlotEnums.SYMBOL_BONUS;
+			ForceStops(set, StopFor(set, 0, bonus, 1), StopFor(set, 1, bonus, 2), StopFor(set, 2, bonus, 3), StopFor(set, 3, bonus, 0), StopFor(set, 4, bonus, 0));
+			long before = game.GetBankroll();
+
+			UnityEngine.Random.seed = 11;
+			Spin(game);
+
+			Assert.Equal(3, Count(set, bonus));
+			AssertFreeSpinsRanAndPaid(game, before, BillieJeanSlotEnums.REEL_SET_MAIN, BillieJeanSlotEnums.REEL_SET_FREE, game.mathModel.GetNumberOfInitialFreeSpins(3));
+		}
+
+		[Fact]
+		public void EmpireGoldSeededSpinPaysTheLinesOfItsMainSet()
+		{
+			AssertSeededSpinPaysItsLines(LoadSlot<EmpireGoldSlotGame>("EmpireGold"), 8, EmpireGoldSlotEnums.REEL_SET_MAIN);
+		}
+
+		[Fact]
+		public void EmpireGoldRevealTurnsTheRevealSymbolsIntoTheSpinsChoice()
+		{
+			EmpireGoldSlotGame game = LoadSlot<EmpireGoldSlotGame>("EmpireGold");
+			HydraReelSet set = game.GetReelSet(EmpireGoldSlotEnums.REEL_SET_MAIN);
+			// The reveal cheat picks the first choice: the red tall wild.
+			PhantomGame.CONFIG_IsCheatingEnabled = true;
+			game.pCheatWindow.Press(CheatIndex(game.pCheatWindow, "Next Reveal Choice"));
+			ForceStops(set, StopFor(set, 0, EmpireGoldSlotEnums.SYMBOL_REVEAL1, 1), 0, 0, 0, 0, 0);
+
+			UnityEngine.Random.seed = 4;
+			Spin(game);
+
+			for (int row = 1; row <= EmpireGoldSlotEnums.ROWS_COUNT; row++)
+				Assert.Equal(EmpireGoldSlotEnums.SYMBOL_WILD_RED1 + row - 1, set.GetSymbolImageIndex(0, row));
+			Assert.Equal(0, Count(set, EmpireGoldSlotEnums.SYMBOL_REVEAL1) + Count(set, EmpireGoldSlotEnums.SYMBOL_REVEAL4));
+			Assert.Equal(Bankroll - game.GetTotalBetAmount(true) + set.GetWinningLinesTotal(), game.GetBankroll());
+		}
+
+		[Fact]
+		public void WrathOfKhanSeededSpinPaysTheLinesOfItsMainSet()
+		{
+			AssertSeededSpinPaysItsLines(LoadSlot<WrathOfKhanSlotGame>("WrathOfKhan"), 8, WrathOfKhanSlotEnums.REEL_SET_MAIN);
+		}
+
+		[Fact]
+		public void WrathOfKhanThreeBonusSymbolsStartFreeSpinsOnTheRewrittenFreeStrips()
+		{
+			WrathOfKhanSlotGame game = LoadSlot<WrathOfKhanSlotGame>("WrathOfKhan");
+			HydraReelSet set = game.GetReelSet(WrathOfKhanSlotEnums.REEL_SET_MAIN);
+			HydraReelSet free = game.GetReelSet(WrathOfKhanSlotEnums.REEL_SET_FREE);
+			const int bonus = WrathOfKhanSlotEnums.SYMBOL_BONUS;
+			ForceStops(set, StopFor(set, 0, bonus, 1), StopFor(set, 1, bonus, 2), StopFor(set, 2, bonus, 3), StopFor(set, 3, bonus, 0), StopFor(set, 4, bonus, 0));
+			long before = game.GetBankroll();
+
+			UnityEngine.Random.seed = 5;
+			Spin(game);
+
+			Assert.Equal(3, Count(set, bonus));
+			AssertFreeSpinsRanAndPaid(game, before, WrathOfKhanSlotEnums.REEL_SET_MAIN, WrathOfKhanSlotEnums.REEL_SET_FREE, game.GetFreeSpinsAwarded(3));
+			// During the free spins the ships show as C and D: no ship piece is left on the Free strips.
+			for (int reel = 0; reel < free.GetNumberOfReels(); reel++)
+				for (int p = 0; p < free.GetReel(reel).GetNumberOfStops(); p++)
+					Assert.InRange(free.GetReel(reel).GetSymbolIDAtReelStop(p), 0, WrathOfKhanSlotEnums.SYMBOL_BONUS);
+		}
+
+		[Fact]
+		public void ClueSeededSpinPaysTheLinesOfItsMainSet()
+		{
+			AssertSeededSpinPaysItsLines(LoadSlot<ClueSlotGame>("Clue"), 15, ClueSlotEnums.REEL_SET_MAIN);
+		}
+
+		[Fact]
+		public void CluePickemPicksUntilACardThenPlaysThatCardsFreeSpins()
+		{
+			ClueSlotGame game = LoadSlot<ClueSlotGame>("Clue");
+			HydraReelSet set = game.GetReelSet(ClueSlotEnums.REEL_SET_MAIN);
+			List<PhantomPoint> symbols = new List<PhantomPoint>();
+			for (int reel = 0; reel < ClueSlotEnums.REELS_COUNT; reel++)
+				for (int row = 1; row <= ClueSlotEnums.ROWS_COUNT; row++)
+					symbols.Add(set.GetHydraSymbolImage(reel, row).GetRectAtCurrentPosition().Center());
+			long before = game.GetBankroll();
+
+			// This spin shows bonus symbols on reels 1, 3 and 5: the pick'em starts.
+			UnityEngine.Random.seed = 8;
+			Spin(game, symbols.ToArray());
+
+			Assert.Equal(1, m_Bonuses.FindAll(id => id == ClueSlotEnums.BONUS_PICK_EM).Count);
+			AssertFreeSpinsRanAndPaid(game, before, ClueSlotEnums.REEL_SET_MAIN, ClueSlotEnums.REEL_SET_FREE_PEOPLE, 1);
+		}
+
+		[Theory]
+		[InlineData("CheersTwo")]
+		[InlineData("KISSDestroyer")]
+		[InlineData("NemosVoyage")]
+		public void GamesWithoutContentLoadAndTakeTheBetForASpin(string name)
+		{
+			HydraReelSlotGame game = LoadSlot<HydraReelSlotGame>(name);
+			Assert.Empty(game.pListReelSets);
+
+			Spin(game);
+
+			Assert.Equal(Bankroll - game.GetTotalBetAmount(true), game.GetBankroll());
+			Assert.Equal(new long[] { 0 }, m_Submitted);
+		}
+	}
+}
