@@ -16,7 +16,7 @@ using Newtonsoft.Json.Linq;
 
 namespace StandIns
 {
-	public class Players
+	public partial class Players
 	{
 		public const long StartCredits = 1000000;
 		/// <summary>Builds below MinimumVersion must update; builds below CurrentVersion are offered the update (version codes: "1.0.0" is 100).</summary>
