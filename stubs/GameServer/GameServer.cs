@@ -3,7 +3,7 @@
 // endpoint, and serves the asset bundles. The players and their rules are in Players.cs, the bundles
 // and the manifest in Bundles.cs.
 //   dotnet run --project stubs/GameServer -- [--port 8470] [--resources src/Resources] [--disable-game ID]...
-//     [--preview ID:SECONDS] [--idle SESSION_SECONDS:RESTART_SECONDS]   (operator settings, see Players)
+//     [--preview ID:SECONDS] [--idle SESSION_SECONDS:RESTART_SECONDS] [--loyalty on]   (operator settings, see Players)
 //   new StandIns.GameServer(port, resourcesPath).Start() ... Stop()   (in-process, e.g. from tests)
 // Replies are JSON: {"status": "ok", ...} or {"status": "error", "reason": ..., "message": ...} (HTTP
 // 200, so the client reads the status); an unknown path gives HTTP 404.
@@ -197,7 +197,7 @@ namespace StandIns
 			return null;
 		}
 
-		const string Usage = "usage: GameServer [--port N] [--resources PATH] [--disable-game ID]... [--preview ID:SECONDS] [--idle SESSION_SECONDS:RESTART_SECONDS]";
+		const string Usage = "usage: GameServer [--port N] [--resources PATH] [--disable-game ID]... [--preview ID:SECONDS] [--idle SESSION_SECONDS:RESTART_SECONDS] [--loyalty on]";
 
 		public static int Main(string[] args)
 		{
@@ -205,6 +205,7 @@ namespace StandIns
 			string resources = null;
 			List<int> disabled = new List<int>();
 			string[] preview = null, idle = null;
+			bool loyalty = false;
 			for (int i = 0; i + 1 < args.Length; i += 2)
 			{
 				if (args[i] == "--port") port = int.Parse(args[i + 1]);
@@ -212,6 +213,7 @@ namespace StandIns
 				else if (args[i] == "--disable-game") disabled.Add(int.Parse(args[i + 1]));
 				else if (args[i] == "--preview") preview = args[i + 1].Split(':');
 				else if (args[i] == "--idle") idle = args[i + 1].Split(':');
+				else if (args[i] == "--loyalty") loyalty = args[i + 1] == "on";
 				else { Console.Error.WriteLine(Usage); return 2; }
 			}
 			resources = resources ?? FindResources();
@@ -222,6 +224,7 @@ namespace StandIns
 			}
 			GameServer server = new GameServer(port, resources);
 			server.Players.DisabledGames.UnionWith(disabled);
+			server.Players.LoyaltyEnabled = loyalty;
 			if (preview != null)
 			{
 				server.Players.PreviewGame = int.Parse(preview[0]);

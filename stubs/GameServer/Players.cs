@@ -148,7 +148,7 @@ namespace StandIns
 				{ "HSSendRequestRequest", SendRequest },
 				{ "HSSaveSettingsRequest", SaveSettings },
 				{ "HSBaseServerRequest", c => Reply(Find(c, "player_id"), "player", "settings") },
-				{ "HSStoreDataServerRequest", StoreData },
+				{ "HSStoreDataServerRequest", StoreShops },
 				{ "HSPurchaseVerificationRequest", VerifyPurchase },
 				{ "HSReportGiftedRequest", ReportGifted },
 				{ "HSAwardCreditsServerRequest", AwardCredits },
@@ -201,7 +201,10 @@ namespace StandIns
 				player.FacebookId = (100000000000000L + player.Id).ToString();
 			}
 			JObject reply = Reply(player, "player", "games", "containers", "settings", "visible_config", "friends");
-			reply["features"] = Features(player, "periodic_bonus", "daily_bonus_wheel", "one_time_flags", "game_locking", "tournament", "soft_update", "rate_the_app", "idle_game", "game_preview");
+			reply["share"] = Share();
+			reply["features"] = Features(player, "periodic_bonus", "daily_bonus_wheel", "one_time_flags", "game_locking", "tournament", "soft_update", "rate_the_app", "idle_game", "game_preview", "cash_wheel");
+			AddLoyalty(player, (JObject)reply["features"]);
+			AddLoginPopups(player, facebook, reply);
 			reply["manifest"] = m_bundles.Manifest();
 			reply["minimum_version"] = MinimumVersion;
 			reply["connection_type"] = "WWW";
@@ -223,6 +226,7 @@ namespace StandIns
 			foreach (string refresh in call.List("refresh"))
 			{
 				if (refresh == "game_preview") features["game_preview"] = GamePreview(player);
+				if (refresh == "loyalty_v2") AddLoyalty(player, features);
 			}
 			reply["manifest"] = m_bundles.Manifest();
 			return reply;
@@ -267,6 +271,7 @@ namespace StandIns
 				reply["features"] = Features(player, "game_locking");
 				reply["games"] = Games(player);
 			}
+			MinigameSpin(player, game, bet, lineBet, reply);
 			return reply;
 		}
 
@@ -536,13 +541,14 @@ namespace StandIns
 				switch (name)
 				{
 					case "periodic_bonus": features[name] = new JObject { ["periodic_bonus_amount"] = SessionBonusAmount(player), ["seconds_to_next_bonus"] = Math.Max(0, (int)Math.Ceiling((player.NextSessionBonus - DateTime.UtcNow).TotalSeconds)) }; break;
-					case "daily_bonus_wheel": features[name] = Wheel(player, true); break;
+					case "daily_bonus_wheel": if (OfferBonusWheel) features[name] = Wheel(player, true); break;
 					case "one_time_flags": features[name] = new JObject { ["flags"] = new JArray(player.Flags.ToArray()) }; break;
 					case "game_locking": features[name] = GameLocking(player); break;
 					case "tournament": features[name] = Tournament(player); break;
 					case "soft_update": features[name] = new JObject { ["current_version"] = CurrentVersion, ["force"] = false }; break;
 					case "idle_game": features[name] = new JObject { ["default_seconds"] = IdleRestartSeconds, ["session_seconds"] = IdleSessionSeconds, ["header"] = "Still there?", ["message"] = "The game restarts after a while without play.", ["show_dialog"] = false }; break;
 					case "game_preview": features[name] = GamePreview(player); break;
+					case "cash_wheel": features[name] = CashWheel(player, null); break;
 					case "rate_the_app": features[name] = new JObject { ["reward_yes"] = player.ReviewCollected ? 0 : 100000, ["reward_no"] = player.ReviewCollected ? 0 : 50000 }; break;
 				}
 			}
@@ -655,7 +661,7 @@ namespace StandIns
 		JObject Friends(Player player)
 		{
 			JArray gifts = new JArray();
-			foreach (Gift gift in player.Gifts) gifts.Add(new JObject { ["giver_facebook_id"] = gift.Giver, ["amount"] = gift.Amount.ToString(), ["gift_index"] = gift.Index, ["giftback"] = true });
+			foreach (Gift gift in player.Gifts) gifts.Add(new JObject { ["giver_facebook_id"] = gift.Giver, ["amount"] = gift.Amount.ToString(), ["gift_index"] = gift.Index, ["giftback"] = player.Gifted.Contains(gift.Giver) });
 			JObject asks = new JObject();
 			foreach (KeyValuePair<string, DateTime> ask in player.Asks) asks[ask.Key] = new JObject { ["datetime"] = ask.Value.ToString("yyyy-MM-dd HH:mm:ss"), ["tracking"] = GiftAmount.ToString() };
 			return new JObject

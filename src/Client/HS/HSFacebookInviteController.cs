@@ -368,6 +368,7 @@ namespace RENNOTIA.Client.HS
                 // The id and url are set even if parsing the name failed, so the tile can still be
                 // invited.
                 controller.FriendID = subfriendData.id;
+                controller.InviteController = this;
                 controller.PictureURL = subfriendData.friendPicture.friendPictureData.pictureUrl;
 
                 Client.CrittercismService.LeaveBreadcrumb("Loading image for " + subfriendData.name + " with url " + subfriendData.friendPicture.friendPictureData.pictureUrl);

@@ -217,7 +217,7 @@ namespace Game.Tests.SlotLoad
 		}
 
 		[Fact]
-		public void SpinWithoutCredits_AsksForTheStore()
+		public void SpinWithoutCredits_OpensTheStore()
 		{
 			EnterLobby();
 			// Another session spends every credit (its level-ups pay some back, spent in turn).
@@ -229,22 +229,32 @@ namespace Game.Tests.SlotLoad
 			Client.Add<HSPopupRequestController>(r => popups.Add(r.name));
 
 			Tap("SlotDashboard/SpinButton");
-			TickUntil(() => popups.Count > 0);
+			TickUntil(() => Live("BuyCoinsStore") != null);
 
-			// The game load brought the spent credits; the game refuses the spin and the dashboard
-			// asks for its out-of-coins store popup.
+			// The game load brought the spent credits; the game refuses the spin and the dashboard's
+			// out-of-coins request opens the coin store.
 			Assert.Equal(0, Client.Slots.Interface.Bankroll);
 			Assert.Equal(new[] { "OutOfCoins" }, popups);
+			Assert.Equal("buy_coins", Live("BuyCoinsStore").GetComponent<HSStoreController>().Type);
 			Assert.Equal(0, ServerCalls("HSSpinRequest"));
 		}
 
 		[Fact]
-		public void Autospin_SpinsTheTierItWasGiven_EachSpinSettledWithTheServer()
+		public void HoldingSpin_OpensTheAutospins_WhoseTierSpinsThatManyTimes_EachSettledWithTheServer()
 		{
 			OpenSlot();
 			int answered = 0;
 			Client.Add<HSSpinSubmitComplete>(e => answered++);
 
+			// Holding the spin button a second opens the autospin panel; its release spins nothing.
+			HSSlotDashboardController dashboard = Live("SlotDashboard").GetComponent<HSSlotDashboardController>();
+			dashboard.HandleOnSpinButtonHeld();
+			PlayerLoop.Run(70, 1f / 60f);
+			dashboard.HandleOnSpinButtonRelease();
+			Tap("SlotDashboard/SpinButton");
+			PlayerLoop.Run(10, 1f / 60f);
+			Assert.True(Live("SlotDashboard/AutospinPanel").GetComponent<Animator>().GetBool("isOpen"));
+			Assert.False(Client.Slots.Interface.IsSpinInProgress);
 			// The buttons take the player's tiers (10, 25, 50, 100) from the last child up.
 			Assert.Equal("10", Live("SlotDashboard/AutospinPanel/Autospin3/Label").GetComponent<Text>().text);
 			// This seed makes the first spin a big win.

@@ -1,0 +1,120 @@
+using System.Collections.Generic;
+using System.Linq;
+using Game.Tests.Lobby;
+using RENNOTIA.Client.HS;
+using RENNOTIA.Foundation.Slot;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests.Minigames
+{
+	/// <summary>
+	/// The lobby's minigames, fed by records in the server's replies: the progressive jackpot of
+	/// BillieJeanOne (game 1), which eligible spins feed and the spin reaching its must-hit amount wins,
+	/// and its cash wheel, which every n-th eligible spin spins to the wedge the server drew.
+	/// </summary>
+	public class MinigamesTests : LobbyHost
+	{
+		/// <summary>Logs in as a guest and opens BillieJeanOne from its lobby icon.</summary>
+		void OpenSlot()
+		{
+			LoadStartScene();
+			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
+			HSOnboardLoader.Instance.GuestButtonClicked();
+			TickUntil(InLobby);
+			Tap("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1");
+			TickUntil(() => Client.Slots.Interface.IsLoaded && Object.FindObjectOfType<HSSlotDashboardController>() != null && Object.FindObjectOfType<HSSlotLoadController>() == null);
+		}
+
+		static void Tap(string path)
+		{
+			Live(path).GetComponent<Button>().onClick.Invoke();
+		}
+
+		long ServerCredits()
+		{
+			Dictionary<string, List<string>> args = new Dictionary<string, List<string>> { { "player_id", new List<string> { Client.HSPlayer.ID.ToString() } } };
+			return (long)Server.Players.Handle("HSBaseServerRequest", new StandIns.Call(args, null))["player"]["credits"];
+		}
+
+		[Fact]
+		public void Jackpot_AnEligibleSpinFeedsThePot_AndTheSpinReachingItsMustHitWinsItInThePopup()
+		{
+			StartServer();
+			long seed = Server.Players.JackpotSeed;
+			Server.Players.JackpotMustHit = seed + 500;
+			OpenSlot();
+			int answered = 0;
+			Client.Add<HSSpinSubmitComplete>(e => answered++);
+			List<long> wins = new List<long>();
+			Client.Slots.Interface.OnDoSubmitSpin.AddListener((slot, done) => wins.Add(slot.AccumulatedPayout));
+
+			// 100 a line is below the jackpot's 200: the spin neither feeds nor wins the pot.
+			Tap("SlotDashboard/SpinButton");
+			TickUntil(() => answered == 1);
+			HSJackpotInstanceModel jackpot = Client.Jackpots.InstanceDict["1_1"];
+			Assert.False(jackpot.SpinResult.Eligible);
+			Assert.Equal(seed, jackpot.CurrentPayout);
+			Assert.True(Client.JackpotController.IsGameHasJackpot(1));
+			Assert.Equal(200, Client.JackpotController.GetJackpotMinimumBet(1));
+
+			// 200 a line on 25 lines: 10% of the 5,000 bet brings the pot to its must-hit amount.
+			long before = ServerCredits();
+			Tap("SlotDashboard/BetUp");
+			Tap("SlotDashboard/SpinButton");
+			TickUntil(() => answered == 2 && Live("JackpotWinPopup") != null);
+			PlayerLoop.Run(30, 1f / 60f);
+			Assert.Equal("50,005", Live("JackpotWinPopup/WinAmount").GetComponent<Text>().text);
+			Assert.Equal("Collect", Live("JackpotWinPopup/CollectButton/Label").GetComponent<Text>().text);
+			long credits = ServerCredits();
+			Assert.Equal(before - 5000 + wins[1] + 5000500, credits);
+			Assert.Equal(credits, Client.HSPlayer.Credits);
+
+			Tap("JackpotWinPopup/CollectButton");
+			TickUntil(() => Live("JackpotWinPopup") == null);
+			Assert.Null(Live("JackpotWinPopup"));
+		}
+
+		[Fact]
+		public void CashWheel_TheNthEligibleSpinOpensTheWheel_WhichStopsOnTheServersWedgeAndPaysItTimesTheBetsMultiplier()
+		{
+			StartServer();
+			Server.Players.CashWheelEvery = 2;
+			OpenSlot();
+			Assert.NotNull(Live("LobbyManager/CashWheel"));
+			int answered = 0;
+			Client.Add<HSSpinSubmitComplete>(e => answered++);
+			List<long> wins = new List<long>();
+			Client.Slots.Interface.OnDoSubmitSpin.AddListener((slot, done) => wins.Add(slot.AccumulatedPayout));
+
+			// 200 a line (multiplier 2): the first eligible spin does not spin the wheel, the second does.
+			Tap("SlotDashboard/BetUp");
+			Tap("SlotDashboard/SpinButton");
+			TickUntil(() => answered == 1 && Client.Slots.Interface.SpinState == ISGSlotGameInterfaceSpinState.Idle);
+			Assert.Null(Live("CashWheelPopup"));
+			long before = ServerCredits();
+			Tap("SlotDashboard/SpinButton");
+			TickUntil(() => answered == 2 && Live("CashWheelPopup") != null);
+			HSCashWheelSpinResultModel result = Client.CashWheel.Instances["1"].SpinResult;
+			List<long> wedges = Client.CashWheel.Instances["1"].WedgeValues;
+			Assert.True(result.Won);
+			Assert.Equal(wedges[(int)result.PrizeIndex] * 2, result.CreditsGained);
+
+			// The wheel is built from the server's wedges and stops on the drawn one.
+			Tap("CashWheelPopup/SpinButton");
+			TickUntil(() => Live("CashWheelPopup/CollectShare").activeSelf && Live("CashWheelPopup/Total").GetComponent<Text>().text == string.Format("{0:#,###0}", result.CreditsGained / 100));
+			Transform wheel = Live("CashWheelPopup/Wheel").transform;
+			Assert.Equal(wedges.Count, wheel.childCount);
+			Assert.True(wheel.GetChild((int)result.PrizeIndex).GetComponent<Animator>().GetBool("winner"));
+			Assert.Equal(string.Format("{0:#,###0}", wedges[(int)result.PrizeIndex] / 100), Live("CashWheelPopup/WedgeAmount").GetComponent<Text>().text);
+			Assert.Equal("X2", Live("CashWheelPopup/Multiplier").GetComponent<Text>().text);
+			Assert.Equal(before - 5000 + wins[1] + result.CreditsGained, ServerCredits());
+			Assert.Equal(ServerCredits(), Client.HSPlayer.Credits);
+
+			Tap("CashWheelPopup/CollectShare");
+			TickUntil(() => Live("CashWheelPopup") == null);
+			Assert.Null(Live("CashWheelPopup"));
+		}
+	}
+}

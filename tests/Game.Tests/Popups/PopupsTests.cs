@@ -1,0 +1,190 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Game.Tests.Lobby;
+using RENNOTIA.Client.HS;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace Game.Tests.Popups
+{
+	/// <summary>
+	/// The lobby's popups and rewards: the popup queue, the daily bonus wheel, the welcome bonus, the
+	/// message of the day, the app review and the promotions. The stand-in server asks every new player
+	/// for the age gate (a high priority popup); the others come when its operator settings turn them on.
+	/// </summary>
+	public class PopupsTests : LobbyHost
+	{
+		/// <summary>Starts the server and logs in as a guest until the lobby is up.</summary>
+		private void EnterLobby(Action<StandIns.Players> operatorSettings)
+		{
+			StartServer();
+			operatorSettings(Server.Players);
+			LoadStartScene();
+			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
+			HSOnboardLoader.Instance.GuestButtonClicked();
+			TickUntil(InLobby);
+		}
+
+		private bool Logged(string text)
+		{
+			lock (ServerLog) return ServerLog.Any(l => l.Contains(text));
+		}
+
+		private static void AnswerAgeGate()
+		{
+			HSAgeGatePopupController gate = Object.FindObjectOfType<HSAgeGatePopupController>();
+			gate.transform.Find("DateField").GetComponent<InputField>().text = "01/15/1990";
+			gate.SubmitAge();
+		}
+
+		[Fact]
+		public void BonusWheel_WaitsBehindTheAgeGateAndAPause_SpinsToTheServersWedge_AndItsCollectPaysIt()
+		{
+			EnterLobby(players => players.OfferBonusWheel = true);
+			TickUntil(() => Object.FindObjectOfType<HSAgeGatePopupController>() != null);
+			PlayerLoop.Run(30, 1f / 60f);
+
+			// The age gate outranks the wheel: the wheel's request waits in the queue until it closes,
+			// and while the queue is paused (as a request that pauses popups does) it waits on.
+			HSPopupRequestController wheel = Live("BonusWheelPopupRequestManager/Request").GetComponent<HSPopupRequestController>();
+			Assert.True(wheel.alreadyBroadcast);
+			Assert.Null(Live("BonusWheelPopup"));
+			Client.Broadcast(new HSPausePopupsEvent());
+			AnswerAgeGate();
+			TickUntil(() => Object.FindObjectOfType<HSAgeGatePopupController>() == null);
+			PlayerLoop.Run(30, 1f / 60f);
+			Assert.Null(Live("BonusWheelPopup"));
+			Client.Broadcast(new HSUnpausePopupsEvent());
+			TickUntil(() => Live("BonusWheelPopup") != null);
+			PlayerLoop.Tick(1f / 60f);
+
+			int wedge = Client.BonusWheel.WinningWedge;
+			long won = Client.BonusWheel.WedgeList[wedge].Value;
+			Assert.Equal(wedge, Live("BonusWheelPopup/Wheel").GetComponent<Animator>().GetInteger("stop"));
+			Assert.Equal("1", Live("BonusWheelPopup/Days/Count").GetComponent<Text>().text);
+			Assert.Equal("2K", Live("BonusWheelPopup/Wheel/Wedge7").GetComponent<Text>().text);
+			Assert.Equal("COLLECT", Live("BonusWheelPopup/CollectButton/Text").GetComponent<Text>().text);
+
+			// A second tap while the collect is on its way sends nothing more.
+			Button collect = Live("BonusWheelPopup/CollectButton").GetComponent<Button>();
+			collect.onClick.Invoke();
+			collect.onClick.Invoke();
+			TickUntil(() => Live("BonusWheelPopup") == null);
+
+			Assert.Equal(1, ServerCalls("HSBonusWheelCollectServerRequest"));
+			Assert.Equal(StandIns.Players.StartCredits + won, Client.HSPlayer.Credits);
+			Assert.Equal(0, Client.BonusWheel.CurrentConsecutiveDays);
+			Assert.Null(Object.FindObjectOfType<HSBonusWheelPopupRequestManager>());
+		}
+
+		[Fact]
+		public void Welcome_ShowsTheNewPlayersBonusOnce_AndHoldsBackTheOtherPopupsOnThatFirstVisit()
+		{
+			EnterLobby(players => players.WelcomeBonus = 500000);
+			TickUntil(() => Live("WelcomePopup") != null && Live("WelcomePopup/Amount").GetComponent<Text>().text == "5,000");
+
+			Assert.Equal("Welcome!", Live("WelcomePopup/Title").GetComponent<Text>().text);
+			Assert.Equal(StandIns.Players.StartCredits + 500000, Client.HSPlayer.Credits);
+			Live("WelcomePopup/CollectButton").GetComponent<Button>().onClick.Invoke();
+			TickUntil(() => Live("WelcomePopup") == null);
+			PlayerLoop.Run(60, 1f / 60f);
+
+			// A first-time player is not asked anything else on that visit; the next start shows no
+			// welcome and asks for the age gate.
+			Assert.Equal(0, Client.WelcomeModel.Bankroll);
+			Assert.Null(Object.FindObjectOfType<HSWeclomePopupRequestManager>());
+			Assert.Null(Object.FindObjectOfType<HSAgeGatePopupController>());
+			Restart();
+			TickUntil(() => InLobby() && Object.FindObjectOfType<HSAgeGatePopupController>() != null);
+			PlayerLoop.Run(30, 1f / 60f);
+			Assert.Null(Live("WelcomePopup"));
+			Assert.Equal(StandIns.Players.StartCredits + 500000, Client.HSPlayer.Credits);
+		}
+
+		[Fact]
+		public void MessageOfTheDay_ShowsAfterTheAgeGate_KeepsItsSpinnerWithoutItsImage_AndNotAgainOnAReload()
+		{
+			EnterLobby(players => { players.MessageOfTheDay = "/motd/holiday.png"; players.MessageOfTheDayLegal = "No purchase necessary."; });
+			TickUntil(() => Object.FindObjectOfType<HSAgeGatePopupController>() != null);
+			PlayerLoop.Tick(1f / 60f);
+			AnswerAgeGate();
+			TickUntil(() => Live("MessageOfTheDayPopup") != null);
+			TickUntil(() => Logged("/motd/holiday.png -> 404"));
+			PlayerLoop.Run(2, 1f / 60f);
+			Assert.True(Logged("/motd/holiday.png -> 404"));
+
+			// The stand-in server serves no message images: the download fails and the popup keeps
+			// its spinner, but it can still be closed.
+			Assert.Equal("No purchase necessary.", Live("MessageOfTheDayPopup/Legal").GetComponent<Text>().text);
+			Assert.True(Live("MessageOfTheDayPopup/Spinner").activeSelf);
+			Live("MessageOfTheDayPopup/CloseButton").GetComponent<Button>().onClick.Invoke();
+			TickUntil(() => Live("MessageOfTheDayPopup") == null);
+			Assert.True(Client.HSPlayer.hasSeenMessageOfTheDay);
+
+			HSAsyncRequestController reload = Live("LobbyManager/LobbyReload").GetComponent<HSAsyncRequestController>();
+			reload.Trigger();
+			TickUntil(() => reload.IsDone && InLobby());
+			PlayerLoop.Run(60, 1f / 60f);
+			Assert.Null(Live("MessageOfTheDayPopup"));
+			Assert.Null(Object.FindObjectOfType<HSMessageOfTheDayPopupRequestManager>());
+		}
+
+		[Fact]
+		public void AppReview_FollowsABigWin_AndItsFeedbackCollectsTheSmallerReward()
+		{
+			EnterLobby(players => players.AskForReview = true);
+			Live("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1").GetComponent<Button>().onClick.Invoke();
+			TickUntil(() => Client.HSPlayer.PlayerIsInSlotGame && Object.FindObjectOfType<HSSlotDashboardController>() != null && Object.FindObjectOfType<HSSlotLoadController>() == null);
+
+			// This seed wins 420 coins on a 25 coin bet: the big win comes first, the review after it.
+			UnityEngine.Random.seed = 15;
+			Live("SlotDashboard/SpinButton").GetComponent<Button>().onClick.Invoke();
+			TickUntil(() => Live("BigWinPopup/Amount")?.GetComponent<Text>().text == "420");
+			Assert.Null(Live("AppReviewPopup"));
+			Live("BigWinPopup/ContinueButton").GetComponent<Button>().onClick.Invoke();
+			TickUntil(() => Live("AppReviewPopup") != null);
+			PlayerLoop.Tick(1f / 60f);
+
+			Assert.Equal("1,000", Live("AppReviewPopup/WinAmount").GetComponent<Text>().text);
+			Assert.Equal("Leave your feedback and receive 500 FREE COINS!", Live("AppReviewPopup/Feedback").GetComponent<Text>().text);
+			Assert.Equal("I don't win enough", Live("AppReviewPopup/Options/Option1/Label").GetComponent<Text>().text);
+			Assert.False(Live("AppReviewPopup/SubmitButton").GetComponent<Button>().interactable);
+			Live("AppReviewPopup/Options/Option1").GetComponent<Toggle>().isOn = true;
+			Assert.True(Live("AppReviewPopup/SubmitButton").GetComponent<Button>().interactable);
+			Live("AppReviewPopup/SubmitButton").GetComponent<Button>().onClick.Invoke();
+			TickUntil(() => Live("AppReviewPopup") == null);
+
+			Dictionary<string, List<string>> args = new Dictionary<string, List<string>> { { "player_id", new List<string> { Client.HSPlayer.ID.ToString() } } };
+			Assert.Equal(StandIns.Players.StartCredits - 2500 + 42000 + 50000, (long)Server.Players.Handle("HSBaseServerRequest", new StandIns.Call(args, null))["player"]["credits"]);
+			Assert.Equal(1, ServerCalls("HSAppReviewCollectServerRequest"));
+			Assert.True(Client.HSPlayer.alreadyShownRateMe);
+		}
+
+		[Fact]
+		public void Promotion_ShowsOnceAPlayer_AndItsPlayButtonOpensThePlatformsStoreLink()
+		{
+			EnterLobby(players => players.Promotions.Add("michael_jackson_qh_promo"));
+			TickUntil(() => Object.FindObjectOfType<HSAgeGatePopupController>() != null);
+			PlayerLoop.Tick(1f / 60f);
+			AnswerAgeGate();
+			TickUntil(() => Live("MichaelJacksonBeatItPopup") != null);
+			PlayerLoop.Tick(1f / 60f);
+
+			// Only the promotion the server runs shows; its play button opens the Android store link.
+			Assert.Null(Live("MichaelJacksonGFSSPopup"));
+			Live("MichaelJacksonBeatItPopup/PlayButton").GetComponent<Button>().onClick.Invoke();
+			TickUntil(() => Live("MichaelJacksonBeatItPopup") == null);
+			Assert.Equal("https://store.example/promo/beat_it/android", Application.lastOpenedURL);
+			Assert.False(Client.MichaelJacksonBeatItModel.ShowDialog);
+
+			Restart();
+			TickUntil(InLobby);
+			PlayerLoop.Run(120, 1f / 60f);
+			Assert.Null(Live("MichaelJacksonBeatItPopup"));
+			Assert.Null(Object.FindObjectOfType<HSMichaelJacksonBeatItPopupRequestManager>());
+		}
+	}
+}

@@ -1,0 +1,186 @@
+using System.Collections.Generic;
+using System.Linq;
+using Game.Tests.Lobby;
+using RENNOTIA.Client.HS;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace Game.Tests.Store
+{
+	/// <summary>
+	/// The store from the lobby: the server's shops (a level 1 player's "buy_coins" store lists six coin
+	/// packages, 1.99 for 1,990 coins up to 99.99), shown by the store popup the buy button opens.
+	/// </summary>
+	public class StoreTests : LobbyHost
+	{
+		/// <summary>Logs in as a guest, ticks into the lobby and answers its age gate with an adult's birth date.</summary>
+		private void EnterLobby(int hotOffer = -1)
+		{
+			StartServer();
+			Server.Players.HotOffer = hotOffer;
+			LoadStartScene();
+			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
+			HSOnboardLoader.Instance.GuestButtonClicked();
+			TickUntil(() => InLobby() && Object.FindObjectOfType<HSAgeGatePopupController>() != null);
+			PlayerLoop.Tick(1f / 60f);
+			HSAgeGatePopupController gate = Object.FindObjectOfType<HSAgeGatePopupController>();
+			gate.transform.Find("DateField").GetComponent<InputField>().text = "01/15/1990";
+			gate.SubmitAge();
+			TickUntil(() => Object.FindObjectOfType<HSAgeGatePopupController>() == null);
+			Assert.True(InLobby());
+		}
+
+		/// <summary>Another session of the player spends every credit (its level-ups pay some back, spent in turn).</summary>
+		private void SpendAllElsewhere()
+		{
+			while (Server.Players.CreditsOf(Client.HSPlayer.ID) > 0)
+			{
+				long bet = Server.Players.CreditsOf(Client.HSPlayer.ID);
+				string key = System.Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes("SPIN_KEY_SALT_PLACEHOLDER" + Client.HSPlayer.ID + bet + 0 + 0))).ToLowerInvariant();
+				Dictionary<string, List<string>> args = new Dictionary<string, List<string>>();
+				foreach (KeyValuePair<string, object> arg in new Dictionary<string, object> { { "player", Client.HSPlayer.ID }, { "game", 1 }, { "creditsBet", bet }, { "creditsWon", 0 }, { "lineBet", bet }, { "key", key } })
+					args[arg.Key] = new List<string> { arg.Value.ToString() };
+				Server.Players.Handle("HSSpinRequest", new StandIns.Call(args, null));
+			}
+		}
+
+		private static string TextOf(string path)
+		{
+			return Live(path).GetComponent<Text>().text;
+		}
+
+		[Fact]
+		public void BuyButton_OpensTheStoreWithTheServersPackages()
+		{
+			EnterLobby();
+			Assert.Equal(1, ServerCalls("HSStoreDataServerRequest"));
+
+			Live("BaseLobby/BotBar/BuyCoins").GetComponent<Button>().onClick.Invoke();
+			TickUntil(() => Live("BuyCoinsStore") != null);
+			PlayerLoop.Tick(1f / 60f);
+
+			HSStoreController store = Object.FindObjectOfType<HSStoreController>();
+			Assert.Equal("buy_coins", store.Type);
+			Assert.Equal(6, store.GetComponentsInChildren<HSStoreItemController>().Length);
+			Assert.Contains("1.99", TextOf("BuyCoinsStore/Item0/Cost"));
+			Assert.Equal("1,990", TextOf("BuyCoinsStore/Item0/Credits"));
+			Assert.Contains("99.99", TextOf("BuyCoinsStore/Item5/Cost"));
+			Assert.Equal("149,985", TextOf("BuyCoinsStore/Item5/Credits"));
+			// No sale at level 1 and no loyalty status: the bonus, struck and reward panels and the badge are hidden.
+			Assert.False(Live("BuyCoinsStore/Item0/Bonus").activeSelf);
+			Assert.False(Live("BuyCoinsStore/Item0/Base").activeSelf);
+			Assert.False(Live("BuyCoinsStore/Item0/Rewards").activeSelf);
+			Assert.False(Live("BuyCoinsStore/LoyaltyBadge").activeSelf);
+
+			Live("BuyCoinsStore/CloseButton").GetComponent<Button>().onClick.Invoke();
+			TickUntil(() => Live("BuyCoinsStore") == null);
+			Assert.Null(Live("BuyCoinsStore"));
+
+			// The same store from anywhere that asks for it by event (the loyalty popup does).
+			Client.Broadcast(new HSShowBuyCoinsStorePopupEvent());
+			TickUntil(() => Live("BuyCoinsStore") != null);
+			Assert.NotNull(Live("BuyCoinsStore"));
+		}
+
+		[Fact]
+		public void StoreItemTap_TheUnpaidBillerFailsIt_AndAPaidOneIsRefusedByTheServer_TheStoreStaysOpenWithNoCredits()
+		{
+			EnterLobby();
+			long credits = Client.HSPlayer.Credits;
+			List<string> spinner = new List<string>();
+			List<HSPurchaseEventType> purchases = new List<HSPurchaseEventType>();
+			Client.Add<HSLoadingSpinnerShowEvent>(e => spinner.Add("show"));
+			Client.Add<HSLoadingSpinnerHideEvent>(e => spinner.Add("hide"));
+			Client.Add<HSPurchaseEvent>(e => purchases.Add(e.Type));
+			Live("BaseLobby/BotBar/BuyCoins").GetComponent<Button>().onClick.Invoke();
+			TickUntil(() => Live("BuyCoinsStore") != null);
+			PlayerLoop.Tick(1f / 60f);
+			spinner.Clear();
+
+			// The billing stand-in answers unpaid: the purchase fails, the store hides its spinner and stays open.
+			Live("BuyCoinsStore/Item2").GetComponent<Button>().onClick.Invoke();
+			TickUntil(() => purchases.Contains(HSPurchaseEventType.Failed));
+			Assert.Equal("coins_3", Unibiller.PurchaseRequests.Last());
+			Assert.Equal(new[] { HSPurchaseEventType.Initialized, HSPurchaseEventType.Failed }, purchases);
+			Assert.Equal(new[] { "show", "hide" }, spinner);
+			Assert.NotNull(Live("BuyCoinsStore"));
+
+			// Paid in the store (the test's own call), the receipt goes to the server, which refuses it.
+			purchases.Clear();
+			Live("BuyCoinsStore/Item0").GetComponent<Button>().onClick.Invoke();
+			Unibiller.TestCompletePurchase("coins_1", "{\"json\":\"{\\\"orderId\\\":\\\"GPA.0002\\\"}\",\"signature\":\"c2ln\"}");
+			TickUntil(() => purchases.Contains(HSPurchaseEventType.Failed));
+			Assert.Equal(new[] { HSPurchaseEventType.Initialized, HSPurchaseEventType.Failed }, purchases);
+			lock (ServerLog) Assert.Contains(ServerLog, l => l.Contains("HSPurchaseVerificationRequest") && l.Contains("billing_unavailable"));
+			Assert.NotNull(Live("BuyCoinsStore"));
+			Assert.Equal(credits, Client.HSPlayer.Credits);
+			Assert.Equal(credits, Server.Players.CreditsOf(Client.HSPlayer.ID));
+		}
+
+		[Fact]
+		public void HotOffer_ShowsItsOnePackageStoreOnceOnLobbyEntry()
+		{
+			EnterLobby(hotOffer: 4);
+			// The login asks for the store data as it enters the lobby, so the offer comes with the next entry.
+			Live("LobbyManager/LobbyReload").GetComponent<HSAsyncRequestController>().Trigger();
+			TickUntil(() => Live("HotOfferStore") != null);
+			PlayerLoop.Tick(1f / 60f);
+
+			Assert.Equal("hot_offer", Object.FindObjectOfType<HSStoreController>().Type);
+			Assert.Contains("49.99", TextOf("HotOfferStore/Item0/Cost"));
+			Live("HotOfferStore/CloseButton").GetComponent<Button>().onClick.Invoke();
+			TickUntil(() => Live("HotOfferStore") == null);
+			Assert.True(Client.HSPlayer.hasSeenHotOffer);
+
+			// Seen: the next lobby entry does not offer it again.
+			HSAsyncRequestController reload = Live("LobbyManager/LobbyReload").GetComponent<HSAsyncRequestController>();
+			reload.Trigger();
+			TickUntil(() => reload.IsDone && InLobby());
+			PlayerLoop.Run(120, 1f / 60f);
+			Assert.Null(Live("HotOfferStore"));
+			Assert.Null(Object.FindObjectOfType<HSHotOfferPopupRequestManager>());
+		}
+
+		[Fact]
+		public void SpinWithoutCredits_OpensTheBuyCoinsStoreOverTheSlot()
+		{
+			EnterLobby();
+			SpendAllElsewhere();
+			Live("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1").GetComponent<Button>().onClick.Invoke();
+			TickUntil(() => Client.HSPlayer.PlayerIsInSlotGame && Client.Slots.Interface.IsLoaded && Object.FindObjectOfType<HSSlotLoadController>() == null);
+
+			Live("SlotDashboard/SpinButton").GetComponent<Button>().onClick.Invoke();
+			TickUntil(() => Live("BuyCoinsStore") != null);
+			PlayerLoop.Tick(1f / 60f);
+
+			Assert.Equal("buy_coins", Object.FindObjectOfType<HSStoreController>().Type);
+			Assert.Equal("1,990", TextOf("BuyCoinsStore/Item0/Credits"));
+			Assert.Equal(0, ServerCalls("HSSpinRequest"));
+		}
+
+		[Fact]
+		public void PackagesGrowWithTheLevel_TheStoreShowsTheBonusPercentAndTheBaseCredits()
+		{
+			EnterLobby();
+			SpendAllElsewhere();
+			Dictionary<string, List<string>> args = new Dictionary<string, List<string>> { { "player_id", new List<string> { Client.HSPlayer.ID.ToString() } } };
+			int level = (int)Server.Players.Handle("HSBaseServerRequest", new StandIns.Call(args, null))["player"]["level"]["slot"];
+			Assert.True(level > 1);
+
+			// The next login fetches the store data again.
+			Restart();
+			TickUntil(() => ServerCalls("HSStoreDataServerRequest") == 2 && InLobby());
+			Assert.Equal(2, ServerCalls("HSStoreDataServerRequest"));
+			Client.Broadcast(new HSShowBuyCoinsStorePopupEvent());
+			TickUntil(() => Live("BuyCoinsStore") != null);
+			PlayerLoop.Tick(1f / 60f);
+
+			Assert.Equal((level - 1) * 10 + "%", TextOf("BuyCoinsStore/Item0/Bonus/Text"));
+			Assert.Equal("1,990", TextOf("BuyCoinsStore/Item0/Base/Text"));
+			Assert.Equal((199000L * (9 + level) / 10 / 100).ToString("#,0"), TextOf("BuyCoinsStore/Item0/Credits"));
+			Assert.True(Live("BuyCoinsStore/Item0/Bonus").activeSelf);
+		}
+	}
+}

@@ -1,0 +1,142 @@
+using System.Collections.Generic;
+using System.Threading;
+using Game.Tests.Lobby;
+using RENNOTIA.Client.HS;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests.Tournaments
+{
+	/// <summary>
+	/// The lobby's tournament: the poll brings the running tournament the server keeps from the reported
+	/// spins; once it is over the collect popup opens and the collect pays the player's place. The loyalty
+	/// programme (on when the server's operator turns it on): the loyalty_v2 record and its popups.
+	/// </summary>
+	public class TournamentsTests : LobbyHost
+	{
+		/// <summary>Logs in as a guest, ticks into the lobby and answers the age gate.</summary>
+		void EnterLobby()
+		{
+			StartServer();
+			LoadStartScene();
+			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
+			HSOnboardLoader.Instance.GuestButtonClicked();
+			TickUntil(() => InLobby() && Object.FindObjectOfType<HSAgeGatePopupController>() != null);
+			PlayerLoop.Tick(1f / 60f);
+			HSAgeGatePopupController gate = Object.FindObjectOfType<HSAgeGatePopupController>();
+			gate.transform.Find("DateField").GetComponent<InputField>().text = "01/15/1990";
+			gate.SubmitAge();
+			TickUntil(() => Object.FindObjectOfType<HSAgeGatePopupController>() == null);
+			Assert.True(InLobby());
+		}
+
+		/// <summary>Ticks whole seconds of game time until the next poll is answered (the server asks for one a minute).</summary>
+		void WaitForPoll()
+		{
+			int polls = ServerCalls("HSPollServerRequest");
+			for (int i = 0; i < 150 && ServerCalls("HSPollServerRequest") == polls; i++)
+			{
+				PlayerLoop.Tick(1f);
+				Thread.Sleep(2);
+			}
+			TickUntil(() => false);
+		}
+
+		static string Md5(string value)
+		{
+			return System.Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes(value))).ToLowerInvariant();
+		}
+
+		Newtonsoft.Json.Linq.JObject Handle(string request, Dictionary<string, object> values)
+		{
+			Dictionary<string, List<string>> args = new Dictionary<string, List<string>>();
+			foreach (KeyValuePair<string, object> value in values) args[value.Key] = new List<string> { value.Value.ToString() };
+			return Server.Players.Handle(request, new StandIns.Call(args, null));
+		}
+
+		/// <summary>A spin the server is told of from another session of the player; payouts are the player's lifetime wins so far.</summary>
+		void SpinElsewhere(long bet, long won, long payouts)
+		{
+			int id = Client.HSPlayer.ID;
+			Handle("HSSpinRequest", new Dictionary<string, object> { { "player", id }, { "game", 1 }, { "creditsBet", bet }, { "creditsWon", won }, { "lineBet", bet },
+				{ "key", Md5("SPIN_KEY_SALT_PLACEHOLDER" + id + bet + won + payouts) } });
+		}
+
+		static string TextOf(string path)
+		{
+			return Live(path).GetComponent<Text>().text;
+		}
+
+		[Fact]
+		public void Poll_ShowsTheRunningTournament_AndTheFinishedOneOpensTheCollectPopupAndPaysThePlace()
+		{
+			EnterLobby();
+			int id = Client.HSPlayer.ID;
+			SpinElsewhere(1000, 5000, 0);
+
+			WaitForPoll();
+			Assert.True(Client.Tournament.Id >= 0 && !Client.Tournament.Completed);
+			Assert.Equal(5000, Client.Tournament.GetPlayerById(id).Score);
+			Assert.Equal(500010, Client.Tournament.PrizeCredits);
+			Assert.Null(Live("TournamentsCollectPopup"));
+
+			Server.Players.EndTournament();
+			long before = (long)Handle("HSBaseServerRequest", new Dictionary<string, object> { { "player_id", id } })["player"]["credits"];
+			WaitForPoll();
+			// The collect answer brings the next (running) tournament; the won one is kept for the popup.
+			Assert.False(Client.Tournament.Completed);
+			Assert.Equal(250005, Client.WinningTournament.Payout);
+			Assert.NotNull(Live("TournamentsCollectPopup"));
+			Assert.Equal("You finished first in the tournament!", Live("TournamentsCollectPopup/PositionText").GetComponent<Text>().text);
+			Assert.Equal(1, ServerCalls("HSTournamentCollectRequest"));
+			Assert.Equal(before + 250005, (long)Handle("HSBaseServerRequest", new Dictionary<string, object> { { "player_id", id } })["player"]["credits"]);
+		}
+	
+		[Fact]
+		public void InASlot_ThePanelShowsRankTimerAndPrize_AndThePollUpdatesThePrize()
+		{
+			EnterLobby();
+			SpinElsewhere(1000, 5000, 0);
+			Live("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1").GetComponent<Button>().onClick.Invoke();
+			TickUntil(() => Live("HSTournamentsPanel") != null && Client.HSPlayer.PlayerIsInSlotGame);
+			PlayerLoop.Run(90, 1f / 60f);
+
+			Assert.Equal("1  PLAYER", TextOf("HSTournamentsPanel/Info"));
+			Assert.Equal("#1", TextOf("HSTournamentsPanel/Position"));
+			Assert.Equal("5,000", TextOf("HSTournamentsPanel/Prize"));
+			Assert.Matches("^0\\d:\\d\\d$", TextOf("HSTournamentsPanel/Timer/Value"));
+			Assert.Equal("#1", TextOf("HSTournamentsPanel/Items/Item0/Rank"));
+			Assert.Equal("50", TextOf("HSTournamentsPanel/Items/Item0/Score"));
+
+			// A big bet elsewhere adds its contribution (a hundredth) to the prize, which the next poll shows.
+			SpinElsewhere(100000, 0, 5000);
+			WaitForPoll();
+			Assert.Equal("5,010", TextOf("HSTournamentsPanel/Prize"));
+		}
+	
+		[Fact]
+		public void Loyalty_TheLoginBringsTheStatusAndCycle_AndANewPlayerSeesTheIntro()
+		{
+			StartServer();
+			Server.Players.LoyaltyEnabled = true;
+			LoadStartScene();
+			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
+			HSOnboardLoader.Instance.GuestButtonClicked();
+			TickUntil(() => InLobby() && Live("HSLoyaltyIntroPopup") != null);
+			HSLoyaltyPlayerStatusModel status = Client.LoyaltyPlayerInfoModel.Value.loyaltyPlayerStatusModel;
+			Assert.Equal("Member", status.actualStatusModel.name);
+			Assert.Equal("Silver", status.nextStatusModel.name);
+			Assert.True(Client.LoyaltyPlayerInfoModel.Value.loyaltyConfigModel.loyaltyCycleModel.cycleSecondsRemaining > 0);
+			Assert.True(Live("HSLoyaltyIntroPopup/Intro").activeSelf);
+
+			// After a while the intro gives way to the invitation to join.
+			PlayerLoop.Run(360, 1f / 60f);
+			Assert.True(Live("HSLoyaltyIntroPopup/Join").activeSelf);
+			Assert.False(Live("HSLoyaltyIntroPopup/Intro").activeSelf);
+			Live("HSLoyaltyIntroPopup/CloseButton").GetComponent<Button>().onClick.Invoke();
+			TickUntil(() => Live("HSLoyaltyIntroPopup") == null);
+			Assert.Null(Live("HSLoyaltyIntroPopup"));
+		}
+	}
+}
