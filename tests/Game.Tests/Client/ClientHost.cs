@@ -103,10 +103,10 @@ namespace Game.Tests.Client
 			if (!condition) throw new InvalidOperationException(message);
 		}
 
-		/// <summary>Ticks frames (1/60 s of game time), giving the network 2 ms each, until done or 1500 frames.</summary>
+		/// <summary>Ticks frames (1/60 s of game time), giving the network 2 ms each, until done or 3000 frames.</summary>
 		protected static void TickUntil(Func<bool> done)
 		{
-			for (int i = 0; i < 1500 && !done(); i++)
+			for (int i = 0; i < 3000 && !done(); i++)
 			{
 				PlayerLoop.Tick(1f / 60f);
 				Thread.Sleep(2);

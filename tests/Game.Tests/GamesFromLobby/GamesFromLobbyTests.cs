@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+using System.Linq;
+using Game.Tests.Lobby;
+using RENNOTIA.Client.HS;
+using RENNOTIA.Foundation;
+using RENNOTIA.Foundation.Slot;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests.GamesFromLobby
+{
+	/// <summary>Every wired game, listed by the server, opens from its lobby icon and spins against the server.</summary>
+	public class GamesFromLobbyTests : LobbyHost
+	{
+		[Theory]
+		[InlineData(1)]
+		[InlineData(2)]
+		[InlineData(3)]
+		[InlineData(4)]
+		public void UnlockedGame_OpensFromItsLobbyIcon_AndASpinSettlesWithTheServer(int id)
+		{
+			StartServer();
+			Server.Players.PreviewGame = id;
+			Server.Players.PreviewEnds = System.DateTime.UtcNow.AddDays(1);
+			LoadStartScene();
+			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
+			HSOnboardLoader.Instance.GuestButtonClicked();
+			TickUntil(InLobby);
+
+			SlotIconController icon = Live("BaseLobby/SlotTrack").GetComponentsInChildren<SlotIconController>(true).First(i => i.GetID() == id);
+			Assert.False(icon.Locked());
+			icon.GetComponent<Button>().onClick.Invoke();
+			TickUntil(() => Client.HSPlayer.PlayerIsInSlotGame && Client.Slots.Interface.IsLoaded && Object.FindObjectOfType<HSSlotDashboardController>() != null
+				&& Object.FindObjectOfType<HSSlotLoadController>() == null);
+			Assert.Equal(id, Client.Slots.Interface.Info.ID);
+
+			List<long> wins = new List<long>();
+			Client.Slots.Interface.OnDoSubmitSpin.AddListener((slot, done) => wins.Add(slot.AccumulatedPayout));
+			int answered = 0;
+			Client.Add<HSSpinSubmitComplete>(e => answered++);
+			long bet = Client.Slots.Interface.TotalBet;
+			Live("SlotDashboard/SpinButton").GetComponent<Button>().onClick.Invoke();
+			TickUntil(() => answered == 1);
+
+			Dictionary<string, List<string>> args = new Dictionary<string, List<string>> { { "player_id", new List<string> { Client.HSPlayer.ID.ToString() } } };
+			long server = (long)Server.Players.Handle("HSBaseServerRequest", new StandIns.Call(args, null))["player"]["credits"];
+			Assert.Single(wins);
+			Assert.Equal(StandIns.Players.StartCredits - bet + wins[0], server);
+			Assert.Equal(server, Client.HSPlayer.Credits);
+			Assert.Equal(server, Client.Slots.Interface.Bankroll);
+		}
+	}
+}
