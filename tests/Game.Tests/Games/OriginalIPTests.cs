@@ -21,13 +21,11 @@ namespace Game.Tests.Games
 	/// The Original IP 2014 and 2015 HD games, loaded through their own classes with their data
 	/// from src/Resources: seeded spins paid by their own reel sets, and each game's features.
 	/// </summary>
-	public class OriginalIPTests : IDisposable
+	public class OriginalIPTests : SlotGameTestBase
 	{
 		const long BetPerLine = 10;
 		const long Bankroll = 1000000;
 
-		readonly string m_Dir;
-		readonly string m_OldRoot = Resources.RootPath;
 		// The games and their controllers set these shared switches; they are put back afterwards.
 		readonly bool m_OldCheating = PhantomGame.CONFIG_IsCheatingEnabled;
 		readonly bool m_OldInGameDashboard = HydraReelSlotGame.CONFIG_UsingInGameDashboard;
@@ -40,34 +38,20 @@ namespace Game.Tests.Games
 		readonly List<int> m_Bonuses = new List<int>();
 		readonly List<bool> m_Spins = new List<bool>();
 		readonly List<long> m_Submitted = new List<long>();
-		readonly SGSlotGameInterface m_Slot = new SGSlotGameInterface();
 
-		public class CoroutineHost : MonoBehaviour { }
-
-		public OriginalIPTests()
+		public OriginalIPTests() : base("gb-")
 		{
-			PlayerLoop.Reset();
-			m_Dir = Path.Combine(Path.GetTempPath(), "gb-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(m_Dir);
-			Application.persistentDataPath = m_Dir;
-			PhantomAssetBundle.PersistentDataRelativePath = null;
-			Resources.RootPath = Path.Combine(Path.GetDirectoryName(SourceFile()), "..", "..", "..", "src", "Resources");
-			SlotEventDispatcher.DeInit();
 		}
 
-		public void Dispose()
+		public override void Dispose()
 		{
 			PhantomGame.CONFIG_IsCheatingEnabled = m_OldCheating;
 			HydraReelSlotGame.CONFIG_UsingInGameDashboard = m_OldInGameDashboard;
 			HydraReelSlotGame.CONFIG_DashboardControlsPaycharts = m_OldDashboardPaycharts;
 			HydraReelSlotGame.CONFIG_ShouldRenderGameBehindPaycharts = m_OldBehindPaycharts;
 			HydraReelSlotGame.CONFIG_GraphicsMode = m_OldGraphicsMode;
-			SlotEventDispatcher.DeInit();
-			Resources.RootPath = m_OldRoot;
-			try { Directory.Delete(m_Dir, true); } catch (IOException) { }
+			base.Dispose();
 		}
-
-		static string SourceFile([CallerFilePath] string path = null) { return path; }
 
 		/// <summary>
 		/// The game component on its own object, loaded, with the bankroll inserted and bets of 1,

@@ -25,43 +25,22 @@ namespace Game.Tests.Games
 	/// Wild, which has no controller, as a component), their math read from their bundle folders
 	/// there; and the rules of the math models and reel sets that have no game.
 	/// </summary>
-	public class ReelBoostMoneyBurstTests : IDisposable
+	public class ReelBoostMoneyBurstTests : SlotGameTestBase
 	{
-		public class CoroutineHost : MonoBehaviour { }
-
 		const long BetPerLine = 10;
 		const long Bankroll = 1000000;
 		const int ZeusSeed = 4;
 		const int HotShotSeed = 5;
 		const int DeanSeed = 6;
 
-		readonly string m_Dir;
-		readonly string m_OldRoot = Resources.RootPath;
-		readonly SGSlotGameInterface m_Slot = new SGSlotGameInterface();
 		readonly List<long> m_Submitted = new List<long>();
 		readonly List<int> m_BonusesStarted = new List<int>();
 		int m_FreeSpins;
 		int m_Ready;
 
-		public ReelBoostMoneyBurstTests()
+		public ReelBoostMoneyBurstTests() : base("games-d-")
 		{
-			PlayerLoop.Reset();
-			m_Dir = Path.Combine(Path.GetTempPath(), "games-d-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(m_Dir);
-			Application.persistentDataPath = m_Dir;
-			PhantomAssetBundle.PersistentDataRelativePath = null;
-			Resources.RootPath = Path.Combine(Path.GetDirectoryName(SourceFile()), "..", "..", "..", "src", "Resources");
-			SlotEventDispatcher.DeInit();
 		}
-
-		public void Dispose()
-		{
-			SlotEventDispatcher.DeInit();
-			Resources.RootPath = m_OldRoot;
-			try { Directory.Delete(m_Dir, true); } catch (IOException) { }
-		}
-
-		static string SourceFile([CallerFilePath] string path = null) { return path; }
 
 		void ListenToGame()
 		{

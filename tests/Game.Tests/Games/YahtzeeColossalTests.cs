@@ -21,38 +21,17 @@ namespace Game.Tests.Games
 	/// data and layout from its bundle folder there. Features run with insta spins (no waiting for
 	/// the player's cup throw) and are forced through the games' own cheats.
 	/// </summary>
-	public class YahtzeeColossalTests : IDisposable
+	public class YahtzeeColossalTests : SlotGameTestBase
 	{
-		public class CoroutineHost : MonoBehaviour { }
-
 		const long BetPerLine = 10;
 		const long Bankroll = 100000;
 
-		readonly string m_Dir;
-		readonly string m_OldRoot = Resources.RootPath;
-		readonly SGSlotGameInterface m_Slot = new SGSlotGameInterface();
 		readonly List<long> m_Submitted = new List<long>();
 		readonly List<int> m_BonusesStarted = new List<int>();
 
-		public YahtzeeColossalTests()
+		public YahtzeeColossalTests() : base("games-c-")
 		{
-			PlayerLoop.Reset();
-			m_Dir = Path.Combine(Path.GetTempPath(), "games-c-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(m_Dir);
-			Application.persistentDataPath = m_Dir;
-			PhantomAssetBundle.PersistentDataRelativePath = null;
-			Resources.RootPath = Path.Combine(Path.GetDirectoryName(SourceFile()), "..", "..", "..", "src", "Resources");
-			SlotEventDispatcher.DeInit();
 		}
-
-		public void Dispose()
-		{
-			SlotEventDispatcher.DeInit();
-			Resources.RootPath = m_OldRoot;
-			try { Directory.Delete(m_Dir, true); } catch (IOException) { }
-		}
-
-		static string SourceFile([CallerFilePath] string path = null) { return path; }
 
 		T Load<T>(string prefab) where T : HydraReelSlotGame
 		{
