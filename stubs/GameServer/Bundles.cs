@@ -1,6 +1,7 @@
 // Stands in for the game's asset-bundle server: every folder src/Resources/Bundles/<name>/ is a client
-// bundle and every folder src/Resources/SlotBundles/<name>/ a slot bundle. A bundle is a zip of its
-// folder's files (what the engine stand-in's AssetBundle reads), packed as the client configuration's
+// bundle, and every bundle a game info (src/Resources/Games) names is a slot bundle of the game's data
+// folder (src/Resources/<bundle name less ".unity3d">/) and its prefab description. A bundle is a zip of its
+// files (what the engine stand-in's AssetBundle reads), packed as the client configuration's
 // SGAssetBundleService names ("compression" / "slot_compression": SGLZ4CompressionService gives an LZ4
 // frame, SG7zipCompressionService LZMA with its 13-byte header; "fileExtension" ends the file name),
 // and is served at the URL the client builds from that service's "url" settings:
@@ -119,48 +120,79 @@ namespace StandIns
 			return false;
 		}
 
-		/// <summary>Packs the folders again when a file was added, changed or removed.</summary>
+		/// <summary>Packs the bundles again when a file was added, changed or removed.</summary>
 		void Refresh()
 		{
 			StringBuilder stamp = new StringBuilder();
-			foreach (string root in new[] { "Bundles", "SlotBundles" })
+			foreach (string file in Directory.GetFiles(m_resources, "*", SearchOption.AllDirectories).OrderBy(f => f, StringComparer.Ordinal))
 			{
-				string dir = Path.Combine(m_resources, root);
-				if (!Directory.Exists(dir)) continue;
-				foreach (string file in Directory.GetFiles(dir, "*", SearchOption.AllDirectories).OrderBy(f => f, StringComparer.Ordinal))
-				{
-					FileInfo info = new FileInfo(file);
-					stamp.Append(file).Append('|').Append(info.Length).Append('|').Append(info.LastWriteTimeUtc.Ticks).Append('\n');
-				}
+				FileInfo info = new FileInfo(file);
+				stamp.Append(file).Append('|').Append(info.Length).Append('|').Append(info.LastWriteTimeUtc.Ticks).Append('\n');
 			}
 			if (stamp.ToString() == m_stamp) return;
-			m_clientBundles = Pack(Path.Combine(m_resources, "Bundles"), m_client);
-			m_slotBundles = Pack(Path.Combine(m_resources, "SlotBundles"), m_slot);
+			Dictionary<string, List<KeyValuePair<string, string>>> client = new Dictionary<string, List<KeyValuePair<string, string>>>();
+			string root = Path.Combine(m_resources, "Bundles");
+			if (Directory.Exists(root))
+			{
+				foreach (string dir in Directory.GetDirectories(root)) client[Path.GetFileName(dir)] = Files(dir);
+			}
+			m_clientBundles = Pack(client, m_client);
+			m_slotBundles = Pack(SlotContents(), m_slot);
 			m_stamp = stamp.ToString();
 		}
 
-		static Dictionary<string, Bundle> Pack(string root, Packing packing)
+		/// <summary>The slot bundles the game infos (src/Resources/Games) name: the game's data folder (the bundle's name less ".unity3d") and, in the first, its prefab description.</summary>
+		Dictionary<string, List<KeyValuePair<string, string>>> SlotContents()
+		{
+			Dictionary<string, List<KeyValuePair<string, string>>> bundles = new Dictionary<string, List<KeyValuePair<string, string>>>();
+			string games = Path.Combine(m_resources, "Games");
+			if (!Directory.Exists(games)) return bundles;
+			foreach (string file in Directory.GetFiles(games, "*.asset.json"))
+			{
+				JToken fields = JObject.Parse(File.ReadAllText(file))["fields"];
+				if (fields == null || fields["m_assetBundleNames"] == null) continue;
+				string prefab = (string)fields["m_slotPrefabResourcesPath"];
+				foreach (string name in fields["m_assetBundleNames"].Values<string>())
+				{
+					List<KeyValuePair<string, string>> contents = Files(Path.Combine(m_resources, Regex.Replace(name, @"\.unity3d$", string.Empty)));
+					string path = prefab != null ? Path.Combine(m_resources, prefab + ".prefab.json") : null;
+					if (path != null && File.Exists(path)) contents.Add(new KeyValuePair<string, string>(Path.GetFileName(path), path));
+					prefab = null;
+					bundles[name] = contents;
+				}
+			}
+			return bundles;
+		}
+
+		/// <summary>A folder's files as (entry name, path), in a fixed order.</summary>
+		static List<KeyValuePair<string, string>> Files(string dir)
+		{
+			if (!Directory.Exists(dir)) return new List<KeyValuePair<string, string>>();
+			return Directory.GetFiles(dir, "*", SearchOption.AllDirectories).OrderBy(f => f, StringComparer.Ordinal)
+				.Select(f => new KeyValuePair<string, string>(Path.GetRelativePath(dir, f).Replace('\\', '/'), f)).ToList();
+		}
+
+		static Dictionary<string, Bundle> Pack(Dictionary<string, List<KeyValuePair<string, string>>> contents, Packing packing)
 		{
 			Dictionary<string, Bundle> bundles = new Dictionary<string, Bundle>();
-			if (!Directory.Exists(root)) return bundles;
-			foreach (string dir in Directory.GetDirectories(root))
+			foreach (KeyValuePair<string, List<KeyValuePair<string, string>>> pair in contents)
 			{
-				Bundle bundle = new Bundle { Name = Path.GetFileName(dir) };
+				Bundle bundle = new Bundle { Name = pair.Key };
 				MemoryStream zipped = new MemoryStream();
 				MemoryStream content = new MemoryStream();
 				using (ZipArchive zip = new ZipArchive(zipped, ZipArchiveMode.Create, true))
 				{
-					foreach (string file in Directory.GetFiles(dir, "*", SearchOption.AllDirectories).OrderBy(f => f, StringComparer.Ordinal))
+					foreach (KeyValuePair<string, string> file in pair.Value)
 					{
-						string entryName = Path.GetRelativePath(dir, file).Replace('\\', '/');
-						byte[] bytes = File.ReadAllBytes(file);
+						string entryName = file.Key;
+						byte[] bytes = File.ReadAllBytes(file.Value);
 						ZipArchiveEntry entry = zip.CreateEntry(entryName);
 						entry.LastWriteTime = new DateTimeOffset(2000, 1, 1, 0, 0, 0, TimeSpan.Zero);
 						using (Stream stream = entry.Open()) stream.Write(bytes, 0, bytes.Length);
 						byte[] name = Encoding.UTF8.GetBytes(entryName + "\n");
 						content.Write(name, 0, name.Length);
 						content.Write(bytes, 0, bytes.Length);
-						bundle.Assets.Add(new KeyValuePair<string, long>(AssetName(Path.GetFileName(file)), bytes.Length));
+						bundle.Assets.Add(new KeyValuePair<string, long>(AssetName(Path.GetFileName(entryName)), bytes.Length));
 					}
 				}
 				bundle.Version = Hash(content.ToArray());

@@ -41,7 +41,7 @@ namespace Game.Tests.Client
 
 		private static string SourceFile([CallerFilePath] string path = null) { return path; }
 
-		private static void Copy(string from, string to)
+		protected static void Copy(string from, string to)
 		{
 			Directory.CreateDirectory(to);
 			foreach (string file in Directory.GetFiles(from)) File.Copy(file, Path.Combine(to, Path.GetFileName(file)));

@@ -27,7 +27,10 @@ namespace Game.Tests.Lobby
 			Assert.Equal(Client.Device.UUID, player.UUID);
 			Assert.Equal(StandIns.Players.StartCredits, player.Credits);
 			Assert.Equal(1, player.Level.SlotLevel.Value);
-			Assert.Equal(new[] { "BillieJeanOne", "Clue", "ChimneyStacksHD", "LoteriaElDiablitoHD", "TempleOfTheMayans", "WealthOfTheDragon" },
+			Assert.Equal(new[] { "BillieJeanOne", "Clue", "ChimneyStacksHD", "LoteriaElDiablitoHD", "TempleOfTheMayans", "WealthOfTheDragon",
+				"GoldmineGulch", "NemosVoyage", "BillieJean", "CheersTwo", "EmpireGold", "KISSDestroyer", "WrathOfKhan", "ThunderhornHD",
+				"EightyEightFortunesHD", "FuDaoLe", "HeavenlyRiches", "QuickHitPBWS", "SuperRedPhoenix", "Yahtzee", "BattleshipColossalReels",
+				"ForbiddenDragonsHD", "ColossalWonderland", "ZeusIII", "HotShotProgressive", "DeanMartinsWildPartyHydra" },
 				Client.gameListClient.Values.OrderBy(g => g.Id).Select(g => g.ShortName));
 			Assert.Equal(50000, Client.SessionBonusModel.BonusAmount);
 			Assert.Contains("age_gate", Client.OneTimeFlagsModel.flags);

@@ -90,9 +90,12 @@ namespace Game.Tests.SlotLoad
 		[Fact]
 		public void TappingAnUnlockedIcon_LoadsBillieJeanOneFromItsSlotBundle_WithThePlayersCreditsAndBets()
 		{
-			// Only the slot bundle holds the game's prefab and data.
-			File.Delete(Path.Combine(ResourcesPath, "Slots", "BillieJeanOne.prefab.json"));
-			Directory.Delete(Path.Combine(ResourcesPath, "BillieJeanOneIterationOne"), true);
+			// Only the slot bundle holds the game's prefab and data: the client's own Resources lack them.
+			string own = ResourcesPath + "Client";
+			Copy(ResourcesPath, own);
+			File.Delete(Path.Combine(own, "Slots", "BillieJeanOne.prefab.json"));
+			Directory.Delete(Path.Combine(own, "BillieJeanOneIterationOne"), true);
+			Resources.RootPath = own;
 			EnterLobby();
 			List<string> percents = new List<string>();
 
