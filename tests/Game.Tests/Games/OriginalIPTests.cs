@@ -37,7 +37,6 @@ namespace Game.Tests.Games
 		int m_FreeSpinsEnded;
 		readonly List<int> m_Bonuses = new List<int>();
 		readonly List<bool> m_Spins = new List<bool>();
-		readonly List<long> m_Submitted = new List<long>();
 
 		public OriginalIPTests() : base("gb-")
 		{
@@ -75,21 +74,9 @@ namespace Game.Tests.Games
 		/// </summary>
 		T LoadSlot<T>(string name) where T : HydraReelSlotGame
 		{
-			SGSlotGameInfo info = ScriptableObject.CreateInstance<SGSlotGameInfo>();
-			info.Name = name;
-			info.SlotPrefabResourcesPath = "Slots/" + name;
-			bool loaded = false;
-			Exception error = null;
-			m_Slot.OnLoaded.AddListener(slot => loaded = true);
-			m_Slot.OnLoadException.AddListener((slot, e) => error = e);
-			m_Slot.OnDoSubmitSpin.AddListener((slot, done) => { m_Submitted.Add(m_Slot.AccumulatedPayout); done(true); });
-			new GameObject("Host").AddComponent<CoroutineHost>().StartCoroutine(m_Slot.DoLoad(info, Bankroll, BetPerLine, new long[] { 1, 5, BetPerLine }));
-			for (int i = 0; i < 100 && !loaded && error == null; i++)
-				PlayerLoop.Tick(0.02f);
-			Assert.Null(error);
-			Assert.True(loaded);
+			T game = LoadGame<T>(name, Bankroll, BetPerLine);
 			Listen();
-			return Assert.IsAssignableFrom<T>(m_Slot.Slot);
+			return game;
 		}
 
 		void Listen()
@@ -416,6 +403,31 @@ namespace Game.Tests.Games
 		}
 
 		[Fact]
+		public void EmpireGoldThreeTallWildReelsStartItsFreeSpins()
+		{
+			EmpireGoldSlotGame game = LoadSlot<EmpireGoldSlotGame>("EmpireGold");
+			HydraReelSet set = game.GetReelSet(EmpireGoldSlotEnums.REEL_SET_MAIN);
+			EmpireGoldMathModel math = (EmpireGoldMathModel)game.mathModel;
+			// Reveal clumps on reels 1 to 3, all revealed as the red tall wild: one colour.
+			PhantomGame.CONFIG_IsCheatingEnabled = true;
+			game.pCheatWindow.Press(CheatIndex(game.pCheatWindow, "Next Reveal Choice"));
+			const int reveal = EmpireGoldSlotEnums.SYMBOL_REVEAL1;
+			ForceStops(set, StopFor(set, 0, reveal, 1), StopFor(set, 1, reveal, 1), StopFor(set, 2, reveal, 1), StopFor(set, 3, reveal, 0), StopFor(set, 4, reveal, 0), StopFor(set, 5, reveal, 0));
+			long before = game.GetBankroll();
+			long freePaid = 0;
+			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.PAYOUT, e => freePaid += ((SlotEventPayout)e).bDoingFreeSpins ? ((SlotEventPayout)e).creditsPaid : 0);
+
+			UnityEngine.Random.seed = 3;
+			Spin(game);
+
+			for (int reel = 0; reel < 3; reel++)
+				Assert.Equal(EmpireGoldSlotEnums.SYMBOL_WILD_RED1, set.GetSymbolImageIndex(reel, 1));
+			Assert.Equal(1, m_FreeSpinsStarted);
+			AssertFreeSpinsRanAndPaid(game, before, EmpireGoldSlotEnums.REEL_SET_MAIN, EmpireGoldSlotEnums.REEL_SET_FREE, math.GetNumberOfFreeSpins(3, false));
+			Assert.True(freePaid > 0);
+		}
+
+		[Fact]
 		public void WrathOfKhanSeededSpinPaysTheLinesOfItsMainSet()
 		{
 			AssertSeededSpinPaysItsLines(LoadSlot<WrathOfKhanSlotGame>("WrathOfKhan"), 8, WrathOfKhanSlotEnums.REEL_SET_MAIN);
@@ -440,6 +452,32 @@ namespace Game.Tests.Games
 			for (int reel = 0; reel < free.GetNumberOfReels(); reel++)
 				for (int p = 0; p < free.GetReel(reel).GetNumberOfStops(); p++)
 					Assert.InRange(free.GetReel(reel).GetSymbolIDAtReelStop(p), 0, WrathOfKhanSlotEnums.SYMBOL_BONUS);
+		}
+
+		[Fact]
+		public void WrathOfKhanThreeEnginesStartTheEnterpriseSpinsOnTheLinkedWarpReels()
+		{
+			WrathOfKhanSlotGame game = LoadSlot<WrathOfKhanSlotGame>("WrathOfKhan");
+			HydraReelSet set = game.GetReelSet(WrathOfKhanSlotEnums.REEL_SET_MAIN);
+			HydraReelSet warp = game.GetReelSet(WrathOfKhanSlotEnums.REEL_SET_ENTERPRISE);
+			const int engine = WrathOfKhanSlotEnums.SYMBOL_ENGINE;
+			ForceStops(set, StopFor(set, 0, engine, 1), StopFor(set, 1, engine, 0), StopFor(set, 2, engine, 2), StopFor(set, 3, engine, 0), StopFor(set, 4, engine, 4));
+			long before = game.GetBankroll();
+			long warpPaid = 0;
+			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.PAYOUT, e => warpPaid += ((SlotEventPayout)e).bDoingFreeSpins ? ((SlotEventPayout)e).creditsPaid : 0);
+
+			UnityEngine.Random.seed = 5;
+			Spin(game);
+
+			Assert.Equal(3, Count(set, engine));
+			AssertFreeSpinsRanAndPaid(game, before, WrathOfKhanSlotEnums.REEL_SET_MAIN, WrathOfKhanSlotEnums.REEL_SET_ENTERPRISE, game.GetEnterpriseSpinsAwarded(3));
+			Assert.True(warpPaid > 0);
+			// The six-row Warp reels move as one: each landed where the first did.
+			for (int reel = 1; reel < warp.GetNumberOfReels(); reel++)
+			{
+				Assert.Equal(WrathOfKhanSlotEnums.NUM_OF_FEATURE_ROWS, warp.GetNumberOfVisibleRowsForReel(reel));
+				Assert.Equal(warp.GetReel(0).GetReelPosition(), warp.GetReel(reel).GetReelPosition());
+			}
 		}
 
 		[Fact]

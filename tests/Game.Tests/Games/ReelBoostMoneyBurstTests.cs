@@ -33,7 +33,6 @@ namespace Game.Tests.Games
 		const int HotShotSeed = 5;
 		const int DeanSeed = 6;
 
-		readonly List<long> m_Submitted = new List<long>();
 		readonly List<int> m_BonusesStarted = new List<int>();
 		int m_FreeSpins;
 		int m_Ready;
@@ -51,21 +50,9 @@ namespace Game.Tests.Games
 
 		T Load<T>(string prefab) where T : HydraReelSlotGame
 		{
-			SGSlotGameInfo info = ScriptableObject.CreateInstance<SGSlotGameInfo>();
-			info.Name = prefab;
-			info.SlotPrefabResourcesPath = "Slots/" + prefab;
-			bool loaded = false;
-			Exception error = null;
-			m_Slot.OnLoaded.AddListener(s => loaded = true);
-			m_Slot.OnLoadException.AddListener((s, e) => error = e);
-			m_Slot.OnDoSubmitSpin.AddListener((s, done) => { m_Submitted.Add(m_Slot.AccumulatedPayout); done(true); });
-			new GameObject("Host").AddComponent<CoroutineHost>().StartCoroutine(m_Slot.DoLoad(info, Bankroll, BetPerLine, new long[] { 1, 5, 10 }));
-			for (int i = 0; i < 100 && !loaded && error == null; i++)
-				PlayerLoop.Tick(0.02f);
-			Assert.Null(error);
-			Assert.True(loaded);
+			T game = LoadGame<T>(prefab, Bankroll, BetPerLine);
 			ListenToGame();
-			return Assert.IsType<T>(m_Slot.Slot);
+			return game;
 		}
 
 		/// <summary>

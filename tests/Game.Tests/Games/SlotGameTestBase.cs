@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Runtime.CompilerServices;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using UnityEngine;
+using Xunit;
 
 namespace Game.Tests.Games
 {
@@ -18,6 +20,7 @@ namespace Game.Tests.Games
 		protected readonly string m_Dir;
 		readonly string m_OldRoot = Resources.RootPath;
 		protected readonly SGSlotGameInterface m_Slot = new SGSlotGameInterface();
+		protected readonly List<long> m_Submitted = new List<long>();
 
 		protected SlotGameTestBase(string folderPrefix)
 		{
@@ -35,6 +38,29 @@ namespace Game.Tests.Games
 			SlotEventDispatcher.DeInit();
 			Resources.RootPath = m_OldRoot;
 			try { Directory.Delete(m_Dir, true); } catch (IOException) { }
+		}
+
+		/// <summary>
+		/// Loads the game of the prefab description Slots/prefab as the client does (SGSlotGameInterface.DoLoad),
+		/// with the bankroll and bets of 1, 5 and betPerLine a line (betPerLine chosen); each spin's
+		/// submission is recorded in m_Submitted and accepted.
+		/// </summary>
+		protected T LoadGame<T>(string prefab, long bankroll, long betPerLine) where T : SlotGame
+		{
+			SGSlotGameInfo info = ScriptableObject.CreateInstance<SGSlotGameInfo>();
+			info.Name = prefab;
+			info.SlotPrefabResourcesPath = "Slots/" + prefab;
+			bool loaded = false;
+			Exception error = null;
+			m_Slot.OnLoaded.AddListener(s => loaded = true);
+			m_Slot.OnLoadException.AddListener((s, e) => error = e);
+			m_Slot.OnDoSubmitSpin.AddListener((s, done) => { m_Submitted.Add(m_Slot.AccumulatedPayout); done(true); });
+			new GameObject("Host").AddComponent<CoroutineHost>().StartCoroutine(m_Slot.DoLoad(info, bankroll, betPerLine, new long[] { 1, 5, betPerLine }));
+			for (int i = 0; i < 100 && !loaded && error == null; i++)
+				PlayerLoop.Tick(0.02f);
+			Assert.Null(error);
+			Assert.True(loaded);
+			return Assert.IsAssignableFrom<T>(m_Slot.Slot);
 		}
 
 		static string SourceFile([CallerFilePath] string path = null) { return path; }

@@ -26,7 +26,6 @@ namespace Game.Tests.Games
 		const long BetPerLine = 10;
 		const long Bankroll = 100000;
 
-		readonly List<long> m_Submitted = new List<long>();
 		readonly List<int> m_BonusesStarted = new List<int>();
 
 		public YahtzeeColossalTests() : base("games-c-")
@@ -35,21 +34,9 @@ namespace Game.Tests.Games
 
 		T Load<T>(string prefab) where T : HydraReelSlotGame
 		{
-			SGSlotGameInfo info = ScriptableObject.CreateInstance<SGSlotGameInfo>();
-			info.Name = prefab;
-			info.SlotPrefabResourcesPath = "Slots/" + prefab;
-			bool loaded = false;
-			Exception error = null;
-			m_Slot.OnLoaded.AddListener(s => loaded = true);
-			m_Slot.OnLoadException.AddListener((s, e) => error = e);
-			m_Slot.OnDoSubmitSpin.AddListener((s, done) => { m_Submitted.Add(m_Slot.AccumulatedPayout); done(true); });
-			new GameObject("Host").AddComponent<CoroutineHost>().StartCoroutine(m_Slot.DoLoad(info, Bankroll, BetPerLine, new long[] { 1, 5, 10 }));
-			for (int i = 0; i < 100 && !loaded && error == null; i++)
-				PlayerLoop.Tick(0.02f);
-			Assert.Null(error);
-			Assert.True(loaded);
+			T game = LoadGame<T>(prefab, Bankroll, BetPerLine);
 			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_STARTED, e => m_BonusesStarted.Add(((SlotEventBonusStarted)e).bonusID));
-			return Assert.IsType<T>(m_Slot.Slot);
+			return game;
 		}
 
 		/// <summary>

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Runtime.CompilerServices;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra.BillieJeanOne;
@@ -15,61 +13,27 @@ namespace Game.Tests.Hydra
 	/// prefab description from src/Resources, and the game reads its math, layout and paylines from
 	/// the BillieJeanOneIterationOne folder there.
 	/// </summary>
-	public class BillieJeanOneTests : IDisposable
+	public class BillieJeanOneTests : Game.Tests.Games.SlotGameTestBase
 	{
-		public class CoroutineHost : MonoBehaviour { }
-
 		const long BetPerLine = 10;
 
-		readonly string m_Dir;
-		readonly string m_OldRoot = Resources.RootPath;
-		readonly SGSlotGameInterface m_Slot = new SGSlotGameInterface();
 		readonly List<SlotLinePay> m_LinePays = new List<SlotLinePay>();
 		readonly List<long> m_Payouts = new List<long>();
-		readonly List<long> m_Submitted = new List<long>();
 		int m_SpinsStarted;
 		int m_InsufficientFunds;
 
-		public BillieJeanOneTests()
+		public BillieJeanOneTests() : base("bj1-")
 		{
-			PlayerLoop.Reset();
-			m_Dir = Path.Combine(Path.GetTempPath(), "bj1-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(m_Dir);
-			Application.persistentDataPath = m_Dir;
-			PhantomAssetBundle.PersistentDataRelativePath = null;
-			Resources.RootPath = Path.Combine(Path.GetDirectoryName(SourceFile()), "..", "..", "..", "src", "Resources");
-			SlotEventDispatcher.DeInit();
 		}
-
-		public void Dispose()
-		{
-			SlotEventDispatcher.DeInit();
-			Resources.RootPath = m_OldRoot;
-			try { Directory.Delete(m_Dir, true); } catch (IOException) { }
-		}
-
-		static string SourceFile([CallerFilePath] string path = null) { return path; }
 
 		BillieJeanOneSlotGame Load(long bankroll)
 		{
-			SGSlotGameInfo info = ScriptableObject.CreateInstance<SGSlotGameInfo>();
-			info.Name = "Billie Jean One";
-			info.SlotPrefabResourcesPath = "Slots/BillieJeanOne";
-			bool loaded = false;
-			Exception error = null;
-			m_Slot.OnLoaded.AddListener(s => loaded = true);
-			m_Slot.OnLoadException.AddListener((s, e) => error = e);
+			BillieJeanOneSlotGame game = LoadGame<BillieJeanOneSlotGame>("BillieJeanOne", bankroll, BetPerLine);
 			m_Slot.OnSpinStarted.AddListener(s => m_SpinsStarted++);
 			m_Slot.OnLinePayout.AddListener((s, pay) => m_LinePays.Add(pay));
 			m_Slot.OnPayout.AddListener((s, pay) => m_Payouts.Add(pay.Credits));
 			m_Slot.OnInsufficentFunds.AddListener(s => m_InsufficientFunds++);
-			m_Slot.OnDoSubmitSpin.AddListener((s, done) => { m_Submitted.Add(m_Slot.AccumulatedPayout); done(true); });
-			new GameObject("Host").AddComponent<CoroutineHost>().StartCoroutine(m_Slot.DoLoad(info, bankroll, BetPerLine, new long[] { 1, 5, 10 }));
-			for (int i = 0; i < 100 && !loaded && error == null; i++)
-				PlayerLoop.Tick(0.02f);
-			Assert.Null(error);
-			Assert.True(loaded);
-			return Assert.IsType<BillieJeanOneSlotGame>(m_Slot.Slot);
+			return game;
 		}
 
 		[Fact]

@@ -8,13 +8,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.WrathOfKhan
 	/// debris) stand in on a line. Three or more bonus symbols start the free spins the math data
 	/// awards for that count (Free_Spins_Awarded), played on the Free set, whose strips the math
 	/// model rewrites at each free spin with the debris of the ships recorded as exploded; the
-	/// list starts empty with each round. During free spins bonus symbols add more.
-	/// Not joined, as their rules are not in the source: the Enterprise (Warp) feature reels,
-	/// which the linked reel set and reels are for, and which ships explode.
+	/// list starts empty with each round. During free spins bonus symbols add more. Engine
+	/// symbols on the Main set start the Enterprise feature: the spins the math data awards for
+	/// their count (Enterprise_Spins_Awarded) on the Enterprise set, five linked six-row reels
+	/// over the Warp strips, with the celebrations in Enterprise mode. Not joined, as its rule is
+	/// not in the source: which ships explode.
 	/// </summary>
 	public class WrathOfKhanSlotGame : OriginalIPSlotGame2015HD
 	{
 		public const string FREE_SPINS_AWARDED = "Free_Spins_Awarded";
+		public const string ENTERPRISE_SPINS_AWARDED = "Enterprise_Spins_Awarded";
 		public const int MIN_BONUS_SYMBOLS = 3;
 		/// <summary>
 		/// Symbol IDs on the strips run up to the last ship piece.
@@ -24,6 +27,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.WrathOfKhan
 		protected WrathOfKhanAssetMap assetMap_WOK;
 		protected HydraSymbol[] pSymbols = new HydraSymbol[STRIP_SYMBOL_COUNT];
 		protected int[] iFreeSpinsAwarded;
+		protected int[] iEnterpriseSpinsAwarded;
 
 		public WrathOfKhanSlotGame() : base()
 		{
@@ -48,6 +52,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.WrathOfKhan
 			mathModel.SetMathLoader(assetMap_WOK.pMathLoader);
 			mathModel.InitMathVars();
 			iFreeSpinsAwarded = assetMap_WOK.pMathLoader.GetValueList(FREE_SPINS_AWARDED);
+			iEnterpriseSpinsAwarded = assetMap_WOK.pMathLoader.GetValueList(ENTERPRISE_SPINS_AWARDED);
 		}
 
 		protected override void InitPaylineConfigData()
@@ -78,16 +83,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.WrathOfKhan
 			base.InitReelSets();
 			InitReelSet(WrathOfKhanSlotEnums.REEL_SET_MAIN, m_iBetPerLine, pSymbols, pPaylineConfigData.GetPaylineShapes(), pPaylineConfigData.GetPaylineColors(), mathModel.GetReelProbsForSet(WrathOfKhanSlotEnums.REEL_SET_MAIN));
 			InitReelSet(WrathOfKhanSlotEnums.REEL_SET_FREE, m_iBetPerLine, pSymbols, pPaylineConfigData.GetPaylineShapes(), pPaylineConfigData.GetPaylineColors(), mathModel.GetReelProbsForSet(WrathOfKhanSlotEnums.REEL_SET_FREE));
+			InitReelSet(WrathOfKhanSlotEnums.REEL_SET_ENTERPRISE, m_iBetPerLine, pSymbols, pPaylineConfigData.GetPaylineShapes(), pPaylineConfigData.GetPaylineColors(), mathModel.GetReelProbsForSet(WrathOfKhanSlotEnums.REEL_SET_ENTERPRISE));
 		}
 
 		/// <summary>
-		/// Main starts active and shown; Free waits for the free spins.
+		/// Main starts active and shown; Free and Enterprise wait for their spins. The Enterprise
+		/// set's reels are linked: the first reel moves the others.
 		/// </summary>
 		protected override void InitReelSet(int iSetID, long betPerLine, HydraSymbol[] symbols, int[][] paylines, PhantomColor[] paylineColors, int[][] reelProbs)
 		{
 			base.InitReelSet(iSetID, betPerLine, symbols, paylines, paylineColors, reelProbs);
 			bool bActive = iSetID == WrathOfKhanSlotEnums.REEL_SET_MAIN;
-			HydraReelSet pSet = new HydraReelSet();
+			bool bEnterprise = iSetID == WrathOfKhanSlotEnums.REEL_SET_ENTERPRISE;
+			HydraReelSet pSet = bEnterprise ? new WrathOfKhanLinkedReelSet() : new HydraReelSet();
 			pSet.SetNumberOfReels(WrathOfKhanSlotEnums.NUM_OF_REELS);
 			pSet.AttachHandleReelLandedEventDelegate(HandleReelLandedEvent);
 			pSet.AttachGetMultiplierForPayoutDelegate(GetMultiplierForPayout);
@@ -96,12 +104,23 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.WrathOfKhan
 			pSet.AttachPaylineColors(paylineColors);
 			pSet.SetBetPerLine(betPerLine);
 			pSet.SetPaylinesBetCount(m_iPaylinesBetCount);
+			WrathOfKhanLinkedSlotReel[] pLinked = bEnterprise ? new WrathOfKhanLinkedSlotReel[WrathOfKhanSlotEnums.NUM_OF_REELS - 1] : null;
 			for (int i = 0; i < WrathOfKhanSlotEnums.NUM_OF_REELS; i++)
 			{
 				// The reel coordinates run from reel 5 (lowest ID) to reel 1.
-				HydraSlotReel pReel = new HydraSlotReel(i, symbols, reelProbs[i], WrathOfKhanSlotEnums.NUM_OF_ROWS, assetMap_WOK.pCoordLoader.GetRect(WrathOfKhanSlotEnums.COORDS_Reel1 - i));
+				HydraSlotReel pReel = bEnterprise
+					? new WrathOfKhanLinkedSlotReel(i, symbols, reelProbs[i], WrathOfKhanSlotEnums.NUM_OF_FEATURE_ROWS, assetMap_WOK.pCoordLoader.GetRect(WrathOfKhanSlotEnums.COORDS_Feature_Reel1 - i))
+					: new HydraSlotReel(i, symbols, reelProbs[i], WrathOfKhanSlotEnums.NUM_OF_ROWS, assetMap_WOK.pCoordLoader.GetRect(WrathOfKhanSlotEnums.COORDS_Reel1 - i));
 				pReel.SetReelStopSound(assetMap_HydraBase.pSample_reelstop);
 				pSet.Add(pReel);
+				if (bEnterprise && i > 0)
+				{
+					pLinked[i - 1] = (WrathOfKhanLinkedSlotReel)pReel;
+				}
+			}
+			if (bEnterprise)
+			{
+				((WrathOfKhanLinkedSlotReel)pSet.GetReel(0)).SetSlotReelsAsChildren(pLinked);
 			}
 			pSet.AttachPaylineRenderer(new HydraPaylineRendererHD(assetMap_HydraBase.paylineDrawable, assetMap_HydraBase.payboxDrawable));
 			pSet.SetIsActive(bActive);
@@ -156,19 +175,34 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.WrathOfKhan
 		}
 
 		/// <summary>
+		/// The Enterprise spins the math data awards for n engine symbols; none past its list.
+		/// </summary>
+		public int GetEnterpriseSpinsAwarded(int nEngines)
+		{
+			return nEngines >= 0 && nEngines < iEnterpriseSpinsAwarded.Length ? iEnterpriseSpinsAwarded[nEngines] : 0;
+		}
+
+		/// <summary>
 		/// Bonus symbols on the set just spun start the free spins, or add to them during free
-		/// spins.
+		/// spins; engine symbols on the Main set start the Enterprise feature.
 		/// </summary>
 		protected override void AddPostPayBonusRoundsToQueue(PhantomArrayList<BonusInformation> theQueue)
 		{
 			base.AddPostPayBonusRoundsToQueue(theQueue);
-			HydraReelSet pSet = GetReelSet(m_bDoingFreeSpins ? WrathOfKhanSlotEnums.REEL_SET_FREE : WrathOfKhanSlotEnums.REEL_SET_MAIN);
-			int nBonus = 0;
-			for (int i = 0; i < WrathOfKhanSlotEnums.NUM_OF_REELS; i++)
-			{
-				nBonus += pSet.GetNumberOfSymbolsOnReel(i, WrathOfKhanSlotEnums.SYMBOL_BONUS);
-			}
+			int iSetID = GetActiveReelSetID();
+			int nBonus = CountSymbol(iSetID, WrathOfKhanSlotEnums.SYMBOL_BONUS);
 			int nFreeSpins = nBonus >= MIN_BONUS_SYMBOLS ? GetFreeSpinsAwarded(nBonus) : 0;
+			int nEnterpriseSpins = iSetID == WrathOfKhanSlotEnums.REEL_SET_MAIN ? GetEnterpriseSpinsAwarded(CountSymbol(iSetID, WrathOfKhanSlotEnums.SYMBOL_ENGINE)) : 0;
+			if (nEnterpriseSpins > 0)
+			{
+				BonusInformation pEnterprise = new BonusInformation();
+				pEnterprise.eTaskType = BonusRoundTasks.FREE_SPINS;
+				pEnterprise.iUniqueID = WrathOfKhanSlotEnums.BONUS_ENGINE_LIGHTNING;
+				pEnterprise.iFreeSpinCount = nEnterpriseSpins;
+				pEnterprise.bNeedToShowTriggeredText = true;
+				pEnterprise.fTimeToShowTriggered = 2000f;
+				AddBonusToQueue(pEnterprise, theQueue);
+			}
 			if (nFreeSpins <= 0)
 			{
 				return;
@@ -190,11 +224,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.WrathOfKhan
 		}
 
 		/// <summary>
-		/// A new round starts with no ship exploded, on the Free set.
+		/// A new free-spins round starts with no ship exploded, on the Free set; the Enterprise
+		/// feature plays on the Enterprise set, the celebrations in Enterprise mode.
 		/// </summary>
 		public override void CalibrateFreeSpins()
 		{
 			base.CalibrateFreeSpins();
+			if (m_iLastFreeSpinsID == WrathOfKhanSlotEnums.BONUS_ENGINE_LIGHTNING)
+			{
+				(pSlotCelebrationManager as WrathOfKhanSlotCelebrations).StartEnterpriseFeature();
+				SetActiveReelSet(WrathOfKhanSlotEnums.REEL_SET_ENTERPRISE);
+				return;
+			}
 			(mathModel as WrathOfKhanMathModel).ResetShipExplodedList();
 			SetActiveReelSet(WrathOfKhanSlotEnums.REEL_SET_FREE);
 		}
@@ -202,7 +243,31 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.WrathOfKhan
 		public override void CalibrateNormalSpins()
 		{
 			base.CalibrateNormalSpins();
+			(pSlotCelebrationManager as WrathOfKhanSlotCelebrations).StopEnterpriseFeature();
 			SetActiveReelSet(WrathOfKhanSlotEnums.REEL_SET_MAIN);
+		}
+
+		private int GetActiveReelSetID()
+		{
+			for (int i = 0; i < pListReelSets.Size(); i++)
+			{
+				if (GetReelSet(i).GetIsActive())
+				{
+					return i;
+				}
+			}
+			return WrathOfKhanSlotEnums.REEL_SET_MAIN;
+		}
+
+		private int CountSymbol(int iSetID, int iSymbol)
+		{
+			HydraReelSet pSet = GetReelSet(iSetID);
+			int n = 0;
+			for (int i = 0; i < WrathOfKhanSlotEnums.NUM_OF_REELS; i++)
+			{
+				n += pSet.GetNumberOfSymbolsOnReel(i, iSymbol);
+			}
+			return n;
 		}
 
 		private void SetActiveReelSet(int iSetID)
