@@ -113,6 +113,7 @@ namespace StandIns
 					Reply(context, 200, "application/octet-stream", bundle);
 					return;
 				}
+				if (m_players.TryGetImage(path, out bundle)) { Reply(context, 200, "image/png", bundle); return; }
 				foreach (KeyValuePair<Regex, string> route in m_routes)
 				{
 					Match match = route.Key.Match(path);
@@ -197,7 +198,28 @@ namespace StandIns
 			return null;
 		}
 
-		const string Usage = "usage: GameServer [--port N] [--resources PATH] [--disable-game ID]... [--preview ID:SECONDS] [--idle SESSION_SECONDS:RESTART_SECONDS] [--loyalty on]";
+		const string Usage = "usage: GameServer [--port N] [--resources PATH] [--disable-game ID]... [--preview ID:SECONDS] [--idle SESSION_SECONDS:RESTART_SECONDS] [--loyalty on] [--set SETTING=VALUE]...";
+
+		/// <summary>
+		/// Sets an operator setting of Players, a public field or property by its name, e.g.
+		/// "PickAPrizeGame=1", "TrackSeconds=86400" or, one level down, "Challenges.On=true".
+		/// </summary>
+		static void Set(object target, string setting)
+		{
+			string[] pair = setting.Split('=', 2);
+			string[] path = pair[0].Split('.');
+			for (int i = 0; i < path.Length; i++)
+			{
+				System.Reflection.FieldInfo field = target.GetType().GetField(path[i]);
+				System.Reflection.PropertyInfo property = field == null ? target.GetType().GetProperty(path[i]) : null;
+				if (field == null && property == null) throw new ArgumentException("no setting " + pair[0]);
+				Type type = field != null ? field.FieldType : property.PropertyType;
+				if (i < path.Length - 1) { target = field != null ? field.GetValue(target) : property.GetValue(target); continue; }
+				object value = Convert.ChangeType(pair[1], type, System.Globalization.CultureInfo.InvariantCulture);
+				if (field != null) field.SetValue(target, value);
+				else property.SetValue(target, value);
+			}
+		}
 
 		public static int Main(string[] args)
 		{
@@ -206,6 +228,7 @@ namespace StandIns
 			List<int> disabled = new List<int>();
 			string[] preview = null, idle = null;
 			bool loyalty = false;
+			List<string> settings = new List<string>();
 			for (int i = 0; i + 1 < args.Length; i += 2)
 			{
 				if (args[i] == "--port") port = int.Parse(args[i + 1]);
@@ -214,6 +237,7 @@ namespace StandIns
 				else if (args[i] == "--preview") preview = args[i + 1].Split(':');
 				else if (args[i] == "--idle") idle = args[i + 1].Split(':');
 				else if (args[i] == "--loyalty") loyalty = args[i + 1] == "on";
+				else if (args[i] == "--set") settings.Add(args[i + 1]);
 				else { Console.Error.WriteLine(Usage); return 2; }
 			}
 			resources = resources ?? FindResources();
@@ -225,6 +249,7 @@ namespace StandIns
 			GameServer server = new GameServer(port, resources);
 			server.Players.DisabledGames.UnionWith(disabled);
 			server.Players.LoyaltyEnabled = loyalty;
+			foreach (string setting in settings) Set(server.Players, setting);
 			if (preview != null)
 			{
 				server.Players.PreviewGame = int.Parse(preview[0]);

@@ -1,6 +1,8 @@
 // Stands in for the game server's minigame logic: the progressive jackpots ("jackpots" record, keyed
-// "<game>_<id>") and the cash wheel ("cash_wheel", keyed by game id), fed and paid by the spins the
-// server is told of. Amounts are in credits.
+// "<game>_<id>"), the cash wheel ("cash_wheel", keyed by game id) and pick-a-prize ("pick_a_prize", keyed
+// by game id), and the challenges ("challenges", "date_challenges": boards of checkpoints, each an
+// objective the player's spins make progress on), fed and paid by the spins the server is told of.
+// Amounts are in credits.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -47,6 +49,9 @@ namespace StandIns
 		{
 			JackpotSpin(player, game, bet, lineBet, reply);
 			CashWheelSpin(player, game, bet, lineBet, reply);
+			PickAPrizeSpin(player, game, bet, lineBet, reply);
+			ChallengeSpin(Challenges, player, bet, lineBet, reply);
+			ChallengeSpin(DateChallenges, player, bet, lineBet, reply);
 		}
 		/// <summary>Per player: the pot's win count it was last told of, so each other player's win is news once.</summary>
 		readonly Dictionary<int, int> m_jackpotWinsSeen = new Dictionary<int, int>();
@@ -172,6 +177,238 @@ namespace StandIns
 				["current_payout"] = pot.Payout, ["rollup"] = (pot.Payout - JackpotSeed) / seconds, ["spin_result"] = spinResult,
 			};
 			return new JObject { ["instances"] = new JObject { [JackpotGame + "_1"] = instance } };
+		}
+
+		/// <summary>The game with pick-a-prize (none unless set); every PickAPrizeEvery-th spin of a player there at PickAPrizeMinimumLineBet or more wins a pick.</summary>
+		public int PickAPrizeGame;
+		public int PickAPrizeEvery = 10;
+		public long PickAPrizeMinimumLineBet = 200;
+		/// <summary>The multipliers under the presents, one a present.</summary>
+		static readonly int[] s_prizeMultipliers = { 2, 3, 4, 5, 6, 8, 10, 20 };
+
+		readonly Dictionary<int, int> m_pickAPrizeSpins = new Dictionary<int, int>();
+		readonly Dictionary<int, long> m_pickAPrizeWins = new Dictionary<int, long>();
+		readonly Dictionary<int, int> m_pickAPrizeWinsSeen = new Dictionary<int, int>();
+		int m_pickAPrizeWinCount;
+		string m_pickAPrizeLastWinner;
+		long m_pickAPrizeLastPayout;
+
+		/// <summary>
+		/// A spin on the pick-a-prize game: every PickAPrizeEvery-th eligible spin wins a pick. The
+		/// presents' multipliers are shuffled and the prize drawn (from the player's id and spin
+		/// count); the win, the bet times the drawn multiplier, goes to the player's credits now,
+		/// and the client shows it when the player picks a present.
+		/// </summary>
+		void PickAPrizeSpin(Player player, Game game, long bet, long lineBet, JObject reply)
+		{
+			if (PickAPrizeGame == 0 || game.Id != PickAPrizeGame) return;
+			bool eligible = lineBet >= PickAPrizeMinimumLineBet, won = false;
+			long gained = 0;
+			int prize = 0;
+			int[] multipliers = (int[])s_prizeMultipliers.Clone();
+			if (eligible)
+			{
+				int spins;
+				m_pickAPrizeSpins.TryGetValue(player.Id, out spins);
+				m_pickAPrizeSpins[player.Id] = ++spins;
+				if (spins % PickAPrizeEvery == 0)
+				{
+					won = true;
+					Random random = new Random(player.Id * 7919 + player.Spins);
+					for (int i = multipliers.Length - 1; i > 0; i--)
+					{
+						int j = random.Next(i + 1);
+						int swap = multipliers[i]; multipliers[i] = multipliers[j]; multipliers[j] = swap;
+					}
+					prize = random.Next(multipliers.Length);
+					gained = bet * multipliers[prize];
+					player.Credits += gained;
+					player.Payouts += gained;
+					long total;
+					m_pickAPrizeWins.TryGetValue(player.Id, out total);
+					m_pickAPrizeWins[player.Id] = total + gained;
+					m_pickAPrizeWinCount++;
+					m_pickAPrizeLastWinner = "Guest " + player.Id;
+					m_pickAPrizeLastPayout = gained;
+					m_pickAPrizeWinsSeen[player.Id] = m_pickAPrizeWinCount;
+				}
+			}
+			JObject result = new JObject
+			{
+				["won"] = won, ["eligible"] = eligible, ["credits_gained"] = gained, ["credits_bet"] = bet,
+				["prize_index"] = prize, ["prize_multipliers"] = new JArray(multipliers), ["winning_multiplier"] = won ? multipliers[prize] : 0,
+			};
+			AddFeature(player, reply, "pick_a_prize", PickAPrize(player, result));
+		}
+
+		/// <summary>
+		/// The "pick_a_prize" record: the game's instance with its minimum line bet, the bets the bet
+		/// dialog offers (indices into the player's denominations: the highest one below the minimum,
+		/// then the first two at or above it), another player's win not shown to this one yet, and
+		/// the intro dialog until the player's first win.
+		/// </summary>
+		JObject PickAPrize(Player player, JObject spinResult)
+		{
+			int seen;
+			m_pickAPrizeWinsSeen.TryGetValue(player.Id, out seen);
+			bool news = m_pickAPrizeWinCount > seen;
+			m_pickAPrizeWinsSeen[player.Id] = m_pickAPrizeWinCount;
+			long total;
+			m_pickAPrizeWins.TryGetValue(player.Id, out total);
+			long[] denominations = Denominations(player);
+			List<int> offered = Enumerable.Range(0, denominations.Length).Where(i => denominations[i] >= PickAPrizeMinimumLineBet).Take(2).ToList();
+			int below = Array.FindLastIndex(denominations, d => d < PickAPrizeMinimumLineBet);
+			if (below >= 0) offered.Insert(0, below);
+			JObject instance = new JObject
+			{
+				["game_id"] = PickAPrizeGame, ["minimum_bet"] = PickAPrizeMinimumLineBet, ["dialog_denomination_indices"] = new JArray(offered),
+				["prize_multipliers"] = new JArray(s_prizeMultipliers),
+				["last_winner_name"] = news ? m_pickAPrizeLastWinner : null, ["last_winner_payout"] = news ? m_pickAPrizeLastPayout : 0,
+				["spin_result"] = spinResult,
+			};
+			return new JObject { ["show_dialog"] = total == 0, ["credits_awarded"] = total, ["instances"] = new JObject { [PickAPrizeGame.ToString()] = instance } };
+		}
+
+		/// <summary>One checkpoint of a challenge board: its objective ("spin": spins, "bet": spins at BetAmount a line or more, "contribution_amount": credits bet) and its reward in credits.</summary>
+		public class Checkpoint
+		{
+			public string Type;
+			public int Complete;
+			public long Amount;
+			public long Reward;
+		}
+
+		/// <summary>A challenge programme: its boards (each the same checkpoints, the goals and rewards times the board's number) and each player's place on them.</summary>
+		public class Challenge
+		{
+			public string Record;
+			public string Name;
+			public string DisplayName;
+			public bool On;
+			public int Boards = 2;
+			public DateTime Ends = DateTime.UtcNow.AddDays(7);
+			public List<Checkpoint> Checkpoints = new List<Checkpoint>();
+			internal readonly Dictionary<int, ChallengeProgress> Players = new Dictionary<int, ChallengeProgress>();
+		}
+
+		internal class ChallengeProgress
+		{
+			public int Board;
+			public int Checkpoint;
+			public int Progress;
+			public long CheckpointContribution;
+			public long BoardContribution;
+			public int Completions;
+			public List<int> Awarded = new List<int>();
+		}
+
+		static List<Checkpoint> DefaultCheckpoints()
+		{
+			return new List<Checkpoint>
+			{
+				new Checkpoint { Type = "spin", Complete = 2, Reward = 50000 },
+				new Checkpoint { Type = "contribution_amount", Amount = 20000, Reward = 100000 },
+				new Checkpoint { Type = "bet", Complete = 2, Amount = 200, Reward = 150000 },
+			};
+		}
+
+		/// <summary>The challenges and the date challenges (the second's objectives end on a date); both off unless turned on.</summary>
+		public readonly Challenge Challenges = new Challenge { Record = "challenges", Name = "Vegas", DisplayName = "Vegas Challenges", Checkpoints = DefaultCheckpoints() };
+		public readonly Challenge DateChallenges = new Challenge { Record = "date_challenges", Name = "Holiday", DisplayName = "Holiday Challenges", Checkpoints = DefaultCheckpoints() };
+
+		ChallengeProgress Progress(Challenge challenge, Player player)
+		{
+			ChallengeProgress progress;
+			if (!challenge.Players.TryGetValue(player.Id, out progress)) challenge.Players[player.Id] = progress = new ChallengeProgress();
+			return progress;
+		}
+
+		/// <summary>
+		/// A spin moves the player's current checkpoint on; the spin that meets its goal pays its
+		/// reward to the credits and opens the next checkpoint (after the last, the next board; after
+		/// the last board, the first again with one more completion). The record, with the reward
+		/// of this spin if any, goes into the reply.
+		/// </summary>
+		void ChallengeSpin(Challenge challenge, Player player, long bet, long lineBet, JObject reply)
+		{
+			if (!challenge.On || challenge.Checkpoints.Count == 0) return;
+			ChallengeProgress p = Progress(challenge, player);
+			Checkpoint checkpoint = challenge.Checkpoints[p.Checkpoint];
+			int scale = p.Board + 1;
+			p.CheckpointContribution += bet;
+			p.BoardContribution += bet;
+			bool done;
+			switch (checkpoint.Type)
+			{
+				case "contribution_amount": done = p.CheckpointContribution >= checkpoint.Amount * scale; break;
+				case "bet": if (lineBet >= checkpoint.Amount) p.Progress++; done = p.Progress >= checkpoint.Complete * scale; break;
+				default: p.Progress++; done = p.Progress >= checkpoint.Complete * scale; break;
+			}
+			JObject reward = null;
+			if (done)
+			{
+				long amount = checkpoint.Reward * scale;
+				player.Credits += amount;
+				player.Payouts += amount;
+				p.Awarded.Add(p.Checkpoint);
+				reward = new JObject
+				{
+					["type"] = "coins", ["values"] = new JObject { ["credits_awarded"] = amount },
+					["message"] = string.Format("Board {0}, checkpoint {1} complete: {2:#,###0} coins!", p.Board + 1, p.Checkpoint + 1, amount / 100),
+				};
+				p.Progress = 0;
+				p.CheckpointContribution = 0;
+				if (++p.Checkpoint == challenge.Checkpoints.Count)
+				{
+					p.Checkpoint = 0;
+					p.BoardContribution = 0;
+					p.Awarded.Clear();
+					if (++p.Board == challenge.Boards) { p.Board = 0; p.Completions++; }
+				}
+			}
+			JObject record = ChallengeRecord(challenge, player);
+			if (reward != null) record["reward"] = reward;
+			AddFeature(player, reply, challenge.Record, record);
+		}
+
+		/// <summary>The challenge's record: the player's board with its checkpoints (goals and rewards for that board) and the player's place and progress on it.</summary>
+		JObject ChallengeRecord(Challenge challenge, Player player)
+		{
+			ChallengeProgress p = Progress(challenge, player);
+			int scale = p.Board + 1;
+			bool dated = challenge.Record == "date_challenges";
+			JObject checkpoints = new JObject();
+			for (int i = 0; i < challenge.Checkpoints.Count; i++)
+			{
+				Checkpoint c = challenge.Checkpoints[i];
+				string goal = c.Type == "contribution_amount" ? string.Format("Bet {0:#,###0} coins", c.Amount * scale / 100)
+					: c.Type == "bet" ? string.Format("Spin {0} times at {1:#,###0} a line", c.Complete * scale, c.Amount / 100) : string.Format("Spin {0} times", c.Complete * scale);
+				JObject objective = new JObject
+				{
+					["type"] = c.Type, ["show_on_board"] = true, ["complete"] = c.Complete * scale, ["position"] = i, ["message"] = goal,
+					["bet_amount"] = c.Type == "bet" ? c.Amount : 0, ["contribution_amount"] = c.Type == "contribution_amount" ? c.Amount * scale : 0,
+					["seconds_remaining"] = Math.Max(0, (int)(challenge.Ends - DateTime.UtcNow).TotalSeconds),
+				};
+				if (dated) objective["end_date"] = challenge.Ends.ToString("yyyy-MM-dd HH:mm:ss");
+				checkpoints[i.ToString()] = new JObject
+				{
+					["location"] = "any", ["objective"] = objective,
+					["reward"] = new JObject { ["type"] = "coins", ["amount"] = c.Reward * scale, ["show_on_board"] = true, ["collectable_collectible"] = dated },
+				};
+			}
+			return new JObject
+			{
+				["name"] = challenge.Name, ["display_name"] = challenge.DisplayName, ["seconds_remaining"] = Math.Max(0, (int)(challenge.Ends - DateTime.UtcNow).TotalSeconds),
+				["max_completions"] = 0, ["total_boards"] = challenge.Boards,
+				["board"] = new JObject { ["checkpoints"] = checkpoints, ["purchase_collectibles"] = 0 },
+				["player_status"] = new JObject
+				{
+					["board"] = p.Board, ["checkpoint"] = p.Checkpoint, ["progress"] = p.Progress, ["checkpoint_contribution"] = p.CheckpointContribution,
+					["checkpoint_win_contribution"] = 0, ["board_contribution"] = p.BoardContribution, ["completions"] = p.Completions,
+					["awarded_checkpoints"] = new JArray(p.Awarded), ["board_purchases"] = 0, ["collectible_count"] = 0, ["completed_challenge_count"] = p.Completions,
+				},
+				["show_challenges_intro"] = false, ["display_lobby_popup"] = false, ["show_reminder_dialog"] = false,
+			};
 		}
 	}
 }

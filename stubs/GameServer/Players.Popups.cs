@@ -2,9 +2,12 @@
 // "daily_bonus_wheel" record; the collect itself is WheelCollect), the welcome bonus a new player gets
 // on its first login ("new_player_welcome") and the bonus for a player's first Facebook login
 // ("mobile_fb_incentive"), both paid when the login is answered, and the message of the day
-// ("message_of_the_day": its image paths, which the client fetches from its bundle domain); when the
+// ("message_of_the_day": its image path, which the client fetches from its bundle domain and is served a
+// blank image for); when the
 // operator asks for reviews, the "rate_the_app" record lists the feedback choices the client offers;
-// the promotions the operator runs (records "michael_jackson_*_promo") show their dialog once a player.
+// the promotions the operator runs (records "michael_jackson_*_promo") show their dialog once a player;
+// a spin that reaches a game's unlock level flags that game's "game_locking" instance to show the unlock popup.
+using System;
 using System.Collections.Generic;
 using Newtonsoft.Json.Linq;
 
@@ -12,6 +15,9 @@ namespace StandIns
 {
 	public partial class Players
 	{
+		/// <summary>A blank 1x1 PNG, the placeholder for the message of the day's art.</summary>
+		static readonly byte[] s_blankImage = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAAC0lEQVR4nGNgAAIAAAUAAXpeqz8AAAAASUVORK5CYII=");
+
 		readonly HashSet<int> m_facebookIncentivePaid = new HashSet<int>();
 		readonly HashSet<string> m_promotionsShown = new HashSet<string>();
 
@@ -50,6 +56,25 @@ namespace StandIns
 				features["mobile_fb_incentive"] = new JObject { ["credits_awarded"] = FacebookIncentive };
 			}
 			reply["player"]["credits"] = player.Credits;
+		}
+
+		/// <summary>Flags the games a level-up opened (unlock level above the old level, reached now) to show their unlock popup.</summary>
+		void AddUnlockPopups(Player player, int oldLevel, JObject features)
+		{
+			JObject instances = (JObject)features["game_locking"]["instances"];
+			foreach (Game game in m_games)
+				if (game.UnlockLevel > oldLevel && game.UnlockLevel <= player.Level && !DisabledGames.Contains(game.Id)) instances[game.Id.ToString()]["unlock_popup"] = new JObject { ["show_popup"] = true };
+		}
+
+		/// <summary>
+		/// The image of a GET for the message of the day's image: the client puts the path after its bundle
+		/// domain (a URL without ".com" keeps its whole path), so the path is matched by its end.
+		/// </summary>
+		public bool TryGetImage(string path, out byte[] image)
+		{
+			string message = MessageOfTheDay;
+			image = !string.IsNullOrEmpty(message) && path.EndsWith(message, StringComparison.Ordinal) ? s_blankImage : null;
+			return image != null;
 		}
 	}
 }

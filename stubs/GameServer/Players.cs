@@ -147,7 +147,7 @@ namespace StandIns
 				{ "HSDeclineRequestRequest", Decline },
 				{ "HSSendRequestRequest", SendRequest },
 				{ "HSSaveSettingsRequest", SaveSettings },
-				{ "HSBaseServerRequest", c => Reply(Find(c, "player_id"), "player", "settings") },
+				{ "HSBaseServerRequest", LoyaltyRefresh },
 				{ "HSStoreDataServerRequest", StoreShops },
 				{ "HSPurchaseVerificationRequest", VerifyPurchase },
 				{ "HSReportGiftedRequest", ReportGifted },
@@ -202,8 +202,9 @@ namespace StandIns
 			}
 			JObject reply = Reply(player, "player", "games", "containers", "settings", "visible_config", "friends");
 			reply["share"] = Share();
-			reply["features"] = Features(player, "periodic_bonus", "daily_bonus_wheel", "one_time_flags", "game_locking", "tournament", "soft_update", "rate_the_app", "idle_game", "game_preview", "cash_wheel");
+			reply["features"] = Features(player, "periodic_bonus", "daily_bonus_wheel", "one_time_flags", "game_locking", "tournament", "soft_update", "rate_the_app", "idle_game", "game_preview", "cash_wheel", "pick_a_prize", "challenges", "date_challenges");
 			AddLoyalty(player, (JObject)reply["features"]);
+			AddTrack(player, reply, true);
 			AddLoginPopups(player, facebook, reply);
 			reply["manifest"] = m_bundles.Manifest();
 			reply["minimum_version"] = MinimumVersion;
@@ -262,6 +263,7 @@ namespace StandIns
 			entry.Score += won;
 			entry.Contribution += bet / 100;
 			int level = player.Level;
+			TrackSpin(player, bet);
 			AddExperience(player, bet / 100);
 			JObject reply = Reply(player, "player");
 			reply["retry"] = false;
@@ -270,8 +272,10 @@ namespace StandIns
 				reply["level_up"] = new JObject { ["credits"] = LevelUpCredits(player.Level), ["auto_spin_tiers"] = new JArray(s_autoSpinTiers), ["denominations"] = new JArray(Denominations(player)) };
 				reply["features"] = Features(player, "game_locking");
 				reply["games"] = Games(player);
+				AddUnlockPopups(player, level, (JObject)reply["features"]);
 			}
 			MinigameSpin(player, game, bet, lineBet, reply);
+			AddTrack(player, reply, false);
 			return reply;
 		}
 
@@ -549,6 +553,9 @@ namespace StandIns
 					case "idle_game": features[name] = new JObject { ["default_seconds"] = IdleRestartSeconds, ["session_seconds"] = IdleSessionSeconds, ["header"] = "Still there?", ["message"] = "The game restarts after a while without play.", ["show_dialog"] = false }; break;
 					case "game_preview": features[name] = GamePreview(player); break;
 					case "cash_wheel": features[name] = CashWheel(player, null); break;
+					case "pick_a_prize": if (PickAPrizeGame != 0) features[name] = PickAPrize(player, null); break;
+					case "challenges": if (Challenges.On) features[name] = ChallengeRecord(Challenges, player); break;
+					case "date_challenges": if (DateChallenges.On) features[name] = ChallengeRecord(DateChallenges, player); break;
 					case "rate_the_app": features[name] = new JObject { ["reward_yes"] = player.ReviewCollected ? 0 : 100000, ["reward_no"] = player.ReviewCollected ? 0 : 50000 }; break;
 				}
 			}
@@ -603,10 +610,12 @@ namespace StandIns
 			for (int i = 0; i < m_games.Count; i += IconsPerPage)
 			{
 				JObject icons = new JObject();
-				for (int j = 0; j < IconsPerPage && i + j < m_games.Count; j++)
+				// Every place of the page gets an element: the last page's places past the games stay empty.
+				for (int j = 0; j < IconsPerPage; j++)
 				{
-					Game game = m_games[i + j];
-					icons[j.ToString()] = new JObject { ["id"] = game.Id, ["type"] = "game", ["attributes"] = new JObject { ["game_id"] = game.Id, ["asset"] = game.ShortName } };
+					Game game = i + j < m_games.Count ? m_games[i + j] : null;
+					icons[j.ToString()] = game == null ? new JObject { ["id"] = 0, ["type"] = "empty", ["attributes"] = new JObject() }
+						: new JObject { ["id"] = game.Id, ["type"] = "game", ["attributes"] = new JObject { ["game_id"] = game.Id, ["asset"] = game.ShortName } };
 				}
 				pages[(i / IconsPerPage).ToString()] = new JObject { ["mobile_prefab"] = "SlotTrackPage", ["elements"] = icons };
 			}
@@ -617,7 +626,7 @@ namespace StandIns
 			if (next != null) ads[ads.Count.ToString()] = Ad("coming_soon_" + next.Id, "ShowPopup", next, "ComingSoonPopup");
 			if (newest != null) ads[ads.Count.ToString()] = Ad("launch_" + newest.Id, "LaunchSlot", newest, null);
 			JObject header = new JObject { ["0"] = new JObject { ["elements"] = ads } };
-			return new JObject { ["slot_center"] = pages, ["footer"] = new JObject(), ["header"] = header };
+			return AddLoyaltyTrack(new JObject { ["slot_center"] = pages, ["footer"] = new JObject(), ["header"] = header });
 		}
 
 		static JObject Ad(string id, string action, Game game, string prefab)
@@ -632,7 +641,7 @@ namespace StandIns
 
 		bool Locked(Player player, Game game)
 		{
-			return player.Level < game.UnlockLevel && !InPreview(game);
+			return (LoyaltyLocks(game) ? LoyaltyLocked(player, game) : player.Level < game.UnlockLevel) && !InPreview(game);
 		}
 
 		/// <summary>The game in preview with the seconds it has left; its dialog shows once a player.</summary>

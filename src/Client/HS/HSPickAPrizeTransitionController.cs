@@ -34,7 +34,7 @@ namespace RENNOTIA.Client.HS
 
         }
 
-        protected void Destroy()
+        protected void OnDestroy()
         {
             Remove<HSPickAPrizeCurtainEvent>(HandleCurtainTransition);
 			Remove<HSPickAPrizeRaiseLogoEvent> (HandleRaiseLogo);

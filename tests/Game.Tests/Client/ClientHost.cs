@@ -26,6 +26,8 @@ namespace Game.Tests.Client
 			// As in a new process: no client yet (the start scene only creates one when none is set).
 			RENNOTIA.Client.SGGlobals.Instance.Client = null;
 			PlayerLoop.Reset();
+			// The same reel stops every run: a spin's win (and a big win's popup) does not vary.
+			UnityEngine.Random.seed = 1;
 			string temp = Path.Combine(Path.GetTempPath(), "client-tests-" + Guid.NewGuid().ToString("N"));
 			Application.persistentDataPath = Path.Combine(temp, "data");
 			ResourcesPath = Path.Combine(temp, "Resources");

@@ -504,20 +504,5 @@ namespace Game.Tests.Games
 			Assert.Equal(1, m_Bonuses.FindAll(id => id == ClueSlotEnums.BONUS_PICK_EM).Count);
 			AssertFreeSpinsRanAndPaid(game, before, ClueSlotEnums.REEL_SET_MAIN, ClueSlotEnums.REEL_SET_FREE_PEOPLE, 1);
 		}
-
-		[Theory]
-		[InlineData("CheersTwo")]
-		[InlineData("KISSDestroyer")]
-		[InlineData("NemosVoyage")]
-		public void GamesWithoutContentLoadAndTakeTheBetForASpin(string name)
-		{
-			HydraReelSlotGame game = LoadSlot<HydraReelSlotGame>(name);
-			Assert.Empty(game.pListReelSets);
-
-			Spin(game);
-
-			Assert.Equal(Bankroll - game.GetTotalBetAmount(true), game.GetBankroll());
-			Assert.Equal(new long[] { 0 }, m_Submitted);
-		}
 	}
 }

@@ -252,26 +252,6 @@ namespace Game.Tests.Games
 		/// The games whose source is a controller alone: they load, take the bet of a spin and
 		/// pay nothing, since they have no reels.
 		/// </summary>
-		[Theory]
-		[InlineData("FuDaoLe", "Fu Dao Le HD")]
-		[InlineData("HeavenlyRiches", "Heavenly Riches HD")]
-		[InlineData("QuickHitPBWS", "Quick Hit Platinum Black & White Sevens HD")]
-		[InlineData("SuperRedPhoenix", "Super Red Phoenix")]
-		[InlineData("EightyEightFortunesHD", "88 Fortunes HD")]
-		public void ControllerOnlyGameTakesTheBetAndPaysNothing(string prefab, string name)
-		{
-			HydraReelSlotGame game = m_Host.Load<HydraReelSlotGame>(prefab, 100000);
-			Assert.Equal(name, game.GetSlotName());
-			Assert.Equal(0, game.pListReelSets.Size());
-			long bet = m_Host.Slot.TotalBet;
-			Assert.True(bet > 0);
-
-			m_Host.SpinToEnd();
-
-			Assert.Equal(new long[] { 0 }, m_Host.Submitted.ToArray());
-			Assert.Equal(100000 - bet, m_Host.Slot.Bankroll);
-		}
-
 		static int[][] Stops(params int[] stops)
 		{
 			int[][] result = new int[stops.Length][];

@@ -43,16 +43,13 @@ namespace Game.Tests.GamesFromLobby
 			StartServer();
 			Server.Players.PreviewGame = id;
 			Server.Players.PreviewEnds = System.DateTime.UtcNow.AddDays(1);
-			LoadStartScene();
-			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
-			HSOnboardLoader.Instance.GuestButtonClicked();
+			LogIn();
 			TickUntil(InLobby);
 
 			SlotIconController icon = Live("BaseLobby/SlotTrack").GetComponentsInChildren<SlotIconController>(true).First(i => i.GetID() == id);
 			Assert.False(icon.Locked());
 			icon.GetComponent<Button>().onClick.Invoke();
-			TickUntil(() => Client.HSPlayer.PlayerIsInSlotGame && Client.Slots.Interface.IsLoaded && Object.FindObjectOfType<HSSlotDashboardController>() != null
-				&& Object.FindObjectOfType<HSSlotLoadController>() == null);
+			TickUntil(InSlot);
 			Assert.Equal(id, Client.Slots.Interface.Info.ID);
 
 			List<long> wins = new List<long>();

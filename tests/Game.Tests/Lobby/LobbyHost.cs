@@ -3,6 +3,7 @@ using System.Linq;
 using Game.Tests.Client;
 using RENNOTIA.Client.HS;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace Game.Tests.Lobby
 {
@@ -40,6 +41,49 @@ namespace Game.Tests.Lobby
 			LoadStartScene();
 		}
 
+		/// <summary>Loads the start scene and, once the login screen asks, logs in as a guest or through Facebook.</summary>
+		protected static void LogIn(bool facebook = false)
+		{
+			LoadStartScene();
+			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
+			if (facebook) HSOnboardLoader.Instance.FacebookButtonClicked();
+			else HSOnboardLoader.Instance.GuestButtonClicked();
+		}
+
+		/// <summary>Ticks into the lobby and answers its age gate (the server asks every new player) with an adult's birth date.</summary>
+		protected static void PassAgeGate()
+		{
+			TickUntil(() => InLobby() && Object.FindObjectOfType<HSAgeGatePopupController>() != null);
+			PlayerLoop.Tick(1f / 60f);
+			HSAgeGatePopupController gate = Object.FindObjectOfType<HSAgeGatePopupController>();
+			gate.transform.Find("DateField").GetComponent<InputField>().text = "01/15/1990";
+			gate.SubmitAge();
+			TickUntil(() => Object.FindObjectOfType<HSAgeGatePopupController>() == null);
+		}
+
+		/// <summary>Taps the button of a live object, e.g. "SlotDashboard/SpinButton".</summary>
+		protected static void Tap(string path)
+		{
+			Live(path).GetComponent<Button>().onClick.Invoke();
+		}
+
+		protected static string TextOf(string path)
+		{
+			return Live(path).GetComponent<Text>().text;
+		}
+
+		/// <summary>The player's credits as the server keeps them.</summary>
+		protected long ServerCredits()
+		{
+			Dictionary<string, List<string>> args = new Dictionary<string, List<string>> { { "player_id", new List<string> { Client.HSPlayer.ID.ToString() } } };
+			return (long)Server.Players.Handle("HSBaseServerRequest", new StandIns.Call(args, null))["player"]["credits"];
+		}
+
+		protected static string Md5(string value)
+		{
+			return System.Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes(value))).ToLowerInvariant();
+		}
+
 		protected int ServerCalls(string request)
 		{
 			lock (ServerLog) return ServerLog.Count(l => l.Contains(" " + request + " ok"));
@@ -50,6 +94,13 @@ namespace Game.Tests.Lobby
 		{
 			return Object.FindObjectOfType<HSBaseLobbyController>() != null && Client.HSPlayer.PlayerIsLoggedIn
 				&& HSOnboardLoader.Instance.State == HSOnboardLoader.States.Idle && Object.FindObjectOfType<HSLoginScreenController>() == null;
+		}
+
+		/// <summary>The slot is up: the game loaded, its dashboard lives, the load screen is gone.</summary>
+		protected static bool InSlot()
+		{
+			return Client.HSPlayer.PlayerIsInSlotGame && Client.Slots.Interface.IsLoaded && Object.FindObjectOfType<HSSlotDashboardController>() != null
+				&& Object.FindObjectOfType<HSSlotLoadController>() == null;
 		}
 
 		/// <summary>A live object by path from its root, e.g. "BaseLobby/BotBar/Bankroll".</summary>

@@ -58,9 +58,7 @@ namespace Game.Tests.Lobby
 		public void SecondStart_LogsInAgainWithTheRememberedMethod()
 		{
 			StartServer();
-			LoadStartScene();
-			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
-			HSOnboardLoader.Instance.GuestButtonClicked();
+			LogIn();
 			TickUntil(InLobby);
 			int id = Client.HSPlayer.ID;
 

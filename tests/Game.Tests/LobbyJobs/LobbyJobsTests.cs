@@ -29,27 +29,9 @@ namespace Game.Tests.LobbyJobs
 		{
 			StartServer();
 			if (operatorSettings != null) operatorSettings(Server.Players);
-			LoadStartScene();
-			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
-			if (facebook) HSOnboardLoader.Instance.FacebookButtonClicked();
-			else HSOnboardLoader.Instance.GuestButtonClicked();
-			TickUntil(() => InLobby() && Object.FindObjectOfType<HSAgeGatePopupController>() != null);
-			PlayerLoop.Tick(1f / 60f);
-			HSAgeGatePopupController gate = Object.FindObjectOfType<HSAgeGatePopupController>();
-			gate.transform.Find("DateField").GetComponent<InputField>().text = "01/15/1990";
-			gate.SubmitAge();
-			TickUntil(() => Object.FindObjectOfType<HSAgeGatePopupController>() == null);
+			LogIn(facebook);
+			PassAgeGate();
 			Assert.True(InLobby());
-		}
-
-		private static void Tap(string path)
-		{
-			Live(path).GetComponent<Button>().onClick.Invoke();
-		}
-
-		private static string TextOf(string path)
-		{
-			return Live(path).GetComponent<Text>().text;
 		}
 
 		private static SlotIconController Icon(int game)

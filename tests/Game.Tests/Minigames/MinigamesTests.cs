@@ -19,23 +19,10 @@ namespace Game.Tests.Minigames
 		/// <summary>Logs in as a guest and opens BillieJeanOne from its lobby icon.</summary>
 		void OpenSlot()
 		{
-			LoadStartScene();
-			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
-			HSOnboardLoader.Instance.GuestButtonClicked();
+			LogIn();
 			TickUntil(InLobby);
 			Tap("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1");
-			TickUntil(() => Client.Slots.Interface.IsLoaded && Object.FindObjectOfType<HSSlotDashboardController>() != null && Object.FindObjectOfType<HSSlotLoadController>() == null);
-		}
-
-		static void Tap(string path)
-		{
-			Live(path).GetComponent<Button>().onClick.Invoke();
-		}
-
-		long ServerCredits()
-		{
-			Dictionary<string, List<string>> args = new Dictionary<string, List<string>> { { "player_id", new List<string> { Client.HSPlayer.ID.ToString() } } };
-			return (long)Server.Players.Handle("HSBaseServerRequest", new StandIns.Call(args, null))["player"]["credits"];
+			TickUntil(InSlot);
 		}
 
 		[Fact]

@@ -22,9 +22,7 @@ namespace Game.Tests.Popups
 		{
 			StartServer();
 			operatorSettings(Server.Players);
-			LoadStartScene();
-			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
-			HSOnboardLoader.Instance.GuestButtonClicked();
+			LogIn();
 			TickUntil(InLobby);
 		}
 
@@ -105,21 +103,23 @@ namespace Game.Tests.Popups
 		}
 
 		[Fact]
-		public void MessageOfTheDay_ShowsAfterTheAgeGate_KeepsItsSpinnerWithoutItsImage_AndNotAgainOnAReload()
+		public void MessageOfTheDay_ShowsAfterTheAgeGate_UnveilsOnceTheServersImageArrives_AndNotAgainOnAReload()
 		{
 			EnterLobby(players => { players.MessageOfTheDay = "/motd/holiday.png"; players.MessageOfTheDayLegal = "No purchase necessary."; });
 			TickUntil(() => Object.FindObjectOfType<HSAgeGatePopupController>() != null);
 			PlayerLoop.Tick(1f / 60f);
 			AnswerAgeGate();
 			TickUntil(() => Live("MessageOfTheDayPopup") != null);
-			TickUntil(() => Logged("/motd/holiday.png -> 404"));
-			PlayerLoop.Run(2, 1f / 60f);
-			Assert.True(Logged("/motd/holiday.png -> 404"));
+			Assert.Equal(0f, Live("MessageOfTheDayPopup/Legal").GetComponent<Text>().color.a);
+			TickUntil(() => !Live("MessageOfTheDayPopup/Spinner").activeSelf);
 
-			// The stand-in server serves no message images: the download fails and the popup keeps
-			// its spinner, but it can still be closed.
+			// The popup stays faded behind its spinner until the message image (the server's blank
+			// placeholder, asked for under the bundle domain) has downloaded.
+			Assert.True(Logged("/motd/holiday.png -> 200"));
 			Assert.Equal("No purchase necessary.", Live("MessageOfTheDayPopup/Legal").GetComponent<Text>().text);
-			Assert.True(Live("MessageOfTheDayPopup/Spinner").activeSelf);
+			Assert.Equal(1f, Live("MessageOfTheDayPopup/Legal").GetComponent<Text>().color.a);
+			Assert.Equal(1f, Live("MessageOfTheDayPopup/Background").GetComponent<RawImage>().color.a);
+			Assert.Equal(1, Live("MessageOfTheDayPopup/Background").GetComponent<RawImage>().texture.width);
 			Live("MessageOfTheDayPopup/CloseButton").GetComponent<Button>().onClick.Invoke();
 			TickUntil(() => Live("MessageOfTheDayPopup") == null);
 			Assert.True(Client.HSPlayer.hasSeenMessageOfTheDay);

@@ -24,9 +24,7 @@ namespace Game.Tests.SlotLoad
 		{
 			StartServer();
 			Server.Players.CanCheat = canCheat;
-			LoadStartScene();
-			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
-			HSOnboardLoader.Instance.GuestButtonClicked();
+			LogIn();
 			TickUntil(InLobby);
 			Assert.True(InLobby());
 		}
@@ -34,25 +32,6 @@ namespace Game.Tests.SlotLoad
 		static SlotIconController Icon(int id)
 		{
 			return Live("BaseLobby/SlotTrack/SlotTrackPage").GetComponentsInChildren<SlotIconController>(true).First(i => i.GetID() == id);
-		}
-
-		/// <summary>The slot is up: the game loaded, its dashboard lives, the load screen is gone.</summary>
-		static bool InSlot()
-		{
-			return Client.HSPlayer.PlayerIsInSlotGame && Client.Slots.Interface.IsLoaded && Object.FindObjectOfType<HSSlotDashboardController>() != null
-				&& Object.FindObjectOfType<HSSlotLoadController>() == null;
-		}
-
-		/// <summary>The player's credits as the server keeps them.</summary>
-		long ServerCredits()
-		{
-			Dictionary<string, List<string>> args = new Dictionary<string, List<string>> { { "player_id", new List<string> { Client.HSPlayer.ID.ToString() } } };
-			return (long)Server.Players.Handle("HSBaseServerRequest", new StandIns.Call(args, null))["player"]["credits"];
-		}
-
-		static string Md5(string value)
-		{
-			return System.Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes(value))).ToLowerInvariant();
 		}
 
 		/// <summary>A spin from another session of the player, straight to the server.</summary>
@@ -63,11 +42,6 @@ namespace Game.Tests.SlotLoad
 			foreach (KeyValuePair<string, object> arg in new Dictionary<string, object> { { "player", Client.HSPlayer.ID }, { "game", 1 }, { "creditsBet", bet }, { "creditsWon", won }, { "lineBet", bet }, { "key", key } })
 				args[arg.Key] = new List<string> { arg.Value.ToString() };
 			Server.Players.Handle("HSSpinRequest", new StandIns.Call(args, null));
-		}
-
-		static void Tap(string path)
-		{
-			Live(path).GetComponent<Button>().onClick.Invoke();
 		}
 
 		/// <summary>Logs in and opens BillieJeanOne from its lobby icon.</summary>

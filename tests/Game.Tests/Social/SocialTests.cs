@@ -23,21 +23,9 @@ namespace Game.Tests.Social
 		private void EnterLobby()
 		{
 			StartServer();
-			LoadStartScene();
-			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
-			HSOnboardLoader.Instance.FacebookButtonClicked();
-			TickUntil(() => InLobby() && Object.FindObjectOfType<HSAgeGatePopupController>() != null);
-			PlayerLoop.Tick(1f / 60f);
-			HSAgeGatePopupController gate = Object.FindObjectOfType<HSAgeGatePopupController>();
-			gate.transform.Find("DateField").GetComponent<InputField>().text = "01/15/1990";
-			gate.SubmitAge();
-			TickUntil(() => Object.FindObjectOfType<HSAgeGatePopupController>() == null);
+			LogIn(true);
+			PassAgeGate();
 			Assert.True(InLobby());
-		}
-
-		private static void Tap(string path)
-		{
-			Live(path).GetComponent<Button>().onClick.Invoke();
 		}
 
 		private static HSGiftController[] Tiles()

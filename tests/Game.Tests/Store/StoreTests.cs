@@ -20,15 +20,8 @@ namespace Game.Tests.Store
 		{
 			StartServer();
 			Server.Players.HotOffer = hotOffer;
-			LoadStartScene();
-			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
-			HSOnboardLoader.Instance.GuestButtonClicked();
-			TickUntil(() => InLobby() && Object.FindObjectOfType<HSAgeGatePopupController>() != null);
-			PlayerLoop.Tick(1f / 60f);
-			HSAgeGatePopupController gate = Object.FindObjectOfType<HSAgeGatePopupController>();
-			gate.transform.Find("DateField").GetComponent<InputField>().text = "01/15/1990";
-			gate.SubmitAge();
-			TickUntil(() => Object.FindObjectOfType<HSAgeGatePopupController>() == null);
+			LogIn();
+			PassAgeGate();
 			Assert.True(InLobby());
 		}
 
@@ -44,11 +37,6 @@ namespace Game.Tests.Store
 					args[arg.Key] = new List<string> { arg.Value.ToString() };
 				Server.Players.Handle("HSSpinRequest", new StandIns.Call(args, null));
 			}
-		}
-
-		private static string TextOf(string path)
-		{
-			return Live(path).GetComponent<Text>().text;
 		}
 
 		[Fact]

@@ -19,15 +19,8 @@ namespace Game.Tests.Tournaments
 		void EnterLobby()
 		{
 			StartServer();
-			LoadStartScene();
-			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
-			HSOnboardLoader.Instance.GuestButtonClicked();
-			TickUntil(() => InLobby() && Object.FindObjectOfType<HSAgeGatePopupController>() != null);
-			PlayerLoop.Tick(1f / 60f);
-			HSAgeGatePopupController gate = Object.FindObjectOfType<HSAgeGatePopupController>();
-			gate.transform.Find("DateField").GetComponent<InputField>().text = "01/15/1990";
-			gate.SubmitAge();
-			TickUntil(() => Object.FindObjectOfType<HSAgeGatePopupController>() == null);
+			LogIn();
+			PassAgeGate();
 			Assert.True(InLobby());
 		}
 
@@ -43,11 +36,6 @@ namespace Game.Tests.Tournaments
 			TickUntil(() => false);
 		}
 
-		static string Md5(string value)
-		{
-			return System.Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes(value))).ToLowerInvariant();
-		}
-
 		Newtonsoft.Json.Linq.JObject Handle(string request, Dictionary<string, object> values)
 		{
 			Dictionary<string, List<string>> args = new Dictionary<string, List<string>>();
@@ -61,11 +49,6 @@ namespace Game.Tests.Tournaments
 			int id = Client.HSPlayer.ID;
 			Handle("HSSpinRequest", new Dictionary<string, object> { { "player", id }, { "game", 1 }, { "creditsBet", bet }, { "creditsWon", won }, { "lineBet", bet },
 				{ "key", Md5("SPIN_KEY_SALT_PLACEHOLDER" + id + bet + won + payouts) } });
-		}
-
-		static string TextOf(string path)
-		{
-			return Live(path).GetComponent<Text>().text;
 		}
 
 		[Fact]
@@ -120,9 +103,7 @@ namespace Game.Tests.Tournaments
 		{
 			StartServer();
 			Server.Players.LoyaltyEnabled = true;
-			LoadStartScene();
-			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
-			HSOnboardLoader.Instance.GuestButtonClicked();
+			LogIn();
 			TickUntil(() => InLobby() && Live("HSLoyaltyIntroPopup") != null);
 			HSLoyaltyPlayerStatusModel status = Client.LoyaltyPlayerInfoModel.Value.loyaltyPlayerStatusModel;
 			Assert.Equal("Member", status.actualStatusModel.name);

@@ -1,0 +1,226 @@
+using System.Collections.Generic;
+using System.Linq;
+using Game.Tests.Lobby;
+using RENNOTIA.Client.HS;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests.Loyalty
+{
+	/// <summary>
+	/// The loyalty programme (on when the server's operator turns it on): the loyalty lobby with the
+	/// games the statuses unlock, the status meter, the refresh of the record and its popups.
+	/// </summary>
+	public class LoyaltyTests : LobbyHost
+	{
+		const string Track = "LoyaltyLobby/SlotTrack/LoyaltySlotTrackPage/";
+
+		/// <summary>Logs in as a guest with the programme on and ticks into the lobby, past the intro, the age gate and the other login popups.</summary>
+		void EnterLobby()
+		{
+			StartServer();
+			Server.Players.LoyaltyEnabled = true;
+			LogIn();
+			TickUntil(() => InLobby() && Live("LoyaltyNavButton") != null && Live("HSLoyaltyIntroPopup") != null);
+			Tap("HSLoyaltyIntroPopup/CloseButton");
+			TickUntil(() => Live("HSLoyaltyIntroPopup") == null);
+			TickUntil(() => Object.FindObjectOfType<HSAgeGatePopupController>() != null);
+			PlayerLoop.Tick(1f / 60f);
+			HSAgeGatePopupController gate = Object.FindObjectOfType<HSAgeGatePopupController>();
+			gate.transform.Find("DateField").GetComponent<InputField>().text = "01/15/1990";
+			gate.SubmitAge();
+			TickUntil(() => Object.FindObjectOfType<HSAgeGatePopupController>() == null);
+			// Other lobby popups queued at login are closed as a player would.
+			for (int i = 0; i < 5; i++)
+			{
+				PlayerLoop.Run(60, 1f / 60f);
+				foreach (HSPopup popup in Object.FindObjectsOfType<HSPopup>()) popup.OnClose();
+			}
+			PlayerLoop.Run(10, 1f / 60f);
+		}
+
+		/// <summary>A spin the server is told of from another session of the player; payouts are the player's lifetime wins so far.</summary>
+		void SpinElsewhere(long bet, long payouts = 0)
+		{
+			int id = Client.HSPlayer.ID;
+			Dictionary<string, List<string>> args = new Dictionary<string, List<string>>();
+			foreach (KeyValuePair<string, object> value in new Dictionary<string, object> { { "player", id }, { "game", 1 }, { "creditsBet", bet }, { "creditsWon", 0 }, { "lineBet", bet },
+				{ "key", Md5("SPIN_KEY_SALT_PLACEHOLDER" + id + bet + 0 + payouts) } })
+				args[value.Key] = new List<string> { value.Value.ToString() };
+			Server.Players.Handle("HSSpinRequest", new StandIns.Call(args, null));
+		}
+
+		/// <summary>Asks for the player's record again (HSBaseServerRequest, as a loyalty popup does when it closes after the cycle ended).</summary>
+		void Refresh()
+		{
+			int calls = ServerCalls("HSBaseServerRequest");
+			Client.Broadcast(Object.Instantiate(Resources.Load<HSBaseServerRequest>("Requests/HSBaseServerRequest")));
+			TickUntil(() => ServerCalls("HSBaseServerRequest") > calls);
+		}
+
+		static bool InLoyaltyLobby()
+		{
+			return Client.HSPlayer.currentLobbyType == HSLobbyTypes.Loyalty && Live(Track + "Icon2") != null && Live(Track + "Icon2").transform.childCount > 0
+				&& Live("BaseLobby") == null && Live("LoyaltyNavBar") != null;
+		}
+
+		static SlotIconController Icon(string path)
+		{
+			return Live(Track + path).GetComponent<SlotIconController>();
+		}
+
+		[Fact]
+		public void TheLoyaltyButton_OpensTheLoyaltyLobby_WithItsGamesLockedPerStatus_AndBackLeadsToTheLobby()
+		{
+			EnterLobby();
+			Tap("LoyaltyNavButton");
+			TickUntil(InLoyaltyLobby);
+			Assert.True(InLoyaltyLobby());
+			Assert.NotNull(Live("LoyaltyLobbyBackground"));
+
+			// A member plays the member's game; the silver and gold games show the status that opens them.
+			Assert.False(Icon("Icon0/BillieJeanOne_Loyalty1x1").Locked());
+			Assert.True(Icon("Icon1/Clue_Loyalty1x1").Locked());
+			Assert.True(Icon("Icon2/ChimneyStacksHD_Loyalty1x1").Locked());
+			Assert.Equal("SILVER", TextOf(Track + "Icon1/Clue_Loyalty1x1/Lock/Rank"));
+			Assert.Equal("GOLD", TextOf(Track + "Icon2/ChimneyStacksHD_Loyalty1x1/Lock/Rank"));
+			Icon("Icon1/Clue_Loyalty1x1").HandleOnClick();
+			PlayerLoop.Run(120, 1f / 60f);
+			Assert.False(Client.HSPlayer.playerLoadingSlotGame);
+
+			Tap("LoyaltyNavBar/Back");
+			TickUntil(() => InLobby() && Client.HSPlayer.currentLobbyType == HSLobbyTypes.Base && Live("LoyaltyLobby") == null && Live("LoyaltyNavBar") == null);
+			Assert.Equal(HSLobbyTypes.Base, Client.HSPlayer.currentLobbyType);
+			Assert.NotNull(Live("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1"));
+		}
+
+		[Fact]
+		public void TheMeterAndStatus_FollowThePlayReportedToTheServer_AndANewStatusReloadsTheLobbyWithItsGameOpen()
+		{
+			EnterLobby();
+			Tap("LoyaltyNavButton");
+			TickUntil(InLoyaltyLobby);
+			TickUntil(() => TextOf("LoyaltyNavBar/Meter/Percent") == "0%");
+			Assert.True(Live("LoyaltyNavBar/Status/Member").activeSelf);
+			Assert.True(Live("LoyaltyNavBar/Meter/Next/Silver").activeSelf);
+
+			// 600 coins bet elsewhere: 600 of the 1000 points Silver takes.
+			SpinElsewhere(60000);
+			Refresh();
+			TickUntil(() => TextOf("LoyaltyNavBar/Meter/Percent") == "60%");
+			Assert.Equal("60%", TextOf("LoyaltyNavBar/Meter/Percent"));
+			Assert.Equal(600, Client.LoyaltyPlayerInfoModel.Value.loyaltyPlayerStatusModel.rewardPoints);
+
+			// 600 more reach Silver: the record says the locks changed, so the loyalty lobby reloads
+			// (refresh=loyalty_v2) and opens Silver's game; the meter heads for Gold.
+			SpinElsewhere(60000);
+			Refresh();
+			TickUntil(() => ServerCalls("HSLobbyReLoadServerRequest") == 1 && InLoyaltyLobby() && !Icon("Icon1/Clue_Loyalty1x1").Locked());
+			Assert.False(Client.LoyaltyPlayerInfoModel.Value.loyaltyPlayerStatusModel.lockingChange);
+			Assert.False(Icon("Icon1/Clue_Loyalty1x1").Locked());
+			Assert.True(Icon("Icon2/ChimneyStacksHD_Loyalty1x1").Locked());
+			TickUntil(() => TextOf("LoyaltyNavBar/Meter/Percent") == "12%");
+			Assert.Equal("12%", TextOf("LoyaltyNavBar/Meter/Percent"));
+			Assert.True(Live("LoyaltyNavBar/Status/Silver").activeSelf);
+			Assert.True(Live("LoyaltyNavButton/Silver").activeSelf);
+		}
+
+		[Fact]
+		public void ANewStatus_ShowsItsPopup_ThenTheGameItOpens_AndClosingRefreshesTheRecord()
+		{
+			EnterLobby();
+			SpinElsewhere(120000);
+			Refresh();
+			TickUntil(() => Live("HSLoyaltyStatusPopup") != null);
+			PlayerLoop.Tick(1f / 60f);
+			Assert.Equal("Silver", TextOf("HSLoyaltyStatusPopup/Status"));
+			Assert.Equal("1,200", TextOf("HSLoyaltyStatusPopup/Points"));
+			Assert.True(Live("HSLoyaltyStatusPopup/SlotUnlocked").activeSelf);
+			Assert.False(Live("HSLoyaltyStatusPopup/NoSlotUnlocked").activeSelf);
+
+			// After a while the popup hands over to the unlocked game's popup and asks for the record again.
+			int refreshes = ServerCalls("HSBaseServerRequest");
+			TickUntil(() => Live("HSLoyaltySlotUnlockPopup") != null && Live("HSLoyaltyStatusPopup") == null && ServerCalls("HSBaseServerRequest") > refreshes);
+			Assert.Null(Live("HSLoyaltyStatusPopup"));
+			TickUntil(() => Live("HSLoyaltySlotUnlockPopup/Icon/Clue_Loyalty1x2") != null && Live("HSLoyaltySlotUnlockPopup/Logo/Clue_Logo") != null);
+			Assert.NotNull(Live("HSLoyaltySlotUnlockPopup/Icon/Clue_Loyalty1x2"));
+			Assert.True(ServerCalls("HSBaseServerRequest") > refreshes);
+			Tap("HSLoyaltySlotUnlockPopup/CloseButton");
+			TickUntil(() => Live("HSLoyaltySlotUnlockPopup") == null);
+			Assert.Null(Live("HSLoyaltySlotUnlockPopup"));
+		}
+
+		[Fact]
+		public void HowItWorks_ShowsTheCycleLength_AndANewCycleShowsItsPopupWithLastCyclesStatus()
+		{
+			EnterLobby();
+			Tap("LoyaltyNavButton");
+			TickUntil(InLoyaltyLobby);
+			Live("LoyaltyLobby/HowItWorks").GetComponent<HSLoyaltyPopupRequestHandler>().HandleButtonClicked();
+			TickUntil(() => Live("HSLoyaltyFAQPopup") != null);
+			PlayerLoop.Tick(1f / 60f);
+			Assert.Equal("Every coin you bet is a reward point. Your status is set by the points you earn in a 1 month cycle.", TextOf("HSLoyaltyFAQPopup/Cycle"));
+			Tap("HSLoyaltyFAQPopup/CloseButton");
+			TickUntil(() => Live("HSLoyaltyFAQPopup") == null);
+
+			// The operator ends the cycle: the points start again and the popup names the new cycle.
+			Server.Players.EndLoyaltyCycle();
+			Refresh();
+			TickUntil(() => Live("HSLoyaltyNewCyclePopup") != null);
+			PlayerLoop.Tick(1f / 60f);
+			System.DateTime now = System.DateTime.UtcNow;
+			Assert.Equal(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(now.Month).ToUpper() + " CYCLE", TextOf("HSLoyaltyNewCyclePopup/CycleName"));
+			Assert.Equal(new System.DateTime(now.Year, now.Month, 1).AddMonths(1).ToString("MMMM dd, yyyy"), TextOf("HSLoyaltyNewCyclePopup/ResetDate"));
+			Assert.Equal("Member", TextOf("HSLoyaltyNewCyclePopup/LastStatus"));
+			Assert.Equal(0, Client.LoyaltyPlayerInfoModel.Value.loyaltyPlayerStatusModel.rewardPoints);
+		}
+
+		[Fact]
+		public void TheStoreBadge_OffersTheNextStatusBonusToAMember_AndShowsTheEarnedOneOnceReached()
+		{
+			EnterLobby();
+			Tap("BaseLobby/BotBar/BuyCoins");
+			TickUntil(() => Live("BuyCoinsStore") != null);
+			PlayerLoop.Tick(1f / 60f);
+			Assert.Equal("Earn", TextOf("BuyCoinsStore/LoyaltyBadge/Top"));
+			Assert.Equal("10%", TextOf("BuyCoinsStore/LoyaltyBadge/Percent"));
+			Assert.Equal("SILVER", TextOf("BuyCoinsStore/LoyaltyBadge/Status"));
+			Tap("BuyCoinsStore/CloseButton");
+			TickUntil(() => Live("BuyCoinsStore") == null);
+
+			SpinElsewhere(120000);
+			Refresh();
+			TickUntil(() => Live("HSLoyaltySlotUnlockPopup/Logo/Clue_Logo") != null);
+			Tap("HSLoyaltySlotUnlockPopup/CloseButton");
+			TickUntil(() => Live("HSLoyaltySlotUnlockPopup") == null);
+			Tap("BaseLobby/BotBar/BuyCoins");
+			TickUntil(() => Live("BuyCoinsStore") != null);
+			PlayerLoop.Tick(1f / 60f);
+			Assert.Equal("You've earned", TextOf("BuyCoinsStore/LoyaltyBadge/Top"));
+			Assert.Equal("10%", TextOf("BuyCoinsStore/LoyaltyBadge/Percent"));
+			Assert.Equal("SILVER", TextOf("BuyCoinsStore/LoyaltyBadge/Status"));
+		}
+
+		[Fact]
+		public void AnOpenLoyaltyGame_Plays_AndTheLoyaltyButtonInTheSlotLeadsBackToTheLoyaltyLobby()
+		{
+			EnterLobby();
+			Tap("LoyaltyNavButton");
+			TickUntil(InLoyaltyLobby);
+			Tap(Track + "Icon0/BillieJeanOne_Loyalty1x1");
+			TickUntil(() => Client.HSPlayer.PlayerIsInSlotGame && Client.Slots.Interface.IsLoaded && Object.FindObjectOfType<HSSlotDashboardController>() != null
+				&& Object.FindObjectOfType<HSSlotLoadController>() == null);
+			Assert.True(Client.HSPlayer.PlayerIsInSlotGame);
+			Assert.Equal(1, Client.Slots.Interface.Info.ID);
+			Assert.Null(Live("LoyaltyLobby"));
+
+			Tap("LoyaltyNavButton");
+			TickUntil(() => !Client.HSPlayer.PlayerIsInSlotGame && InLoyaltyLobby() && Live("SlotDashboard") == null);
+			Assert.True(InLoyaltyLobby());
+			Assert.Null(Live("SlotDashboard"));
+			Assert.Null(Client.Slots.Interface.Info);
+			Assert.False(Client.HSPlayer.PlayerIsInSlotGame);
+		}
+	}
+}

@@ -1,0 +1,242 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Game.Tests.Lobby;
+using RENNOTIA.Client.HS;
+using RENNOTIA.Foundation.Slot;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests.Minigames
+{
+	/// <summary>
+	/// Pick-a-prize and the challenges, fed by records in the server's replies: pick-a-prize's bet
+	/// dialog on entering its game and the pick that every n-th eligible spin wins; the challenges'
+	/// boards, whose checkpoints the spins complete, with their payout popups and the date
+	/// challenge's store tag.
+	/// </summary>
+	public class PickAPrizeChallengesTests : LobbyHost
+	{
+		/// <summary>Logs in as a guest and opens BillieJeanOne from its lobby icon.</summary>
+		void OpenSlot()
+		{
+			LogIn();
+			TickUntil(InLobby);
+			Tap("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1");
+			TickUntil(InSlot);
+		}
+
+		/// <summary>Calls a method of the object's components as an animation event, a present's click or a lobby button binds it (it may be non-public).</summary>
+		static void Call(string path, string method, params object[] args)
+		{
+			foreach (Component component in Live(path).GetComponents<Component>())
+			{
+				MethodInfo m = component.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+				if (m != null) { m.Invoke(component, args); return; }
+			}
+			throw new System.MissingMethodException(path, method);
+		}
+
+		[Fact]
+		public void PickAPrize_TheBetDialogSetsAQualifyingBet_AndTheNthEligibleSpinOpensThePickWhoseServerPrizeIsPaid()
+		{
+			StartServer();
+			Server.Players.PickAPrizeGame = 1;
+			Server.Players.PickAPrizeEvery = 2;
+			OpenSlot();
+			int answered = 0;
+			Client.Add<HSSpinSubmitComplete>(e => answered++);
+			List<long> wins = new List<long>();
+			Client.Slots.Interface.OnDoSubmitSpin.AddListener((slot, done) => wins.Add(slot.AccumulatedPayout));
+
+			// Entering the game offers its bets: 100 a line below the 200 minimum, then 200 and 500 (25 lines, in coins).
+			TickUntil(() => Live("PickAPrizeBetPopup") != null && Live("PickAPrizeBetPopup/Bet0/Label").GetComponent<Text>().text != "");
+			Assert.Equal(new[] { "25", "50", "125" }, new[] { 0, 1, 2 }.Select(i => Live("PickAPrizeBetPopup/Bet" + i + "/Label").GetComponent<Text>().text));
+			Tap("PickAPrizeBetPopup/Bet1");
+			TickUntil(() => Live("PickAPrizeBetPopup") == null);
+			Assert.Equal(5000, Client.Slots.Interface.TotalBet);
+
+			// The first eligible spin does not win a pick; the second does.
+			Tap("SlotDashboard/SpinButton");
+			TickUntil(() => answered == 1 && Client.Slots.Interface.SpinState == ISGSlotGameInterfaceSpinState.Idle);
+			Assert.Null(Live("PickAPrizeTransition"));
+			long before = ServerCredits();
+			Tap("SlotDashboard/SpinButton");
+			TickUntil(() => answered == 2 && Live("PickAPrizeTransition") != null);
+			HSPickAPrizeSpinResultModel result = Client.PickAPrize.Instances["1"].SpinResult;
+			Assert.True(result.Won);
+			Assert.Equal(5000 * result.PrizeMultipliers[result.PrizeIndex], result.CreditsGained);
+
+			// The curtains close; their animation opens the pick, whose presents open the curtains.
+			Assert.Equal(0, Live("PickAPrizeTransition/LeftCurtain").GetComponent<Animator>().GetInteger("CurtainEvent"));
+			Call("PickAPrizeTransition", "TransitionPopup");
+			TickUntil(() => Live("PickAPrizePopup") != null);
+			Call("PickAPrizePopup", "OnStartConfigure");
+			Call("PickAPrizePopup", "TriggerCurtainOpen");
+			Assert.Equal(1, Live("PickAPrizeTransition/RightCurtain").GetComponent<Animator>().GetInteger("CurtainEvent"));
+
+			// The picked present shows the server's prize; the others show the rest.
+			Call("PickAPrizePopup", "OnClick", 5);
+			int multiplier = result.PrizeMultipliers[result.PrizeIndex];
+			Assert.Equal(multiplier + "x", Live("PickAPrizePopup/Presents/Present5/Multiplier").GetComponent<Text>().text);
+			Assert.Equal(result.PrizeMultipliers.Select(m => m + "x").OrderBy(s => s), Enumerable.Range(0, 8).Select(i => Live("PickAPrizePopup/Presents/Present" + i + "/Multiplier").GetComponent<Text>().text).OrderBy(s => s));
+			Assert.False(Live("PickAPrizePopup/Presents/Present0").GetComponent<BoxCollider>().enabled);
+
+			// The payout rolls up to the prize, which the server and the client have added to the credits.
+			Live("PickAPrizePopup/Payout").SetActive(true);
+			TickUntil(() => Live("PickAPrizePopup/Payout/Total").GetComponent<Text>().text == string.Format("{0:#,###0}", result.CreditsGained / 100));
+			Assert.Equal("x" + multiplier, Live("PickAPrizePopup/Payout/Multiplier").GetComponent<Text>().text);
+			Assert.Equal("50", Live("PickAPrizePopup/Payout/BaseValue").GetComponent<Text>().text);
+			Assert.Equal(before - 5000 + wins[1] + result.CreditsGained, ServerCredits());
+			Assert.Equal(ServerCredits(), Client.HSPlayer.Credits);
+
+			// Collecting closes the pick and the curtains, whose animation then closes the transition.
+			Tap("PickAPrizePopup/Payout/Collect");
+			TickUntil(() => Live("PickAPrizePopup") == null);
+			Assert.Equal(0, Live("PickAPrizeTransition/LeftCurtain").GetComponent<Animator>().GetInteger("CurtainEvent"));
+			Call("PickAPrizeTransition", "OnClose");
+			TickUntil(() => Live("PickAPrizeTransition") == null);
+			Assert.Null(Live("PickAPrizeTransition"));
+		}
+	
+		[Fact]
+		public void PickAPrize_ABetBelowTheMinimumFromTheDialogDoesNotWin_WhileTheMinimumDoes()
+		{
+			StartServer();
+			Server.Players.PickAPrizeGame = 1;
+			Server.Players.PickAPrizeEvery = 1;
+			OpenSlot();
+			int answered = 0;
+			Client.Add<HSSpinSubmitComplete>(e => answered++);
+
+			TickUntil(() => Live("PickAPrizeBetPopup") != null && TextOf("PickAPrizeBetPopup/Bet0/Label") != "");
+			Tap("PickAPrizeBetPopup/Bet0");
+			TickUntil(() => Live("PickAPrizeBetPopup") == null);
+			Assert.Equal(2500, Client.Slots.Interface.TotalBet);
+			List<long> wins = new List<long>();
+			Client.Slots.Interface.OnDoSubmitSpin.AddListener((slot, done) => wins.Add(slot.AccumulatedPayout));
+			long before = ServerCredits();
+			Tap("SlotDashboard/SpinButton");
+			TickUntil(() => answered == 1 && Client.Slots.Interface.SpinState == ISGSlotGameInterfaceSpinState.Idle);
+			PlayerLoop.Run(30, 1f / 60f);
+			Assert.Null(Live("PickAPrizeTransition"));
+			Assert.Equal(before - 2500 + wins[0], ServerCredits());
+
+			// At the minimum every spin wins here: the next one does.
+			Tap("SlotDashboard/BetUp");
+			Tap("SlotDashboard/SpinButton");
+			TickUntil(() => answered == 2 && Live("PickAPrizeTransition") != null);
+			Assert.NotNull(Live("PickAPrizeTransition"));
+		}
+
+		[Fact]
+		public void Challenges_SpinsCompleteTheCheckpoint_WhosePayoutPopupShowsTheServersReward_AndTheBoardMovesToTheNextObjective()
+		{
+			StartServer();
+			Server.Players.Challenges.On = true;
+			OpenSlot();
+			int answered = 0;
+			Client.Add<HSSpinSubmitComplete>(e => answered++);
+			List<long> wins = new List<long>();
+			Client.Slots.Interface.OnDoSubmitSpin.AddListener((slot, done) => wins.Add(slot.AccumulatedPayout));
+
+			// The board, as the challenges button opens it: the first checkpoint of the first board.
+			Call("LobbyManager/Challenges", "InstantiateChallengesPopup", false);
+			TickUntil(() => Live("ChallengesPopup") != null && TextOf("ChallengesPopup/Objective") != "");
+			Assert.Equal(new[] { "1", "1", "Spin 2 times", "any", "0", "2", "500" },
+				new[] { "Board", "Checkpoint", "Objective", "Location", "Progress", "Goal", "Reward" }.Select(n => TextOf("ChallengesPopup/" + n)));
+			Tap("ChallengesPopup/Collect");
+			TickUntil(() => Live("ChallengesPopup") == null);
+
+			// The first spin moves the checkpoint on; the second completes it and pays its reward.
+			Tap("SlotDashboard/BetUp");
+			Tap("SlotDashboard/SpinButton");
+			TickUntil(() => answered == 1 && Client.Slots.Interface.SpinState == ISGSlotGameInterfaceSpinState.Idle);
+			Assert.Equal(1, Client.ChallengesMinigameModel.PlayerData.Progress);
+			Assert.Null(Live("ChallengesPayoutPopup"));
+			long before = ServerCredits();
+			Tap("SlotDashboard/SpinButton");
+			TickUntil(() => answered == 2 && Live("ChallengesPayoutPopup") != null && TextOf("ChallengesPayoutPopup/Message") != "");
+			Assert.Equal("Board 1, checkpoint 1 complete: 500 coins!", TextOf("ChallengesPayoutPopup/Message"));
+			Assert.Equal(before - 5000 + wins[1] + 50000, ServerCredits());
+			Assert.Equal(ServerCredits(), Client.HSPlayer.Credits);
+			Tap("ChallengesPayoutPopup/Collect");
+			TickUntil(() => Live("ChallengesPayoutPopup") == null);
+			Assert.Null(Client.ChallengesMinigameModel.Reward.Type);
+
+			// The board now shows the second checkpoint, a bet total.
+			Call("LobbyManager/Challenges", "InstantiateChallengesPopup", false);
+			TickUntil(() => Live("ChallengesPopup") != null && TextOf("ChallengesPopup/Objective") != "");
+			Assert.Equal(new[] { "2", "Bet 200 coins", "0", "200", "1000" }, new[] { "Checkpoint", "Objective", "Progress", "Goal", "Reward" }.Select(n => TextOf("ChallengesPopup/" + n)));
+		}
+	
+		[Fact]
+		public void Challenges_TheLastCheckpointOpensTheNextBoardWithDoubledGoals_AndTheLastBoardCountsACompletion()
+		{
+			StartServer();
+			Server.Players.Challenges.On = true;
+			Server.Players.Challenges.Checkpoints = new List<StandIns.Players.Checkpoint> { new StandIns.Players.Checkpoint { Type = "spin", Complete = 1, Reward = 1000 } };
+			OpenSlot();
+			int answered = 0;
+			Client.Add<HSSpinSubmitComplete>(e => answered++);
+			HSChallengesPlayerDataModel Status() { return Client.ChallengesMinigameModel.PlayerData; }
+
+			Tap("SlotDashboard/SpinButton");
+			TickUntil(() => answered == 1 && Live("ChallengesPayoutPopup") != null && TextOf("ChallengesPayoutPopup/Message") != "");
+			Assert.Equal("Board 1, checkpoint 1 complete: 10 coins!", TextOf("ChallengesPayoutPopup/Message"));
+			Assert.Equal((1, 0, 0), (Status().Board, Status().Checkpoint, Status().Completions));
+			Tap("ChallengesPayoutPopup/Collect");
+			TickUntil(() => Live("ChallengesPayoutPopup") == null);
+
+			// The second board's checkpoint takes two spins and pays twice as much.
+			Tap("SlotDashboard/SpinButton");
+			TickUntil(() => answered == 2 && Client.Slots.Interface.SpinState == ISGSlotGameInterfaceSpinState.Idle);
+			Assert.Null(Live("ChallengesPayoutPopup"));
+			Tap("SlotDashboard/SpinButton");
+			TickUntil(() => answered == 3 && Live("ChallengesPayoutPopup") != null && TextOf("ChallengesPayoutPopup/Message") != "");
+			Assert.Equal("Board 2, checkpoint 1 complete: 20 coins!", TextOf("ChallengesPayoutPopup/Message"));
+			Assert.Equal((0, 0, 1), (Status().Board, Status().Checkpoint, Status().Completions));
+		}
+
+		[Fact]
+		public void DateChallenges_TheCompletingSpinBroadcastsThePayoutTrigger_WhosePopupShowsTheRewardAndTheNextDatedObjective()
+		{
+			StartServer();
+			Server.Players.DateChallenges.On = true;
+			OpenSlot();
+			int answered = 0;
+			Client.Add<HSSpinSubmitComplete>(e => answered++);
+			List<long> wins = new List<long>();
+			Client.Slots.Interface.OnDoSubmitSpin.AddListener((slot, done) => wins.Add(slot.AccumulatedPayout));
+
+			Tap("SlotDashboard/SpinButton");
+			TickUntil(() => answered == 1 && Client.Slots.Interface.SpinState == ISGSlotGameInterfaceSpinState.Idle);
+			long before = ServerCredits();
+			Tap("SlotDashboard/SpinButton");
+			TickUntil(() => answered == 2 && Live("DateChallengesPayoutPopup") != null && TextOf("DateChallengesPayoutPopup/Message") != "");
+			Assert.Equal("Board 1, checkpoint 1 complete: 500 coins!", TextOf("DateChallengesPayoutPopup/Message"));
+			Assert.Equal("Bet 200 coins", TextOf("DateChallengesPayoutPopup/NextObjective"));
+			Assert.Equal(Server.Players.DateChallenges.Ends.DayOfWeek.ToString(), TextOf("DateChallengesPayoutPopup/EndsOn"));
+			Assert.Equal(before - 2500 + wins[1] + 50000, ServerCredits());
+			Assert.Equal(ServerCredits(), Client.HSPlayer.Credits);
+			Assert.Null(Live("ChallengesPayoutPopup"));
+
+			Tap("DateChallengesPayoutPopup/Collect");
+			TickUntil(() => Live("DateChallengesPayoutPopup") == null);
+			Assert.Null(Client.DateChallengesMinigameModel.Reward.Type);
+		}
+	
+		[Fact]
+		public void DateChallenges_AStoreOpenedWhileTheCheckpointPaysCollectiblesLoadsTheChallengesStoreTag()
+		{
+			StartServer();
+			Server.Players.DateChallenges.On = true;
+			OpenSlot();
+
+			Tap("SlotDashboard/BuyButton");
+			TickUntil(() => Live("BuyCoinsStore") != null && Live("HolidayCollectibleStoreTag") != null);
+			Assert.Equal("Holiday collectibles with every purchase", TextOf("HolidayCollectibleStoreTag/Label"));
+		}
+	}
+}

@@ -1,0 +1,210 @@
+using System.Collections.Generic;
+using System.Linq;
+using Game.Tests.Lobby;
+using RENNOTIA.Client.HS;
+using RENNOTIA.Foundation.Slot;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests.Minigames
+{
+	/// <summary>
+	/// The track minigame and hot slots, fed by the server's "mini_game" and "hot_slots" records: the
+	/// lobby's feature bubbles, the track's popup with its payout dialog and the heat meter's intro;
+	/// and the first-time tutorial flags and the stickers.
+	/// </summary>
+	public class TrackFtueTests : LobbyHost
+	{
+		/// <summary>Logs in as a guest and answers the age gate that outranks the lobby's other popups.</summary>
+		void Login()
+		{
+			if (HSOnboardLoader.Instance == null) LoadStartScene();
+			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
+			HSOnboardLoader.Instance.GuestButtonClicked();
+			PassAgeGate();
+		}
+
+		int m_answered;
+
+		void OpenSlot()
+		{
+			Tap("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1");
+			TickUntil(InSlot);
+			Client.Add<HSSpinSubmitComplete>(e => m_answered++);
+		}
+
+		/// <summary>Taps spin and waits for the server's answer and the reels' stop, continuing past a big win's popup.</summary>
+		void Spin()
+		{
+			int expected = m_answered + 1;
+			Tap("SlotDashboard/SpinButton");
+			TickUntil(() =>
+			{
+				if (Opened("BigWinPopup") && Live("BigWinPopup").GetComponent<HSPopup>().State != HSPopupState.Blocked) Tap("BigWinPopup/ContinueButton");
+				return m_answered == expected && Client.Slots.Interface.SpinState == ISGSlotGameInterfaceSpinState.Idle;
+			});
+		}
+
+		/// <summary>The popup is up, its request done (the popup manager has it on its stack) and started.</summary>
+		static void WaitOpened(string popup)
+		{
+			TickUntil(() => Opened(popup));
+			PlayerLoop.Tick(1f / 60f);
+		}
+
+		static bool Opened(string popup)
+		{
+			HSPopup live = Live(popup) == null ? null : Live(popup).GetComponent<HSPopup>();
+			return live != null && live.State != HSPopupState.Closed && !((HSPopupRequestController)live.Request).Processing;
+		}
+
+		[Fact]
+		public void Track_SpinsMoveTheBubbleAlong_TheCheckpointPaysItsPrizeAndOpensTheTrackAndPayout_AndBetsHeatTheMeter()
+		{
+			StartServer();
+			Server.Players.TrackSeconds = 3 * 24 * 3600;
+			Server.Players.HotSlotsSeconds = 2 * 3600;
+			Server.Players.TrackCheckpointBet = 5000;
+			Server.Players.HotSlotsTierBet = 5000;
+			Login();
+
+			// The heat meter's intro shows once; the lobby's feature bubbles show the track and the meter.
+			WaitOpened("HeatMeterPopup");
+			Assert.Equal("1x", TextOf("HeatMeterPopup/Multiplier"));
+			Tap("HeatMeterPopup/CloseButton");
+			TickUntil(() => Live("HeatMeterPopup") == null);
+			Assert.False(Client.HeatMeterModel.ShowDialog);
+			TickUntil(() => Live("RoadTripMinigameFeatureBubble") != null && Live("HeatMeterFeatureBubble") != null);
+			PlayerLoop.Run(2, 1f / 60f);
+			Assert.Equal("2 Days", TextOf("RoadTripMinigameFeatureBubble/Timer"));
+			Assert.Equal("1x", TextOf("HeatMeterFeatureBubble/Multiplier"));
+			Assert.Equal(0f, Live("RoadTripMinigameFeatureBubble/Progress").GetComponent<Scrollbar>().value);
+
+			OpenSlot();
+			List<long> wins = new List<long>();
+			Client.Slots.Interface.OnDoSubmitSpin.AddListener((slot, done) => wins.Add(slot.AccumulatedPayout));
+
+			// 2,500 of the 5,000 a checkpoint takes: half way there, and the meter half through its first tier.
+			Spin();
+			Assert.Equal(0.5f, Live("RoadTripMinigameFeatureBubble/Progress").GetComponent<Scrollbar>().value);
+			Assert.Equal(50f / 300f, Live("HeatMeterFeatureBubble/Meter").GetComponent<Scrollbar>().value, 4);
+			Assert.Null(Live("RoadTripMinigamePopup"));
+
+			// The next spin reaches the first checkpoint: its 1,000 coins reach the server's and the
+			// client's credits, and the track opens on its first board, the others hidden.
+			long before = ServerCredits();
+			Spin();
+			TickUntil(() => Live("RoadTripMinigamePopup") != null);
+			PlayerLoop.Tick(1f / 60f);
+			Assert.Equal(1, Client.TrackMinigamesModel.Minigames["RoadTrip"].CurrentCheckpoint);
+			long credits = ServerCredits();
+			Assert.Equal(before - 2500 + wins[1] + 100000, credits);
+			TickUntil(() => Client.HSPlayer.Credits == credits);
+			Assert.Equal("1,000", TextOf("RoadTripMinigamePopup/Boards/Board0/Prize0"));
+			Assert.Equal("6,000", TextOf("RoadTripMinigamePopup/Boards/Board0/Prize5"));
+			Assert.Equal("?", TextOf("RoadTripMinigamePopup/Boards/Board1/Prize0"));
+			Assert.True(Live("RoadTripMinigamePopup/Boards/Board0").activeSelf);
+			Assert.False(Live("RoadTripMinigamePopup/Boards/Board1").activeSelf);
+			Assert.False(Live("RoadTripMinigamePopup/LeftArrow").activeSelf);
+			Assert.Equal("1.5x", TextOf("HeatMeterFeatureBubble/Multiplier"));
+
+			// The payout dialog opens over the track and collects; the next board shows its prizes.
+			WaitOpened("RoadTripPayoutPopup");
+			Assert.Equal("Collect", TextOf("RoadTripPayoutPopup/CollectButton/Label"));
+			Tap("RoadTripPayoutPopup/CollectButton");
+			TickUntil(() => Live("RoadTripPayoutPopup") == null);
+			Tap("RoadTripMinigamePopup/RightArrow");
+			Assert.Equal("2,000", TextOf("RoadTripMinigamePopup/Boards/Board1/Prize0"));
+			Assert.Equal("?", TextOf("RoadTripMinigamePopup/Boards/Board0/Prize0"));
+			Assert.True(Live("RoadTripMinigamePopup/Boards/Board1").activeSelf);
+			Tap("RoadTripMinigamePopup/CloseButton");
+			TickUntil(() => Live("RoadTripMinigamePopup") == null);
+			Assert.Equal(credits, Client.HSPlayer.Credits);
+		}
+
+		[Fact]
+		public void Track_ABoardsLastCheckpointAlsoPaysThePotTheBetsFilled_InTheGrandPayoutDialog()
+		{
+			StartServer();
+			Server.Players.TrackSeconds = 3 * 24 * 3600;
+			Server.Players.TrackCheckpointBet = 2500;
+			Login();
+			OpenSlot();
+			List<long> wins = new List<long>();
+			Client.Slots.Interface.OnDoSubmitSpin.AddListener((slot, done) => wins.Add(slot.AccumulatedPayout));
+			long before = ServerCredits();
+
+			// Each 2,500 bet reaches a checkpoint, whose payout dialog opens over the track.
+			for (int spin = 1; spin <= 6; spin++)
+			{
+				Spin();
+				WaitOpened("RoadTripPayoutPopup");
+				Assert.Equal(spin, Client.TrackMinigamesModel.Minigames["RoadTrip"].CurrentCheckpoint);
+				if (spin == 6) break;
+				Tap("RoadTripPayoutPopup/CollectButton");
+				Tap("RoadTripMinigamePopup/CloseButton");
+				TickUntil(() => Live("RoadTripMinigamePopup") == null && Live("RoadTripPayoutPopup") == null);
+			}
+
+			// The sixth ends the first board: its last prize, 6,000, and the pot of 1% of the six
+			// bets (1.50) in the grand payout dialog, over the checkpoint's, on the next board.
+			WaitOpened("RoadTripGrandPayoutPopup");
+			Assert.Equal("6,001", TextOf("RoadTripGrandPayoutPopup/Amount"));
+			Assert.True(Live("RoadTripMinigamePopup/Boards/Board1").activeSelf);
+			long credits = ServerCredits();
+			Assert.Equal(before - 6 * 2500 + wins.Sum() + 2100000 + 150, credits);
+			Assert.Equal(credits, Client.HSPlayer.Credits);
+			Tap("RoadTripGrandPayoutPopup/CollectButton");
+			TickUntil(() => Live("RoadTripGrandPayoutPopup") == null);
+			Assert.Equal(0, Client.TrackMinigamesModel.Minigames["RoadTrip"].GrandPrizeBalance);
+			Assert.Equal(6, Client.TrackMinigamesModel.Minigames["RoadTrip"].CurrentCheckpoint);
+		}
+
+		[Fact]
+		public void Tutorial_TheServersFlagsForANewPlayer_ClearAsTheLobbyTheFirstSlotAndTheFirstSpinAreReached_AndARestartGetsNone()
+		{
+			StartServer();
+			LoadStartScene();
+			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
+			List<string> arrived = null;
+			Client.FirstTimeUserModel.OnUpdated.AddListener(() => arrived = arrived ?? new List<string>(Client.FirstTimeUserModel.Flags));
+			Login();
+			Assert.Equal(new[] { "welcome_lobby", "first_spin", "home_button" }, arrived);
+			Assert.Equal(new[] { "first_spin", "home_button" }, Client.FirstTimeUserModel.Flags);
+
+			OpenSlot();
+			Assert.Equal(new[] { "home_button" }, Client.FirstTimeUserModel.Flags);
+			Spin();
+			Assert.Empty(Client.FirstTimeUserModel.Flags);
+
+			// The same device's player, having played, is given no steps to take.
+			Restart();
+			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
+			HSOnboardLoader.Instance.GuestButtonClicked();
+			TickUntil(InLobby);
+			Assert.Empty(Client.FirstTimeUserModel.Flags);
+		}
+
+		[Fact]
+		public void Stickers_TheJackpotStickerTheServerSends_SitsAtItsAnchorOnTheJackpotGamesTile_AgainAfterASlot_ShowingThePot()
+		{
+			StartServer();
+			Login();
+			const string tile = "BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1/Stickers";
+			TickUntil(() => Live(tile + "/JackpotPosition/JackpotSticker_1x1") != null);
+			Assert.Equal(1, Live(tile).GetComponent<HSStickerableController>().ID);
+
+			// A spin at the jackpot game brings its pot; back in the lobby the new tile wears the sticker again, showing it.
+			OpenSlot();
+			int entered = 0;
+			Client.Add<HSPlayerEnteredLobbyEvent>(e => entered++);
+			Spin();
+			Tap("SlotDashboard/HomeButton");
+			TickUntil(() => entered == 1 && Live(tile + "/JackpotPosition/JackpotSticker_1x1") != null);
+			PlayerLoop.Tick(1f / 60f);
+			Assert.Equal("50,000", Live(tile + "/JackpotPosition/JackpotSticker_1x1/Payout/Amount").GetComponent<Text>().text);
+			Assert.Single(Live(tile + "/JackpotPosition").transform.Cast<Transform>());
+		}
+	}
+}
