@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.Object: base of every engine object (name, Destroy, Instantiate, Find*).
-// Destroy marks the object (and a GameObject's components and children) destroyed at once, so it
-// compares equal to null and converts to false; OnDisable/OnDestroy run at the end of the frame.
+// Destroy marks the object (and a GameObject's components and children) for destruction at the end
+// of the frame, as Unity does: until then it does not compare equal to null; OnDisable/OnDestroy run
+// then, and from then on it compares equal to null and converts to false.
 // Instantiate copies the serialized state as Unity does (see Cloner below).
 using System;
 using System.Collections;
@@ -18,7 +19,7 @@ namespace UnityEngine
 
 		internal int m_InstanceID;
 		internal string m_Name = "";
-		/// <summary>Destroy was called (the object already compares as null).</summary>
+		/// <summary>Destroy was called (the object compares as null once the destruction is processed).</summary>
 		internal bool m_Destroyed;
 		/// <summary>The destruction was processed (OnDisable/OnDestroy sent).</summary>
 		internal bool m_Dead;
@@ -104,7 +105,7 @@ namespace UnityEngine
 			target.m_DontDestroyOnLoad = true;
 		}
 
-		static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.m_Destroyed; }
+		static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.m_Dead; }
 
 		public static implicit operator bool(Object o) { return !IsNull(o); }
 
@@ -119,7 +120,7 @@ namespace UnityEngine
 
 		public override bool Equals(object other)
 		{
-			if (other is null) return m_Destroyed;
+			if (other is null) return m_Dead;
 			return ReferenceEquals(this, other);
 		}
 

@@ -25,12 +25,7 @@ namespace Game.Tests.Loyalty
 			TickUntil(() => InLobby() && Live("LoyaltyNavButton") != null && Live("HSLoyaltyIntroPopup") != null);
 			Tap("HSLoyaltyIntroPopup/CloseButton");
 			TickUntil(() => Live("HSLoyaltyIntroPopup") == null);
-			TickUntil(() => Object.FindObjectOfType<HSAgeGatePopupController>() != null);
-			PlayerLoop.Tick(1f / 60f);
-			HSAgeGatePopupController gate = Object.FindObjectOfType<HSAgeGatePopupController>();
-			gate.transform.Find("DateField").GetComponent<InputField>().text = "01/15/1990";
-			gate.SubmitAge();
-			TickUntil(() => Object.FindObjectOfType<HSAgeGatePopupController>() == null);
+			PassAgeGate();
 			// Other lobby popups queued at login are closed as a player would.
 			for (int i = 0; i < 5; i++)
 			{
@@ -93,6 +88,19 @@ namespace Game.Tests.Loyalty
 			TickUntil(() => InLobby() && Client.HSPlayer.currentLobbyType == HSLobbyTypes.Base && Live("LoyaltyLobby") == null && Live("LoyaltyNavBar") == null);
 			Assert.Equal(HSLobbyTypes.Base, Client.HSPlayer.currentLobbyType);
 			Assert.NotNull(Live("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1"));
+		}
+
+		[Fact]
+		public void TheIntrosJoinButton_ClosesTheIntro_AndOpensTheLoyaltyLobby()
+		{
+			StartServer();
+			Server.Players.LoyaltyEnabled = true;
+			LogIn();
+			TickUntil(() => InLobby() && Live("HSLoyaltyIntroPopup/Join") != null && Live("HSLoyaltyIntroPopup/Join").activeSelf);
+			Tap("HSLoyaltyIntroPopup/Join/JoinButton");
+			TickUntil(InLoyaltyLobby);
+			Assert.True(InLoyaltyLobby());
+			Assert.Null(Live("HSLoyaltyIntroPopup"));
 		}
 
 		[Fact]
