@@ -3,6 +3,8 @@
 // already count as experience. Off unless the operator turns it on (LoyaltyEnabled). The loyalty lobby
 // ("loyalty_v2" container, page "0", prefab "LoyaltySlotTrackPage", icons of type "loyalty_game") lists
 // the games the statuses unlock, one a status (the first games by id); a game opens at its status.
+// A coin package earns a point per cent paid, and the held status's bonus percent more points and
+// credits; once the operator takes receipts as paid (PurchasesVerified), a verified purchase pays them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,6 +16,15 @@ namespace StandIns
 	{
 		/// <summary>Operator setting: whether the login and the lobby reload send the loyalty record.</summary>
 		public bool LoyaltyEnabled { get; set; }
+
+		/// <summary>Operator setting: purchase receipts are taken as paid (a store's sandbox); off, as billing is unpaid here.</summary>
+		public bool PurchasesVerified { get; set; }
+
+		/// <summary>Operator setting: how far the programme's clock runs ahead of real time (to bring a cycle's end near).</summary>
+		public TimeSpan LoyaltyClock { get; set; }
+
+		/// <summary>The share of the next status's points (percent) from which the record advertises it, once a status.</summary>
+		const int ApproachPercent = 75;
 
 		/// <summary>The statuses in order: name, points to qualify, loyalty lobby page, theme colour (one "default" theme each), purchase bonus percent.</summary>
 		static readonly (string Name, int Points, int Page, string Color, int Bonus)[] s_statuses = { ("Member", 0, 0, "FFFFFF", 0), ("Silver", 1000, 0, "C0C0C0", 10), ("Gold", 10000, 1, "FFD700", 25) };
@@ -27,6 +38,11 @@ namespace StandIns
 			public bool NewCycle;
 			public int StatusShown;
 			public int StatusSent = -1;
+			public long PurchasePoints;
+			public JObject Purchase;
+			public int Advertised;
+			public bool ProgressShown;
+			public bool EndingShown;
 		}
 
 		readonly Dictionary<int, Loyalty> m_loyalty = new Dictionary<int, Loyalty>();
@@ -51,16 +67,18 @@ namespace StandIns
 		/// <summary>The player's standing, moved on to the running cycle (last cycle's status is kept for it).</summary>
 		Loyalty Standing(Player player)
 		{
-			DateTime start = CycleStart(DateTime.UtcNow);
+			DateTime start = CycleStart(DateTime.UtcNow + LoyaltyClock);
 			Loyalty loyalty;
 			if (!m_loyalty.TryGetValue(player.Id, out loyalty)) m_loyalty[player.Id] = loyalty = new Loyalty { CycleStart = start, ExperienceAtStart = player.TotalExperience };
 			if (loyalty.CycleStart != start)
 			{
-				loyalty.LastCycleStatus = StatusFor(player.TotalExperience - loyalty.ExperienceAtStart);
+				loyalty.LastCycleStatus = StatusFor(Points(player, loyalty));
 				loyalty.CycleStart = start;
 				loyalty.ExperienceAtStart = player.TotalExperience;
+				loyalty.PurchasePoints = 0;
 				loyalty.NewCycle = true;
-				loyalty.StatusShown = 0;
+				loyalty.StatusShown = loyalty.Advertised = 0;
+				loyalty.ProgressShown = loyalty.EndingShown = false;
 			}
 			return loyalty;
 		}
@@ -69,7 +87,58 @@ namespace StandIns
 		int LoyaltyStatus(Player player)
 		{
 			Loyalty loyalty = Standing(player);
-			return Math.Max(StatusFor(player.TotalExperience - loyalty.ExperienceAtStart), loyalty.LastCycleStatus);
+			return Math.Max(StatusFor(Points(player, loyalty)), loyalty.LastCycleStatus);
+		}
+
+		/// <summary>The cycle's points: the coins bet and the points purchases earned since it started.</summary>
+		static long Points(Player player, Loyalty loyalty)
+		{
+			return player.TotalExperience - loyalty.ExperienceAtStart + loyalty.PurchasePoints;
+		}
+
+		/// <summary>Adds the coin packages' loyalty figures when the programme is on: a point per cent paid, and the held status's bonus percent more points and credits.</summary>
+		void AddLoyaltyOffers(Player player, JArray items)
+		{
+			if (!LoyaltyEnabled) return;
+			int bonus = s_statuses[LoyaltyStatus(player)].Bonus;
+			foreach (JObject item in items)
+			{
+				int points = (int)Math.Round((double)item["cost"] * 100);
+				long credits = (long)item["shop_credits"];
+				item["loyalty_v2_base_reward_points"] = item["loyalty_v2_shop_reward_points"] = points;
+				item["loyalty_v2_status_reward_points"] = points * bonus / 100;
+				item["loyalty_v2_total_reward_points"] = points + points * bonus / 100;
+				item["loyalty_v2_status_credits"] = credits * bonus / 100;
+				item["loyalty_v2_status_reward_point_multiplier"] = item["loyalty_v2_credits_multiplier"] = 1 + bonus / 100f;
+				item["total_credits"] = credits + credits * bonus / 100;
+			}
+		}
+
+		/// <summary>
+		/// HSPurchaseVerificationRequest once receipts are taken as paid: the token names one of the player's
+		/// packages; the player gets its credits (with the status bonus) and its points, and the purchase dialog.
+		/// </summary>
+		JObject VerifiedPurchase(Player player, Call call)
+		{
+			JArray items = (JArray)StoreData(call)["shop"][0]["items"];
+			AddLoyaltyOffers(player, items);
+			JObject item = (JObject)items.FirstOrDefault(i => (string)i["token"] == call.Get("token"));
+			if (item == null) throw new ServerError("bad_token", "bad token");
+			long statusCredits = (long?)item["loyalty_v2_status_credits"] ?? 0;
+			player.Credits += (long)item["shop_credits"] + statusCredits;
+			JObject reply = Reply(player, "player");
+			reply["features"] = new JObject();
+			if (!LoyaltyEnabled) return reply;
+			Loyalty loyalty = Standing(player);
+			int status = LoyaltyStatus(player);
+			loyalty.PurchasePoints += (int)item["loyalty_v2_total_reward_points"];
+			loyalty.Purchase = new JObject
+			{
+				["display"] = true, ["loyalty_v2_total_reward_points"] = item["loyalty_v2_total_reward_points"], ["base_credits"] = item["base_credits"],
+				["shop_credits"] = (long)item["shop_credits"] - (long)item["base_credits"], ["loyalty_v2_status_credits"] = statusCredits, ["last_status_id"] = status,
+			};
+			AddLoyalty(player, (JObject)reply["features"]);
+			return reply;
 		}
 
 		/// <summary>Whether the loyalty programme decides this game's lock (instead of the level).</summary>
@@ -122,21 +191,32 @@ namespace StandIns
 		/// <summary>
 		/// The player's standing in the running cycle; a new cycle keeps last cycle's status for the
 		/// dialogs. Each dialog is shown once: the introduction, a new cycle, a status reached (new, or
-		/// regained after a new cycle).
+		/// regained after a new cycle), a verified purchase, the next status advertised, halfway back to
+		/// last cycle's status, and the status reminder as the cycle ends.
 		/// </summary>
 		JObject LoyaltyRecord(Player player)
 		{
-			DateTime now = DateTime.UtcNow, start = CycleStart(now), end = start.AddMonths(1);
+			DateTime now = DateTime.UtcNow + LoyaltyClock, start = CycleStart(now), end = start.AddMonths(1);
 			Loyalty loyalty = Standing(player);
-			long points = player.TotalExperience - loyalty.ExperienceAtStart;
-			int status = StatusFor(points);
+			long points = Points(player, loyalty);
+			int status = StatusFor(points), next = status + 1;
+			bool endingSoon = (end - now).TotalDays < 3;
 			JObject dialogs = new JObject
 			{
 				["introduction"] = new JObject { ["display"] = !loyalty.IntroShown, ["new_reward_points"] = points },
 				["new_cycle"] = new JObject { ["display"] = loyalty.NewCycle && loyalty.IntroShown },
 				["new_status"] = new JObject { ["display"] = status > loyalty.StatusShown && status > loyalty.LastCycleStatus },
 				["regaining_status"] = new JObject { ["display"] = status > loyalty.StatusShown && status <= loyalty.LastCycleStatus },
+				["purchase"] = loyalty.Purchase ?? new JObject { ["display"] = false },
+				// The next status once its points are near; halfway back to last cycle's status; the status reminder as the cycle ends.
+				["advertise_next_status"] = new JObject { ["display"] = next < s_statuses.Length && loyalty.Advertised < next && points * 100 >= s_statuses[Math.Min(next, s_statuses.Length - 1)].Points * ApproachPercent, ["next_status_id"] = next },
+				["regaining_percent"] = new JObject { ["display"] = !loyalty.ProgressShown && status < loyalty.LastCycleStatus && points * 2 >= s_statuses[loyalty.LastCycleStatus].Points },
+				["status"] = new JObject { ["display"] = !loyalty.EndingShown && endingSoon },
 			};
+			if ((bool)dialogs["advertise_next_status"]["display"]) loyalty.Advertised = next;
+			loyalty.ProgressShown |= (bool)dialogs["regaining_percent"]["display"];
+			loyalty.EndingShown |= endingSoon;
+			loyalty.Purchase = null;
 			loyalty.IntroShown = true;
 			loyalty.NewCycle = false;
 			loyalty.StatusShown = Math.Max(loyalty.StatusShown, status);
@@ -162,7 +242,7 @@ namespace StandIns
 				{
 					["cycle"] = new JObject
 					{
-						["cycle_seconds_remaining"] = (int)(end - now).TotalSeconds, ["cycle_ending_soon"] = (end - now).TotalDays < 3, ["cycle_length_calendar_months"] = 1,
+						["cycle_seconds_remaining"] = (int)(end - now).TotalSeconds, ["cycle_ending_soon"] = endingSoon, ["cycle_length_calendar_months"] = 1,
 						["current_cycle_start_date"] = start.ToString("yyyy-MM-dd HH:mm:ss"), ["current_cycle_end_date"] = end.ToString("yyyy-MM-dd HH:mm:ss"),
 					},
 					["benefit_descriptions"] = new JObject { ["0"] = "Bonus coins on every purchase" },

@@ -12,6 +12,8 @@ namespace StandIns
 {
 	public partial class Players
 	{
+		/// <summary>Whether the client shows the jackpot parts (the visible config's "jackpots_enabled"); off unless set.</summary>
+		public bool JackpotsEnabled;
 		/// <summary>The game with a jackpot; its pot starts at JackpotSeed and pays out once it reaches JackpotMustHit.</summary>
 		public int JackpotGame = 1;
 		public long JackpotSeed = 5000000;
@@ -20,6 +22,9 @@ namespace StandIns
 		public long JackpotMinimumLineBet = 200;
 		/// <summary>Percent of an eligible spin's bet that goes into the pot.</summary>
 		const long JackpotContribution = 10;
+		/// <summary>Quick-fire: once the pot reaches JackpotQuickFireAt it must hit within JackpotQuickFireSeconds, so the first eligible spin in that time wins it.</summary>
+		public long JackpotQuickFireAt = 9500000;
+		public int JackpotQuickFireSeconds = 600;
 
 		class Pot
 		{
@@ -28,12 +33,15 @@ namespace StandIns
 			public int Wins;
 			public string LastWinner;
 			public long LastWinnerPayout;
+			public DateTime? QuickFireSince;
 		}
 
 		/// <summary>The game with a cash wheel; every CashWheelEvery-th spin of a player there at CashWheelMinimumLineBet or more spins it.</summary>
 		public int CashWheelGame = 1;
 		public int CashWheelEvery = 10;
 		public long CashWheelMinimumLineBet = 200;
+		/// <summary>Whether entering the cash wheel game offers its bets in the bet dialog (the visible config's "new_cw_bets_dialog"); off unless set.</summary>
+		public bool CashWheelBetsDialog;
 		static readonly long[] s_cashWheelWedges = { 500000, 100000, 250000, 150000, 1000000, 200000, 300000, 100000, 750000, 150000, 400000, 100000000 };
 
 		Pot m_pot;
@@ -69,8 +77,10 @@ namespace StandIns
 			long gained = 0;
 			if (eligible)
 			{
+				m_jackpotBettors.Add(player.Id);
+				bool firing = QuickFireSeconds(pot) > 0;
 				pot.Payout += bet * JackpotContribution / 100;
-				if (pot.Payout >= JackpotMustHit)
+				if (pot.Payout >= JackpotMustHit || firing)
 				{
 					won = true;
 					gained = pot.Payout;
@@ -82,7 +92,9 @@ namespace StandIns
 					m_jackpotWinsSeen[player.Id] = pot.Wins;
 					pot.Payout = JackpotSeed;
 					pot.Since = DateTime.UtcNow;
+					pot.QuickFireSince = null;
 				}
+				else if (pot.QuickFireSince == null && pot.Payout >= JackpotQuickFireAt) pot.QuickFireSince = DateTime.UtcNow;
 			}
 			AddFeature(player, reply, "jackpots", Jackpots(player, new JObject { ["won"] = won, ["eligible"] = eligible, ["credits_gained"] = gained }));
 		}
@@ -133,8 +145,8 @@ namespace StandIns
 
 		/// <summary>
 		/// The "cash_wheel" record: the wheel of the cash wheel game, its multipliers (one a
-		/// denomination), the intro dialog until the player's first wheel win, and another player's
-		/// win not shown to this one yet.
+		/// denomination), the bets its bet dialog offers, the intro dialog until the player's first
+		/// wheel win, and another player's win not shown to this one yet.
 		/// </summary>
 		JObject CashWheel(Player player, JObject spinResult)
 		{
@@ -146,7 +158,7 @@ namespace StandIns
 			m_cashWheelWins.TryGetValue(player.Id, out total);
 			JObject instance = new JObject
 			{
-				["game_id"] = CashWheelGame, ["minimum_bet"] = CashWheelMinimumLineBet, ["dialog_denomination_indices"] = null,
+				["game_id"] = CashWheelGame, ["minimum_bet"] = CashWheelMinimumLineBet, ["dialog_denomination_indices"] = DialogBets(player, CashWheelMinimumLineBet),
 				["denomination_multipliers"] = new JArray(s_denominations.Select(d => d / s_denominations[0])),
 				["wedge_values"] = new JArray(s_cashWheelWedges),
 				["last_winner_name"] = news ? m_cashWheelLastWinner : null, ["last_winner_payout"] = news ? m_cashWheelLastPayout : 0,
@@ -161,10 +173,40 @@ namespace StandIns
 			return m_pot;
 		}
 
-		/// <summary>The "jackpots" record: the pot, its roll-up since it was seeded, and another player's win not shown to this one yet.</summary>
+		/// <summary>Each game's pay lines (the "paylines" of the PaylineConfiguration_*.txt in its bundle's data folder): the games list's "bet_lines", which minimum line bets are scaled by.</summary>
+		readonly Dictionary<int, int> m_betLines = new Dictionary<int, int>();
+
+		void ReadBetLines(string resources, int game, JObject gameInfo)
+		{
+			foreach (JToken bundle in (JArray)gameInfo["fields"]["m_assetBundleNames"] ?? new JArray())
+			{
+				string folder = System.IO.Path.Combine(resources, ((string)bundle).Replace(".unity3d", ""));
+				string file = System.IO.Directory.Exists(folder) ? System.IO.Directory.GetFiles(folder, "PaylineConfiguration_*.txt").FirstOrDefault() : null;
+				if (file != null) m_betLines[game] = ((JArray)JObject.Parse(System.IO.File.ReadAllText(file))["paylines"]).Count;
+			}
+		}
+
+		int BetLines(int game)
+		{
+			int lines;
+			return m_betLines.TryGetValue(game, out lines) ? lines : 0;
+		}
+
+		/// <summary>The players who have placed an eligible bet on the jackpot game (the bet dialog no longer asks them).</summary>
+		readonly HashSet<int> m_jackpotBettors = new HashSet<int>();
+
+		/// <summary>
+		/// The "jackpots" record: the pot, its roll-up since it was seeded, another player's win not
+		/// shown to this one yet, and, until the player's first eligible bet, the bets the bet dialog
+		/// offers (indices into the player's denominations: the lowest and highest below the minimum,
+		/// the lowest at or above it and the highest).
+		/// </summary>
 		JObject Jackpots(Player player, JObject spinResult)
 		{
 			Pot pot = JackpotPot();
+			long[] denominations = Denominations(player);
+			int below = Array.FindLastIndex(denominations, d => d < JackpotMinimumLineBet), eligible = Array.FindIndex(denominations, d => d >= JackpotMinimumLineBet);
+			JArray offered = below < 0 || eligible < 0 || m_jackpotBettors.Contains(player.Id) ? null : new JArray(0, below, eligible, denominations.Length - 1);
 			int seen;
 			m_jackpotWinsSeen.TryGetValue(player.Id, out seen);
 			bool news = pot.Wins > seen;
@@ -172,11 +214,36 @@ namespace StandIns
 			double seconds = Math.Max(1, (DateTime.UtcNow - pot.Since).TotalSeconds);
 			JObject instance = new JObject
 			{
-				["game_id"] = JackpotGame, ["id"] = 1, ["name"] = "Jackpot", ["minimum_bet"] = JackpotMinimumLineBet,
+				["game_id"] = JackpotGame, ["id"] = 1, ["name"] = "Jackpot", ["minimum_bet"] = JackpotMinimumLineBet, ["dialog_denomination_indices"] = offered,
 				["last_winner_name"] = news ? pot.LastWinner : null, ["last_winner_payout"] = news ? pot.LastWinnerPayout : 0,
 				["current_payout"] = pot.Payout, ["rollup"] = (pot.Payout - JackpotSeed) / seconds, ["spin_result"] = spinResult,
 			};
-			return new JObject { ["instances"] = new JObject { [JackpotGame + "_1"] = instance } };
+			JObject record = new JObject { ["instances"] = new JObject { [JackpotGame + "_1"] = instance } };
+			int rolldown = QuickFireSeconds(pot);
+			if (rolldown > 0)
+			{
+				// The game's jackpot sticker is replaced by one counting the quick-fire down.
+				JObject sticker = new JObject { ["element_id"] = JackpotGame.ToString(), ["type"] = "jackpot", ["prefab"] = "JackpotSticker",
+					["parameters"] = new JObject { ["game_id"] = JackpotGame.ToString(), ["rolldown_seconds"] = rolldown } };
+				record["stickers"] = new JObject { ["remove"] = new JObject { [JackpotGame.ToString()] = sticker.DeepClone() }, ["add"] = new JObject { [JackpotGame.ToString()] = sticker } };
+			}
+			return record;
+		}
+
+		/// <summary>The seconds left for the pot's quick-fire to hit; 0 when none is running.</summary>
+		int QuickFireSeconds(Pot pot)
+		{
+			return pot.QuickFireSince == null ? 0 : Math.Max(0, JackpotQuickFireSeconds - (int)(DateTime.UtcNow - pot.QuickFireSince.Value).TotalSeconds);
+		}
+
+		/// <summary>The bets a minigame's bet dialog offers (indices into the player's denominations): the highest one below the minimum line bet, then the first two at or above it.</summary>
+		JArray DialogBets(Player player, long minimumLineBet)
+		{
+			long[] denominations = Denominations(player);
+			List<int> offered = Enumerable.Range(0, denominations.Length).Where(i => denominations[i] >= minimumLineBet).Take(2).ToList();
+			int below = Array.FindLastIndex(denominations, d => d < minimumLineBet);
+			if (below >= 0) offered.Insert(0, below);
+			return new JArray(offered);
 		}
 
 		/// <summary>The game with pick-a-prize (none unless set); every PickAPrizeEvery-th spin of a player there at PickAPrizeMinimumLineBet or more wins a pick.</summary>
@@ -243,9 +310,8 @@ namespace StandIns
 
 		/// <summary>
 		/// The "pick_a_prize" record: the game's instance with its minimum line bet, the bets the bet
-		/// dialog offers (indices into the player's denominations: the highest one below the minimum,
-		/// then the first two at or above it), another player's win not shown to this one yet, and
-		/// the intro dialog until the player's first win.
+		/// dialog offers, another player's win not shown to this one yet, and the intro dialog until
+		/// the player's first win.
 		/// </summary>
 		JObject PickAPrize(Player player, JObject spinResult)
 		{
@@ -255,13 +321,9 @@ namespace StandIns
 			m_pickAPrizeWinsSeen[player.Id] = m_pickAPrizeWinCount;
 			long total;
 			m_pickAPrizeWins.TryGetValue(player.Id, out total);
-			long[] denominations = Denominations(player);
-			List<int> offered = Enumerable.Range(0, denominations.Length).Where(i => denominations[i] >= PickAPrizeMinimumLineBet).Take(2).ToList();
-			int below = Array.FindLastIndex(denominations, d => d < PickAPrizeMinimumLineBet);
-			if (below >= 0) offered.Insert(0, below);
 			JObject instance = new JObject
 			{
-				["game_id"] = PickAPrizeGame, ["minimum_bet"] = PickAPrizeMinimumLineBet, ["dialog_denomination_indices"] = new JArray(offered),
+				["game_id"] = PickAPrizeGame, ["minimum_bet"] = PickAPrizeMinimumLineBet, ["dialog_denomination_indices"] = DialogBets(player, PickAPrizeMinimumLineBet),
 				["prize_multipliers"] = new JArray(s_prizeMultipliers),
 				["last_winner_name"] = news ? m_pickAPrizeLastWinner : null, ["last_winner_payout"] = news ? m_pickAPrizeLastPayout : 0,
 				["spin_result"] = spinResult,

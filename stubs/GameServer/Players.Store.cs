@@ -25,6 +25,7 @@ namespace StandIns
 			JObject reply = StoreData(call);
 			JArray shops = (JArray)reply["shop"];
 			JObject coins = (JObject)shops[0];
+			AddLoyaltyOffers(Find(call, "player_id"), (JArray)coins["items"]);
 			shops.Add(new JObject { ["id"] = 2, ["type"] = "buy_coins", ["theme"] = BuyCoinsTheme, ["multiplier"] = 1, ["items"] = coins["items"].DeepClone() });
 			if (HotOffer >= 0) shops.Add(new JObject { ["id"] = 3, ["type"] = "hot_offer", ["theme"] = "HotOfferStore", ["multiplier"] = 1, ["items"] = new JArray(coins["items"][HotOffer].DeepClone()) });
 			return reply;

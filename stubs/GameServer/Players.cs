@@ -124,6 +124,7 @@ namespace StandIns
 				if ((string)asset["type"] != "RENNOTIA.Foundation.Slot.SGSlotGameInfo" || asset["fields"] == null) continue;
 				string name = (string)asset["fields"]["m_name"] ?? Path.GetFileName(file);
 				m_games.Add(new Game { Id = (int?)asset["fields"]["m_id"] ?? 0, Name = name, ShortName = new string(name.Where(char.IsLetterOrDigit).ToArray()) });
+				ReadBetLines(resources, m_games[m_games.Count - 1].Id, asset);
 			}
 			m_games.Sort((a, b) => a.Id.CompareTo(b.Id));
 			for (int i = 0; i < m_games.Count; i++) m_games[i].UnlockLevel = 1 + 2 * i;
@@ -202,7 +203,7 @@ namespace StandIns
 			}
 			JObject reply = Reply(player, "player", "games", "containers", "settings", "visible_config", "friends");
 			reply["share"] = Share();
-			reply["features"] = Features(player, "periodic_bonus", "daily_bonus_wheel", "one_time_flags", "game_locking", "tournament", "soft_update", "rate_the_app", "idle_game", "game_preview", "cash_wheel", "pick_a_prize", "challenges", "date_challenges");
+			reply["features"] = Features(player, "periodic_bonus", "daily_bonus_wheel", "one_time_flags", "game_locking", "tournament", "soft_update", "rate_the_app", "idle_game", "game_preview", "cash_wheel", "pick_a_prize", "challenges", "date_challenges", "jackpots");
 			AddLoyalty(player, (JObject)reply["features"]);
 			AddTrack(player, reply, true);
 			AddLoginPopups(player, facebook, reply);
@@ -469,6 +470,7 @@ namespace StandIns
 		{
 			Player player = Find(call, "player_id");
 			if (Md5("PURCHASE_VERIFICATION_SECRET_PLACEHOLDER" + player.Id + (call.Get("token") ?? string.Empty)) != call.Get("key")) throw new ServerError("invalid_key", "The purchase key does not match");
+			if (PurchasesVerified) return VerifiedPurchase(player, call);
 			throw new ServerError("billing_unavailable", "Purchases are not verified: billing is not available on this server");
 		}
 
@@ -528,7 +530,7 @@ namespace StandIns
 						reply["visible_config"] = new JObject
 						{
 							["can_cheat"] = CanCheat, ["big_win_threshold"] = 10, ["mobile_fb_incentive"] = 0, ["poll_seconds"] = 60, ["poll_timeout"] = 10,
-							["jackpots_enabled"] = false, ["tournament_enabled"] = true, ["app_store_link"] = null,
+							["jackpots_enabled"] = JackpotsEnabled, ["tournament_enabled"] = true, ["app_store_link"] = null, ["new_cw_bets_dialog"] = CashWheelBetsDialog,
 						};
 						break;
 				}
@@ -553,6 +555,7 @@ namespace StandIns
 					case "idle_game": features[name] = new JObject { ["default_seconds"] = IdleRestartSeconds, ["session_seconds"] = IdleSessionSeconds, ["header"] = "Still there?", ["message"] = "The game restarts after a while without play.", ["show_dialog"] = false }; break;
 					case "game_preview": features[name] = GamePreview(player); break;
 					case "cash_wheel": features[name] = CashWheel(player, null); break;
+					case "jackpots": if (JackpotsEnabled) features[name] = Jackpots(player, null); break;
 					case "pick_a_prize": if (PickAPrizeGame != 0) features[name] = PickAPrize(player, null); break;
 					case "challenges": if (Challenges.On) features[name] = ChallengeRecord(Challenges, player); break;
 					case "date_challenges": if (DateChallenges.On) features[name] = ChallengeRecord(DateChallenges, player); break;
@@ -592,7 +595,7 @@ namespace StandIns
 				slots.Add(new JObject
 				{
 					["game_id"] = game.Id, ["name"] = game.Name, ["short_name"] = game.ShortName, ["description"] = game.Name,
-					["game_type"] = "slot", ["locked"] = Locked(player, game), ["disabled"] = DisabledGames.Contains(game.Id),
+					["game_type"] = "slot", ["bet_lines"] = BetLines(game.Id), ["locked"] = Locked(player, game), ["disabled"] = DisabledGames.Contains(game.Id),
 					["restriction"] = new JObject { ["type"] = "level", ["level"] = game.UnlockLevel },
 				});
 			}

@@ -21,6 +21,9 @@ namespace Game.Tests.Loyalty
 		{
 			StartServer();
 			Server.Players.LoyaltyEnabled = true;
+			// The programme's clock at mid-month: no test meets a cycle's end unless it moves the clock there.
+			System.DateTime now = System.DateTime.UtcNow;
+			Server.Players.LoyaltyClock = new System.DateTime(now.Year, now.Month, 15, 0, 0, 0, System.DateTimeKind.Utc) - now;
 			LogIn();
 			TickUntil(() => InLobby() && Live("LoyaltyNavButton") != null && Live("HSLoyaltyIntroPopup") != null);
 			Tap("HSLoyaltyIntroPopup/CloseButton");
@@ -135,7 +138,7 @@ namespace Game.Tests.Loyalty
 		}
 
 		[Fact]
-		public void ANewStatus_ShowsItsPopup_ThenTheGameItOpens_AndClosingRefreshesTheRecord()
+		public void ANewStatus_ShowsItsPopup_ThenTheUnlockedGamesPopup_WhosePlayButtonOpensTheGame()
 		{
 			EnterLobby();
 			SpinElsewhere(120000);
@@ -154,9 +157,12 @@ namespace Game.Tests.Loyalty
 			TickUntil(() => Live("HSLoyaltySlotUnlockPopup/Icon/Clue_Loyalty1x2") != null && Live("HSLoyaltySlotUnlockPopup/Logo/Clue_Logo") != null);
 			Assert.NotNull(Live("HSLoyaltySlotUnlockPopup/Icon/Clue_Loyalty1x2"));
 			Assert.True(ServerCalls("HSBaseServerRequest") > refreshes);
-			Tap("HSLoyaltySlotUnlockPopup/CloseButton");
-			TickUntil(() => Live("HSLoyaltySlotUnlockPopup") == null);
+
+			// Play opens the game the status unlocked (Clue, id 2).
+			Tap("HSLoyaltySlotUnlockPopup/PlayButton");
+			TickUntil(() => Client.HSPlayer.PlayerIsInSlotGame && Client.Slots.Interface.IsLoaded && Object.FindObjectOfType<HSSlotLoadController>() == null);
 			Assert.Null(Live("HSLoyaltySlotUnlockPopup"));
+			Assert.Equal(2, Client.Slots.Interface.Info.ID);
 		}
 
 		[Fact]
@@ -208,6 +214,129 @@ namespace Game.Tests.Loyalty
 			Assert.Equal("You've earned", TextOf("BuyCoinsStore/LoyaltyBadge/Top"));
 			Assert.Equal("10%", TextOf("BuyCoinsStore/LoyaltyBadge/Percent"));
 			Assert.Equal("SILVER", TextOf("BuyCoinsStore/LoyaltyBadge/Status"));
+		}
+
+		/// <summary>Reaches Silver by play elsewhere and closes the popups that announce it.</summary>
+		void ReachSilver()
+		{
+			SpinElsewhere(120000);
+			Refresh();
+			TickUntil(() => Live("HSLoyaltySlotUnlockPopup/Logo/Clue_Logo") != null);
+			Tap("HSLoyaltySlotUnlockPopup/CloseButton");
+			TickUntil(() => Live("HSLoyaltySlotUnlockPopup") == null);
+		}
+
+		[Fact]
+		public void AVerifiedPurchase_PaysTheStatusBonus_AndShowsThePurchaseCompletePopupWithItsPoints()
+		{
+			EnterLobby();
+			ReachSilver();
+			Server.Players.PurchasesVerified = true;
+			long credits = Server.Players.CreditsOf(Client.HSPlayer.ID);
+			Dictionary<string, List<string>> args = new Dictionary<string, List<string>> { { "player_id", new List<string> { Client.HSPlayer.ID.ToString() } } };
+			int level = (int)Server.Players.Handle("HSBaseServerRequest", new StandIns.Call(args, null))["player"]["level"]["slot"];
+			long shop = 199000L * (9 + level) / 10;
+
+			// 1.99 paid in the store: 199 points and Silver's 10% more, the package's coins and 10% more.
+			Tap("BaseLobby/BotBar/BuyCoins");
+			TickUntil(() => Live("BuyCoinsStore") != null);
+			PlayerLoop.Tick(1f / 60f);
+			Tap("BuyCoinsStore/Item0");
+			Unibiller.TestCompletePurchase("coins_1", "{\"json\":\"{\\\"orderId\\\":\\\"GPA.0003\\\"}\",\"signature\":\"c2ln\"}");
+			TickUntil(() => Live("HSLoyaltyPurchaseCompletePopup") != null);
+			PlayerLoop.Tick(1f / 60f);
+			Assert.Equal(credits + shop + shop / 10, Server.Players.CreditsOf(Client.HSPlayer.ID));
+			Assert.Equal((shop / 100).ToString("#,0"), TextOf("HSLoyaltyPurchaseCompletePopup/Coins"));
+			Assert.Equal((shop / 10 / 100).ToString("#,0"), TextOf("HSLoyaltyPurchaseCompletePopup/BonusCoins"));
+			Assert.Equal("218", TextOf("HSLoyaltyPurchaseCompletePopup/Points"));
+			Assert.Equal("SILVER", TextOf("HSLoyaltyPurchaseCompletePopup/Status"));
+			Assert.Equal(1200 + 218, Client.LoyaltyPlayerInfoModel.Value.loyaltyPlayerStatusModel.rewardPoints);
+			Tap("HSLoyaltyPurchaseCompletePopup/CloseButton");
+			TickUntil(() => Live("HSLoyaltyPurchaseCompletePopup") == null);
+			Assert.Null(Live("HSLoyaltyPurchaseCompletePopup"));
+		}
+
+		/// <summary>Waits for the popup, checks its texts (child name, text), then closes it.</summary>
+		static void SeeAndClose(string popup, params (string Child, string Text)[] texts)
+		{
+			TickUntil(() => Live(popup) != null);
+			PlayerLoop.Tick(1f / 60f);
+			foreach ((string child, string text) in texts) Assert.Equal(text, TextOf(popup + "/" + child));
+			Tap(popup + "/CloseButton");
+			TickUntil(() => Live(popup) == null);
+		}
+
+		[Fact]
+		public void NearingTheNextStatus_ItIsAdvertisedOnce()
+		{
+			EnterLobby();
+			// 800 of Silver's 1000 points: past the 75% the record advertises from.
+			SpinElsewhere(80000);
+			Refresh();
+			SeeAndClose("HSLoyaltyApproachingStatusPopup", ("NextStatus", "Silver"), ("ToNext", "200"), ("Percent", "80%"));
+			SpinElsewhere(10000);
+			Refresh();
+			PlayerLoop.Run(60, 1f / 60f);
+			Assert.Null(Live("HSLoyaltyApproachingStatusPopup"));
+		}
+
+		/// <summary>Reaches Silver, ends the cycle and closes the new cycle's popup: the player starts again from 0 with Silver kept.</summary>
+		void SilverLastCycle()
+		{
+			EnterLobby();
+			ReachSilver();
+			Server.Players.EndLoyaltyCycle();
+			Refresh();
+			SeeAndClose("HSLoyaltyNewCyclePopup", ("LastStatus", "Silver"));
+		}
+
+		[Fact]
+		public void HalfwayBackToLastCyclesStatus_TheProgressPopupShowsWhatIsLeft()
+		{
+			SilverLastCycle();
+			SpinElsewhere(50000);
+			Refresh();
+			SeeAndClose("HSLoyaltyProgressPopup", ("LastStatus", "Silver"), ("Points", "500"), ("ToRegain", "500"), ("Percent", "50%"));
+		}
+
+		[Fact]
+		public void LastCyclesStatusReachedAgain_ShowsTheStatusPopupAsRegained()
+		{
+			SilverLastCycle();
+			SpinElsewhere(100000);
+			Refresh();
+			TickUntil(() => Live("HSLoyaltyStatusPopup") != null);
+			PlayerLoop.Tick(1f / 60f);
+			Assert.Equal("Silver", TextOf("HSLoyaltyStatusPopup/Status"));
+			Assert.Equal("1,000", TextOf("HSLoyaltyStatusPopup/Points"));
+			// Asked for as a regained status, not a new one.
+			Assert.True(Live("LoyaltyManager/StatusRegainPopup").GetComponent<HSPopupRequestController>().alreadyBroadcast);
+			Assert.False(Live("LoyaltyManager/StatusPopup").GetComponent<HSPopupRequestController>().alreadyBroadcast);
+		}
+
+		[Fact]
+		public void AsTheCycleEnds_ItsPopupCountsDown_ThenTheInfoPopupShows_AndClosingStartsTheNewCycle()
+		{
+			EnterLobby();
+			// The server's clock 5 s before the end of next month's cycle (whatever today's date): that cycle opens, and ends soon.
+			System.DateTime now = System.DateTime.UtcNow, end = new System.DateTime(now.Year, now.Month, 1, 0, 0, 0, System.DateTimeKind.Utc).AddMonths(2);
+			Server.Players.LoyaltyClock = end - now - System.TimeSpan.FromSeconds(5);
+			Refresh();
+			SeeAndClose("HSLoyaltyNewCyclePopup");
+			TickUntil(() => Live("HSLoyaltyCycleEndsPopup") != null);
+			PlayerLoop.Tick(1f / 60f);
+			Assert.Equal("Member", TextOf("HSLoyaltyCycleEndsPopup/Status"));
+			Assert.Matches("^00:00:0[1-5]$", TextOf("HSLoyaltyCycleEndsPopup/TimeLeft"));
+			Assert.True(Live("HSLoyaltyCycleEndsPopup/Keep").activeSelf);
+
+			// The countdown runs out (the server's clock moves on with it): closing asks for the record, which opens the new cycle.
+			PlayerLoop.Run(420, 1f / 60f);
+			Server.Players.LoyaltyClock += System.TimeSpan.FromSeconds(10);
+			int refreshes = ServerCalls("HSBaseServerRequest");
+			Tap("HSLoyaltyCycleEndsPopup/CloseButton");
+			TickUntil(() => ServerCalls("HSBaseServerRequest") > refreshes);
+			SeeAndClose("HSLoyaltyInfoPopup", ("Status", "Member"));
+			SeeAndClose("HSLoyaltyNewCyclePopup", ("LastStatus", "Member"));
 		}
 
 		[Fact]
