@@ -5,7 +5,7 @@
 // for what a scene and a finger do:
 //   prefab <ResourcesPath>                          instantiate a prefab description from src/Resources
 //   add <GameObjectPath> <ComponentType>            create a component (and the GameObjects on the path)
-//   call <GameObjectPath> <ComponentType> <Method> [args...]
+//   call <GameObjectPath> <ComponentType> <Method> [args...]   (a path part "Name[N]" is the Nth of that name)
 //                                                   call a public method of a live component as a tap
 //                                                   would (or fire its UnityEvent field, e.g. onClick)
 //   tick <N>   print   records   quit              (lines starting with # are skipped)
@@ -176,12 +176,24 @@ namespace Player
 			if (go is null && create) go = new GameObject(parts[0]);
 			for (int i = 1; i < parts.Length && go is not null; i++)
 			{
-				Transform child = go.transform.Find(parts[i]);
+				Transform child = Child(go.transform, parts[i]);
 				if (child is null && create) { child = new GameObject(parts[i]).transform; child.SetParent(go.transform, false); }
 				go = child is null ? null : child.gameObject;
 			}
 			if (go is null) throw new ArgumentException("no live object '" + path + "'");
 			return go;
+		}
+
+		/// <summary>A child by name; "Name[N]" is the Nth (from 0) of the children of that name.</summary>
+		static Transform Child(Transform parent, string part)
+		{
+			int open = part.LastIndexOf('[');
+			if (open < 0 || !part.EndsWith("]")) return parent.Find(part);
+			string name = part.Substring(0, open);
+			int n = int.Parse(part.Substring(open + 1, part.Length - open - 2), CultureInfo.InvariantCulture);
+			for (int i = 0; i < parent.childCount; i++)
+				if (parent.GetChild(i).name == name && n-- == 0) return parent.GetChild(i);
+			return null;
 		}
 
 		static Type FindType(string name)
