@@ -61,6 +61,15 @@ namespace Game.Tests.Lobby
 			TickUntil(() => Object.FindObjectOfType<HSAgeGatePopupController>() == null);
 		}
 
+		/// <summary>Logs in as a guest and opens BillieJeanOne (game 1) from its lobby icon.</summary>
+		protected static void OpenBillieJeanOne()
+		{
+			LogIn();
+			TickUntil(InLobby);
+			Tap("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1");
+			TickUntil(InSlot);
+		}
+
 		/// <summary>Taps the button of a live object, e.g. "SlotDashboard/SpinButton".</summary>
 		protected static void Tap(string path)
 		{

@@ -12,21 +12,12 @@ namespace Game.Tests.Minigames
 	/// </summary>
 	public class CashWheelPickAPrizePartsTests : LobbyHost
 	{
-		/// <summary>Logs in as a guest and opens BillieJeanOne (game 1, 25 lines) from its lobby icon.</summary>
-		void OpenSlot()
-		{
-			LogIn();
-			TickUntil(InLobby);
-			Tap("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1");
-			TickUntil(InSlot);
-		}
-
 		[Fact]
 		public void CashWheel_TheBetDialogOffersTheBetsAroundItsMinimum_AndTheTopBarShowsTheBetsMultiplierAndEligibility()
 		{
 			StartServer();
 			Server.Players.CashWheelBetsDialog = true;
-			OpenSlot();
+			OpenBillieJeanOne();
 
 			// 100 a line is below the wheel's 200; the dialog offers it, then 200 and 500 (in coins on 25 lines).
 			TickUntil(() => Live("CashWheelBetPopup") != null && TextOf("CashWheelBetPopup/Bet0/Label") != "" && Live("CashWheelTopBar") != null);
@@ -61,7 +52,7 @@ namespace Game.Tests.Minigames
 		{
 			StartServer();
 			Server.Players.PickAPrizeGame = 1;
-			OpenSlot();
+			OpenBillieJeanOne();
 
 			// 100 a line is below pick-a-prize's 200: no possible win, no coins.
 			TickUntil(() => Live("PickAPrizeTopBar") != null && Live("PickAPrizeBetPopup") != null && TextOf("PickAPrizeBetPopup/Bet1/Label") != "");

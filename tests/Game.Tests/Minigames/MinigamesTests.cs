@@ -16,22 +16,13 @@ namespace Game.Tests.Minigames
 	/// </summary>
 	public class MinigamesTests : LobbyHost
 	{
-		/// <summary>Logs in as a guest and opens BillieJeanOne from its lobby icon.</summary>
-		void OpenSlot()
-		{
-			LogIn();
-			TickUntil(InLobby);
-			Tap("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1");
-			TickUntil(InSlot);
-		}
-
 		[Fact]
 		public void Jackpot_AnEligibleSpinFeedsThePot_AndTheSpinReachingItsMustHitWinsItInThePopup()
 		{
 			StartServer();
 			long seed = Server.Players.JackpotSeed;
 			Server.Players.JackpotMustHit = seed + 500;
-			OpenSlot();
+			OpenBillieJeanOne();
 			int answered = 0;
 			Client.Add<HSSpinSubmitComplete>(e => answered++);
 			List<long> wins = new List<long>();
@@ -68,7 +59,7 @@ namespace Game.Tests.Minigames
 		{
 			StartServer();
 			Server.Players.CashWheelEvery = 2;
-			OpenSlot();
+			OpenBillieJeanOne();
 			Assert.NotNull(Live("LobbyManager/CashWheel"));
 			int answered = 0;
 			Client.Add<HSSpinSubmitComplete>(e => answered++);

@@ -18,15 +18,6 @@ namespace Game.Tests.Minigames
 	/// </summary>
 	public class PickAPrizeChallengesTests : LobbyHost
 	{
-		/// <summary>Logs in as a guest and opens BillieJeanOne from its lobby icon.</summary>
-		void OpenSlot()
-		{
-			LogIn();
-			TickUntil(InLobby);
-			Tap("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1");
-			TickUntil(InSlot);
-		}
-
 		/// <summary>Calls a method of the object's components as an animation event, a present's click or a lobby button binds it (it may be non-public).</summary>
 		static void Call(string path, string method, params object[] args)
 		{
@@ -44,7 +35,7 @@ namespace Game.Tests.Minigames
 			StartServer();
 			Server.Players.PickAPrizeGame = 1;
 			Server.Players.PickAPrizeEvery = 2;
-			OpenSlot();
+			OpenBillieJeanOne();
 			int answered = 0;
 			Client.Add<HSSpinSubmitComplete>(e => answered++);
 			List<long> wins = new List<long>();
@@ -106,7 +97,7 @@ namespace Game.Tests.Minigames
 			StartServer();
 			Server.Players.PickAPrizeGame = 1;
 			Server.Players.PickAPrizeEvery = 1;
-			OpenSlot();
+			OpenBillieJeanOne();
 			int answered = 0;
 			Client.Add<HSSpinSubmitComplete>(e => answered++);
 
@@ -135,7 +126,7 @@ namespace Game.Tests.Minigames
 		{
 			StartServer();
 			Server.Players.Challenges.On = true;
-			OpenSlot();
+			OpenBillieJeanOne();
 			int answered = 0;
 			Client.Add<HSSpinSubmitComplete>(e => answered++);
 			List<long> wins = new List<long>();
@@ -177,7 +168,7 @@ namespace Game.Tests.Minigames
 			StartServer();
 			Server.Players.Challenges.On = true;
 			Server.Players.Challenges.Checkpoints = new List<StandIns.Players.Checkpoint> { new StandIns.Players.Checkpoint { Type = "spin", Complete = 1, Reward = 1000 } };
-			OpenSlot();
+			OpenBillieJeanOne();
 			int answered = 0;
 			Client.Add<HSSpinSubmitComplete>(e => answered++);
 			HSChallengesPlayerDataModel Status() { return Client.ChallengesMinigameModel.PlayerData; }
@@ -204,7 +195,7 @@ namespace Game.Tests.Minigames
 		{
 			StartServer();
 			Server.Players.DateChallenges.On = true;
-			OpenSlot();
+			OpenBillieJeanOne();
 			int answered = 0;
 			Client.Add<HSSpinSubmitComplete>(e => answered++);
 			List<long> wins = new List<long>();
@@ -232,7 +223,7 @@ namespace Game.Tests.Minigames
 		{
 			StartServer();
 			Server.Players.DateChallenges.On = true;
-			OpenSlot();
+			OpenBillieJeanOne();
 
 			Tap("SlotDashboard/BuyButton");
 			TickUntil(() => Live("BuyCoinsStore") != null && Live("HolidayCollectibleStoreTag") != null);
