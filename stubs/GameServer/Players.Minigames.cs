@@ -45,12 +45,57 @@ namespace StandIns
 		static readonly long[] s_cashWheelWedges = { 500000, 100000, 250000, 150000, 1000000, 200000, 300000, 100000, 750000, 150000, 400000, 100000000 };
 
 		Pot m_pot;
-		readonly Dictionary<int, int> m_cashWheelSpins = new Dictionary<int, int>();
-		readonly Dictionary<int, long> m_cashWheelWins = new Dictionary<int, long>();
-		int m_cashWheelWinCount;
-		string m_cashWheelLastWinner;
-		long m_cashWheelLastPayout;
-		readonly Dictionary<int, int> m_cashWheelWinsSeen = new Dictionary<int, int>();
+		readonly Wins m_cashWheelWins = new Wins();
+
+		/// <summary>A minigame's wins: each player's eligible spins and total won, and the last win, which every other player is told of once.</summary>
+		class Wins
+		{
+			readonly Dictionary<int, int> m_spins = new Dictionary<int, int>();
+			readonly Dictionary<int, long> m_totals = new Dictionary<int, long>();
+			readonly Dictionary<int, int> m_seen = new Dictionary<int, int>();
+			int m_count;
+			string m_lastWinner;
+			long m_lastPayout;
+
+			/// <summary>Counts an eligible spin of the player: true on every every-th.</summary>
+			public bool CountSpin(Player player, int every)
+			{
+				int spins;
+				m_spins.TryGetValue(player.Id, out spins);
+				m_spins[player.Id] = ++spins;
+				return spins % every == 0;
+			}
+
+			/// <summary>Pays the player a win and makes it the last win (its winner has seen it).</summary>
+			public void Pay(Player player, long gained)
+			{
+				player.Credits += gained;
+				player.Payouts += gained;
+				m_totals[player.Id] = Total(player) + gained;
+				m_count++;
+				m_lastWinner = "Guest " + player.Id;
+				m_lastPayout = gained;
+				m_seen[player.Id] = m_count;
+			}
+
+			public long Total(Player player)
+			{
+				long total;
+				m_totals.TryGetValue(player.Id, out total);
+				return total;
+			}
+
+			/// <summary>Puts the last win into a record's instance, once for a player who has not seen it.</summary>
+			public void AddLastWinner(Player player, JObject instance)
+			{
+				int seen;
+				m_seen.TryGetValue(player.Id, out seen);
+				bool news = m_count > seen;
+				m_seen[player.Id] = m_count;
+				instance["last_winner_name"] = news ? m_lastWinner : null;
+				instance["last_winner_payout"] = news ? m_lastPayout : 0;
+			}
+		}
 
 		/// <summary>The minigames a spin on a game feeds; each adds its record to the reply.</summary>
 		void MinigameSpin(Player player, Game game, long bet, long lineBet, JObject reply)
@@ -119,24 +164,13 @@ namespace StandIns
 			long gained = 0, prize = 0;
 			if (eligible)
 			{
-				int spins;
-				m_cashWheelSpins.TryGetValue(player.Id, out spins);
-				m_cashWheelSpins[player.Id] = ++spins;
-				if (spins % CashWheelEvery == 0)
+				if (m_cashWheelWins.CountSpin(player, CashWheelEvery))
 				{
 					won = true;
 					prize = new Random(player.Id * 7919 + player.Spins).Next(s_cashWheelWedges.Length);
 					int index = Array.IndexOf(s_denominations, lineBet);
 					gained = s_cashWheelWedges[prize] * (index < 0 ? lineBet / s_denominations[0] : s_denominations[index] / s_denominations[0]);
-					player.Credits += gained;
-					player.Payouts += gained;
-					long total;
-					m_cashWheelWins.TryGetValue(player.Id, out total);
-					m_cashWheelWins[player.Id] = total + gained;
-					m_cashWheelWinCount++;
-					m_cashWheelLastWinner = "Guest " + player.Id;
-					m_cashWheelLastPayout = gained;
-					m_cashWheelWinsSeen[player.Id] = m_cashWheelWinCount;
+					m_cashWheelWins.Pay(player, gained);
 				}
 			}
 			JObject result = new JObject { ["won"] = won, ["eligible"] = eligible, ["credits_gained"] = gained, ["credits_bet"] = bet, ["prize_index"] = prize };
@@ -150,20 +184,15 @@ namespace StandIns
 		/// </summary>
 		JObject CashWheel(Player player, JObject spinResult)
 		{
-			int seen;
-			m_cashWheelWinsSeen.TryGetValue(player.Id, out seen);
-			bool news = m_cashWheelWinCount > seen;
-			m_cashWheelWinsSeen[player.Id] = m_cashWheelWinCount;
-			long total;
-			m_cashWheelWins.TryGetValue(player.Id, out total);
+			long total = m_cashWheelWins.Total(player);
 			JObject instance = new JObject
 			{
 				["game_id"] = CashWheelGame, ["minimum_bet"] = CashWheelMinimumLineBet, ["dialog_denomination_indices"] = DialogBets(player, CashWheelMinimumLineBet),
 				["denomination_multipliers"] = new JArray(s_denominations.Select(d => d / s_denominations[0])),
 				["wedge_values"] = new JArray(s_cashWheelWedges),
-				["last_winner_name"] = news ? m_cashWheelLastWinner : null, ["last_winner_payout"] = news ? m_cashWheelLastPayout : 0,
 				["spin_result"] = spinResult,
 			};
+			m_cashWheelWins.AddLastWinner(player, instance);
 			return new JObject { ["show_dialog"] = total == 0, ["credits_awarded"] = total, ["instances"] = new JObject { [CashWheelGame.ToString()] = instance } };
 		}
 
@@ -253,12 +282,7 @@ namespace StandIns
 		/// <summary>The multipliers under the presents, one a present.</summary>
 		static readonly int[] s_prizeMultipliers = { 2, 3, 4, 5, 6, 8, 10, 20 };
 
-		readonly Dictionary<int, int> m_pickAPrizeSpins = new Dictionary<int, int>();
-		readonly Dictionary<int, long> m_pickAPrizeWins = new Dictionary<int, long>();
-		readonly Dictionary<int, int> m_pickAPrizeWinsSeen = new Dictionary<int, int>();
-		int m_pickAPrizeWinCount;
-		string m_pickAPrizeLastWinner;
-		long m_pickAPrizeLastPayout;
+		readonly Wins m_pickAPrizeWins = new Wins();
 
 		/// <summary>
 		/// A spin on the pick-a-prize game: every PickAPrizeEvery-th eligible spin wins a pick. The
@@ -275,10 +299,7 @@ namespace StandIns
 			int[] multipliers = (int[])s_prizeMultipliers.Clone();
 			if (eligible)
 			{
-				int spins;
-				m_pickAPrizeSpins.TryGetValue(player.Id, out spins);
-				m_pickAPrizeSpins[player.Id] = ++spins;
-				if (spins % PickAPrizeEvery == 0)
+				if (m_pickAPrizeWins.CountSpin(player, PickAPrizeEvery))
 				{
 					won = true;
 					Random random = new Random(player.Id * 7919 + player.Spins);
@@ -289,15 +310,7 @@ namespace StandIns
 					}
 					prize = random.Next(multipliers.Length);
 					gained = bet * multipliers[prize];
-					player.Credits += gained;
-					player.Payouts += gained;
-					long total;
-					m_pickAPrizeWins.TryGetValue(player.Id, out total);
-					m_pickAPrizeWins[player.Id] = total + gained;
-					m_pickAPrizeWinCount++;
-					m_pickAPrizeLastWinner = "Guest " + player.Id;
-					m_pickAPrizeLastPayout = gained;
-					m_pickAPrizeWinsSeen[player.Id] = m_pickAPrizeWinCount;
+					m_pickAPrizeWins.Pay(player, gained);
 				}
 			}
 			JObject result = new JObject
@@ -315,19 +328,14 @@ namespace StandIns
 		/// </summary>
 		JObject PickAPrize(Player player, JObject spinResult)
 		{
-			int seen;
-			m_pickAPrizeWinsSeen.TryGetValue(player.Id, out seen);
-			bool news = m_pickAPrizeWinCount > seen;
-			m_pickAPrizeWinsSeen[player.Id] = m_pickAPrizeWinCount;
-			long total;
-			m_pickAPrizeWins.TryGetValue(player.Id, out total);
+			long total = m_pickAPrizeWins.Total(player);
 			JObject instance = new JObject
 			{
 				["game_id"] = PickAPrizeGame, ["minimum_bet"] = PickAPrizeMinimumLineBet, ["dialog_denomination_indices"] = DialogBets(player, PickAPrizeMinimumLineBet),
 				["prize_multipliers"] = new JArray(s_prizeMultipliers),
-				["last_winner_name"] = news ? m_pickAPrizeLastWinner : null, ["last_winner_payout"] = news ? m_pickAPrizeLastPayout : 0,
 				["spin_result"] = spinResult,
 			};
+			m_pickAPrizeWins.AddLastWinner(player, instance);
 			return new JObject { ["show_dialog"] = total == 0, ["credits_awarded"] = total, ["instances"] = new JObject { [PickAPrizeGame.ToString()] = instance } };
 		}
 

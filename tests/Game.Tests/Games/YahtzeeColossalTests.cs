@@ -128,8 +128,11 @@ namespace Game.Tests.Games
 			return ((YahtzeeMathClass)game.mathModel).GetPrizeForRoll(matching) * BetPerLine * symbols;
 		}
 
-		[Fact]
-		public void YahtzeeFifthBonusSymbolStartsTheDiceBonusWhichPaysTheHeldDice()
+		/// <summary>
+		/// Loads Yahtzee with insta spins and four bonus symbols landed; the cheat lands the fifth,
+		/// and the spin runs until the dice bonus shakes its cup.
+		/// </summary>
+		YahtzeeSlotGame StartDiceBonus()
 		{
 			YahtzeeSlotGame game = Load<YahtzeeSlotGame>("Yahtzee");
 			game.bInstaSpinsEnabled = true;
@@ -137,6 +140,13 @@ namespace Game.Tests.Games
 			PressCheat(game, "Land Bonus Symbol");
 			m_Slot.Spin();
 			TickUntilBonus((int)YahtzeeTask.YahtzeeIndexBonus.CHANCEY_SHAKE);
+			return game;
+		}
+
+		[Fact]
+		public void YahtzeeFifthBonusSymbolStartsTheDiceBonusWhichPaysTheHeldDice()
+		{
+			YahtzeeSlotGame game = StartDiceBonus();
 			PressCheat(game, "Yahtzee 4OAK");
 
 			RunSpin(false);
@@ -155,12 +165,7 @@ namespace Game.Tests.Games
 		[Fact]
 		public void YahtzeeOnTheFirstRollPlaysTheBackToBackRound()
 		{
-			YahtzeeSlotGame game = Load<YahtzeeSlotGame>("Yahtzee");
-			game.bInstaSpinsEnabled = true;
-			game.numBonusSymbolsLanded = 4;
-			PressCheat(game, "Land Bonus Symbol");
-			m_Slot.Spin();
-			TickUntilBonus((int)YahtzeeTask.YahtzeeIndexBonus.CHANCEY_SHAKE);
+			YahtzeeSlotGame game = StartDiceBonus();
 			PressCheat(game, "Yahtzee 5OAK");
 
 			RunSpin(false);

@@ -480,6 +480,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			return pListReelSets.At(iSetID);
 		}
 
+		/// <summary>
+		/// Makes one reel set the active, shown one that broadcasts its lines; the others rest.
+		/// </summary>
+		protected void SetActiveReelSet(int iSetID)
+		{
+			for (int i = 0; i < pListReelSets.Size(); i++)
+			{
+				GetReelSet(i).SetIsActive(i == iSetID);
+				GetReelSet(i).SetIsVisible(i == iSetID);
+				GetReelSet(i).SetDoBroadcastLineInfo(i == iSetID);
+			}
+		}
+
 		public PhantomPoint GetSymbolMidPosition(int iSetID, int iReel, int iRow)
 		{
 			return GetReelSet(iSetID).GetSymbolMidPosition(iReel, iRow);

@@ -240,16 +240,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurst.DeanMartinsWildPartyHydra
 			SetActiveReelSet(REEL_SET_MAIN);
 		}
 
-		private void SetActiveReelSet(int iSetID)
-		{
-			for (int i = 0; i < pListReelSets.Size(); i++)
-			{
-				pListReelSets[i].SetIsActive(i == iSetID);
-				pListReelSets[i].SetIsVisible(i == iSetID);
-				pListReelSets[i].SetDoBroadcastLineInfo(i == iSetID);
-			}
-		}
-
 		/// <summary>
 		/// After the last free spin the curtains close on the amount the free spins won and open
 		/// on the base game; the free spins end when they have.

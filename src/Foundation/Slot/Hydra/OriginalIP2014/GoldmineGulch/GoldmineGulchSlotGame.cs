@@ -261,16 +261,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.GoldmineGulch
 			SetActiveReelSet(REEL_SET_MAIN);
 		}
 
-		private void SetActiveReelSet(int iSetID)
-		{
-			for (int i = 0; i < REEL_SET_COUNT; i++)
-			{
-				GetReelSet(i).SetIsActive(i == iSetID);
-				GetReelSet(i).SetIsVisible(i == iSetID);
-				GetReelSet(i).SetDoBroadcastLineInfo(i == iSetID);
-			}
-		}
-
 		/// <summary>
 		/// The math class listens for spins; it stops with the game.
 		/// </summary>

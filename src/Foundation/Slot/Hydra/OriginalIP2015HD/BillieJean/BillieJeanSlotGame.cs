@@ -241,15 +241,5 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.BillieJean
 			base.CalibrateNormalSpins();
 			SetActiveReelSet(BillieJeanSlotEnums.REEL_SET_MAIN);
 		}
-
-		private void SetActiveReelSet(int iSetID)
-		{
-			for (int i = 0; i < BillieJeanSlotEnums.REEL_SET_COUNT; i++)
-			{
-				GetReelSet(i).SetIsActive(i == iSetID);
-				GetReelSet(i).SetIsVisible(i == iSetID);
-				GetReelSet(i).SetDoBroadcastLineInfo(i == iSetID);
-			}
-		}
 	}
 }

@@ -250,15 +250,5 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.EmpireGold
 			base.CalibrateNormalSpins();
 			SetActiveReelSet(EmpireGoldSlotEnums.REEL_SET_MAIN);
 		}
-
-		private void SetActiveReelSet(int iSetID)
-		{
-			for (int i = 0; i < pListReelSets.Size(); i++)
-			{
-				GetReelSet(i).SetIsActive(i == iSetID);
-				GetReelSet(i).SetIsVisible(i == iSetID);
-				GetReelSet(i).SetDoBroadcastLineInfo(i == iSetID);
-			}
-		}
 	}
 }

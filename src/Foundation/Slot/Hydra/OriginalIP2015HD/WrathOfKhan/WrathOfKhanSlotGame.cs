@@ -269,15 +269,5 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.WrathOfKhan
 			}
 			return n;
 		}
-
-		private void SetActiveReelSet(int iSetID)
-		{
-			for (int i = 0; i < pListReelSets.Size(); i++)
-			{
-				GetReelSet(i).SetIsActive(i == iSetID);
-				GetReelSet(i).SetIsVisible(i == iSetID);
-				GetReelSet(i).SetDoBroadcastLineInfo(i == iSetID);
-			}
-		}
 	}
 }
