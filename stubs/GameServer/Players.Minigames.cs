@@ -203,22 +203,16 @@ namespace StandIns
 		}
 
 		/// <summary>Each game's pay lines (the "paylines" of the PaylineConfiguration_*.txt in its bundle's data folder): the games list's "bet_lines", which minimum line bets are scaled by.</summary>
-		readonly Dictionary<int, int> m_betLines = new Dictionary<int, int>();
-
-		void ReadBetLines(string resources, int game, JObject gameInfo)
+		static int ReadBetLines(string resources, JObject gameInfo)
 		{
+			int lines = 0;
 			foreach (JToken bundle in (JArray)gameInfo["fields"]["m_assetBundleNames"] ?? new JArray())
 			{
 				string folder = System.IO.Path.Combine(resources, ((string)bundle).Replace(".unity3d", ""));
 				string file = System.IO.Directory.Exists(folder) ? System.IO.Directory.GetFiles(folder, "PaylineConfiguration_*.txt").FirstOrDefault() : null;
-				if (file != null) m_betLines[game] = ((JArray)JObject.Parse(System.IO.File.ReadAllText(file))["paylines"]).Count;
+				if (file != null) lines = ((JArray)JObject.Parse(System.IO.File.ReadAllText(file))["paylines"]).Count;
 			}
-		}
-
-		int BetLines(int game)
-		{
-			int lines;
-			return m_betLines.TryGetValue(game, out lines) ? lines : 0;
+			return lines;
 		}
 
 		/// <summary>The players who have placed an eligible bet on the jackpot game (the bet dialog no longer asks them).</summary>

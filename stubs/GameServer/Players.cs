@@ -40,6 +40,8 @@ namespace StandIns
 			public string Name;
 			public string ShortName;
 			public int UnlockLevel;
+			/// <summary>The lines a bet covers, from the game's payline data (0 where it has none).</summary>
+			public int BetLines;
 		}
 
 		class Gift
@@ -123,8 +125,7 @@ namespace StandIns
 				JObject asset = JObject.Parse(File.ReadAllText(file));
 				if ((string)asset["type"] != "RENNOTIA.Foundation.Slot.SGSlotGameInfo" || asset["fields"] == null) continue;
 				string name = (string)asset["fields"]["m_name"] ?? Path.GetFileName(file);
-				m_games.Add(new Game { Id = (int?)asset["fields"]["m_id"] ?? 0, Name = name, ShortName = new string(name.Where(char.IsLetterOrDigit).ToArray()) });
-				ReadBetLines(resources, m_games[m_games.Count - 1].Id, asset);
+				m_games.Add(new Game { Id = (int?)asset["fields"]["m_id"] ?? 0, Name = name, ShortName = new string(name.Where(char.IsLetterOrDigit).ToArray()), BetLines = ReadBetLines(resources, asset) });
 			}
 			m_games.Sort((a, b) => a.Id.CompareTo(b.Id));
 			for (int i = 0; i < m_games.Count; i++) m_games[i].UnlockLevel = 1 + 2 * i;
@@ -595,7 +596,7 @@ namespace StandIns
 				slots.Add(new JObject
 				{
 					["game_id"] = game.Id, ["name"] = game.Name, ["short_name"] = game.ShortName, ["description"] = game.Name,
-					["game_type"] = "slot", ["bet_lines"] = BetLines(game.Id), ["locked"] = Locked(player, game), ["disabled"] = DisabledGames.Contains(game.Id),
+					["game_type"] = "slot", ["bet_lines"] = game.BetLines, ["locked"] = Locked(player, game), ["disabled"] = DisabledGames.Contains(game.Id),
 					["restriction"] = new JObject { ["type"] = "level", ["level"] = game.UnlockLevel },
 				});
 			}
