@@ -1,5 +1,8 @@
 // Namespaces that files name in `using` lines but that declare no type in this project; empty
-// declarations let those `using` lines compile (see GAPS 1.5).
+// declarations let those `using` lines compile. RENNOTIA.Foundation.Input.PlayerInput, named by
+// YahtzeeSlotGame.cs, is left out: a RENNOTIA.Foundation.Input namespace would hide UnityEngine's
+// Input from the RENNOTIA.Foundation code that calls it (ButtonClass, SGSlotGameInterface), so
+// that one `using` line is dropped instead.
 
 namespace ClientTest.Animation { }
 namespace ClientTest.Tool { }

@@ -70,7 +70,7 @@ namespace RENNOTIA.Foundation
 		/// (milliseconds), the hold frame and the frame a loop goes back to (-1, or one outside the
 		/// range, means the start frame).
 		/// </summary>
-		public void SetPlaybackInfo(int iStartFrame, int iEndFrame, float fFps, bool bLoops, float fLoopDelay, int iHoldFrame, int iLoopBackToFrame)
+		public void SetPlaybackInfo(int iStartFrame, int iEndFrame, float fFps, bool bLoops, float fLoopDelay = 0f, int iHoldFrame = 0, int iLoopBackToFrame = -1)
 		{
 			startFrame = iStartFrame;
 			endFrame = iEndFrame;

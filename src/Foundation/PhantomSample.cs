@@ -90,6 +90,14 @@ namespace RENNOTIA.Foundation
 		}
 
 		/// <summary>
+		/// Whether the given playing instance of the sample is on; the stand-in keeps one instance.
+		/// </summary>
+		public bool IsPlaying(int iInstance)
+		{
+			return IsPlaying();
+		}
+
+		/// <summary>
 		/// The clip's length in milliseconds, 0 without a clip.
 		/// </summary>
 		public float GetSampleLength()

@@ -378,6 +378,14 @@ namespace RENNOTIA.Foundation
 		/// <summary>
 		/// Moves to the point from wherever the sprite is when the action starts.
 		/// </summary>
+		public void QueueMove(float fStartTime, PhantomPoint to, float fDuration)
+		{
+			QueueMoveFromCurrentPosition(fStartTime, to, fDuration);
+		}
+
+		/// <summary>
+		/// Moves to the point from wherever the sprite is when the action starts.
+		/// </summary>
 		public void QueueMoveFromCurrentPosition(float fStartTime, PhantomPoint to, float fDuration)
 		{
 			QueuedAction action = Queue(PhantomSpriteQueuedActionTypes.MOVE, fStartTime, fDuration);

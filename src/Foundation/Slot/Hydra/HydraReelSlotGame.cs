@@ -51,6 +51,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		/// The bet per line a game starts with until the slot interface sets the bet.
 		/// </summary>
 		public static long CONFIG_defaultBetPerLine = 1;
+		/// <summary>
+		/// The games' symbol limit. Yahtzee places its Chance tally by this value: its layout
+		/// entry 256 is the stretched tally.
+		/// </summary>
+		public const int MAX_SYMBOL_COUNT = 256;
 		#endregion
 
 		#region Bonus tasks

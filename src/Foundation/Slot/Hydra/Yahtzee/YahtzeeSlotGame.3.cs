@@ -522,7 +522,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
             {
                 //This is where we can stop the spinning soundtrack
                 if (pAssetMap_Yahtzee.pSamples_Norvatix.At(iCurrentNorvaTixSoundTrack) != null &&
-                    pAssetMap_Yahtzee.pSamples_Norvatix.At(iCurrentNorvaTixSoundTrack).IsPlaying())
+                    pAssetMap_Yahtzee.pSamples_Norvatix.At(iCurrentNorvaTixSoundTrack).IsPlaying(0))
                 {
                     pAssetMap_Yahtzee.pSamples_Norvatix.At(iCurrentNorvaTixSoundTrack).SetFadeOut(250, -1, 8);
                 }

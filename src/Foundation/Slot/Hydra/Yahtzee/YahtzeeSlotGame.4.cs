@@ -355,7 +355,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
 				// The landing animation starts at the table edge, which is the bottom of
 				// coordinate 162, and then moves up to the die's landing spot over 500 ms.
 				pSprite_LandingDiceAnims[i].SetMidPosition(new PhantomPoint(diceStartPosition.x, diceMovementTableY));	// go from table to start position
-				pSprite_LandingDiceAnims[i].QueueMoveFromCurrentPosition(fTime, diceStartPosition, 500.0f);	// queue the move to the start position from where the dice shot out of
+				pSprite_LandingDiceAnims[i].QueueMove(fTime, diceStartPosition, 500.0f);	// queue the move to the start position from where the dice shot out of
 				pSprite_LandingDiceAnims[i].QueueStartAnimation(fTime);
 				pSprite_LandingDiceAnims[i].QueueStopAnimation(fTime + 500.0f);
 				pSprite_LandingDiceAnims[i].QueueFade(fTime + 500.0f, 0.0f, 1.0f);

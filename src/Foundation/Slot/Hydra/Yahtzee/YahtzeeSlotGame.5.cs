@@ -1121,7 +1121,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
             pSprites_WildMultiplierDice[whichDice].QueueFade(fTime, 0, 1, 500);
 
             // setup dice animation
-            pSprites_WildMultiplierDice[whichDice].GetAnimatingTileMap().SetPlaybackInfo(0, 5, 16, true, 0, 0, -1);
+            pSprites_WildMultiplierDice[whichDice].GetAnimatingTileMap().SetPlaybackInfo(0, 5, 16, true);
 
             // define and start dice animation
             pSprites_WildMultiplierDice[whichDice].QueueStartAnimation(fTime);

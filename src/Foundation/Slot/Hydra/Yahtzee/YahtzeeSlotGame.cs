@@ -564,7 +564,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
 			pSprite_ChanceTallyChanceMultiplier.SetFadeLevel(0f);
 			pSprite_ChanceTally = new PhantomSprite(pAssetMap_Yahtzee.pTexture_Tally);
 			pSprite_ChanceTally.SetYScale(1.35f);
-			pSprite_ChanceTally.SetMidPosition(pList_YahtzeeCoords.At(YahtzeeSlotGameEnums.COORDS_Tally_BonusStretched135).Center());
+			pSprite_ChanceTally.SetMidPosition(pList_YahtzeeCoords.At(MAX_SYMBOL_COUNT).Center());
 			pSprite_ChanceTally.SetFadeLevel(0f);
 			pSprite_ChanceTallyTextYellow = new PhantomSprite(string.Empty, pAssetMap_Yahtzee.pFont_YellowTallyFont);
 			pSprite_ChanceTallyTextYellow.SetMidPosition(pList_YahtzeeCoords.At(257).Center());

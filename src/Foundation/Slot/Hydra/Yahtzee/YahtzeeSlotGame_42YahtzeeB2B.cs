@@ -796,7 +796,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
 			// This is the only stage here with a BONUS line and payline info.
 			// Init42YahtzeeTransOut adds the last bonus stack entry's line to reel set 0 as the
 			// winning line.
-			transIn.line.winningLineType = WinningLineTypes.BONUS;
+			transIn.line.winningLineType = WMPhoenixReelSlotGamev2.WinningLineTypes.BONUS;
 			AddBonusToQueue(transIn, theQueue);
 		}
 

@@ -1,5 +1,6 @@
 using UnityEngine;
 using FoundationCommon;
+using RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.SuperJungleWild;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.SuperRedPhoenix {
     [RequireComponent(typeof(SuperRedPhoenixSlotGame))]
