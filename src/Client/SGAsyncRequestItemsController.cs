@@ -141,7 +141,7 @@ namespace RENNOTIA.Client
 		public void ReTriggerFromLastSuccessfulItem()
 		{
 			// This flag is never cleared, so every later run also skips requests that already
-			// report IsComplete.
+			// report IsDone.
 			RetryingFromLastSuccessfulItem = true;
 			ReTrigger();
 		}

@@ -86,4 +86,14 @@ namespace RENNOTIA.Foundation
 			}
 		}
 	}
+
+	/// <summary>
+	/// A list of ints, as the math model's value lists are (HydraPhantomMathModel.GetArrayList).
+	/// </summary>
+	public class PhantomArrayList : PhantomArrayList<int>
+	{
+		public PhantomArrayList(IEnumerable<int> items) : base(items)
+		{
+		}
+	}
 }

@@ -95,10 +95,13 @@ namespace RENNOTIA.Foundation
 		}
 
 		/// <summary>
-		/// Scales point about origin: t = 1 leaves it where it is, t = 0 puts it on origin.
+		/// Scales point about origin: t = 1 leaves it where it is, t = 0 puts it on origin. A point
+		/// not placed yet (null) is on origin.
 		/// </summary>
 		public static PhantomPoint InterpolatePointsGlobally(PhantomPoint point, PhantomPoint origin, float t)
 		{
+			if (point == null)
+				return origin;
 			return new PhantomPoint(origin.x + (point.x - origin.x) * t, origin.y + (point.y - origin.y) * t);
 		}
 

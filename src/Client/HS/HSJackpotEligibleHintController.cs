@@ -53,7 +53,7 @@ namespace RENNOTIA.Client.HS
 			// set the minimum bet
 			if(m_EligibleState	== EHSJackpotEligibleState.Eligible)
 			{
-				// Only the In state shows the minimum bet.
+				// Only the Eligible state shows the minimum bet.
 				m_EligibleHint[(int)m_EligibleState].MinimumBet.text = string.Format("{0:#,###0}", a_MinimumBet);
 			}
 

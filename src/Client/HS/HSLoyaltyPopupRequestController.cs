@@ -4,7 +4,7 @@ namespace RENNOTIA.Client.HS
 {
 	/// <summary>
 	/// The numeric values come from declaration order, so a member inserted mid-list changes every
-	/// later value.
+	/// later value. (Named apart from HSEnums' LoyaltyDialogTypes, the dialogs the controllers record.)
 	/// </summary>
 	public enum LoyaltyRequestDialogTypes
 	{
@@ -42,13 +42,12 @@ namespace RENNOTIA.Client.HS
 	public class HSLoyaltyPopupRequestController : HSPopupRequestController
 	{
 		[SerializeField]
-		private LoyaltyRequestDialogTypes dialogType;
+		private LoyaltyDialogTypes dialogType;
 
 		protected override void OnPopupClose(GameObject popup)
 		{
-			// Records which loyalty dialog was closed last (its int, as a LoyaltyDialogTypes), before
-			// base close handling runs.
-			this.Client.HSPlayer.lastDialogueTypeClosed = (LoyaltyDialogTypes)dialogType;
+			// Records which loyalty dialog was closed last, before base close handling runs.
+			this.Client.HSPlayer.lastDialogueTypeClosed = dialogType;
 			base.OnPopupClose(popup);
 		}
 	}

@@ -4,7 +4,6 @@ namespace RENNOTIA.Client.HS {
     /// <summary>
     /// Parameterless UnityEvent raised when a purchase is cancelled.
     /// </summary>
-    public class HSPurchaseCancelled : HSPurchaseEvent {
-        public HSPurchaseCancelled() : base(HSPurchaseEventType.Cancelled) { }
+    public class HSPurchaseCancelled : UnityEvent, IHSPurchaseCancelled {
     }
 }

@@ -4,7 +4,6 @@ namespace RENNOTIA.Client.HS {
     /// <summary>
     /// Parameterless UnityEvent raised when a purchase completes.
     /// </summary>
-    public class HSPurchaseCompleted : HSPurchaseEvent {
-        public HSPurchaseCompleted() : base(HSPurchaseEventType.Completed) { }
+    public class HSPurchaseCompleted : UnityEvent, IHSPurchaseCompleted {
     }
 }

@@ -4,7 +4,6 @@ namespace RENNOTIA.Client.HS {
     /// <summary>
     /// Parameterless UnityEvent raised when a purchase fails.
     /// </summary>
-    public class HSPurchaseFailed : HSPurchaseEvent {
-        public HSPurchaseFailed() : base(HSPurchaseEventType.Failed) { }
+    public class HSPurchaseFailed : UnityEvent, IHSPurchaseFailed {
     }
 }

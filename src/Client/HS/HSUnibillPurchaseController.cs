@@ -600,7 +600,7 @@ namespace RENNOTIA.Client.HS
 		private IEnumerator VerifyPendingPurchases(string pendingItems)
 		{
 			// The saved list is loaded into memory and then cleared from storage. While the
-			// retries run, the in-memory list is the only copy.
+			// checks run, only memory holds the receipts; those still pending are saved at the end.
 			PendingItemList = Client.Serializer.Deserialize<List<HSPurchaseReceipt>>(pendingItems);
 			ClearPendingItems();
 			int PendingItemCount = PendingItemList.Count;

@@ -36,7 +36,7 @@ namespace RENNOTIA.Foundation.Slot
 		/// </summary>
 		protected int[] nFreeSpins = new int[0];
 
-		private readonly Dictionary<string, PhantomArrayList<int>> m_pValueLists = new Dictionary<string, PhantomArrayList<int>>();
+		private readonly Dictionary<string, PhantomArrayList> m_pValueLists = new Dictionary<string, PhantomArrayList>();
 
 		public override void InitMathVars()
 		{
@@ -79,7 +79,7 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			if (!m_pValueLists.ContainsKey(sKey))
 			{
-				m_pValueLists[sKey] = new PhantomArrayList<int>(mathLoader.GetValueList(sKey));
+				m_pValueLists[sKey] = new PhantomArrayList(mathLoader.GetValueList(sKey));
 			}
 		}
 
@@ -172,9 +172,9 @@ namespace RENNOTIA.Foundation.Slot
 		/// <summary>
 		/// A list loaded for sValueKeys or sFSKeys, or null if the name is not one of them.
 		/// </summary>
-		public PhantomArrayList<int> GetArrayList(string sKey)
+		public PhantomArrayList GetArrayList(string sKey)
 		{
-			PhantomArrayList<int> list;
+			PhantomArrayList list;
 			return m_pValueLists.TryGetValue(sKey, out list) ? list : null;
 		}
 

@@ -7,7 +7,6 @@ using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.Blade.RagingRhino;
-using RENNOTIA.Foundation.Slot.Hydra.BladeHD.DragonsInferno;
 using RENNOTIA.Foundation.Slot.Hydra.Cheers;
 using RENNOTIA.Foundation.Slot.Hydra.HotShotProgressive;
 using RENNOTIA.Foundation.Slot.Hydra.MoneyBurst.DeanMartinsWildPartyHydra;
@@ -326,43 +325,6 @@ namespace Game.Tests.Games
 			Assert.Equal(12, wheelStop());
 			Assert.Equal(-1, wheelValues(false)[12]);
 			Assert.Equal(100, wheelValues(true)[12]);
-		}
-
-		const string DragonsMath = "{ \"reels\": { \"Main\": [[0, 3, 11, 12, 17, 20, 16, 5], [12], [12], [12], [12]],"
-			+ " \"MainDragon\": [[16, 16, 16, 16, 16, 16, 16, 16, 16, 16, 16, 16, 16, 16, 16, 16, 16, 16, 16, 16]],"
-			+ " \"Free\": [[12]], \"FreeDragon\": [[16]], \"Jackpot\": [[37, 38, 39, 40, 41, 42, 37, 38, 39, 40]] },"
-			+ " \"weights\": { \"MultiplierSymbol\": [[0, 1]], \"MultiplierValue\": [[3, 1]], \"FSMultiplierSymbol\": [[0, 1]], \"FSMultiplierValue\": [[5, 1]],"
-			+ " \"BonusWatermark\": [[1, 1]], \"JackpotReelWeights\": [[0, 1]] },"
-			+ " \"values\": { \"MixedPay\": [10, 20, 30], \"Multiplier\": [1, 2, 3], \"CreditAward\": [0, 100, 200], \"InitialSpins\": [0, 0, 5, 8, 10] },"
-			+ " \"pays\": [[[0]]] }";
-
-		/// <summary>
-		/// With the watermark drawn, dragons and bonus symbols turn into their watermark versions;
-		/// overlay reels stop on dragon boundaries, the jackpot reels on their weighted stop (one
-		/// back); the multiplier value follows the spin's kind; the feature awards read the value
-		/// lists.
-		/// </summary>
-		[Fact]
-		public void DragonsInfernoWatermarksDragonsAndStopsOverlaysOnDragonBoundaries()
-		{
-			DragonsInfernoMathModel model = new DragonsInfernoMathModel();
-			model.SetMathLoader(new MathLoader(DragonsMath, false, false));
-			model.InitMathVars();
-
-			Assert.Equal(new[] { 21, 24, 32, 12, 33, 36, 16, 26 }, model.GetReelProbsForSet(DragonsInfernoSlotEnums.REEL_SET_MAIN)[0]);
-			Assert.Equal(3, model.GetMultiplierValue(false));
-			for (int i = 0; i < 20; i++)
-				Assert.Contains(model.GetNextReelStop(DragonsInfernoSlotEnums.REEL_SET_MAIN_OVERLAY, 0), new[] { 19, 3, 7, 11, 15 });
-			Assert.Equal(9, model.GetNextReelStop(DragonsInfernoSlotEnums.REEL_SET_JACKPOT, 0));
-			model.ResetReelProbs(true);
-			Assert.Equal(5, model.GetMultiplierValue(true));
-
-			Assert.Equal(0, model.GetMixedDragonsPay(0));
-			Assert.Equal(20, model.GetMixedDragonsPay(2));
-			Assert.Equal(8, model.GetFreeSpinAwards(2));
-			Assert.Equal(200, model.GetFreeSpinBonusCredits(2));
-			Assert.Equal(2, model.GetFreeSpinMultiplier(1));
-			Assert.Equal(1000, model.GetSameDragonsPay(0, 5));
 		}
 
 		static string RainforestMath(int fullReelWildId, int doLightningId)

@@ -177,6 +177,7 @@ namespace Game.Tests.Loyalty
 			Assert.Equal("Every coin you bet is a reward point. Your status is set by the points you earn in a 1 month cycle.", TextOf("HSLoyaltyFAQPopup/Cycle"));
 			Tap("HSLoyaltyFAQPopup/CloseButton");
 			TickUntil(() => Live("HSLoyaltyFAQPopup") == null);
+			Assert.Equal(LoyaltyDialogTypes.FAQ, Client.HSPlayer.lastDialogueTypeClosed);
 
 			// The operator ends the cycle: the points start again and the popup names the new cycle.
 			Server.Players.EndLoyaltyCycle();

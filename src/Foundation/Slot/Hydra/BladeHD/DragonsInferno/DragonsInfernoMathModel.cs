@@ -21,7 +21,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DragonsInferno
 			sWeightKeys.Add("FSMultiplierSymbol");
 			sWeightKeys.Add("FSMultiplierValue");
 			sWeightKeys.Add("BonusWatermark");
-			sWeightKeys.Add("JackpotReelWeights");
 
 			sValueKeys.Add("MixedPay");
 			sValueKeys.Add("Multiplier");
@@ -78,8 +77,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DragonsInferno
 			//From GDD: Option 1 is Watermark, Option 2 is No Watermark. The Watermark is located in the middle 12 spaces on the game screen.
 			watermarkOn = (GetWeightTable("BonusWatermark").GetRandomID() == 1);
 			
-			// One entry per reel set id 0..4; -1 means no multiplier dragon on that set.
-			iDragonMultiplierSymbol = new int[] { -1, -1, -1, -1, -1 };
+			// One entry per reel set id 0..3; -1 means no multiplier dragon on that set.
+			iDragonMultiplierSymbol = new int[] { -1, -1, -1, -1 };
 
 			string sWTName = bDoingFreeSpins ? "FSMultiplierValue" : "MultiplierValue";
 			iMultiplierValue = (pwtWeightTables.Get(sWTName) as PhantomWeightTable).GetRandomID();
@@ -145,7 +144,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DragonsInferno
 			if (numDragons == 0)
 				return 0;
 
-			PhantomArrayList<int> mixedPayArray = GetArrayList("MixedPay");
+			PhantomArrayList mixedPayArray = GetArrayList("MixedPay");
 			// The MixedPay table starts at one dragon, so index 0 is the pay for one.
 			int index = numDragons - 1;
 			return mixedPayArray.At(index);
@@ -159,14 +158,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DragonsInferno
 
 		public int GetFreeSpinBonusCredits(int numPurpleDragons)
 		{
-			PhantomArrayList<int> purpleDragonsArray = GetArrayList("CreditAward");
+			PhantomArrayList purpleDragonsArray = GetArrayList("CreditAward");
 			// Indexed by the count itself, so entry 0 is the award for zero purple dragons.
 			return purpleDragonsArray.At(numPurpleDragons);
 		}
 
 		public int GetFreeSpinMultiplier(int numOrangeDragons)
 		{
-			PhantomArrayList<int> orangeDragonsArray = GetArrayList("Multiplier");
+			PhantomArrayList orangeDragonsArray = GetArrayList("Multiplier");
 			return orangeDragonsArray.At(numOrangeDragons);
 		}
 	}

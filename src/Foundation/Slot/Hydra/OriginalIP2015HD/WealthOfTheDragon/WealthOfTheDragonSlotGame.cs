@@ -592,7 +592,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.WealthOfTheDragon
 
                 for (int i = 0; i < 5; i++)
                 {
-                    PhantomPoint adjustedPoint = pPoint_LockedParticles[i] == null ? pPoint_Zero : PhantomUtil.InterpolatePointsGlobally(pPoint_LockedParticles[i], pPoint_Zero, fScale);
+                    PhantomPoint adjustedPoint = PhantomUtil.InterpolatePointsGlobally(pPoint_LockedParticles[i], pPoint_Zero, fScale);
                     pSprite_LockedParticles[i].SetMidPosition(adjustedPoint);
                 }
 
