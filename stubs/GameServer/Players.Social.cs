@@ -62,7 +62,7 @@ namespace StandIns
 			/// <summary>One title, description and picture per kind of feed post.</summary>
 		static readonly string[][] s_shares =
 		{
-			new[] { "default", "Come play Hot Shot Casino!", "Free slots with friends.", "share/default.png" },
+			new[] { "default", "Come play at the casino!", "Free slots with friends.", "share/default.png" },
 			new[] { "big_win", "Big win of ~WIN_AMT~ coins!", "A big win on ~GAME_NAME~.", "share/big_win_~SHORT_NAME~.png" },
 			new[] { "daily_bonus_wheel", "~WIN_AMT~ coins from the daily wheel!", "The daily bonus wheel paid out.", "share/daily_bonus_wheel.png" },
 			new[] { "pick_a_prize", "Picked a prize of ~WIN_AMT~ coins!", "Pick a prize paid out.", "share/pick_a_prize.png" },

@@ -40,7 +40,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurst.DeanMartinsWildPartyHydra
 
 		public override string GetSlotName()
 		{
-			return "Dean Martin's Wild Party";
+			return "Dean Martins Wild Party Hydra";
 		}
 
 		protected override void InitializeAssetMaps()

@@ -14,7 +14,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
 
 		public override string GetSlotName()
 		{
-			return "Nemo's Voyage";
+			return "Nemos Voyage";
 		}
 	}
 }

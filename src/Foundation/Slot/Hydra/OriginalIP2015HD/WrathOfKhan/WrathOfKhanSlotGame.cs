@@ -35,7 +35,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.WrathOfKhan
 
 		public override string GetSlotName()
 		{
-			return "Wrath of Khan";
+			return "Wrath Of Khan";
 		}
 
 		protected override void InitializeAssetMaps()

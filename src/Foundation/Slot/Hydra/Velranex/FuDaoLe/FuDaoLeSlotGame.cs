@@ -15,7 +15,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.FuDaoLe
 
 		public override string GetSlotName()
 		{
-			return "Fu Dao Le HD";
+			return "Fu Dao Le";
 		}
 
 		protected override void InitializeAssetMaps()

@@ -15,7 +15,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HeavenlyRiches
 
 		public override string GetSlotName()
 		{
-			return "Heavenly Riches HD";
+			return "Heavenly Riches";
 		}
 
 		protected override void InitializeAssetMaps()

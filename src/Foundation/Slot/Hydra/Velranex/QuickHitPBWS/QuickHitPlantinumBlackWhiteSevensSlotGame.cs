@@ -15,7 +15,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitPBWS
 
 		public override string GetSlotName()
 		{
-			return "Quick Hit Platinum Black & White Sevens HD";
+			return "Quick Hit Plantinum Black White Sevens";
 		}
 
 		protected override void InitializeAssetMaps()

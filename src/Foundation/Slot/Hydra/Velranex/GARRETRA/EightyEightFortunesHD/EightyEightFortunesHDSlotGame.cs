@@ -17,7 +17,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.EightyEightFortunesHD
 
 		public override string GetSlotName()
 		{
-			return "88 Fortunes HD";
+			return "Eighty Eight Fortunes HD";
 		}
 
 		public override PhantomSample GetIntroMusic()
