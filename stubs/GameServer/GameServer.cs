@@ -202,23 +202,52 @@ namespace StandIns
 
 		/// <summary>
 		/// Sets an operator setting of Players, a public field or property by its name, e.g.
-		/// "PickAPrizeGame=1", "TrackSeconds=86400" or, one level down, "Challenges.On=true".
+		/// "PickAPrizeGame=1", "TrackSeconds=86400", "LoyaltyClock=27.00:00:00" (a time span), a set or
+		/// an array as comma-separated values ("Promotions=michael_jackson_qh_promo,..."), or, a level
+		/// down, "Challenges.On=true" (a list's item by its index: "Challenges.Checkpoints.0.Reward=1000").
+		/// A constant or a member that is not public is refused.
 		/// </summary>
 		static void Set(object target, string setting)
 		{
 			string[] pair = setting.Split('=', 2);
 			string[] path = pair[0].Split('.');
+			if (pair.Length < 2) throw new ArgumentException("SETTING=VALUE expected");
 			for (int i = 0; i < path.Length; i++)
 			{
+				int index;
+				if (target is System.Collections.IList list && int.TryParse(path[i], out index) && i < path.Length - 1) { target = list[index]; continue; }
 				System.Reflection.FieldInfo field = target.GetType().GetField(path[i]);
 				System.Reflection.PropertyInfo property = field == null ? target.GetType().GetProperty(path[i]) : null;
-				if (field == null && property == null) throw new ArgumentException("no setting " + pair[0]);
+				if ((field == null || field.IsLiteral) && property == null) throw new ArgumentException("no setting " + pair[0]);
 				Type type = field != null ? field.FieldType : property.PropertyType;
-				if (i < path.Length - 1) { target = field != null ? field.GetValue(target) : property.GetValue(target); continue; }
-				object value = Convert.ChangeType(pair[1], type, System.Globalization.CultureInfo.InvariantCulture);
-				if (field != null) field.SetValue(target, value);
-				else property.SetValue(target, value);
+				object current = field != null ? field.GetValue(target) : property.GetValue(target);
+				if (i < path.Length - 1) { target = current; continue; }
+				Type item = type.IsArray ? type.GetElementType() : type.IsGenericType && type.GetGenericTypeDefinition() == typeof(HashSet<>) ? type.GetGenericArguments()[0] : null;
+				if (item != null)
+				{
+					string[] values = pair[1].Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
+					if (!type.IsArray)
+					{
+						// A set is filled in place (its field is read-only).
+						type.GetMethod("Clear").Invoke(current, null);
+						foreach (string value in values) type.GetMethod("Add").Invoke(current, new[] { Parse(value, item) });
+						continue;
+					}
+					Array array = Array.CreateInstance(item, values.Length);
+					for (int j = 0; j < values.Length; j++) array.SetValue(Parse(values[j], item), j);
+					current = array;
+				}
+				else current = Parse(pair[1], type);
+				if (field != null && !field.IsInitOnly) field.SetValue(target, current);
+				else if (property != null && property.CanWrite) property.SetValue(target, current);
+				else throw new ArgumentException(pair[0] + " cannot be set");
 			}
+		}
+
+		static object Parse(string value, Type type)
+		{
+			if (type == typeof(TimeSpan)) return TimeSpan.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
+			return Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		public static int Main(string[] args)
@@ -249,7 +278,18 @@ namespace StandIns
 			GameServer server = new GameServer(port, resources);
 			server.Players.DisabledGames.UnionWith(disabled);
 			server.Players.LoyaltyEnabled = loyalty;
-			foreach (string setting in settings) Set(server.Players, setting);
+			foreach (string setting in settings)
+			{
+				try
+				{
+					Set(server.Players, setting);
+				}
+				catch (Exception e)
+				{
+					Console.Error.WriteLine("--set " + setting + " refused: " + (e.InnerException ?? e).Message);
+					return 2;
+				}
+			}
 			if (preview != null)
 			{
 				server.Players.PreviewGame = int.Parse(preview[0]);

@@ -4,10 +4,11 @@
 // ("loyalty_v2" container, page "0", prefab "LoyaltySlotTrackPage", icons of type "loyalty_game") lists
 // the games the statuses unlock, one a status (the first games by id); a game opens at its status.
 // A coin package earns a point per cent paid, and the held status's bonus percent more points and
-// credits; once the operator takes receipts as paid (PurchasesVerified), a verified purchase pays them.
+// credits; once a test's own call takes receipts as paid (PurchasesVerified), a verified purchase pays them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text;
 using Newtonsoft.Json.Linq;
 
 namespace StandIns
@@ -17,8 +18,14 @@ namespace StandIns
 		/// <summary>Operator setting: whether the login and the lobby reload send the loyalty record.</summary>
 		public bool LoyaltyEnabled { get; set; }
 
-		/// <summary>Operator setting: purchase receipts are taken as paid (a store's sandbox); off, as billing is unpaid here.</summary>
-		public bool PurchasesVerified { get; set; }
+		/// <summary>
+		/// Purchase receipts are taken as paid (a store's sandbox); off, as billing is unpaid here. No operator
+		/// setting (--set does not reach an internal member): only a test's own call turns it on.
+		/// </summary>
+		internal bool PurchasesVerified { get; set; }
+
+		/// <summary>The store receipts already paid: a receipt pays once.</summary>
+		readonly HashSet<string> m_paidReceipts = new HashSet<string>();
 
 		/// <summary>Operator setting: how far the programme's clock runs ahead of real time (to bring a cycle's end near).</summary>
 		public TimeSpan LoyaltyClock { get; set; }
@@ -116,7 +123,9 @@ namespace StandIns
 
 		/// <summary>
 		/// HSPurchaseVerificationRequest once receipts are taken as paid: the token names one of the player's
-		/// packages; the player gets its credits (with the status bonus) and its points, and the purchase dialog.
+		/// packages, whose product the posted receipt (HSPurchaseReceipt) and its store receipt (the Play
+		/// store's purchase data, Base64 JSON) name, a receipt not paid before; the player gets the package's
+		/// credits (with the status bonus) and its points, and the purchase dialog.
 		/// </summary>
 		JObject VerifiedPurchase(Player player, Call call)
 		{
@@ -124,6 +133,20 @@ namespace StandIns
 			AddLoyaltyOffers(player, items);
 			JObject item = (JObject)items.FirstOrDefault(i => (string)i["token"] == call.Get("token"));
 			if (item == null) throw new ServerError("bad_token", "bad token");
+			string data = null;
+			try
+			{
+				JObject receipt = JObject.Parse(call.Body);
+				data = (string)receipt["data"];
+				JObject purchase = JObject.Parse(Encoding.UTF8.GetString(Convert.FromBase64String(data)));
+				if ((string)receipt["product_id"] != (string)item["product_id"] || (string)purchase["productId"] != (string)item["product_id"]) data = null;
+			}
+			catch (Exception)
+			{
+				data = null;
+			}
+			if (data == null) throw new ServerError("unverified", "could not verify purchase");
+			if (!m_paidReceipts.Add(data)) throw new ServerError("duplicate", "duplicate receipt");
 			long statusCredits = (long?)item["loyalty_v2_status_credits"] ?? 0;
 			player.Credits += (long)item["shop_credits"] + statusCredits;
 			JObject reply = Reply(player, "player");

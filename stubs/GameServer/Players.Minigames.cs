@@ -12,7 +12,7 @@ namespace StandIns
 {
 	public partial class Players
 	{
-		/// <summary>Whether the client shows the jackpot parts (the visible config's "jackpots_enabled"); off unless set.</summary>
+		/// <summary>Whether the jackpot runs (spins feed and win it) and the client shows its parts (the visible config's "jackpots_enabled"); off unless set.</summary>
 		public bool JackpotsEnabled;
 		/// <summary>The game with a jackpot; its pot starts at JackpotSeed and pays out once it reaches JackpotMustHit.</summary>
 		public int JackpotGame = 1;
@@ -73,7 +73,7 @@ namespace StandIns
 				player.Payouts += gained;
 				m_totals[player.Id] = Total(player) + gained;
 				m_count++;
-				m_lastWinner = "Guest " + player.Id;
+				m_lastWinner = FirstName(player);
 				m_lastPayout = gained;
 				m_seen[player.Id] = m_count;
 			}
@@ -110,13 +110,13 @@ namespace StandIns
 		readonly Dictionary<int, int> m_jackpotWinsSeen = new Dictionary<int, int>();
 
 		/// <summary>
-		/// A spin on the jackpot game: an eligible bet feeds the pot, and the spin that brings it to the
+		/// A spin on the jackpot game while jackpots are enabled: an eligible bet feeds the pot, and the spin that brings it to the
 		/// must-hit amount wins it all; the pot starts again from the seed. Adds the "jackpots" record
 		/// (with this spin's result) to the reply and the win to the player's credits.
 		/// </summary>
 		void JackpotSpin(Player player, Game game, long bet, long lineBet, JObject reply)
 		{
-			if (game.Id != JackpotGame) return;
+			if (!JackpotsEnabled || game.Id != JackpotGame) return;
 			Pot pot = JackpotPot();
 			bool eligible = lineBet >= JackpotMinimumLineBet, won = false;
 			long gained = 0;
@@ -132,7 +132,7 @@ namespace StandIns
 					player.Credits += gained;
 					player.Payouts += gained;
 					pot.Wins++;
-					pot.LastWinner = "Guest " + player.Id;
+					pot.LastWinner = FirstName(player);
 					pot.LastWinnerPayout = gained;
 					m_jackpotWinsSeen[player.Id] = pot.Wins;
 					pot.Payout = JackpotSeed;

@@ -19,11 +19,13 @@ namespace StandIns
 	public partial class Players
 	{
 		public const long StartCredits = 1000000;
-		/// <summary>Builds below MinimumVersion must update; builds below CurrentVersion are offered the update (version codes: "1.0.0" is 100).</summary>
-		public const int MinimumVersion = 90;
-		public const int CurrentVersion = 100;
+		/// <summary>Operator settings: builds below MinimumVersion must update; builds below CurrentVersion are offered the update, which ForceUpdate makes a must (version codes: "1.0.0" is 100).</summary>
+		public int MinimumVersion = 90;
+		public int CurrentVersion = 100;
+		public bool ForceUpdate;
+		/// <summary>Operator setting: how long each tournament runs, in seconds of wall clock.</summary>
+		public int TournamentSeconds = 600;
 		const int SessionBonusSeconds = 3600;
-		const int TournamentSeconds = 600;
 		const long TournamentBasePrize = 500000;
 		const long GiftAmount = 10000;
 		const int IconsPerPage = 6;
@@ -56,6 +58,8 @@ namespace StandIns
 			public int Id;
 			public string Uuid;
 			public string FacebookId;
+			/// <summary>The Facebook user's name, learnt from the token at a Facebook login; null for a guest.</summary>
+			public string Name;
 			public int Platform;
 			public long Credits = StartCredits;
 			public int Level = 1;
@@ -177,15 +181,17 @@ namespace StandIns
 			return new JObject { ["status"] = "ok", ["player"] = json, ["manifest"] = m_bundles.Manifest(), ["minimum_version"] = MinimumVersion, ["app_store_url"] = StoreUrl(call) };
 		}
 
-		/// <summary>Finds the device's player or creates one with the starting credits; Facebook needs a token.</summary>
+		/// <summary>Finds the Facebook user's player (the token names the user) or the device's, or creates one with the starting credits.</summary>
 		JObject Login(Call call, bool facebook)
 		{
-			string token = call.Get("accessToken");
+			string token = call.Get("accessToken"), facebookId = null, name = null;
 			if (facebook && string.IsNullOrEmpty(token)) throw new ServerError("facebook_token_missing", "A Facebook login needs an access token");
+			// As the real server asks Facebook who the token belongs to, the stand-in reads it by the SDK stand-in's rule.
+			if (facebook && !FB.TryReadToken(token, out facebookId, out name)) throw new ServerError("facebook_token_invalid", "The access token names no Facebook user");
 			string uuid = call.Get("uuid");
 			if (string.IsNullOrEmpty(uuid)) uuid = Guid.NewGuid().ToString("N");
 			DateTime now = DateTime.UtcNow;
-			Player player = m_players.Values.FirstOrDefault(p => p.Uuid == uuid);
+			Player player = (facebook ? ByFacebookId(facebookId) : null) ?? m_players.Values.FirstOrDefault(p => p.Uuid == uuid);
 			if (player == null)
 			{
 				player = new Player { Id = m_nextId++, Uuid = uuid, Created = now, NextSessionBonus = now };
@@ -198,9 +204,8 @@ namespace StandIns
 			player.Platform = (int)Number(call.Get("platform"));
 			if (facebook)
 			{
-				// The token cannot be checked against Facebook here, so the player gets a stand-in
-				// Facebook id of its own (gifts and asks between this server's players use it).
-				player.FacebookId = (100000000000000L + player.Id).ToString();
+				player.FacebookId = facebookId;
+				player.Name = name;
 			}
 			JObject reply = Reply(player, "player", "games", "containers", "settings", "visible_config", "friends");
 			reply["share"] = Share();
@@ -245,7 +250,8 @@ namespace StandIns
 
 		/// <summary>
 		/// Checks the key as HSSpinRequest makes it (salt, player, bet, win and the lifetime payouts
-		/// the client last received), then moves the credits by the bet and the reported win.
+		/// the client last received) and that the line bet is one of the player's denominations (the
+		/// table the client is sent), then moves the credits by the bet and the reported win.
 		/// </summary>
 		JObject Spin(Call call)
 		{
@@ -253,7 +259,7 @@ namespace StandIns
 			Game game = FindGame(call, player);
 			long bet = call.Long("creditsBet"), won = call.Long("creditsWon"), lineBet = call.Long("lineBet");
 			if (Md5("SPIN_KEY_SALT_PLACEHOLDER" + player.Id + bet + won + player.Payouts) != call.Get("key")) throw new ServerError("invalid_key", "The spin key does not match");
-			if (bet <= 0 || lineBet <= 0 || bet % lineBet != 0 || won < 0) throw new ServerError("invalid_bet", "Bet " + bet + " at " + lineBet + " a line, win " + won);
+			if (bet <= 0 || !Denominations(player).Contains(lineBet) || bet % lineBet != 0 || won < 0) throw new ServerError("invalid_bet", "Bet " + bet + " at " + lineBet + " a line, win " + won);
 			if (bet > player.Credits) throw new ServerError("insufficient_credits", "Bet " + bet + " is more than the " + player.Credits + " credits");
 			player.Credits += won - bet;
 			player.Spins++;
@@ -452,7 +458,7 @@ namespace StandIns
 			JArray items = new JArray();
 			for (int i = 0; i < costs.Length; i++)
 			{
-				long baseCredits = (long)(costs[i] * 100) * 1000 * (10 + i) / 10;
+				long baseCredits = (long)Math.Round(costs[i] * 100) * 1000 * (10 + i) / 10;
 				long credits = baseCredits * (10 + player.Level - 1) / 10;
 				items.Add(new JObject
 				{
@@ -530,7 +536,7 @@ namespace StandIns
 					case "visible_config":
 						reply["visible_config"] = new JObject
 						{
-							["can_cheat"] = CanCheat, ["big_win_threshold"] = 10, ["mobile_fb_incentive"] = 0, ["poll_seconds"] = 60, ["poll_timeout"] = 10,
+							["can_cheat"] = CanCheat, ["big_win_threshold"] = 10, ["mobile_fb_incentive"] = 0, ["poll_seconds"] = 60, ["poll_timeout"] = 600,
 							["jackpots_enabled"] = JackpotsEnabled, ["tournament_enabled"] = true, ["app_store_link"] = null, ["new_cw_bets_dialog"] = CashWheelBetsDialog,
 						};
 						break;
@@ -552,7 +558,7 @@ namespace StandIns
 					case "one_time_flags": features[name] = new JObject { ["flags"] = new JArray(player.Flags.ToArray()) }; break;
 					case "game_locking": features[name] = GameLocking(player); break;
 					case "tournament": features[name] = Tournament(player); break;
-					case "soft_update": features[name] = new JObject { ["current_version"] = CurrentVersion, ["force"] = false }; break;
+					case "soft_update": features[name] = new JObject { ["current_version"] = CurrentVersion, ["force"] = ForceUpdate }; break;
 					case "idle_game": features[name] = new JObject { ["default_seconds"] = IdleRestartSeconds, ["session_seconds"] = IdleSessionSeconds, ["header"] = "Still there?", ["message"] = "The game restarts after a while without play.", ["show_dialog"] = false }; break;
 					case "game_preview": features[name] = GamePreview(player); break;
 					case "cash_wheel": features[name] = CashWheel(player, null); break;
@@ -570,7 +576,7 @@ namespace StandIns
 		{
 			return new JObject
 			{
-				["id"] = p.Id, ["uuid"] = p.Uuid, ["credits"] = p.Credits, ["facebook_id"] = p.FacebookId, ["first_name"] = "Guest " + p.Id,
+				["id"] = p.Id, ["uuid"] = p.Uuid, ["credits"] = p.Credits, ["facebook_id"] = p.FacebookId, ["first_name"] = FirstName(p),
 				["cheater"] = false, ["paying_player"] = false, ["create_date"] = p.Created.ToString("yyyy-MM-dd HH:mm:ss"),
 				["days_since_creation"] = (int)(DateTime.UtcNow - p.Created).TotalDays, ["last_login_date"] = p.LastLogin.ToString("yyyy-MM-dd HH:mm:ss"),
 				["consecutive_days_played"] = p.LoginDays, ["purchase_count"] = 0, ["lifetime_purchase_count"] = 0,
@@ -606,7 +612,7 @@ namespace StandIns
 		/// <summary>
 		/// The slot track pages and the lobby's banner ads (header "0"): the game in preview (exclusive first
 		/// look popup), the next game the player unlocks (coming soon popup) and the newest game the player
-		/// can open (launches it).
+		/// can open (launches it; its id is the game's, by which HSLobbyAdController looks its lock up).
 		/// </summary>
 		JObject Containers(Player player)
 		{
@@ -628,7 +634,7 @@ namespace StandIns
 			Game newest = m_games.LastOrDefault(g => !Locked(player, g) && !DisabledGames.Contains(g.Id));
 			if (preview != null) ads[ads.Count.ToString()] = Ad("exclusive_first_look_" + preview.Id, "ShowPopup", preview, "ExclusiveFirstLookPopup");
 			if (next != null) ads[ads.Count.ToString()] = Ad("coming_soon_" + next.Id, "ShowPopup", next, "ComingSoonPopup");
-			if (newest != null) ads[ads.Count.ToString()] = Ad("launch_" + newest.Id, "LaunchSlot", newest, null);
+			if (newest != null) ads[ads.Count.ToString()] = Ad(newest.Id.ToString(), "LaunchSlot", newest, null);
 			JObject header = new JObject { ["0"] = new JObject { ["elements"] = ads } };
 			return AddLoyaltyTrack(new JObject { ["slot_center"] = pages, ["footer"] = new JObject(), ["header"] = header });
 		}
@@ -730,6 +736,12 @@ namespace StandIns
 			return 50000 + 5000L * (player.Level - 1);
 		}
 
+		/// <summary>The first name of the player's Facebook user, or "Guest" and the player's id.</summary>
+		static string FirstName(Player player)
+		{
+			return player.Name != null ? player.Name.Split(' ')[0] : "Guest " + player.Id;
+		}
+
 		static long ExperienceForLevel(int level)
 		{
 			return 1000L * level;
@@ -763,7 +775,7 @@ namespace StandIns
 		#region Tournaments
 
 		/// <summary>Tournaments run back to back, each TournamentSeconds long; the score is the credits won.</summary>
-		static long CurrentTournament()
+		long CurrentTournament()
 		{
 			return DateTimeOffset.UtcNow.ToUnixTimeSeconds() / TournamentSeconds;
 		}
@@ -814,7 +826,7 @@ namespace StandIns
 				Player p = m_players[ranking[i].Key];
 				players.Add(new JObject
 				{
-					["player_id"] = p.Id, ["user_id"] = p.FacebookId ?? p.Uuid, ["first_name"] = "Guest " + p.Id, ["score"] = ranking[i].Value.Score,
+					["player_id"] = p.Id, ["user_id"] = p.FacebookId ?? p.Uuid, ["first_name"] = FirstName(p), ["score"] = ranking[i].Value.Score,
 					["contribution"] = ranking[i].Value.Contribution, ["platform"] = p.Platform == 2 || p.Platform == 3 ? "iOS" : p.Platform == 4 ? "kindle" : "android", ["position"] = i + 1,
 				});
 			}

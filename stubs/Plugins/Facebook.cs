@@ -1,7 +1,10 @@
 // Stands in for the Facebook SDK for Unity (v6 API: global FB, FBResult, OGActionType; namespace
 // Facebook with the delegates, HttpMethod and MiniJSON). A sign-in service with no network: it logs
 // a test user in, keeps that user's friends, and answers graph queries, request and feed dialogs
-// from that state as JSON text. Answers arrive on a later frame (see PluginCallbacks).
+// from that state as JSON text. Answers arrive on a later frame (see PluginCallbacks). The environment
+// variable FACEBOOK_TEST_USER=<an installed friend's id> signs that friend in instead (a second device),
+// whose friends are then the test user and the others. An access token names its user (TryReadToken),
+// which the stand-in game server reads as the real one asks Facebook.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -111,6 +114,35 @@ public static class FB
 		new FBTestFriend("AVkInvitable0002", "Dan Fox", false),
 	};
 
+	static FB()
+	{
+		FBTestFriend friend = TestFriends.FirstOrDefault(f => f.Installed && f.Id == Environment.GetEnvironmentVariable("FACEBOOK_TEST_USER"));
+		if (friend == null) { return; }
+		string id = friend.Id, name = friend.Name;
+		friend.Id = TestUserId;
+		friend.Name = TestUserName;
+		TestUserId = id;
+		TestUserName = name;
+	}
+
+	/// <summary>An access token of the user: "EAAB", the user id, ".", the name's UTF-8 in hex, "." and a random part.</summary>
+	public static string TokenFor(string userId, string name)
+	{
+		return "EAAB" + userId + "." + Convert.ToHexString(System.Text.Encoding.UTF8.GetBytes(name)) + "." + Guid.NewGuid().ToString("N");
+	}
+
+	/// <summary>The user and name a token of TokenFor names; false for any other text.</summary>
+	public static bool TryReadToken(string token, out string userId, out string name)
+	{
+		string[] parts = (token ?? string.Empty).Split('.');
+		userId = name = null;
+		if (parts.Length != 3 || !parts[0].StartsWith("EAAB", StringComparison.Ordinal) || parts[0].Length == 4) { return false; }
+		try { name = System.Text.Encoding.UTF8.GetString(Convert.FromHexString(parts[1])); }
+		catch (FormatException) { return false; }
+		userId = parts[0].Substring(4);
+		return true;
+	}
+
 	/// <summary>Set by a test: the next login dialog is cancelled by the user (the switch then resets).</summary>
 	public static bool CancelNextLogin;
 
@@ -165,7 +197,7 @@ public static class FB
 		{
 			IsLoggedIn = true;
 			UserId = TestUserId;
-			AccessToken = "EAAB" + Guid.NewGuid().ToString("N");
+			AccessToken = TokenFor(UserId, TestUserName);
 			AccessTokenExpiresAt = DateTime.UtcNow.AddDays(60);
 			s_granted.Add("public_profile");
 			s_granted.UnionWith(permissions);

@@ -27,7 +27,7 @@ namespace Game.Tests.Lobby
 			Assert.NotNull(Object.FindObjectOfType<HSLoginScreenController>());
 			Assert.NotNull(Client.Assets.Manifest);
 			Assert.False(string.IsNullOrEmpty(Client.Device.UUID));
-			Assert.Equal(StandIns.Players.MinimumVersion, Client.MinimumVersion);
+			Assert.Equal(Server.Players.MinimumVersion, Client.MinimumVersion);
 			Assert.Equal(Server.Url + "store/android", Client.AppStoreUrl);
 			Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "AssetBundles", "client", "android", "login.unity3d")));
 			Assert.Equal(1, ServerCalls("HSUUIDConfigServerRequest"));

@@ -43,7 +43,7 @@ namespace Game.Tests.Loyalty
 		{
 			int id = Client.HSPlayer.ID;
 			Dictionary<string, List<string>> args = new Dictionary<string, List<string>>();
-			foreach (KeyValuePair<string, object> value in new Dictionary<string, object> { { "player", id }, { "game", 1 }, { "creditsBet", bet }, { "creditsWon", 0 }, { "lineBet", bet },
+			foreach (KeyValuePair<string, object> value in new Dictionary<string, object> { { "player", id }, { "game", 1 }, { "creditsBet", bet }, { "creditsWon", 0 }, { "lineBet", 100 },
 				{ "key", Md5("SPIN_KEY_SALT_PLACEHOLDER" + id + bet + 0 + payouts) } })
 				args[value.Key] = new List<string> { value.Value.ToString() };
 			Server.Players.Handle("HSSpinRequest", new StandIns.Call(args, null));
@@ -242,7 +242,7 @@ namespace Game.Tests.Loyalty
 			TickUntil(() => Live("BuyCoinsStore") != null);
 			PlayerLoop.Tick(1f / 60f);
 			Tap("BuyCoinsStore/Item0");
-			Unibiller.TestCompletePurchase("coins_1", "{\"json\":\"{\\\"orderId\\\":\\\"GPA.0003\\\"}\",\"signature\":\"c2ln\"}");
+			Unibiller.TestCompletePurchase("coins_1", "{\"json\":\"{\\\"orderId\\\":\\\"GPA.0003\\\",\\\"productId\\\":\\\"coins_1\\\"}\",\"signature\":\"c2ln\"}");
 			TickUntil(() => Live("HSLoyaltyPurchaseCompletePopup") != null);
 			PlayerLoop.Tick(1f / 60f);
 			Assert.Equal(credits + shop + shop / 10, Server.Players.CreditsOf(Client.HSPlayer.ID));

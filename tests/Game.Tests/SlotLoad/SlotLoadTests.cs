@@ -39,7 +39,7 @@ namespace Game.Tests.SlotLoad
 		{
 			string key = Md5("SPIN_KEY_SALT_PLACEHOLDER" + Client.HSPlayer.ID + bet + won + 0);
 			Dictionary<string, List<string>> args = new Dictionary<string, List<string>>();
-			foreach (KeyValuePair<string, object> arg in new Dictionary<string, object> { { "player", Client.HSPlayer.ID }, { "game", 1 }, { "creditsBet", bet }, { "creditsWon", won }, { "lineBet", bet }, { "key", key } })
+			foreach (KeyValuePair<string, object> arg in new Dictionary<string, object> { { "player", Client.HSPlayer.ID }, { "game", 1 }, { "creditsBet", bet }, { "creditsWon", won }, { "lineBet", 100 }, { "key", key } })
 				args[arg.Key] = new List<string> { arg.Value.ToString() };
 			Server.Players.Handle("HSSpinRequest", new StandIns.Call(args, null));
 		}

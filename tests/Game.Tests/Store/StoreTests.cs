@@ -33,7 +33,7 @@ namespace Game.Tests.Store
 				long bet = Server.Players.CreditsOf(Client.HSPlayer.ID);
 				string key = System.Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes("SPIN_KEY_SALT_PLACEHOLDER" + Client.HSPlayer.ID + bet + 0 + 0))).ToLowerInvariant();
 				Dictionary<string, List<string>> args = new Dictionary<string, List<string>>();
-				foreach (KeyValuePair<string, object> arg in new Dictionary<string, object> { { "player", Client.HSPlayer.ID }, { "game", 1 }, { "creditsBet", bet }, { "creditsWon", 0 }, { "lineBet", bet }, { "key", key } })
+				foreach (KeyValuePair<string, object> arg in new Dictionary<string, object> { { "player", Client.HSPlayer.ID }, { "game", 1 }, { "creditsBet", bet }, { "creditsWon", 0 }, { "lineBet", 100 }, { "key", key } })
 					args[arg.Key] = new List<string> { arg.Value.ToString() };
 				Server.Players.Handle("HSSpinRequest", new StandIns.Call(args, null));
 			}
@@ -105,6 +105,35 @@ namespace Game.Tests.Store
 			Assert.NotNull(Live("BuyCoinsStore"));
 			Assert.Equal(credits, Client.HSPlayer.Credits);
 			Assert.Equal(credits, Server.Players.CreditsOf(Client.HSPlayer.ID));
+		}
+
+		/// <summary>
+		/// With receipts taken as paid (the test's own call), the server pays a package only for a store
+		/// receipt that names its product, and that receipt once: the others are refused as final.
+		/// </summary>
+		[Fact]
+		public void AVerifiedPurchase_PaysOnlyAReceiptNamingItsProduct_AndOnlyOnce()
+		{
+			EnterLobby();
+			Server.Players.PurchasesVerified = true;
+			long credits = Server.Players.CreditsOf(Client.HSPlayer.ID);
+			List<HSPurchaseEventType> purchases = new List<HSPurchaseEventType>();
+			Client.Add<HSPurchaseEvent>(e => purchases.Add(e.Type));
+			string other = "{\"json\":\"{\\\"orderId\\\":\\\"GPA.0004\\\",\\\"productId\\\":\\\"coins_2\\\"}\",\"signature\":\"c2ln\"}";
+			string named = "{\"json\":\"{\\\"orderId\\\":\\\"GPA.0005\\\",\\\"productId\\\":\\\"coins_1\\\"}\",\"signature\":\"c2ln\"}";
+			foreach (string receipt in new[] { other, named, named })
+			{
+				if (Live("BuyCoinsStore") == null) Tap("BaseLobby/BotBar/BuyCoins");
+				TickUntil(() => Live("BuyCoinsStore") != null);
+				PlayerLoop.Tick(1f / 60f);
+				purchases.Clear();
+				Tap("BuyCoinsStore/Item0");
+				Unibiller.TestCompletePurchase("coins_1", receipt);
+				TickUntil(() => purchases.Contains(HSPurchaseEventType.Failed) || purchases.Contains(HSPurchaseEventType.Completed));
+			}
+			lock (ServerLog) Assert.Equal(new[] { "error unverified", "ok", "error duplicate" }, ServerLog.Where(l => l.Contains("HSPurchaseVerificationRequest")).Select(l => l.Substring(l.IndexOf("Request ") + 8)));
+			// 1.99 at level 1: 1,990 coins, paid once.
+			Assert.Equal(credits + 199000, Server.Players.CreditsOf(Client.HSPlayer.ID));
 		}
 
 		[Fact]

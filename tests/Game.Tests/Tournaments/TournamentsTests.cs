@@ -47,7 +47,7 @@ namespace Game.Tests.Tournaments
 		void SpinElsewhere(long bet, long won, long payouts)
 		{
 			int id = Client.HSPlayer.ID;
-			Handle("HSSpinRequest", new Dictionary<string, object> { { "player", id }, { "game", 1 }, { "creditsBet", bet }, { "creditsWon", won }, { "lineBet", bet },
+			Handle("HSSpinRequest", new Dictionary<string, object> { { "player", id }, { "game", 1 }, { "creditsBet", bet }, { "creditsWon", won }, { "lineBet", 100 },
 				{ "key", Md5("SPIN_KEY_SALT_PLACEHOLDER" + id + bet + won + payouts) } });
 		}
 
