@@ -3,7 +3,7 @@
 // endpoint, and serves the asset bundles. The players and their rules are in Players.cs, the bundles
 // and the manifest in Bundles.cs.
 //   dotnet run --project stubs/GameServer -- [--port 8470] [--resources src/Resources] [--disable-game ID]...
-//     [--preview ID:SECONDS] [--idle SESSION_SECONDS:RESTART_SECONDS] [--loyalty on]   (operator settings, see Players)
+//     [--preview ID:SECONDS] [--idle SESSION_SECONDS:RESTART_SECONDS] [--loyalty on] [--set SETTING=VALUE]...   (operator settings, see Players)
 //   new StandIns.GameServer(port, resourcesPath).Start() ... Stop()   (in-process, e.g. from tests)
 // Replies are JSON: {"status": "ok", ...} or {"status": "error", "reason": ..., "message": ...} (HTTP
 // 200, so the client reads the status); an unknown path gives HTTP 404.

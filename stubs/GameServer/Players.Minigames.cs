@@ -110,9 +110,9 @@ namespace StandIns
 		readonly Dictionary<int, int> m_jackpotWinsSeen = new Dictionary<int, int>();
 
 		/// <summary>
-		/// A spin on the jackpot game while jackpots are enabled: an eligible bet feeds the pot, and the spin that brings it to the
-		/// must-hit amount wins it all; the pot starts again from the seed. Adds the "jackpots" record
-		/// (with this spin's result) to the reply and the win to the player's credits.
+		/// A spin on the jackpot game while jackpots are enabled: an eligible bet feeds the pot, and the
+		/// spin that brings it to the must-hit amount wins it all; the pot starts again from the seed. Adds
+		/// the "jackpots" record (with this spin's result) to the reply and the win to the player's credits.
 		/// </summary>
 		void JackpotSpin(Player player, Game game, long bet, long lineBet, JObject reply)
 		{

@@ -154,8 +154,8 @@ namespace StandIns
 				if (player.CurrentGame == 0) flags.Add("first_spin");
 				if (player.Spins == 0) flags.Add("home_button");
 				features["first_time_user_experience"] = new JObject { ["flags"] = new JArray(flags) };
-				// The jackpot game's lobby tile wears the jackpot sticker (added to the "jackpots" record's stickers).
-				if (m_games.Any(g => g.Id == JackpotGame))
+				// While jackpots are enabled, the jackpot game's lobby tile wears the jackpot sticker (added to the "jackpots" record's stickers).
+				if (JackpotsEnabled && m_games.Any(g => g.Id == JackpotGame))
 				{
 					JObject sticker = new JObject { ["element_id"] = JackpotGame.ToString(), ["type"] = "jackpot", ["prefab"] = "JackpotSticker", ["parameters"] = new JObject { ["game_id"] = JackpotGame.ToString() } };
 					if (features["jackpots"] == null) features["jackpots"] = new JObject();

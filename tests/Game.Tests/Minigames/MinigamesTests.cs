@@ -20,9 +20,13 @@ namespace Game.Tests.Minigames
 		public void Jackpot_AnEligibleSpinFeedsThePot_AndTheSpinReachingItsMustHitWinsItInThePopup()
 		{
 			StartServer();
+			Server.Players.JackpotsEnabled = true;
 			long seed = Server.Players.JackpotSeed;
 			Server.Players.JackpotMustHit = seed + 500;
 			OpenBillieJeanOne();
+			TickUntil(() => Live("HSJackpotBetPopupScreen") != null);
+			Tap("HSJackpotBetPopupScreen/CloseButton");
+			TickUntil(() => Live("HSJackpotBetPopupScreen") == null);
 			int answered = 0;
 			Client.Add<HSSpinSubmitComplete>(e => answered++);
 			List<long> wins = new List<long>();

@@ -190,6 +190,7 @@ namespace Game.Tests.Minigames
 		public void Stickers_TheJackpotStickerTheServerSends_SitsAtItsAnchorOnTheJackpotGamesTile_AgainAfterASlot_ShowingThePot()
 		{
 			StartServer();
+			Server.Players.JackpotsEnabled = true;
 			Login();
 			const string tile = "BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1/Stickers";
 			TickUntil(() => Live(tile + "/JackpotPosition/JackpotSticker_1x1") != null);
