@@ -23,7 +23,8 @@ namespace RENNOTIA.Foundation.Slot
 	}
 
 	/// <summary>
-	/// The game's dashboard values. canSpin false means the game is waiting for a skill stop.
+	/// The game's dashboard values. canSpin false means a spin cannot be asked for now (a skill
+	/// stop was made, or the spin's payouts and rounds are playing).
 	/// </summary>
 	public class SlotEventDashInfo : SlotEvent
 	{

@@ -40,16 +40,7 @@ namespace Game.Tests.GamesFromLobby
 		[InlineData(26)]
 		public void UnlockedGame_OpensFromItsLobbyIcon_AndASpinSettlesWithTheServer(int id)
 		{
-			StartServer();
-			Server.Players.PreviewGame = id;
-			Server.Players.PreviewEnds = System.DateTime.UtcNow.AddDays(1);
-			LogIn();
-			TickUntil(InLobby);
-
-			SlotIconController icon = Live("BaseLobby/SlotTrack").GetComponentsInChildren<SlotIconController>(true).First(i => i.GetID() == id);
-			Assert.False(icon.Locked());
-			icon.GetComponent<Button>().onClick.Invoke();
-			TickUntil(InSlot);
+			Assert.False(OpenGame(id).Locked());
 			Assert.Equal(id, Client.Slots.Interface.Info.ID);
 
 			List<long> wins = new List<long>();

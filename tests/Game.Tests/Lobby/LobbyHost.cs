@@ -70,6 +70,23 @@ namespace Game.Tests.Lobby
 			TickUntil(InSlot);
 		}
 
+		/// <summary>
+		/// Starts the server with game id on preview (unlocked), logs in as a guest and opens the
+		/// game from its lobby icon; the icon is returned.
+		/// </summary>
+		protected SlotIconController OpenGame(int id)
+		{
+			StartServer();
+			Server.Players.PreviewGame = id;
+			Server.Players.PreviewEnds = System.DateTime.UtcNow.AddDays(1);
+			LogIn();
+			TickUntil(InLobby);
+			SlotIconController icon = Live("BaseLobby/SlotTrack").GetComponentsInChildren<SlotIconController>(true).First(i => i.GetID() == id);
+			icon.GetComponent<Button>().onClick.Invoke();
+			TickUntil(InSlot);
+			return icon;
+		}
+
 		/// <summary>Taps the button of a live object, e.g. "SlotDashboard/SpinButton".</summary>
 		protected static void Tap(string path)
 		{

@@ -473,25 +473,70 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		}
 
 		/// <summary>
-		/// SPIN_ENDED, the wins of the reels, then the queue: the game's pre-pay rounds, the
-		/// payout of the wins, the game's post-pay rounds.
+		/// SPIN_ENDED (the dashboard then learns that the spin's rounds hold the game), the wins
+		/// of the reels, then the queue: the game's pre-pay rounds, the payout of the wins (worked
+		/// out again when it is reached if those rounds changed the symbols), the game's post-pay
+		/// rounds.
 		/// </summary>
 		private void HandleAllReelsStopped()
 		{
 			m_eGameState = GameStates.SHOWING_PAYLINES_BEFORE_PAYOUTS;
 			SlotEventDispatcher.Broadcast(new SlotEvent(SlotEventTypes.SPIN_ENDED));
+			UpdateDashInfo();
 			SetupPostSpinVariables();
 			SetSlotToPayout(true, true, false);
+			m_sSpinPayWindow = GetActiveSymbols();
 			AddPrePayBonusRoundsToQueue(m_BonusQueue);
-			if (m_lSpinWinAmount > 0)
-			{
-				BonusInformation payout = new BonusInformation();
-				payout.eTaskType = BonusRoundTasks.PAYOUT;
-				payout.line.creditsWon = m_lSpinWinAmount;
-				m_BonusQueue.PushBack(payout);
-			}
+			m_pSpinPayout = new BonusInformation();
+			m_pSpinPayout.eTaskType = BonusRoundTasks.PAYOUT;
+			m_pSpinPayout.line.creditsWon = m_lSpinWinAmount;
+			m_BonusQueue.PushBack(m_pSpinPayout);
 			AddPostPayBonusRoundsToQueue(m_BonusQueue);
 			AdvanceBonusQueue();
+		}
+
+		/// <summary>
+		/// The spin's payout pays what the reels show when it is reached (or when free spins
+		/// start before it and change the reels): when a round before it changed the symbols the
+		/// pay was worked out on (wilds put on the reels), the lines are found again.
+		/// </summary>
+		private void FinishSpinPay()
+		{
+			BonusInformation pPayout = m_pSpinPayout;
+			m_pSpinPayout = null;
+			if (pPayout == null || GetActiveSymbols() == m_sSpinPayWindow)
+			{
+				return;
+			}
+			foreach (HydraReelSet pSet in pListReelSets)
+			{
+				if (pSet.GetIsActive())
+				{
+					pSet.ClearWinningLines();
+				}
+			}
+			SetSlotToPayout(true, true, false);
+			pPayout.line.creditsWon = m_lSpinWinAmount;
+		}
+
+		/// <summary>
+		/// The symbol IDs the active reel sets show, row by row.
+		/// </summary>
+		private string GetActiveSymbols()
+		{
+			System.Text.StringBuilder symbols = new System.Text.StringBuilder();
+			foreach (HydraReelSet pSet in pListReelSets)
+			{
+				for (int iReel = 0; pSet.GetIsActive() && iReel < pSet.GetNumberOfReels(); iReel++)
+				{
+					for (int iRow = 1; iRow <= pSet.GetNumberOfVisibleRowsForReel(iReel); iRow++)
+					{
+						symbols.Append(pSet.GetSymbolImageIndex(iReel, iRow)).Append(',');
+					}
+				}
+				symbols.Append(';');
+			}
+			return symbols.ToString();
 		}
 
 		public virtual void SetupPostSpinVariables()
@@ -630,6 +675,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		/// </summary>
 		private void FinishSpin()
 		{
+			AnnounceFreeSpinsEnded();
 			m_eGameState = GameStates.PLACING_BETS;
 			PostSpinCleanup();
 			UpdateDashInfo();
@@ -756,6 +802,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		/// </summary>
 		private void StartPayoutTask(BonusInformation pTask)
 		{
+			if (pTask == m_pSpinPayout)
+			{
+				FinishSpinPay();
+			}
+			if (pTask.line.creditsWon <= 0)
+			{
+				AdvanceBonusQueue();
+				return;
+			}
 			m_eGameState = GameStates.SHOWING_PAYOUTS;
 			PayCredits(pTask.line.creditsWon);
 			StartPaylineCycling(0);
@@ -797,11 +852,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			}
 		}
 
+		/// <summary>
+		/// The round's count is set now: the round's own tasks may change it before its spins.
+		/// </summary>
 		private void StartFreeSpinsTask(BonusInformation pTask)
 		{
 			m_CurrentBonusStack.PushBack(pTask);
 			m_pFreeSpinsStarting = pTask;
 			m_iFreeSpinsSubTask = 0;
+			m_iOuterFreeSpins = m_iNumberOfFreeSpins;
+			m_iNumberOfFreeSpins = pTask.iFreeSpinCount;
 			if (pTask.bNeedsToShowPaylineInfo)
 			{
 				StartPaylineCycling(0);
@@ -829,16 +889,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		}
 
 		/// <summary>
-		/// The rest of the queue waits while the free spins play; the round's spins, win and
-		/// count start afresh.
+		/// The rest of the queue waits while the free spins play; the round's win starts afresh
+		/// and it plays the count its task gave or its own tasks set.
 		/// </summary>
 		private void BeginFreeSpins(BonusInformation pFreeSpins)
 		{
+			FinishSpinPay();
+			AnnounceFreeSpinsEnded();
 			FreeSpinsRound round = new FreeSpinsRound();
 			round.bonus = pFreeSpins;
 			round.outerQueue = new PhantomArrayList<BonusInformation>(m_BonusQueue);
 			round.bWasDoingFreeSpins = m_bDoingFreeSpins;
-			round.iOuterFreeSpins = m_iNumberOfFreeSpins;
+			round.iOuterFreeSpins = m_iOuterFreeSpins;
 			round.lOuterFreeSpinWin = m_i64FreeSpinWinAmount;
 			m_pFreeSpinsRounds.PushBack(round);
 			m_BonusQueue.Clear();
@@ -850,7 +912,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			m_i64FreeSpinWinAmount = 0;
 			m_bDoingFreeSpins = true;
 			m_iLastFreeSpinsID = pFreeSpins.iUniqueID;
-			m_iNumberOfFreeSpins = pFreeSpins.iFreeSpinCount;
 			ClearWinningLines();
 			ResetFreeSpinSpecificVariables();
 			CalibrateFreeSpins();
@@ -861,7 +922,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 
 		/// <summary>
 		/// The round is over: back to the reels it came from, FREE_SPINS_ENDED, the round's win
-		/// paid (into the outer round when nested), then the queue it held back.
+		/// paid (into the outer round when nested), then the queue it held back. The end of an
+		/// outermost round is announced once that queue is done too (the dashboard keeps the
+		/// free-spins state, and its buttons held, until the spin is submitted).
 		/// </summary>
 		private void EndFreeSpins()
 		{
@@ -880,10 +943,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			{
 				FadeBackToBaseReelPlate(GetTransitionOutOfFreeSpinsFadeDuration());
 			}
-			SlotEventDispatcher.Broadcast(new SlotEventFreeSpinsEnded(round.bonus.iUniqueID));
-
+			m_pFreeSpinsEnded = new SlotEventFreeSpinsEnded(round.bonus.iUniqueID);
 			if (m_bDoingFreeSpins)
 			{
+				AnnounceFreeSpinsEnded();
 				m_i64FreeSpinWinAmount += lRoundWin;
 			}
 			else
@@ -899,6 +962,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			UpdateDashInfo();
 			m_BonusQueue.AddRange(round.outerQueue);
 			AdvanceBonusQueue();
+		}
+
+		private void AnnounceFreeSpinsEnded()
+		{
+			SlotEventFreeSpinsEnded pEnded = m_pFreeSpinsEnded;
+			m_pFreeSpinsEnded = null;
+			if (pEnded != null)
+			{
+				SlotEventDispatcher.Broadcast(pEnded);
+			}
 		}
 
 		public bool FreeSpinsRemain()

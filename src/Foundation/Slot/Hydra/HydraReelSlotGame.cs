@@ -169,6 +169,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		/// </summary>
 		private BonusInformation m_pFreeSpinsStarting;
 		private int m_iFreeSpinsSubTask;
+		/// <summary>
+		/// The free spins left of the round the starting one is nested in.
+		/// </summary>
+		private int m_iOuterFreeSpins;
+		/// <summary>
+		/// The spin's payout task until it pays, and the symbols its pay was worked out on.
+		/// </summary>
+		private BonusInformation m_pSpinPayout;
+		private string m_sSpinPayWindow;
+		/// <summary>
+		/// The end of a free-spins round, announced once the spin that started it is done.
+		/// </summary>
+		private SlotEventFreeSpinsEnded m_pFreeSpinsEnded;
 
 		/// <summary>
 		/// The time reel 0 spins before it stops (the others stop one after another).
@@ -256,6 +269,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		/// </summary>
 		private void InitSlot()
 		{
+			// The bet the slot interface gave while the assets loaded stands, whatever default
+			// the Init steps set.
+			long lBetPerLine = m_iBetPerLine;
 			InitCoords();
 			InitBaseGameCoords();
 			InitMathModel();
@@ -279,7 +295,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			{
 				pSet.SetPaylinesBetCount((int)m_iPaylinesBetCount);
 			}
-			SetBetPerLine(m_iBetPerLine);
+			SetBetPerLine(lBetPerLine);
 			m_eGameState = GameStates.PLACING_BETS;
 			doneLoadingAssets = true;
 			SlotEventDispatcher.Broadcast(new SlotEvent(SlotEventTypes.FINISHED_LOADING));
@@ -635,6 +651,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		/// <summary>
 		/// Tells the dashboard the bet, the credits, the win, the lines and the free spins left;
 		/// from the end of loading on (the slot interface sends the credits before the bet table).
+		/// A spin can be asked for while the game waits for one and while the reels turn (a skill
+		/// stop), not while the spin's payouts and rounds play: the dashboard holds its buttons.
 		/// </summary>
 		protected void UpdateDashInfo()
 		{
@@ -643,7 +661,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 				return;
 			}
 			SlotEventDispatcher.Broadcast(new SlotEventDashInfo(
-				!m_bDoingSkillStop,
+				!m_bDoingSkillStop && (m_eGameState == GameStates.SPINNING_REELS || m_eGameState == GameStates.PLACING_BETS),
 				m_iBetPerLine,
 				m_iCredits,
 				GetTotalBetAmount(true),
