@@ -483,7 +483,7 @@ namespace Game.Tests.Games
 		[Fact]
 		public void ClueSeededSpinPaysTheLinesOfItsMainSet()
 		{
-			AssertSeededSpinPaysItsLines(LoadSlot<ClueSlotGame>("Clue"), 15, ClueSlotEnums.REEL_SET_MAIN);
+			AssertSeededSpinPaysItsLines(LoadSlot<ClueSlotGame>("Clue"), 1, ClueSlotEnums.REEL_SET_MAIN);
 		}
 
 		[Fact]
@@ -498,7 +498,7 @@ namespace Game.Tests.Games
 			long before = game.GetBankroll();
 
 			// This spin shows bonus symbols on reels 1, 3 and 5: the pick'em starts.
-			UnityEngine.Random.seed = 8;
+			UnityEngine.Random.seed = 20;
 			Spin(game, symbols.ToArray());
 
 			Assert.Equal(1, m_Bonuses.FindAll(id => id == ClueSlotEnums.BONUS_PICK_EM).Count);
