@@ -473,10 +473,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		}
 
 		/// <summary>
-		/// SPIN_ENDED (the dashboard then learns that the spin's rounds hold the game), the wins
-		/// of the reels, then the queue: the game's pre-pay rounds, the payout of the wins (worked
-		/// out again when it is reached if those rounds changed the symbols), the game's post-pay
-		/// rounds.
+		/// SPIN_ENDED and the dash info (no spin can be asked for until this one is done), the
+		/// wins of the reels, then the queue: the game's pre-pay rounds, the payout of the wins
+		/// (worked out again when it is reached if those rounds changed the symbols), the game's
+		/// post-pay rounds.
 		/// </summary>
 		private void HandleAllReelsStopped()
 		{
