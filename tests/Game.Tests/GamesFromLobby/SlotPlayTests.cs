@@ -29,8 +29,8 @@ namespace Game.Tests.GamesFromLobby
 		int m_Submitted;
 
 		/// <summary>
-		/// Opens the game from its icon and taps Spin; then ticks (the player tapping the game's
-		/// screen at tap() whenever it gives a point) until the spin is submitted.
+		/// Taps Spin, then ticks (the player tapping the game's screen at tap() whenever it gives a
+		/// point) until the spin is submitted.
 		/// </summary>
 		T SpinToSubmission<T>(Func<T, Vector3?> tap = null, Action<T> everyFrame = null) where T : HydraReelSlotGame
 		{
