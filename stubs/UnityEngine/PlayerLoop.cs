@@ -1,8 +1,8 @@
 // Stand-in for the engine's main loop. The host ticks frames; one Tick(deltaTime) is:
 //   Time advances -> delayed Destroy(obj, t) due -> Start (components not started yet, enabled and
 //   active) -> Update -> Invoke/InvokeRepeating timers -> coroutines (null, WaitForSeconds,
-//   AsyncOperation, Coroutine, CustomYieldInstruction) -> WaitForEndOfFrame coroutines -> pending
-//   Destroy (OnDisable, OnDestroy).
+//   AsyncOperation, Coroutine, CustomYieldInstruction) -> animators' clips -> WaitForEndOfFrame
+//   coroutines -> pending Destroy (OnDisable, OnDestroy).
 // Messages are found by reflection (private and inherited ones too, cached per type). An exception
 // in a message or a coroutine is written to Console.Error; the coroutine stops, the loop goes on.
 using System;
@@ -56,6 +56,7 @@ namespace UnityEngine
 				if (!mb.m_Destroyed && mb.m_LcOn && mb.m_LcStarted) Send(mb, "Update");
 			RunInvokes();
 			RunCoroutines(false);
+			Animator.UpdateAll(deltaTime);
 			s_InEndOfFrame = true;
 			try { RunCoroutines(true); }
 			finally { s_InEndOfFrame = false; }
@@ -86,6 +87,7 @@ namespace UnityEngine
 			s_Invokes.Clear();
 			s_DelayedDestroy.Clear();
 			s_PendingDestroy.Clear();
+			Animator.ResetAll();
 			lock (s_AllObjects) s_AllObjects.Clear();
 			Resources.ClearCache();
 			Time.Reset();
@@ -205,6 +207,7 @@ namespace UnityEngine
 			if (on == c.m_LcOn) return;
 			c.m_LcOn = on;
 			if (mb is not null) Send(mb, on ? "OnEnable" : "OnDisable");
+			else if (c is Animator) ((Animator)c).OnEnabled(on);
 		}
 
 		internal static void RefreshHierarchy(GameObject go)

@@ -21,6 +21,9 @@
 //                    (a component type takes that component of the object)
 //     "@path"        Resources.Load(path, field type)
 //   A UnityEvent field takes the listeners the editor would bind ("m_PersistentCalls", see Events.cs).
+//   An Animator takes its states' clips (see Animation.cs; the first with no "when" is the default):
+//     "clips": [ { "state": "Close", "when": "trigger" or "Parameter=value", "from": "Open", "length": 1,
+//       "events": [ { "time": 1, "functionName": "OnClose", "intParameter": 0 } ], "active": { "Child": true } } ]
 // After filling, a serialized field of the project's classes that is still null gets what Unity's
 // deserializer or missing art would give: "" for a string, an empty array / List, a new [Serializable]
 // class or UnityEvent; and for an engine type a blank placeholder: a GameObject -> a new child

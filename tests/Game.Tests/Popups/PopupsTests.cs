@@ -47,7 +47,7 @@ namespace Game.Tests.Popups
 
 			// The age gate outranks the wheel: the wheel's request waits in the queue until it closes,
 			// and while the queue is paused (as a request that pauses popups does) it waits on.
-			HSPopupRequestController wheel = Live("BonusWheelPopupRequestManager/Request").GetComponent<HSPopupRequestController>();
+			HSPopupRequestController wheel = Live("BaseLobby/BonusWheelPopupRequestManager/Request").GetComponent<HSPopupRequestController>();
 			Assert.True(wheel.alreadyBroadcast);
 			Assert.Null(Live("BonusWheelPopup"));
 			Client.Broadcast(new HSPausePopupsEvent());
