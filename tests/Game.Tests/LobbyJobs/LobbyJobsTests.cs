@@ -210,6 +210,8 @@ namespace Game.Tests.LobbyJobs
 			Assert.True(InLobby());
 			Assert.Single(Object.FindObjectsOfType<HSLobbyManagerController>());
 			Assert.Single(Object.FindObjectsOfType<HSBaseLobbyController>());
+			Assert.Single(Object.FindObjectsOfType<HSPollController>());
+			Assert.Single(Object.FindObjectsOfType<HSFTUEManagerController>());
 			Assert.Equal(6, Live("BaseLobby/SlotTrack/SlotTrackPage").GetComponentsInChildren<SlotIconController>(true).Length);
 			Assert.Equal(1, ServerCalls("HSGuestLoginServerRequest"));
 		}

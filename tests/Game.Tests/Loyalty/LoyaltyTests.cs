@@ -72,9 +72,17 @@ namespace Game.Tests.Loyalty
 		public void TheLoyaltyButton_OpensTheLoyaltyLobby_WithItsGamesLockedPerStatus_AndBackLeadsToTheLobby()
 		{
 			EnterLobby();
+			int opened = 0;
+			Client.Add<HSLoyaltyTransitionCompletedEvent>(e => opened++);
 			Tap("LoyaltyNavButton");
-			TickUntil(InLoyaltyLobby);
+			PlayerLoop.Run(30, 1f / 60f);
+
+			// The shutters' clip closes them before the loyalty lobby loads; they open once it is in.
+			Assert.True(Live("LoyaltyTransition").GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("ShutterClose"));
+			Assert.Null(Live("LoyaltyLobby"));
+			TickUntil(() => InLoyaltyLobby() && opened == 1);
 			Assert.True(InLoyaltyLobby());
+			Assert.Equal(1, opened);
 			Assert.NotNull(Live("LoyaltyLobbyBackground"));
 
 			// A member plays the member's game; the silver and gold games show the status that opens them.
@@ -88,8 +96,9 @@ namespace Game.Tests.Loyalty
 			Assert.False(Client.HSPlayer.playerLoadingSlotGame);
 
 			Tap("LoyaltyNavBar/Back");
-			TickUntil(() => InLobby() && Client.HSPlayer.currentLobbyType == HSLobbyTypes.Base && Live("LoyaltyLobby") == null && Live("LoyaltyNavBar") == null);
+			TickUntil(() => InLobby() && Client.HSPlayer.currentLobbyType == HSLobbyTypes.Base && Live("LoyaltyLobby") == null && Live("LoyaltyNavBar") == null && opened == 2);
 			Assert.Equal(HSLobbyTypes.Base, Client.HSPlayer.currentLobbyType);
+			Assert.Equal(2, opened);
 			Assert.NotNull(Live("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1"));
 		}
 

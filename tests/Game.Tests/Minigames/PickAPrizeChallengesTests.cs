@@ -18,7 +18,7 @@ namespace Game.Tests.Minigames
 	/// </summary>
 	public class PickAPrizeChallengesTests : LobbyHost
 	{
-		/// <summary>Calls a method of the object's components as an animation event, a present's click or a lobby button binds it (it may be non-public).</summary>
+		/// <summary>Calls a method of the object's components as a present's click or a lobby button binds it (it may be non-public).</summary>
 		static void Call(string path, string method, params object[] args)
 		{
 			foreach (Component component in Live(path).GetComponents<Component>())
@@ -27,6 +27,13 @@ namespace Game.Tests.Minigames
 				if (m != null) { m.Invoke(component, args); return; }
 			}
 			throw new System.MissingMethodException(path, method);
+		}
+
+		/// <summary>A tap on a present as its binding makes it: the pick, and the reveal of the popup's clip.</summary>
+		static void Pick(int present)
+		{
+			Call("PickAPrizePopup", "OnClick", present);
+			Live("PickAPrizePopup").GetComponent<Animator>().SetTrigger("Reveal");
 		}
 
 		[Fact]
@@ -59,35 +66,30 @@ namespace Game.Tests.Minigames
 			Assert.True(result.Won);
 			Assert.Equal(5000 * result.PrizeMultipliers[result.PrizeIndex], result.CreditsGained);
 
-			// The curtains close; their animation opens the pick, whose presents open the curtains.
-			Assert.Equal(0, Live("PickAPrizeTransition/LeftCurtain").GetComponent<Animator>().GetInteger("CurtainEvent"));
-			Call("PickAPrizeTransition", "TransitionPopup");
-			TickUntil(() => Live("PickAPrizePopup") != null);
-			Call("PickAPrizePopup", "OnStartConfigure");
-			Call("PickAPrizePopup", "TriggerCurtainOpen");
-			Assert.Equal(1, Live("PickAPrizeTransition/RightCurtain").GetComponent<Animator>().GetInteger("CurtainEvent"));
+			// The curtains' clip closes them and opens the pick, whose opening clip opens them again.
+			TickUntil(() => Live("PickAPrizePopup") != null && Live("PickAPrizeTransition").GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Open"));
+			Assert.Equal("Collect", TextOf("PickAPrizePopup/Payout/Collect/Label"));
+			Assert.False(Live("PickAPrizePopup/Payout").activeSelf);
 
 			// The picked present shows the server's prize; the others show the rest.
-			Call("PickAPrizePopup", "OnClick", 5);
+			Pick(5);
 			int multiplier = result.PrizeMultipliers[result.PrizeIndex];
 			Assert.Equal(multiplier + "x", Live("PickAPrizePopup/Presents/Present5/Multiplier").GetComponent<Text>().text);
 			Assert.Equal(result.PrizeMultipliers.Select(m => m + "x").OrderBy(s => s), Enumerable.Range(0, 8).Select(i => Live("PickAPrizePopup/Presents/Present" + i + "/Multiplier").GetComponent<Text>().text).OrderBy(s => s));
 			Assert.False(Live("PickAPrizePopup/Presents/Present0").GetComponent<BoxCollider>().enabled);
 
-			// The payout rolls up to the prize, which the server and the client have added to the credits.
-			Live("PickAPrizePopup/Payout").SetActive(true);
-			TickUntil(() => Live("PickAPrizePopup/Payout/Total").GetComponent<Text>().text == string.Format("{0:#,###0}", result.CreditsGained / 100));
+			// The reveal's clip turns the payout on, which rolls up to the prize the server and the client have added to the credits.
+			TickUntil(() => TextOf("PickAPrizePopup/Payout/Total") == string.Format("{0:#,###0}", result.CreditsGained / 100));
+			Assert.Equal(string.Format("{0:#,###0}", result.CreditsGained / 100), TextOf("PickAPrizePopup/Payout/Total"));
 			Assert.Equal("x" + multiplier, Live("PickAPrizePopup/Payout/Multiplier").GetComponent<Text>().text);
 			Assert.Equal("50", Live("PickAPrizePopup/Payout/BaseValue").GetComponent<Text>().text);
 			Assert.Equal(before - 5000 + wins[1] + result.CreditsGained, ServerCredits());
 			Assert.Equal(ServerCredits(), Client.HSPlayer.Credits);
 
-			// Collecting closes the pick and the curtains, whose animation then closes the transition.
+			// Collecting closes the pick and the curtains, whose clip then closes the transition.
 			Tap("PickAPrizePopup/Payout/Collect");
-			TickUntil(() => Live("PickAPrizePopup") == null);
-			Assert.Equal(0, Live("PickAPrizeTransition/LeftCurtain").GetComponent<Animator>().GetInteger("CurtainEvent"));
-			Call("PickAPrizeTransition", "OnClose");
 			TickUntil(() => Live("PickAPrizeTransition") == null);
+			Assert.Null(Live("PickAPrizePopup"));
 			Assert.Null(Live("PickAPrizeTransition"));
 		}
 	

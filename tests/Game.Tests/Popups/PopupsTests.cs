@@ -66,6 +66,13 @@ namespace Game.Tests.Popups
 			Assert.Equal("2K", Live("BonusWheelPopup/Wheel/Wedge7").GetComponent<Text>().text);
 			Assert.Equal("COLLECT", Live("BonusWheelPopup/CollectButton/Text").GetComponent<Text>().text);
 
+			// The opening's clips count the wheel's payout and the total up to the wedge (a first day and no friends add nothing).
+			string amount = string.Format("{0:#,##0}", won / 100);
+			TickUntil(() => TextOf("BonusWheelPopup/TotalWin") == amount);
+			Assert.Equal(amount, TextOf("BonusWheelPopup/TotalWin"));
+			Assert.Equal(amount, TextOf("BonusWheelPopup/Wheel/Bonus"));
+			Assert.Equal("0", TextOf("BonusWheelPopup/Days/Bonus"));
+
 			// A second tap while the collect is on its way sends nothing more.
 			Button collect = Live("BonusWheelPopup/CollectButton").GetComponent<Button>();
 			collect.onClick.Invoke();
@@ -100,6 +107,40 @@ namespace Game.Tests.Popups
 			PlayerLoop.Run(30, 1f / 60f);
 			Assert.Null(Live("WelcomePopup"));
 			Assert.Equal(StandIns.Players.StartCredits + 500000, Client.HSPlayer.Credits);
+		}
+
+		[Fact]
+		public void AfterAFirstVisit_TheNextLobbyEntryShowsEachHeldBackPopupOnce_WithOneOfEachManager()
+		{
+			EnterLobby(players => { players.WelcomeBonus = 500000; players.OfferBonusWheel = true; players.MessageOfTheDay = "/motd/a.png"; });
+			TickUntil(() => Live("WelcomePopup") != null);
+			PlayerLoop.Tick(1f / 60f);
+			Tap("WelcomePopup/CollectButton");
+			TickUntil(() => Live("WelcomePopup") == null);
+
+			// The next lobby entry (a reload) has one of each manager; it asks the age gate, then shows the wheel and the message once each.
+			HSAsyncRequestController reload = Live("LobbyManager/LobbyReload").GetComponent<HSAsyncRequestController>();
+			reload.Trigger();
+			TickUntil(() => reload.IsDone && InLobby() && Object.FindObjectOfType<HSAgeGatePopupController>() != null);
+			Assert.Single(Object.FindObjectsOfType<HSAgeGatePopupRequestManager>());
+			Assert.Single(Object.FindObjectsOfType<HSBonusWheelPopupRequestManager>());
+			Assert.Single(Object.FindObjectsOfType<HSMessageOfTheDayPopupRequestManager>());
+			Assert.Single(Object.FindObjectsOfType<HSPollController>());
+			Assert.Single(Object.FindObjectsOfType<HSFTUEManagerController>());
+			PlayerLoop.Tick(1f / 60f);
+			AnswerAgeGate();
+			TickUntil(() => Live("BonusWheelPopup") != null);
+			PlayerLoop.Tick(1f / 60f);
+			Tap("BonusWheelPopup/CollectButton");
+			TickUntil(() => Live("MessageOfTheDayPopup") != null);
+			Tap("MessageOfTheDayPopup/CloseButton");
+			PlayerLoop.Run(120, 1f / 60f);
+
+			Assert.Null(Live("BonusWheelPopup"));
+			Assert.Null(Live("MessageOfTheDayPopup"));
+			Assert.Null(Object.FindObjectOfType<HSErrorPopupController>());
+			Assert.Equal(1, ServerCalls("HSBonusWheelCollectServerRequest"));
+			Assert.Null(Object.FindObjectOfType<HSBonusWheelPopupRequestManager>());
 		}
 
 		[Fact]

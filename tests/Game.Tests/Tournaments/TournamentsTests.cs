@@ -92,10 +92,13 @@ namespace Game.Tests.Tournaments
 			Assert.Equal("#1", TextOf("HSTournamentsPanel/Items/Item0/Rank"));
 			Assert.Equal("50", TextOf("HSTournamentsPanel/Items/Item0/Score"));
 
-			// A big bet elsewhere adds its contribution (a hundredth) to the prize, which the next poll shows.
-			SpinElsewhere(100000, 0, 5000);
+			// A big bet elsewhere adds its contribution (a hundredth) to the prize and its win to the score; once the
+			// items' clips have shown them, the next poll redraws the standings.
+			Assert.False(Live("HSTournamentsPanel/Items").GetComponent<HSTournamentsPlayerItemController>().IsItemsMoving);
+			SpinElsewhere(100000, 2500, 5000);
 			WaitForPoll();
 			Assert.Equal("5,010", TextOf("HSTournamentsPanel/Prize"));
+			Assert.Equal("75", TextOf("HSTournamentsPanel/Items/Item0/Score"));
 		}
 	
 		[Fact]
