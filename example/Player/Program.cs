@@ -5,10 +5,17 @@
 // for what a scene and a finger do:
 //   prefab <ResourcesPath>                          instantiate a prefab description from src/Resources
 //   add <GameObjectPath> <ComponentType>            create a component (and the GameObjects on the path)
-//   call <GameObjectPath> <ComponentType> <Method> [args...]   (a path part "Name[N]" is the Nth of that name)
-//                                                   call a public method of a live component as a tap
-//                                                   would (or fire its UnityEvent field, e.g. onClick)
+//   call <GameObjectPath> <ComponentType> <Member> [args...]   (a path part "Name[N]" is the Nth of that name)
+//                                                   what a finger does to a UI control of an active
+//                                                   object: fire its UnityEvent (onClick, onValueChanged,
+//                                                   ...) or set what a player types or toggles (set_text,
+//                                                   set_isOn, set_value), as a tap on it; or read a
+//                                                   property (get_...). Anything else is refused.
+//   tap <X> <Y>                                     a touch at a point of the game's screen, in its
+//                                                   coordinates (fractions of the screen, y down)
 //   tick <N>   print   records   quit              (lines starting with # are skipped)
+// A tap presses the touch (mouse button 0) in Input for a frame and releases it the next, as a finger
+// does; a UI control's event fires on the release, the control's position being the touched point.
 // Time stands still between commands. With --frames N, or when standard input holds no command, it
 // runs N frames (default 600) and prints.
 // Usage: Player [--resources DIR] [--data DIR] [--start PATH] [--frames N] [--no-sleep]
@@ -26,6 +33,7 @@ using RENNOTIA.Client;
 using RENNOTIA.Client.HS;
 using UnityEngine;
 using UnityEngine.Events;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
 
@@ -105,17 +113,23 @@ namespace Player
 			return null;
 		}
 
-		static void Run(string[] w)
+		public static void Run(string[] w)
 		{
 			switch (w[0])
 			{
 				case "prefab": Need(w, 2); Instantiate(w[1]); break;
 				case "add": Need(w, 3); Add(w[1], w[2]); break;
 				case "call": Need(w, 4); Call(w[1], w[2], w[3], w.Skip(4).ToArray()); break;
+				case "tap":
+					Need(w, 3);
+					float x = float.Parse(w[1], CultureInfo.InvariantCulture), y = float.Parse(w[2], CultureInfo.InvariantCulture);
+					Touch(new Vector3(x * Screen.width, (1f - y) * Screen.height, 0f), null);
+					Console.WriteLine("tapped " + w[1] + " " + w[2]);
+					break;
 				case "tick": Need(w, 2); Tick(int.Parse(w[1], CultureInfo.InvariantCulture)); break;
 				case "print": Print(); break;
 				case "records": Records(); break;
-				default: throw new ArgumentException("unknown command (prefab, add, call, tick, print, records, quit)");
+				default: throw new ArgumentException("unknown command (prefab, add, call, tap, tick, print, records, quit)");
 			}
 		}
 
@@ -221,26 +235,73 @@ namespace Player
 			Console.WriteLine("added " + c.GetType().Name + " to " + path);
 		}
 
-		static void Call(string path, string type, string method, string[] args)
+		/// <summary>
+		/// A finger on a live component: fires a UnityEvent of an engine UI control or sets a UI input's
+		/// text, isOn or value, as a tap on an active object's enabled, interactable control; or reads a
+		/// public property. Anything else (a method, a setter of another member) is refused.
+		/// </summary>
+		static void Call(string path, string type, string member, string[] args)
 		{
-			Component c = Find(path, false).GetComponent(FindType(type));
+			GameObject go = Find(path, false);
+			Component c = go.GetComponent(FindType(type));
 			if (c == null) throw new ArgumentException("no " + type + " on '" + path + "'");
-			foreach (MethodInfo m in c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public))
+			string name = member.StartsWith("get_", StringComparison.Ordinal) || member.StartsWith("set_", StringComparison.Ordinal) ? member.Substring(4) : null;
+			PropertyInfo p = name is null ? null : c.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.Public);
+			if (p is not null && member[0] == 'g' && p.GetMethod is not null && p.GetIndexParameters().Length == 0 && args.Length == 0)
 			{
-				ParameterInfo[] ps = m.GetParameters();
-				if (m.Name != method || m.IsGenericMethodDefinition || args.Length > ps.Length || ps.Skip(args.Length).Any(p => !p.IsOptional)) continue;
-				object[] values = ps.Select((p, i) => i < args.Length ? Convert(args[i], p.ParameterType) : p.DefaultValue).ToArray();
-				object result = m.Invoke(c, values);
-				Console.WriteLine("called " + c.GetType().Name + "." + method + (m.ReturnType == typeof(void) ? "" : " -> " + result));
+				Console.WriteLine("read " + c.GetType().Name + "." + name + " -> " + p.GetValue(c));
 				return;
 			}
-			MemberInfo member = c.GetType().GetMember(method, BindingFlags.Instance | BindingFlags.Public).FirstOrDefault();
-			object evt = member is PropertyInfo ? ((PropertyInfo)member).GetValue(c) : member is FieldInfo ? ((FieldInfo)member).GetValue(c) : null;
+			if (p is not null && member[0] == 's' && p.SetMethod is not null && c is Selectable && (name == "text" || name == "isOn" || name == "value") && args.Length == 1)
+			{
+				object value = Convert(args[0], p.PropertyType);
+				Touch(go, c, () => p.SetValue(c, value));
+				Console.WriteLine("set " + c.GetType().Name + "." + name + " = " + args[0]);
+				return;
+			}
+			MemberInfo m = c is UIBehaviour && c.GetType().Assembly == typeof(UIBehaviour).Assembly
+				? c.GetType().GetMember(member, BindingFlags.Instance | BindingFlags.Public).FirstOrDefault() : null;
+			object evt = m is PropertyInfo ? ((PropertyInfo)m).GetValue(c) : m is FieldInfo ? ((FieldInfo)m).GetValue(c) : null;
 			MethodInfo invoke = evt is UnityEventBase ? evt.GetType().GetMethod("Invoke") : null;
-			if (invoke is null || invoke.GetParameters().Length != args.Length)
-				throw new ArgumentException("no public method " + method + " with " + args.Length + " argument(s) on " + c.GetType().Name);
-			invoke.Invoke(evt, invoke.GetParameters().Select((p, i) => Convert(args[i], p.ParameterType)).ToArray());
-			Console.WriteLine("fired " + c.GetType().Name + "." + method);
+			if (invoke is null)
+				throw new ArgumentException("refused: " + c.GetType().Name + "." + member + " is no UI control's event, UI input's set_text/set_isOn/set_value or property's get_");
+			if (invoke.GetParameters().Length != args.Length)
+				throw new ArgumentException(c.GetType().Name + "." + member + " takes " + invoke.GetParameters().Length + " argument(s)");
+			object[] values = invoke.GetParameters().Select((q, i) => Convert(args[i], q.ParameterType)).ToArray();
+			Touch(go, c, () => invoke.Invoke(evt, values));
+			Console.WriteLine("fired " + c.GetType().Name + "." + member);
+		}
+
+		/// <summary>A tap on a control: refused on an inactive object, a disabled component or a control that takes no input.</summary>
+		static void Touch(GameObject go, Component c, Action release)
+		{
+			if (!go.activeInHierarchy) throw new ArgumentException("refused: '" + go.name + "' is inactive");
+			if (c is Behaviour && !((Behaviour)c).enabled) throw new ArgumentException("refused: " + c.GetType().Name + " on '" + go.name + "' is disabled");
+			if (c is Selectable && !((Selectable)c).interactable) throw new ArgumentException("refused: " + c.GetType().Name + " on '" + go.name + "' is not interactable");
+			Touch(go.transform.position, release);
+		}
+
+		/// <summary>
+		/// A touch at a screen point (pixels, origin bottom-left, as Input.mousePosition): pressed for a
+		/// frame, released the next, then lifted; release runs as the touch is released.
+		/// </summary>
+		static void Touch(Vector3 screen, Action release)
+		{
+			try
+			{
+				Input.mousePosition = screen;
+				Input.touchCount = 1;
+				Input.SetMouseButton(0, true, true);
+				Tick(1);
+				Input.SetMouseButton(0, false, false, true);
+				if (release is not null) release();
+				Tick(1);
+			}
+			finally
+			{
+				Input.SetMouseButton(0, false);
+				Input.touchCount = 0;
+			}
 		}
 
 		static object Convert(string s, Type type)

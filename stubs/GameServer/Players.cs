@@ -106,12 +106,13 @@ namespace StandIns
 		readonly Dictionary<string, Func<Call, JObject>> m_handlers;
 		int m_nextId = 1000;
 
-		/// <summary>Operator settings: games taken down (listed as disabled and refused), the game in preview (an exclusive first look, open at every level until PreviewEnds) and the idle times the client is told (idle_game).</summary>
+		/// <summary>Operator settings: games taken down (listed as disabled and refused), the game in preview (an exclusive first look, open at every level until PreviewEnds), the idle times the client is told (idle_game) and the seconds without a touch after which it pauses its poll (visible_config.poll_timeout).</summary>
 		public readonly HashSet<int> DisabledGames = new HashSet<int>();
 		public int PreviewGame;
 		public DateTime PreviewEnds;
 		public int IdleSessionSeconds = 120;
 		public int IdleRestartSeconds = 1800;
+		public int PollTimeoutSeconds = 10;
 
 		/// <summary>Sent as visible_config.can_cheat: whether the clients offer their cheats (off unless turned on).</summary>
 		public bool CanCheat { get; set; }
@@ -530,7 +531,7 @@ namespace StandIns
 					case "visible_config":
 						reply["visible_config"] = new JObject
 						{
-							["can_cheat"] = CanCheat, ["big_win_threshold"] = 10, ["mobile_fb_incentive"] = 0, ["poll_seconds"] = 60, ["poll_timeout"] = 10,
+							["can_cheat"] = CanCheat, ["big_win_threshold"] = 10, ["mobile_fb_incentive"] = 0, ["poll_seconds"] = 60, ["poll_timeout"] = PollTimeoutSeconds,
 							["jackpots_enabled"] = JackpotsEnabled, ["tournament_enabled"] = true, ["app_store_link"] = null, ["new_cw_bets_dialog"] = CashWheelBetsDialog,
 						};
 						break;

@@ -193,7 +193,7 @@ namespace Game.Tests.Games
 		public void ThreeBonusSymbolsLetThePlayerPickFreeGamesOrLockIt(bool bPickLockIt)
 		{
 			LoteriaElDiablitoHDSlotGame game = m_Host.Load<LoteriaElDiablitoHDSlotGame>("LoteriaElDiablitoHD", Bankroll);
-			game.pCheatWindow.PressFreeSpinCheat();
+			SlotGameTestBase.PressFreeSpinCheat(game.pCheatWindow);
 			UnityEngine.Random.seed = 9;
 
 			int freeSpins = 0;

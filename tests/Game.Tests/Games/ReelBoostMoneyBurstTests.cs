@@ -154,7 +154,7 @@ namespace Game.Tests.Games
 			SuperJungleWildSlotGame game = LoadSuperJungleWild();
 			game.bInstaSpinsEnabled = true;
 			long[] spinWins = CountSpinWins(game);
-			game.pCheatWindow.PressFreeSpinCheat();
+			PressFreeSpinCheat(game.pCheatWindow);
 
 			RunSpin();
 
@@ -194,7 +194,7 @@ namespace Game.Tests.Games
 			game.bInstaSpinsEnabled = true;
 			long[] spinWins = CountSpinWins(game);
 			Assert.Equal(new[] { 0, 5, 10, 25, 50 }, new[] { 1, 2, 3, 4, 5 }.Select(n => game.mathModel.GetNumberOfInitialFreeSpins(n)));
-			game.pCheatWindow.PressFreeSpinCheat();
+			PressFreeSpinCheat(game.pCheatWindow);
 
 			RunSpin();
 
@@ -252,7 +252,7 @@ namespace Game.Tests.Games
 			DeanMartinsWildPartyHydraSlotGame game = Load<DeanMartinsWildPartyHydraSlotGame>("DeanMartinsWildPartyHydra");
 			game.bInstaSpinsEnabled = true;
 			long[] spinWins = CountSpinWins(game);
-			game.pCheatWindow.PressFreeSpinCheat();
+			PressFreeSpinCheat(game.pCheatWindow);
 
 			RunSpin();
 

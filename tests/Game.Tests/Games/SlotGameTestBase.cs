@@ -63,6 +63,15 @@ namespace Game.Tests.Games
 			return Assert.IsAssignableFrom<T>(m_Slot.Slot);
 		}
 
+		/// <summary>A tap on the game's free-spin cheat, made while cheats are on (they act only then).</summary>
+		public static void PressFreeSpinCheat(HydraCheatWindow window)
+		{
+			bool cheating = PhantomGame.CONFIG_IsCheatingEnabled;
+			PhantomGame.CONFIG_IsCheatingEnabled = true;
+			window.PressFreeSpinCheat();
+			PhantomGame.CONFIG_IsCheatingEnabled = cheating;
+		}
+
 		static string SourceFile([CallerFilePath] string path = null) { return path; }
 	}
 }

@@ -189,7 +189,7 @@ namespace Game.Tests.Games
 		{
 			ChimneyStacksHDSlotGame game = m_Host.Load<ChimneyStacksHDSlotGame>("ChimneyStacksHD", 100000);
 			HydraReelSet free = game.GetReelSet(1);
-			game.pCheatWindow.PressFreeSpinCheat();
+			SlotGameTestBase.PressFreeSpinCheat(game.pCheatWindow);
 			UnityEngine.Random.seed = 6;
 
 			int freeSpins = 0;

@@ -1,5 +1,5 @@
 // Stand-in for the Hydra games' cheat window: keeps its cheat buttons, their texts, colours and
-// states; draws nothing. A tap on a button calls its handler.
+// states, lays them out and takes touches on them; draws nothing. A tap on a button calls its handler.
 using System.Collections.Generic;
 
 namespace RENNOTIA.Foundation.Slot
@@ -9,8 +9,9 @@ namespace RENNOTIA.Foundation.Slot
 	/// the order added; a toggle cheat shows its state as its text colour (green on). The free-spin
 	/// cheat holds reel stops per reel set and reel ([set][reel][stops]) and, when pressed, hands
 	/// them to cheatReelsHandler. Pick'em cheat windows (window 0, 1, ...) hold their own buttons,
-	/// whose event ID is their index in the window, and a list of picked texts. Buttons are tapped
-	/// through Press / PressPickemButton, as the window's input would.
+	/// whose event ID is their index in the window, and a list of picked texts. Update takes a
+	/// touch released on a button (see ButtonRect for where the buttons lie) and presses it through
+	/// Press / PressFreeSpinCheat / PressPickemButton.
 	/// </summary>
 	public class HydraCheatWindow
 	{
@@ -198,8 +199,52 @@ namespace RENNOTIA.Foundation.Slot
 			button.fnHandler(e);
 		}
 
+		/// <summary>
+		/// A touch released inside a button's rectangle presses it, as the framework's buttons take
+		/// a click: the custom cheats, the free-spin cheat while active, then the buttons of the
+		/// active pick'em window while its menu is visible.
+		/// </summary>
 		public void Update()
 		{
+			if (!PhantomUtil.IsMouseButtonUp())
+				return;
+			PhantomPoint p = PhantomUtil.GetCurrentMouseCoord();
+			for (int i = 0; i < pList_Custom.Count; i++)
+			{
+				if (ButtonRect(0.01f + 0.16f * (i / 12), 0.02f + 0.08f * (i % 12)).Contains(p))
+				{
+					Press(i);
+					return;
+				}
+			}
+			if (iFreeSpinCheatStops != null && ButtonRect(0.84f, 0.02f).Contains(p))
+			{
+				PressFreeSpinCheat();
+				return;
+			}
+			if (!bPickemMenuVisible || iActiveWindow < 0)
+				return;
+			for (int j = 0; j < pList_PickemWindows[iActiveWindow].Count; j++)
+			{
+				if (ButtonRect(0.84f - 0.16f * (j / 11), 0.1f + 0.08f * (j % 11)).Contains(p))
+				{
+					PressPickemButton(iActiveWindow, j);
+					return;
+				}
+			}
+		}
+
+		/// <summary>
+		/// A button's rectangle, 0.15 wide and 0.07 high, at (x, y) in fractions of the draw region
+		/// (the screen unless a game sets one). Custom cheat i lies in columns of 12 from the top
+		/// left, at (0.01 + 0.16 * (i / 12), 0.02 + 0.08 * (i % 12)); the free-spin cheat at the top
+		/// right, (0.84, 0.02); pick'em button j below it in columns of 11 leftwards, at
+		/// (0.84 - 0.16 * (j / 11), 0.1 + 0.08 * (j % 11)).
+		/// </summary>
+		static PhantomRect ButtonRect(float x, float y)
+		{
+			PhantomRect region = DrawUtils.GetDrawRegionRect();
+			return new PhantomRect(region.x + x * region.w, region.y + y * region.h, 0.15f * region.w, 0.07f * region.h);
 		}
 	}
 }

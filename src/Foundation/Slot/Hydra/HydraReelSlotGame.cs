@@ -432,10 +432,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		}
 
 		/// <summary>
-		/// Hands the free-spin cheat's stops to the reel sets: the next spin lands on them.
+		/// Hands the free-spin cheat's stops to the reel sets while cheating is on: the next spin
+		/// lands on them.
 		/// </summary>
 		private void CheatReels(int[][][] iReelStops)
 		{
+			if (!CONFIG_IsCheatingEnabled)
+			{
+				return;
+			}
 			for (int i = 0; i < iReelStops.Length && i < pListReelSets.Size(); i++)
 			{
 				if (iReelStops[i] != null)
