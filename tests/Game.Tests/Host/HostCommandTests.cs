@@ -53,7 +53,7 @@ namespace Game.Tests.Host
 		public void ATapThroughCall_IsATouch_SoTheTournamentPollPausedForIdlenessResumesOnTheNextSpin()
 		{
 			StartServer();
-			Server.Players.PollTimeoutSeconds = 3;
+			Server.Players.PollTimeoutSeconds = 4;
 			OpenBillieJeanOne();
 			int paused = 0, resumed = 0, answered = 0;
 			Client.Add<HSPollingTimeoutPause>(e => paused++);
