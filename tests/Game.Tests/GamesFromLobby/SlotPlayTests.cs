@@ -168,7 +168,7 @@ namespace Game.Tests.GamesFromLobby
 			clue.pCheatWindow.Press(Cheat(clue, "Cheat Pickem"));
 			for (int i = 0; i < 3; i++)
 				clue.pCheatWindow.Press(Cheat(clue, "Cheat Free Spins"));
-			clue.pCheatWindow.PressFreeSpinCheat();
+			Games.SlotGameTestBase.PressFreeSpinCheat(clue.pCheatWindow);
 			List<int> freeSpinSets = new List<int>();
 			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_STARTED, e =>
 			{
@@ -198,7 +198,7 @@ namespace Game.Tests.GamesFromLobby
 			OpenGame(id);
 			HydraReelSlotGame game = (HydraReelSlotGame)Client.Slots.Interface.Slot;
 			if (id == ChimneyStacks)
-				game.pCheatWindow.PressFreeSpinCheat();
+				Games.SlotGameTestBase.PressFreeSpinCheat(game.pCheatWindow);
 			else
 				LandBonusSymbols(game.GetReelSet(ThunderhornHDEnum.REEL_SET_MAIN), ThunderhornHDEnum.SYMBOL_BONUS);
 			Button home = Live("SlotDashboard/HomeButton").GetComponent<Button>();
