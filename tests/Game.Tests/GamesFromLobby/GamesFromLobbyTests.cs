@@ -18,6 +18,8 @@ namespace Game.Tests.GamesFromLobby
 		[InlineData(2)]
 		[InlineData(3)]
 		[InlineData(4)]
+		[InlineData(5)]
+		[InlineData(6)]
 		[InlineData(7)]
 		[InlineData(8)]
 		[InlineData(9)]
@@ -38,6 +40,7 @@ namespace Game.Tests.GamesFromLobby
 		[InlineData(24)]
 		[InlineData(25)]
 		[InlineData(26)]
+		[InlineData(27)]
 		public void UnlockedGame_OpensFromItsLobbyIcon_AndASpinSettlesWithTheServer(int id)
 		{
 			StartServer();
@@ -66,6 +69,7 @@ namespace Game.Tests.GamesFromLobby
 			Assert.Equal(StandIns.Players.StartCredits - bet + wins[0], server);
 			Assert.Equal(server, Client.HSPlayer.Credits);
 			Assert.Equal(server, Client.Slots.Interface.Bankroll);
+			Assert.Null(Live("ErrorPopup"));
 		}
 	}
 }

@@ -30,7 +30,7 @@ namespace Game.Tests.Lobby
 			Assert.Equal(new[] { "BillieJeanOne", "Clue", "ChimneyStacksHD", "LoteriaElDiablitoHD", "TempleOfTheMayans", "WealthOfTheDragon",
 				"GoldmineGulch", "NemosVoyage", "BillieJean", "CheersTwo", "EmpireGold", "KISSDestroyer", "WrathOfKhan", "ThunderhornHD",
 				"EightyEightFortunesHD", "FuDaoLe", "HeavenlyRiches", "QuickHitPBWS", "SuperRedPhoenix", "Yahtzee", "BattleshipColossalReels",
-				"ForbiddenDragonsHD", "ColossalWonderland", "ZeusIII", "HotShotProgressive", "DeanMartinsWildPartyHydra" },
+				"ForbiddenDragonsHD", "ColossalWonderland", "ZeusIII", "HotShotProgressive", "DeanMartinsWildPartyHydra", "SuperJungleWild" },
 				Client.gameListClient.Values.OrderBy(g => g.Id).Select(g => g.ShortName));
 			Assert.Equal(50000, Client.SessionBonusModel.BonusAmount);
 			Assert.Contains("age_gate", Client.OneTimeFlagsModel.flags);

@@ -554,7 +554,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		}
 
 		/// <summary>
-		/// The bet table (kept sorted) and the bet to use now.
+		/// The bet table (kept sorted) and the bet to use now; a game still loading is set to it when
+		/// its loading ends (InitSlot), since the games' SetBetPerLine overrides use their assets.
 		/// </summary>
 		public override void SetBetPerLineAmounts(PhantomArrayList<long> amountsArray, long newDefaultBetPerLine)
 		{
@@ -562,7 +563,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			m_pBetPerLineAmounts.Sort();
 			m_iMaxBetPerLine = GetMaxBetPerLine();
 			ApplyBetScaling(m_pBetPerLineAmounts, newDefaultBetPerLine);
-			SetBetPerLine(newDefaultBetPerLine);
+			if (doneLoadingAssets)
+			{
+				SetBetPerLine(newDefaultBetPerLine);
+			}
+			else
+			{
+				m_iBetPerLine = newDefaultBetPerLine;
+			}
 		}
 
 		public override void AddBetPerLineAmount(long amount)
