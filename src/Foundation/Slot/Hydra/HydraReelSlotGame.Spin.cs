@@ -79,8 +79,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		/// The vote on every request the dashboard makes. A request the game cannot take now is
 		/// denied (a running count-up is finished instead, and a spin without the credits for it
 		/// sends INSUFFICIENT_FUNDS_BET); a spin request while the reels turn passes when a skill
-		/// stop is possible. A bet change the game wants confirmed shows the warning and is denied
-		/// until the player answers.
+		/// stop is possible. A bet change (not a spin or other request) the game wants confirmed
+		/// shows the warning and is denied until the player answers.
 		/// </summary>
 		public virtual VetoVote GetVetoVote(SlotEvent e)
 		{
@@ -173,7 +173,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 					break;
 			}
 
-			if (WarnOnBetChangeTypeRequest(changeType, changeValue) && pSlotChangeBetWarningInterface != null)
+			if (changeType != SlotBetChangeTypes.NONE && WarnOnBetChangeTypeRequest(changeType, changeValue) && pSlotChangeBetWarningInterface != null)
 			{
 				ShowChangeBetWarningInterface(changeType, changeValue);
 				return VetoVote.DENY;

@@ -20,9 +20,10 @@ namespace RENNOTIA.Foundation.Slot
 		protected PhantomPoint midPosition = new PhantomPoint();
 
 		/// <summary>
-		/// A sprite whose fade level, when set, is the symbol's draw alpha.
+		/// A sprite whose fade level is the symbol's draw alpha; each symbol has its own until a
+		/// game gives the grid a shared one.
 		/// </summary>
-		public PhantomSprite pSprite_Controller;
+		public PhantomSprite pSprite_Controller = new PhantomSprite();
 
 		protected int[] iSymbolPays = new int[0];
 		protected int iSymbolRank;
