@@ -18,8 +18,9 @@ using Xunit;
 namespace Game.Tests.Games
 {
 	/// <summary>
-	/// The Original IP 2014 and 2015 HD games, loaded through their own classes with their data
-	/// from src/Resources: seeded spins paid by their own reel sets, and each game's features.
+	/// The Original IP 2014 and 2015 HD games, loaded as the client loads a slot (their prefab
+	/// descriptions in src/Resources/Slots) with their data from src/Resources: seeded spins paid by
+	/// their own reel sets, and each game's features.
 	/// </summary>
 	public class OriginalIPTests : SlotGameTestBase
 	{
@@ -50,22 +51,6 @@ namespace Game.Tests.Games
 			HydraReelSlotGame.CONFIG_ShouldRenderGameBehindPaycharts = m_OldBehindPaycharts;
 			HydraReelSlotGame.CONFIG_GraphicsMode = m_OldGraphicsMode;
 			base.Dispose();
-		}
-
-		/// <summary>
-		/// The game component on its own object, loaded, with the bankroll inserted and bets of 1,
-		/// 5 and 10 per line (10 chosen).
-		/// </summary>
-		T LoadOwn<T>() where T : HydraReelSlotGame
-		{
-			T game = new GameObject(typeof(T).Name).AddComponent<T>();
-			for (int i = 0; i < 100 && !game.doneLoadingAssets; i++)
-				PlayerLoop.Tick(0.02f);
-			Assert.True(game.doneLoadingAssets);
-			Listen();
-			SlotEventDispatcher.Broadcast(new SlotEventInsertMoney(Bankroll, (int)SlotMachineDenominations.DENOM_1_CENT, false, false));
-			game.SetBetPerLineAmounts(new PhantomArrayList<long>(new long[] { 1, 5, BetPerLine }), BetPerLine);
-			return game;
 		}
 
 		/// <summary>
@@ -230,7 +215,7 @@ namespace Game.Tests.Games
 		[Fact]
 		public void TempleSeededSpinPaysTheLinesOfItsRegularSet()
 		{
-			TempleOfTheMayansSlotGame game = LoadOwn<TempleOfTheMayansSlotGame>();
+			TempleOfTheMayansSlotGame game = LoadSlot<TempleOfTheMayansSlotGame>("TempleOfTheMayans");
 			HydraReelSet set = game.GetReelSet((int)TempleOfTheMayansReelSetIDS.REG);
 
 			UnityEngine.Random.seed = 55;
@@ -247,7 +232,7 @@ namespace Game.Tests.Games
 		[Fact]
 		public void TempleGoldReelMultipliesTheLinesThroughIt()
 		{
-			TempleOfTheMayansSlotGame game = LoadOwn<TempleOfTheMayansSlotGame>();
+			TempleOfTheMayansSlotGame game = LoadSlot<TempleOfTheMayansSlotGame>("TempleOfTheMayans");
 			HydraReelSet set = game.GetReelSet((int)TempleOfTheMayansReelSetIDS.REG);
 			game.pCheatWindow.Press(CheatIndex(game.pCheatWindow, "Toggle Reel2 Gold"));
 			Assert.True(((TempleOfTheMayansReel)set.GetReel(1)).IsGold());
@@ -267,7 +252,7 @@ namespace Game.Tests.Games
 		[Fact]
 		public void TempleReflectorsTurnSuitReelsWildThenStartTheFreeSpins()
 		{
-			TempleOfTheMayansSlotGame game = LoadOwn<TempleOfTheMayansSlotGame>();
+			TempleOfTheMayansSlotGame game = LoadSlot<TempleOfTheMayansSlotGame>("TempleOfTheMayans");
 			HydraReelSet set = game.GetReelSet((int)TempleOfTheMayansReelSetIDS.REG);
 
 			// A reflector lands on reel 0 and turns one suit reel wild; the wild stays for the next spins.
@@ -295,23 +280,85 @@ namespace Game.Tests.Games
 		[Fact]
 		public void WealthSeededSpinPaysTheLinesOfItsMainSet()
 		{
-			AssertSeededSpinPaysItsLines(LoadOwn<WealthOfTheDragonSlotGame>(), 1, WealthOfTheDragonSlotEnums.REEL_SET_MAIN);
+			AssertSeededSpinPaysItsLines(LoadSlot<WealthOfTheDragonSlotGame>("WealthOfTheDragon"), 1, WealthOfTheDragonSlotEnums.REEL_SET_MAIN);
 		}
 
+		/// <summary>
+		/// The "Bonus Rounds" cheat's stops show three bonus symbols: the click to continue, then
+		/// ten free spins on the free set.
+		/// </summary>
 		[Fact]
-		public void WealthThreeBonusSymbolsStartItsFreeSpins()
+		public void WealthBonusRoundsCheatStartsItsFreeSpins()
 		{
-			WealthOfTheDragonSlotGame game = LoadOwn<WealthOfTheDragonSlotGame>();
+			WealthOfTheDragonSlotGame game = LoadSlot<WealthOfTheDragonSlotGame>("WealthOfTheDragon");
 			HydraReelSet set = game.GetReelSet(WealthOfTheDragonSlotEnums.REEL_SET_MAIN);
-			const int bonus = WealthOfTheDragonSlotEnums.SYMBOL_BONUS_1;
-			ForceStops(set, StopFor(set, 0, bonus, 2), StopFor(set, 1, bonus, 0), StopFor(set, 2, bonus, 2), StopFor(set, 3, bonus, 0), StopFor(set, 4, bonus, 2));
+			game.pCheatWindow.Press(CheatIndex(game.pCheatWindow, "Bonus Rounds"));
 			long before = game.GetBankroll();
 
 			UnityEngine.Random.seed = 5;
 			Spin(game);
 
-			Assert.Equal(3, Count(set, bonus));
+			Assert.Equal(3, Count(set, WealthOfTheDragonSlotEnums.SYMBOL_BONUS_1));
+			Assert.Equal(WealthOfTheDragonSlotEnums.BONUS_ID_CLICK_TO_CONTINUE, m_Bonuses.Find(id => id != WealthOfTheDragonSlotEnums.BONUS_ID_BURNING_WILDS));
 			AssertFreeSpinsRanAndPaid(game, before, WealthOfTheDragonSlotEnums.REEL_SET_MAIN, WealthOfTheDragonSlotEnums.REEL_SET_FREE, 10);
+		}
+
+		/// <summary>
+		/// The "Burning Wilds" cheat's stops show the tall A on two reels (1 and 3), so the burning
+		/// wilds turn every G (9) and H (10) on the reels wild and leave the rest.
+		/// </summary>
+		[Fact]
+		public void WealthBurningWildsTurnTheSymbolsOfTwoTallWildReelsWild()
+		{
+			WealthOfTheDragonSlotGame game = LoadSlot<WealthOfTheDragonSlotGame>("WealthOfTheDragon");
+			HydraReelSet set = game.GetReelSet(WealthOfTheDragonSlotEnums.REEL_SET_MAIN);
+			int[] stops = { 39, 30, 37, 14, 6 };
+			game.pCheatWindow.Press(CheatIndex(game.pCheatWindow, "Burning Wilds"));
+
+			Spin(game);
+
+			Assert.Equal(new[] { WealthOfTheDragonSlotEnums.BONUS_ID_BURNING_WILDS }, m_Bonuses);
+			int burnt = 0;
+			for (int reel = 0; reel < 5; reel++)
+				for (int row = 1; row <= 4; row++)
+				{
+					int landed = set.GetReel(reel).GetSymbolIDAtReelStop(stops[reel] + row - 1);
+					bool burns = landed == WealthOfTheDragonSlotEnums.SYMBOL_G || landed == WealthOfTheDragonSlotEnums.SYMBOL_H;
+					burnt += burns ? 1 : 0;
+					Assert.Equal(burns ? WealthOfTheDragonSlotEnums.SYMBOL_WILD : landed, set.GetSymbolImageIndex(reel, row));
+				}
+			Assert.Equal(5, burnt);
+			Assert.Equal(Bankroll - game.GetTotalBetAmount(true) + set.GetWinningLinesTotal(), game.GetBankroll());
+		}
+
+		/// <summary>
+		/// After a spin at this bet, a bet-per-line change goes through and the next spins start,
+		/// but a max-bet request shows the warning instead; a tap on its Change button (layout
+		/// rectangle 17) makes the max bet and drops the jackpot progress.
+		/// </summary>
+		[Fact]
+		public void WealthWarningAsksBeforeAMaxBetAndAChangeDropsTheJackpot()
+		{
+			WealthOfTheDragonSlotGame game = LoadSlot<WealthOfTheDragonSlotGame>("WealthOfTheDragon");
+			WealthOfTheDragonMathModel math = (WealthOfTheDragonMathModel)game.mathModel;
+			Spin(game);
+			m_Slot.DecrementBet();
+			Assert.Equal(5, game.m_iBetPerLine);
+			Spin(game);
+			Spin(game);
+			Assert.True(math.GetJackpotValue() >= 3);
+
+			m_Slot.MaxBet();
+			Assert.Equal(5, game.m_iBetPerLine);
+			Assert.True(game.IsChangeBetWarningInterfaceVisible());
+			Input.mousePosition = new Vector3((0.55f + 0.15f / 2) * Screen.width, (1f - (0.6f + 0.08f / 2)) * Screen.height, 0f);
+			Input.SetMouseButton(0, false, true, true);
+			PlayerLoop.Tick(0.05f);
+			Input.ResetInputState();
+
+			Assert.False(game.IsChangeBetWarningInterfaceVisible());
+			Assert.Equal(BetPerLine, game.m_iBetPerLine);
+			Assert.Equal(0, math.GetJackpotValue());
 		}
 
 		[Fact]

@@ -21,9 +21,9 @@ namespace Game.Tests.Games
 {
 	/// <summary>
 	/// The Reel Boost, Hot Shot and Money Burst games loaded as the client loads a slot
-	/// (SGSlotGameInterface.DoLoad on the prefab description in src/Resources/Slots; Super Jungle
-	/// Wild, which has no controller, as a component), their math read from their bundle folders
-	/// there; and the rules of the math models and reel sets that have no game.
+	/// (SGSlotGameInterface.DoLoad on the prefab description in src/Resources/Slots), their math
+	/// read from their bundle folders there; and the rules of the math models and reel sets that
+	/// have no game.
 	/// </summary>
 	public class ReelBoostMoneyBurstTests : SlotGameTestBase
 	{
@@ -51,22 +51,6 @@ namespace Game.Tests.Games
 		T Load<T>(string prefab) where T : HydraReelSlotGame
 		{
 			T game = LoadGame<T>(prefab, Bankroll, BetPerLine);
-			ListenToGame();
-			return game;
-		}
-
-		/// <summary>
-		/// Super Jungle Wild has no controller: the game component alone, given credits and bets
-		/// as the slot interface gives them.
-		/// </summary>
-		SuperJungleWildSlotGame LoadSuperJungleWild()
-		{
-			SuperJungleWildSlotGame game = new GameObject("SuperJungleWild").AddComponent<SuperJungleWildSlotGame>();
-			for (int i = 0; i < 100 && !game.doneLoadingAssets; i++)
-				PlayerLoop.Tick(0.02f);
-			Assert.True(game.doneLoadingAssets);
-			SlotEventDispatcher.Broadcast(new SlotEventInsertMoney(Bankroll, 0, false, false));
-			game.SetBetPerLineAmounts(new PhantomArrayList<long>(new long[] { 1, 5, 10 }), BetPerLine);
 			ListenToGame();
 			return game;
 		}
@@ -131,7 +115,7 @@ namespace Game.Tests.Games
 		[Fact]
 		public void SuperJungleWildSeededSpinPaysWhatItsReelSetComputes()
 		{
-			SuperJungleWildSlotGame game = LoadSuperJungleWild();
+			SuperJungleWildSlotGame game = Load<SuperJungleWildSlotGame>("SuperJungleWild");
 			int[][] stops = SeededStops(6, game.mathModel, game, 0);
 
 			RunSpin();
@@ -139,7 +123,8 @@ namespace Game.Tests.Games
 			AssertLandedOn(game, 0, stops[0]);
 			long win = Wins(game, 0);
 			Assert.True(win > 0);
-			Assert.Equal(Bankroll - game.GetTotalBetAmount(true) + win, game.GetBankroll());
+			Assert.Equal(new[] { win }, m_Submitted);
+			Assert.Equal(Bankroll - m_Slot.TotalBet + win, m_Slot.Bankroll);
 			Assert.Empty(m_BonusesStarted);
 		}
 
@@ -151,7 +136,7 @@ namespace Game.Tests.Games
 		[Fact]
 		public void SuperJungleWildFreeSpinCheatPlaysTheHeatMeterFreeSpinsWithARetrigger()
 		{
-			SuperJungleWildSlotGame game = LoadSuperJungleWild();
+			SuperJungleWildSlotGame game = Load<SuperJungleWildSlotGame>("SuperJungleWild");
 			game.bInstaSpinsEnabled = true;
 			long[] spinWins = CountSpinWins(game);
 			game.pCheatWindow.PressFreeSpinCheat();
@@ -164,7 +149,8 @@ namespace Game.Tests.Games
 			Assert.False(game.m_bDoingFreeSpins);
 			Assert.True(spinWins[0] > 0);
 			Assert.Equal(spinWins[0], game.GetTotalWinAmount());
-			Assert.Equal(Bankroll - game.GetTotalBetAmount(true) + spinWins[0], game.GetBankroll());
+			Assert.Equal(new[] { spinWins[0] }, m_Submitted);
+			Assert.Equal(Bankroll - m_Slot.TotalBet + spinWins[0], m_Slot.Bankroll);
 		}
 
 		[Fact]

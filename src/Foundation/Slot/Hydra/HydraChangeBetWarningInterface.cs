@@ -1,5 +1,5 @@
 // Stand-in for the Hydra bet-change warning popup: keeps its textures, position, choice buttons
-// and visibility and draws nothing. A tap on a choice (Choose) sends the player's decision.
+// and visibility and draws nothing. A tap on a choice (Update, Choose) sends the player's decision.
 namespace RENNOTIA.Foundation.Slot.Hydra
 {
 	/// <summary>
@@ -91,8 +91,24 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			bVisible = false;
 		}
 
+		/// <summary>
+		/// A tap (mouse-up through UnityEngine.Input) inside a choice's area chooses it.
+		/// </summary>
 		public virtual void Update()
 		{
+			if (!bVisible || !PhantomUtil.IsMouseButtonUp())
+			{
+				return;
+			}
+			PhantomPoint at = PhantomUtil.GetCurrentMouseCoord();
+			for (int i = 0; i < pRects_Choices.Length; i++)
+			{
+				if (pRects_Choices[i] != null && pRects_Choices[i].Contains(at))
+				{
+					Choose(i);
+					return;
+				}
+			}
 		}
 
 		public virtual void Draw()

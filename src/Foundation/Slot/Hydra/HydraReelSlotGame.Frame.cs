@@ -525,7 +525,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		}
 
 		/// <summary>
-		/// The game's saved progress is dropped (when the player leaves); the base keeps none.
+		/// The game's saved progress is dropped (the player accepted the bet-change warning); the base
+		/// keeps none.
 		/// </summary>
 		public virtual void ResetSavedData()
 		{

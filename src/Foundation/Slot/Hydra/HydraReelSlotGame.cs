@@ -713,7 +713,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		}
 
 		/// <summary>
-		/// The player's answer to the warning: yes makes the change it asked about.
+		/// The player's answer to the warning: yes drops the progress it warned of (ResetSavedData)
+		/// and makes the change it asked about.
 		/// </summary>
 		public virtual void HandleWarningDecision(SlotEvent e)
 		{
@@ -727,6 +728,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			{
 				return;
 			}
+			ResetSavedData();
 			long lValue = pSlotChangeBetWarningInterface.GetChangeValue();
 			switch (pSlotChangeBetWarningInterface.GetChangeType())
 			{
