@@ -580,7 +580,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		}
 
 		/// <summary>
-		/// The bet table (kept sorted) and the bet to use now.
+		/// The bet table (kept sorted) and the bet to use now; a game still loading is set to it when
+		/// its loading ends (InitSlot), since the games' SetBetPerLine overrides use their assets.
 		/// </summary>
 		public override void SetBetPerLineAmounts(PhantomArrayList<long> amountsArray, long newDefaultBetPerLine)
 		{
@@ -588,7 +589,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			m_pBetPerLineAmounts.Sort();
 			m_iMaxBetPerLine = GetMaxBetPerLine();
 			ApplyBetScaling(m_pBetPerLineAmounts, newDefaultBetPerLine);
-			SetBetPerLine(newDefaultBetPerLine);
+			if (doneLoadingAssets)
+			{
+				SetBetPerLine(newDefaultBetPerLine);
+			}
+			else
+			{
+				m_iBetPerLine = newDefaultBetPerLine;
+			}
 		}
 
 		public override void AddBetPerLineAmount(long amount)
@@ -733,7 +741,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		}
 
 		/// <summary>
-		/// The player's answer to the warning: yes makes the change it asked about.
+		/// The player's answer to the warning: yes drops the progress it warned of (ResetSavedData)
+		/// and makes the change it asked about.
 		/// </summary>
 		public virtual void HandleWarningDecision(SlotEvent e)
 		{
@@ -747,6 +756,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			{
 				return;
 			}
+			ResetSavedData();
 			long lValue = pSlotChangeBetWarningInterface.GetChangeValue();
 			switch (pSlotChangeBetWarningInterface.GetChangeType())
 			{
