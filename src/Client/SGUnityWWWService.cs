@@ -17,27 +17,15 @@ namespace RENNOTIA.Client
 	/// the response into the caller's stream on a worker task. Callbacks run on the main thread,
 	/// never inside the Send call: onProgress whenever progress grows, then onSuccess with the
 	/// result or onError with an SGWWWException. Disposing the returned handle aborts the transfer
-	/// and silences its callbacks. With "timeout" above 0, a transfer that makes no progress for
-	/// that many seconds fails; callers keep their own timeouts, so it is off by default.
+	/// and silences its callbacks.
 	/// </summary>
 	[JsonObject(MemberSerialization.OptIn)]
 	public class SGUnityWWWService : SGMonoBehaviourService, ISGWWWService
 	{
 		private static readonly HttpClient s_socketClient = new HttpClient { Timeout = System.Threading.Timeout.InfiniteTimeSpan };
 
-		[JsonProperty("timeout")]
-		private float m_timeout;
-
 		public SGUnityWWWService()
 		{
-		}
-
-		protected float Timeout
-		{
-			get
-			{
-				return this.m_timeout;
-			}
 		}
 
 		#region ISGWWWService
@@ -112,7 +100,6 @@ namespace RENNOTIA.Client
 		{
 			WWW www = transfer.WWW;
 			float progress = 0f;
-			float progressTime = Time.time;
 			do
 			{
 				yield return null;
@@ -123,17 +110,10 @@ namespace RENNOTIA.Client
 				if (www.progress > progress)
 				{
 					progress = www.progress;
-					progressTime = Time.time;
 					if (onProgress != null)
 					{
 						onProgress(progress);
 					}
-				}
-				else if (!www.isDone && this.TimedOut(progressTime))
-				{
-					transfer.Dispose();
-					this.Fail(onError, new SGWWWException("No progress for " + this.Timeout + " s: " + url));
-					yield break;
 				}
 			}
 			while (!www.isDone);
@@ -162,7 +142,6 @@ namespace RENNOTIA.Client
 		private IEnumerator DoSendSocket(SocketTransfer transfer, Stream destStream, string url, UnityAction<Stream> onSuccess, OnSocketProgress onProgress, UnityAction<Exception> onError)
 		{
 			float progress = 0f;
-			float progressTime = Time.time;
 			bool done;
 			do
 			{
@@ -176,18 +155,11 @@ namespace RENNOTIA.Client
 				if (current > progress)
 				{
 					progress = current;
-					progressTime = Time.time;
 					if (onProgress != null && !onProgress(progress))
 					{
 						transfer.Dispose();
 						yield break;
 					}
-				}
-				else if (!done && this.TimedOut(progressTime))
-				{
-					transfer.Dispose();
-					this.Fail(onError, new SGWWWException("No progress for " + this.Timeout + " s: " + url));
-					yield break;
 				}
 			}
 			while (!done);
@@ -209,11 +181,6 @@ namespace RENNOTIA.Client
 			{
 				onSuccess(destStream);
 			}
-		}
-
-		private bool TimedOut(float progressTime)
-		{
-			return this.Timeout > 0f && Time.time - progressTime >= this.Timeout;
 		}
 
 		private void Fail(UnityAction<Exception> onError, SGWWWException exception)

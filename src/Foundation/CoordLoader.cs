@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using Newtonsoft.Json.Linq;
 
@@ -33,8 +32,6 @@ namespace RENNOTIA.Foundation
 					m_Rects.Add(null);
 					continue;
 				}
-				if (values.Count != 4)
-					throw new FormatException("Coordinate " + m_Rects.Count + " needs four numbers [x, y, w, h].");
 				m_Rects.Add(new PhantomRect((float)values[0] + fOffsetX, (float)values[1] + fOffsetY, (float)values[2], (float)values[3]));
 			}
 		}
@@ -45,7 +42,7 @@ namespace RENNOTIA.Foundation
 		/// </summary>
 		public PhantomRect GetRect(int iCoordID)
 		{
-			return GetStored(iCoordID).Clone();
+			return m_Rects[iCoordID].Clone();
 		}
 
 		/// <summary>
@@ -53,19 +50,12 @@ namespace RENNOTIA.Foundation
 		/// </summary>
 		public PhantomRect GetNewRect(int iCoordID)
 		{
-			return GetStored(iCoordID).Clone();
+			return m_Rects[iCoordID].Clone();
 		}
 
 		public PhantomPoint GetMidPoint(int iCoordID)
 		{
-			return GetStored(iCoordID).Center();
-		}
-
-		private PhantomRect GetStored(int iCoordID)
-		{
-			if (iCoordID < 0 || iCoordID >= m_Rects.Count || m_Rects[iCoordID] == null)
-				throw new ArgumentOutOfRangeException("iCoordID", iCoordID, "The layout has no coordinate with this ID.");
-			return m_Rects[iCoordID];
+			return m_Rects[iCoordID].Center();
 		}
 	}
 }

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using Newtonsoft.Json.Linq;
 
 namespace RENNOTIA.Foundation
@@ -37,7 +36,7 @@ namespace RENNOTIA.Foundation
 		/// </summary>
 		public int[][] GetReelProbs(string sSetName)
 		{
-			return ToJagged(GetSection("reels", sSetName), "reel set " + sSetName);
+			return ToJagged(m_Root["reels"][sSetName]);
 		}
 
 		/// <summary>
@@ -45,10 +44,7 @@ namespace RENNOTIA.Foundation
 		/// </summary>
 		public int[][] GetSymbolPayArray(int iIndex)
 		{
-			JArray pays = m_Root["pays"] as JArray;
-			if (pays == null || iIndex < 0 || iIndex >= pays.Count)
-				throw new KeyNotFoundException("The math data has no pay table " + iIndex + ".");
-			return ToJagged(pays[iIndex], "pay table " + iIndex);
+			return ToJagged(m_Root["pays"][iIndex]);
 		}
 
 		/// <summary>
@@ -56,10 +52,7 @@ namespace RENNOTIA.Foundation
 		/// </summary>
 		public int[] GetValueList(string sListName)
 		{
-			JArray values = GetSection("values", sListName) as JArray;
-			if (values == null)
-				throw new System.FormatException("The math data's value list " + sListName + " is not an array.");
-			return values.ToObject<int[]>();
+			return m_Root["values"][sListName].ToObject<int[]>();
 		}
 
 		/// <summary>
@@ -68,25 +61,14 @@ namespace RENNOTIA.Foundation
 		public PhantomWeightTable GetWeightTable(string sTableName)
 		{
 			PhantomWeightTable table = new PhantomWeightTable();
-			foreach (int[] pair in ToJagged(GetSection("weights", sTableName), "weight table " + sTableName))
+			foreach (int[] pair in ToJagged(m_Root["weights"][sTableName]))
 				table.Add(pair[0], pair[1]);
 			return table;
 		}
 
-		private JToken GetSection(string sSection, string sName)
+		private static int[][] ToJagged(JToken token)
 		{
-			JObject section = m_Root[sSection] as JObject;
-			JToken value = section != null ? section[sName] : null;
-			if (value == null)
-				throw new KeyNotFoundException("The math data has no " + sSection + " entry named \"" + sName + "\".");
-			return value;
-		}
-
-		private static int[][] ToJagged(JToken token, string sWhat)
-		{
-			JArray rows = token as JArray;
-			if (rows == null)
-				throw new System.FormatException("The math data's " + sWhat + " is not an array of arrays.");
+			JArray rows = (JArray)token;
 			int[][] result = new int[rows.Count][];
 			for (int i = 0; i < rows.Count; ++i)
 				result[i] = rows[i].ToObject<int[]>();

@@ -10,7 +10,7 @@ namespace com.adjust.sdk
 {
 	public enum AdjustEnvironment { Sandbox, Production }
 
-	public enum AdjustLogLevel { Verbose = 1, Debug, Info, Warn, Error, Assert }
+	public enum AdjustLogLevel { Info = 3 }
 
 	public class AdjustConfig
 	{

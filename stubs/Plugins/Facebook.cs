@@ -1,5 +1,5 @@
 // Stands in for the Facebook SDK for Unity (v6 API: global FB, FBResult, OGActionType; namespace
-// Facebook with the delegates, HttpMethod and MiniJSON). A sign-in service with no network: it logs
+// Facebook with the delegates and HttpMethod). A sign-in service with no network: it logs
 // a test user in, keeps that user's friends, and answers graph queries, request and feed dialogs
 // from that state as JSON text. Answers arrive on a later frame (see PluginCallbacks). The environment
 // variable FACEBOOK_TEST_USER=<an installed friend's id> signs that friend in instead (a second device),
@@ -11,7 +11,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Facebook;
 using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 using Plugins;
 using UnityEngine;
 
@@ -21,46 +20,11 @@ namespace Facebook
 	public delegate void FacebookDelegate(FBResult result);
 	public delegate void HideUnityDelegate(bool isUnityShown);
 
-	public enum HttpMethod { GET, POST, DELETE }
-}
-
-namespace Facebook.MiniJSON
-{
-	/// <summary>
-	/// MiniJSON's contract: objects become Dictionary&lt;string, object&gt;, arrays List&lt;object&gt;,
-	/// integers long, other numbers double; malformed text gives null.
-	/// </summary>
-	public static class Json
-	{
-		public static object Deserialize(string json)
-		{
-			if (json == null) { return null; }
-			try { return ToPlain(JToken.Parse(json)); }
-			catch (JsonException) { return null; }
-		}
-
-		public static string Serialize(object obj)
-		{
-			return JsonConvert.SerializeObject(obj);
-		}
-
-		private static object ToPlain(JToken token)
-		{
-			switch (token.Type)
-			{
-				case JTokenType.Object: return ((JObject)token).Properties().ToDictionary(p => p.Name, p => ToPlain(p.Value));
-				case JTokenType.Array: return token.Select(ToPlain).ToList();
-				case JTokenType.Integer: return token.Value<long>();
-				case JTokenType.Float: return token.Value<double>();
-				case JTokenType.Boolean: return token.Value<bool>();
-				case JTokenType.Null: case JTokenType.Undefined: return null;
-				default: return token.ToString();
-			}
-		}
-	}
+	public enum HttpMethod { GET }
 }
 
 // The v6 SDK also has these namespaces; the project imports them without using any member.
+namespace Facebook.MiniJSON { internal static class NamespaceMarker { } }
 namespace Facebook.Unity { internal static class NamespaceMarker { } }
 namespace IFacebook { internal static class NamespaceMarker { } }
 
@@ -211,16 +175,6 @@ public static class FB
 			}));
 		}
 		Answer(callback, result);
-	}
-
-	public static void LogInWithReadPermissions(IEnumerable<string> permissions = null, FacebookDelegate callback = null)
-	{
-		Login(permissions == null ? string.Empty : string.Join(",", permissions), callback);
-	}
-
-	public static void LogInWithPublishPermissions(IEnumerable<string> permissions = null, FacebookDelegate callback = null)
-	{
-		Login(permissions == null ? string.Empty : string.Join(",", permissions), callback);
 	}
 
 	public static void Logout()

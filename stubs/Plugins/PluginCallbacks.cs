@@ -12,9 +12,6 @@ namespace Plugins
 		private static readonly Queue<Action> s_pending = new Queue<Action>();
 		private static PluginCallbackRunner s_runner;
 
-		/// <summary>Number of answers waiting for the next frame.</summary>
-		public static int PendingCount { get { lock (s_pending) { return s_pending.Count; } } }
-
 		internal static void Post(Action answer)
 		{
 			lock (s_pending) { s_pending.Enqueue(answer); }

@@ -21,8 +21,6 @@ namespace UnityEngine
 
 		public void Call(string methodName, params object[] args) { Record(methodName, args); }
 		public T Call<T>(string methodName, params object[] args) { Record(methodName, args); return Result<T>(methodName); }
-		public void CallStatic(string methodName, params object[] args) { Record(methodName, args); }
-		public T CallStatic<T>(string methodName, params object[] args) { Record(methodName, args); return Result<T>(methodName); }
 		public T Get<T>(string fieldName) { Record(fieldName, null); return Result<T>(fieldName); }
 		public T GetStatic<T>(string fieldName) { Record(fieldName, null); return Result<T>(fieldName); }
 

@@ -98,7 +98,6 @@ namespace UnityEngine
 		public int GetInteger(string name) { int v; m_Ints.TryGetValue(StringToHash(name), out v); return v; }
 
 		public void SetFloat(string name, float value) { m_Floats[StringToHash(name)] = value; }
-		public float GetFloat(string name) { float v; m_Floats.TryGetValue(StringToHash(name), out v); return v; }
 
 		/// <summary>Enters the named state at once (its clip from the start, if it has one).</summary>
 		public void Play(string stateName)

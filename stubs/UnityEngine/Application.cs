@@ -1,7 +1,6 @@
 // Stand-in for UnityEngine.Application: data paths set by the host (defaults under the temp folder),
 // a settable platform, and OpenURL/Quit recorded instead of acted on.
 using System;
-using System.Collections.Generic;
 using System.IO;
 
 namespace UnityEngine
@@ -11,7 +10,6 @@ namespace UnityEngine
 		private static readonly string s_root = Path.Combine(Path.GetTempPath(), "UnityStandIn");
 		private static string s_persistentDataPath = Path.Combine(s_root, "persistent");
 		private static string s_dataPath = Path.Combine(s_root, "Data");
-		private static readonly List<string> s_openedURLs = new List<string>();
 
 		/// <summary>Writable per-user folder; created on first read.</summary>
 		public static string persistentDataPath
@@ -28,17 +26,12 @@ namespace UnityEngine
 
 		public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
 
-		public static bool isEditor { get { return false; } }
-
 		/// <summary>The last URL passed to OpenURL, or null.</summary>
 		public static string lastOpenedURL { get; private set; }
 
-		/// <summary>Every URL passed to OpenURL, oldest first.</summary>
-		public static List<string> openedURLs { get { lock (s_openedURLs) return new List<string>(s_openedURLs); } }
-
 		public static void OpenURL(string url)
 		{
-			lock (s_openedURLs) { s_openedURLs.Add(url); lastOpenedURL = url; }
+			lastOpenedURL = url;
 		}
 
 		/// <summary>Set by Quit; the host decides what to do with it.</summary>

@@ -77,9 +77,7 @@ namespace UnityEngine.Serialization
 	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true, Inherited = false)]
 	public class FormerlySerializedAsAttribute : Attribute
 	{
-		private readonly string m_oldName;
-		public FormerlySerializedAsAttribute(string oldName) { m_oldName = oldName; }
-		public string oldName { get { return m_oldName; } }
+		public FormerlySerializedAsAttribute(string oldName) { }
 	}
 }
 

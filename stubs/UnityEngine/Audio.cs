@@ -18,24 +18,19 @@ namespace UnityEngine
 		[SerializeField] private float m_Volume = 1f;
 		[SerializeField] private float m_Pitch = 1f;
 		[SerializeField] private bool m_Loop;
-		[SerializeField] private bool m_Mute;
 		private bool m_Playing;
-		private bool m_Paused;
 		private float m_StartTime;
 
 		public AudioSource() { }
 
 		public AudioClip clip { get { return m_Clip; } set { m_Clip = value; } }
 		public float volume { get { return m_Volume; } set { m_Volume = Mathf.Clamp01(value); } }
-		public float pitch { get { return m_Pitch; } set { m_Pitch = value; } }
-		public bool loop { get { return m_Loop; } set { m_Loop = value; } }
-		public bool mute { get { return m_Mute; } set { m_Mute = value; } }
 
 		public bool isPlaying
 		{
 			get
 			{
-				if (!m_Playing || m_Paused || m_Clip == null) return false;
+				if (!m_Playing || m_Clip == null) return false;
 				if (m_Loop) return true;
 				float pitch = m_Pitch == 0f ? 1f : System.Math.Abs(m_Pitch);
 				if (Time.time - m_StartTime < m_Clip.length / pitch) return true;
@@ -48,13 +43,9 @@ namespace UnityEngine
 		public void Play()
 		{
 			m_Playing = true;
-			m_Paused = false;
 			m_StartTime = Time.time;
 		}
 
-		public void Stop() { m_Playing = false; m_Paused = false; }
-
-		/// <summary>Holds the source silent (not playing) until the next Play.</summary>
-		public void Pause() { m_Paused = m_Playing; }
+		public void Stop() { m_Playing = false; }
 	}
 }

@@ -34,9 +34,7 @@ namespace UnityEngine
 		public float depth { get { return m_Depth; } set { m_Depth = value; } }
 		/// <summary>Viewport on the screen, 0..1.</summary>
 		public Rect rect { get { return m_Rect; } set { m_Rect = value; } }
-		public float nearClipPlane { get { return m_NearClipPlane; } set { m_NearClipPlane = value; } }
 		public float farClipPlane { get { return m_FarClipPlane; } set { m_FarClipPlane = value; } }
-		public float orthographicSize { get { return m_OrthographicSize; } set { m_OrthographicSize = value; } }
 
 		internal Vector3 Eye { get { return gameObject != null ? transform.position : new Vector3(0f, 0f, 0f); } }
 		private Rect PixelRect { get { return new Rect(m_Rect.x * Screen.width, m_Rect.y * Screen.height, m_Rect.width * Screen.width, m_Rect.height * Screen.height); } }

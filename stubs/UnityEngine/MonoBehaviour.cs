@@ -42,8 +42,6 @@ namespace UnityEngine
 			return co;
 		}
 
-		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
-
 		public Coroutine StartCoroutine(string methodName, object value)
 		{
 			MethodInfo m = PlayerLoop.FindMethod(GetType(), methodName, value is null ? 0 : 1);
@@ -75,17 +73,11 @@ namespace UnityEngine
 
 		public void StopAllCoroutines() { PlayerLoop.StopCoroutines(this); }
 
-		public void Invoke(string methodName, float time) { PlayerLoop.AddInvoke(this, methodName, time, -1f); }
-
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { PlayerLoop.AddInvoke(this, methodName, time, repeatRate); }
 
 		public void CancelInvoke() { PlayerLoop.CancelInvokes(this, null); }
 
-		public void CancelInvoke(string methodName) { PlayerLoop.CancelInvokes(this, methodName); }
-
 		public bool IsInvoking() { return PlayerLoop.IsInvoking(this, null); }
-
-		public bool IsInvoking(string methodName) { return PlayerLoop.IsInvoking(this, methodName); }
 
 		public static void print(object message) { Debug.Log(message); }
 	}

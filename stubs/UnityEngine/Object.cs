@@ -85,8 +85,6 @@ namespace UnityEngine
 			return result.ToArray();
 		}
 
-		public static Object[] FindObjectsOfType(Type type) { return PlayerLoop.FindLive(type).ToArray(); }
-
 		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
 
 		public static Object FindObjectOfType(Type type)

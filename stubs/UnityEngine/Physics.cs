@@ -5,12 +5,10 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		[SerializeField] private bool m_Enabled = true;
-		[SerializeField] private bool m_IsTrigger;
 
 		public Collider() { }
 
 		public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
-		public bool isTrigger { get { return m_IsTrigger; } set { m_IsTrigger = value; } }
 	}
 
 	public class BoxCollider : Collider
@@ -38,8 +36,6 @@ namespace UnityEngine
 
 		public Rigidbody() { }
 
-		public float mass { get { return m_Mass; } set { m_Mass = value > 0f ? value : 1e-7f; } }
-		public bool isKinematic { get { return m_IsKinematic; } set { m_IsKinematic = value; } }
 		public Vector3 velocity { get; set; }
 		public Vector3 angularVelocity { get; set; }
 
@@ -62,21 +58,16 @@ namespace UnityEngine
 	/// <summary>A contact reported to OnCollision* messages.</summary>
 	public class Collision
 	{
-		public Collider collider { get; internal set; }
-		public GameObject gameObject { get { return collider != null ? collider.gameObject : null; } }
 	}
 
 	public class Collision2D
 	{
-		public Collider2D collider { get; internal set; }
-		public GameObject gameObject { get { return collider != null ? collider.gameObject : null; } }
 	}
 
 	public struct RaycastHit2D
 	{
 		/// <summary>The collider hit, null when nothing was hit.</summary>
 		public Collider2D collider { get; internal set; }
-		public Vector2 point { get; internal set; }
 	}
 
 	public static class Physics2D

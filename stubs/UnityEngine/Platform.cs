@@ -16,7 +16,6 @@ namespace UnityEngine
 
 	public static class SleepTimeout
 	{
-		public const int NeverSleep = -1;
 		public const int SystemSetting = -2;
 	}
 
@@ -24,7 +23,6 @@ namespace UnityEngine
 	{
 		private static readonly object s_lock = new object();
 		private static readonly HashSet<int> s_buttonsHeld = new HashSet<int>(), s_buttonsDown = new HashSet<int>(), s_buttonsUp = new HashSet<int>();
-		private static readonly HashSet<KeyCode> s_keysHeld = new HashSet<KeyCode>(), s_keysDown = new HashSet<KeyCode>(), s_keysUp = new HashSet<KeyCode>();
 
 		public static Vector3 mousePosition { get; set; }
 		public static int touchCount { get; set; }
@@ -34,9 +32,9 @@ namespace UnityEngine
 		public static bool GetMouseButtonDown(int button) { lock (s_lock) return s_buttonsDown.Contains(button); }
 		public static bool GetMouseButtonUp(int button) { lock (s_lock) return s_buttonsUp.Contains(button); }
 
-		public static bool GetKey(KeyCode key) { lock (s_lock) return s_keysHeld.Contains(key); }
-		public static bool GetKeyDown(KeyCode key) { lock (s_lock) return s_keysDown.Contains(key); }
-		public static bool GetKeyUp(KeyCode key) { lock (s_lock) return s_keysUp.Contains(key); }
+		/// <summary>There is no keyboard: no key is ever held, pressed or released.</summary>
+		public static bool GetKey(KeyCode key) { return false; }
+		public static bool GetKeyUp(KeyCode key) { return false; }
 
 		/// <summary>Host: sets a mouse button's state: held now, went down this frame, went up this frame.</summary>
 		public static void SetMouseButton(int button, bool held, bool down = false, bool up = false)
@@ -44,19 +42,12 @@ namespace UnityEngine
 			lock (s_lock) { Put(s_buttonsHeld, button, held); Put(s_buttonsDown, button, down); Put(s_buttonsUp, button, up); }
 		}
 
-		/// <summary>Host: sets a key's state: held now, went down this frame, went up this frame.</summary>
-		public static void SetKey(KeyCode key, bool held, bool down = false, bool up = false)
-		{
-			lock (s_lock) { Put(s_keysHeld, key, held); Put(s_keysDown, key, down); Put(s_keysUp, key, up); }
-		}
-
-		/// <summary>Host: releases everything (no buttons, keys or touches).</summary>
+		/// <summary>Host: releases everything (no buttons or touches).</summary>
 		public static void ResetInputState()
 		{
 			lock (s_lock)
 			{
 				s_buttonsHeld.Clear(); s_buttonsDown.Clear(); s_buttonsUp.Clear();
-				s_keysHeld.Clear(); s_keysDown.Clear(); s_keysUp.Clear();
 				touchCount = 0;
 			}
 		}

@@ -93,12 +93,6 @@ namespace UnityEngine
 			Time.Reset();
 		}
 
-		/// <summary>Sends OnApplicationPause(paused) to the live behaviours.</summary>
-		public static void Pause(bool paused)
-		{
-			foreach (MonoBehaviour mb in s_Behaviours.ToArray())
-				if (!mb.m_Destroyed && mb.m_LcAwoken) Send(mb, "OnApplicationPause", paused);
-		}
 
 		/// <summary>Sends OnApplicationQuit to the live behaviours.</summary>
 		public static void Quit()

@@ -125,16 +125,12 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
-		[SerializeField] private bool m_Enabled = true;
 		[SerializeField] private Material m_SharedMaterial;
 		[SerializeField] private string m_SortingLayerName = "Default";
 		[SerializeField] private int m_SortingOrder;
 		private Material m_Instance;
 
 		public Renderer() { }
-
-		public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
-		public Material sharedMaterial { get { return m_SharedMaterial; } set { m_SharedMaterial = value; m_Instance = null; } }
 
 		/// <summary>This renderer's own copy of its material, made on first use, as Unity does.</summary>
 		public Material material

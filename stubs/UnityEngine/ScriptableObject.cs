@@ -18,11 +18,6 @@ namespace UnityEngine
 			return so;
 		}
 
-		public static ScriptableObject CreateInstance(string className)
-		{
-			return CreateInstance(SerializedData.FindType(className));
-		}
-
 		/// <summary>The instance with its constructor run and no message sent yet.</summary>
 		internal static ScriptableObject CreateRaw(Type type)
 		{

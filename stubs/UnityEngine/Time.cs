@@ -1,5 +1,5 @@
-// Stand-in for UnityEngine.Time: a simulated clock advanced by PlayerLoop.Tick (realtimeSinceStartup
-// and unscaledTime follow the ticks too, so runs are repeatable).
+// Stand-in for UnityEngine.Time: a simulated clock advanced by PlayerLoop.Tick (unscaledTime follows
+// the ticks too, so runs are repeatable).
 namespace UnityEngine
 {
 	public static class Time
@@ -9,7 +9,6 @@ namespace UnityEngine
 		public static float smoothDeltaTime { get; internal set; }
 		public static float unscaledTime { get; internal set; }
 		public static float unscaledDeltaTime { get; internal set; }
-		public static float realtimeSinceStartup { get { return unscaledTime; } }
 		public static float timeScale { get; set; } = 1f;
 		public static int frameCount { get; internal set; }
 

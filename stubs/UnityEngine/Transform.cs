@@ -63,8 +63,6 @@ namespace UnityEngine
 			set { m_LocalRotation = m_Parent is null ? value : Inverse(m_Parent.rotation) * value; }
 		}
 
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-
 		static Quaternion Inverse(Quaternion q)
 		{
 			float n = q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w;
@@ -142,8 +140,6 @@ namespace UnityEngine
 
 		public void SetAsFirstSibling() { SetSiblingIndex(0); }
 
-		public void SetAsLastSibling() { if (m_Parent is not null) SetSiblingIndex(m_Parent.m_Children.Count - 1); }
-
 		public void SetSiblingIndex(int index)
 		{
 			if (m_Parent is null) return;
@@ -171,7 +167,6 @@ namespace UnityEngine
 		}
 
 		public Vector2 sizeDelta { get { return m_SizeDelta; } set { m_SizeDelta = value; } }
-		public Vector2 pivot { get { return m_Pivot; } set { m_Pivot = value; } }
 
 		public Rect rect
 		{

@@ -21,10 +21,8 @@ namespace UnityEngine.UI
 	public class Graphic : UIBehaviour
 	{
 		[SerializeField] protected Color m_Color = new Color(1f, 1f, 1f, 1f);
-		[SerializeField] protected Material m_Material;
 
 		public virtual Color color { get { return m_Color; } set { m_Color = value; } }
-		public virtual Material material { get { return m_Material; } set { m_Material = value; } }
 		public RectTransform rectTransform { get { return transform as RectTransform; } }
 
 		/// <summary>The nearest Canvas up the hierarchy, or null.</summary>
@@ -65,12 +63,10 @@ namespace UnityEngine.UI
 		[SerializeField] private string m_Text = string.Empty;
 		[SerializeField] private Font m_Font;
 		[SerializeField] private int m_FontSize = 14;
-		[SerializeField] private TextAnchor m_Alignment = TextAnchor.UpperLeft;
 
 		public virtual string text { get { return m_Text; } set { m_Text = value ?? string.Empty; } }
 		public Font font { get { return m_Font; } set { m_Font = value; } }
 		public int fontSize { get { return m_FontSize; } set { m_FontSize = value; } }
-		public TextAnchor alignment { get { return m_Alignment; } set { m_Alignment = value; } }
 	}
 
 	public class Image : MaskableGraphic
@@ -165,44 +161,19 @@ namespace UnityEngine.UI
 			}
 		}
 		public float size { get { return m_Size; } set { m_Size = Mathf.Clamp01(value); } }
-		public ScrollEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
 	}
 
 	public class ScrollRect : UIBehaviour
 	{
-		[Serializable] public class ScrollRectEvent : UnityEvent<Vector2> { }
-
-		[SerializeField] private RectTransform m_Content;
-		[SerializeField] private ScrollRectEvent m_OnValueChanged = new ScrollRectEvent();
-		private Vector2 m_Position = new Vector2(0f, 1f);
-
-		public RectTransform content { get { return m_Content; } set { m_Content = value; } }
-		public ScrollRectEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
-
-		/// <summary>Scroll position, 0..1 on each axis (vertical 1 = top); a change fires onValueChanged.</summary>
-		public Vector2 normalizedPosition
-		{
-			get { return m_Position; }
-			set
-			{
-				Vector2 v = new Vector2(Mathf.Clamp01(value.x), Mathf.Clamp01(value.y));
-				if (v.x == m_Position.x && v.y == m_Position.y) return;
-				m_Position = v;
-				m_OnValueChanged.Invoke(v);
-			}
-		}
-		public float verticalNormalizedPosition { get { return m_Position.y; } set { normalizedPosition = new Vector2(m_Position.x, value); } }
 	}
 
 	public class InputField : Selectable
 	{
 		[Serializable] public class OnChangeEvent : UnityEvent<string> { }
-		[Serializable] public class SubmitEvent : UnityEvent<string> { }
 
 		[SerializeField] private string m_Text = string.Empty;
 		[SerializeField] private Text m_TextComponent;
 		[SerializeField] private OnChangeEvent m_OnValueChange = new OnChangeEvent();
-		[SerializeField] private SubmitEvent m_OnEndEdit = new SubmitEvent();
 		private int m_Caret;
 
 		/// <summary>Typed text; a change fires onValueChange (as typing does) and shows in textComponent.</summary>
@@ -219,10 +190,8 @@ namespace UnityEngine.UI
 				m_OnValueChange.Invoke(v);
 			}
 		}
-		public Text textComponent { get { return m_TextComponent; } set { m_TextComponent = value; } }
 		/// <summary>Unity 4.6 name of onValueChanged.</summary>
 		public OnChangeEvent onValueChange { get { return m_OnValueChange; } set { m_OnValueChange = value; } }
-		public SubmitEvent onEndEdit { get { return m_OnEndEdit; } set { m_OnEndEdit = value; } }
 
 		/// <summary>Puts the caret after the last character.</summary>
 		public void MoveTextEnd(bool shift) { m_Caret = m_Text.Length; }

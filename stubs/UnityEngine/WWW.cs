@@ -20,7 +20,6 @@ namespace UnityEngine
 		private float m_progress;
 		private byte[] m_bytes;
 		private string m_error;
-		private Dictionary<string, string> m_responseHeaders = new Dictionary<string, string>();
 		private AssetBundle m_assetBundle;
 		private bool m_assetBundleMade;
 
@@ -44,8 +43,6 @@ namespace UnityEngine
 		public string error { get { lock (m_lock) return m_error; } }
 		public byte[] bytes { get { lock (m_lock) return m_bytes ?? new byte[0]; } }
 		public string text { get { return Encoding.UTF8.GetString(bytes); } }
-		/// <summary>Response headers, names upper-cased as Unity's WWW gives them, plus STATUS.</summary>
-		public Dictionary<string, string> responseHeaders { get { lock (m_lock) return new Dictionary<string, string>(m_responseHeaders); } }
 
 		public AssetBundle assetBundle
 		{
@@ -111,12 +108,6 @@ namespace UnityEngine
 					}
 					using (HttpResponseMessage response = await s_client.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, token))
 					{
-						Dictionary<string, string> received = new Dictionary<string, string>();
-						received["STATUS"] = string.Format("HTTP/{0} {1} {2}", response.Version, (int)response.StatusCode, response.ReasonPhrase);
-						foreach (var h in response.Headers) received[h.Key.ToUpperInvariant()] = string.Join(", ", h.Value);
-						foreach (var h in response.Content.Headers) received[h.Key.ToUpperInvariant()] = string.Join(", ", h.Value);
-						lock (m_lock) m_responseHeaders = received;
-
 						long? length = response.Content.Headers.ContentLength;
 						MemoryStream body = new MemoryStream();
 						using (Stream stream = await response.Content.ReadAsStreamAsync(token))
@@ -156,31 +147,14 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>Form fields sent as application/x-www-form-urlencoded.</summary>
+	/// <summary>A form sent as application/x-www-form-urlencoded; the project adds no fields to one.</summary>
 	public class WWWForm
 	{
-		private readonly List<KeyValuePair<string, string>> m_fields = new List<KeyValuePair<string, string>>();
-
-		public void AddField(string fieldName, string value) { m_fields.Add(new KeyValuePair<string, string>(fieldName, value ?? "")); }
-		public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
-
 		public Dictionary<string, string> headers
 		{
 			get { return new Dictionary<string, string> { { "Content-Type", "application/x-www-form-urlencoded" } }; }
 		}
 
-		public byte[] data
-		{
-			get
-			{
-				StringBuilder sb = new StringBuilder();
-				foreach (KeyValuePair<string, string> f in m_fields)
-				{
-					if (sb.Length > 0) sb.Append('&');
-					sb.Append(Uri.EscapeDataString(f.Key)).Append('=').Append(Uri.EscapeDataString(f.Value));
-				}
-				return Encoding.UTF8.GetBytes(sb.ToString());
-			}
-		}
+		public byte[] data { get { return new byte[0]; } }
 	}
 }

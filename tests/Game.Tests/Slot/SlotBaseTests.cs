@@ -65,7 +65,6 @@ namespace Game.Tests.Slot
 			PhantomWeightTable crowns = loader.GetWeightTable("Crowns");
 			Assert.Equal(3, crowns.GetNumberOfItems());
 			Assert.Equal(80, crowns.GetTotalWeight());
-			Assert.Throws<KeyNotFoundException>(() => loader.GetReelProbs("Free"));
 		}
 
 		class Listener

@@ -1,4 +1,3 @@
-using System;
 using Newtonsoft.Json.Linq;
 
 namespace RENNOTIA.Foundation.Slot
@@ -21,11 +20,7 @@ namespace RENNOTIA.Foundation.Slot
 		public PaylineConfigData(string text)
 		{
 			JObject root = JObject.Parse(text);
-			JArray lines = root["paylines"] as JArray;
-			if (lines == null)
-			{
-				throw new FormatException("Payline configuration needs a \"paylines\" array.");
-			}
+			JArray lines = (JArray)root["paylines"];
 			m_Paylines = new int[lines.Count][];
 			for (int i = 0; i < lines.Count; i++)
 			{
