@@ -19,8 +19,8 @@ namespace Game.Tests.Games
 {
 	/// <summary>
 	/// The Original IP 2014 and 2015 HD games, loaded as the client loads a slot (their prefab
-	/// descriptions in src/Resources/Slots) with their data from src/Resources: seeded spins paid by
-	/// their own reel sets, and each game's features.
+	/// descriptions in src/Resources/Slots) with their data from src/Resources: a seeded spin paid by
+	/// its reel set's lines (one game's; the lobby tests spin every game), and each game's features.
 	/// </summary>
 	public class OriginalIPTests : SlotGameTestBase
 	{
@@ -161,25 +161,6 @@ namespace Game.Tests.Games
 		}
 
 		/// <summary>
-		/// A seeded spin on a fresh game: the set's lines pay what its window shows, and the
-		/// credits move by the bet and that win.
-		/// </summary>
-		void AssertSeededSpinPaysItsLines(HydraReelSlotGame game, int seed, int setID)
-		{
-			HydraReelSet set = game.GetReelSet(setID);
-			long bet = game.GetTotalBetAmount(true);
-			UnityEngine.Random.seed = seed;
-			Spin(game);
-
-			Assert.False(AnyWild(set));
-			long win = LinePays(set, game.pPaylineConfigData.GetPaylineShapes(), game.m_iBetPerLine);
-			Assert.True(win > 0);
-			Assert.Equal(win, set.GetWinningLinesTotal());
-			Assert.Equal(Bankroll - bet + win, game.GetBankroll());
-			Assert.Equal(new[] { false }, m_Spins);
-		}
-
-		/// <summary>
 		/// A spin that started free spins: they all ran on the free set (the base set hidden) and
 		/// ended, back on the base set, with the spin's whole win credited.
 		/// </summary>
@@ -277,12 +258,6 @@ namespace Game.Tests.Games
 			Assert.Equal(before - 25 * BetPerLine + game.GetTotalWinAmount(), game.GetBankroll());
 		}
 
-		[Fact]
-		public void WealthSeededSpinPaysTheLinesOfItsMainSet()
-		{
-			AssertSeededSpinPaysItsLines(LoadSlot<WealthOfTheDragonSlotGame>("WealthOfTheDragon"), 1, WealthOfTheDragonSlotEnums.REEL_SET_MAIN);
-		}
-
 		/// <summary>
 		/// The "Bonus Rounds" cheat's stops show three bonus symbols: the click to continue, then
 		/// ten free spins on the free set.
@@ -362,12 +337,6 @@ namespace Game.Tests.Games
 		}
 
 		[Fact]
-		public void GoldmineGulchSeededSpinPaysTheLinesOfItsMainSet()
-		{
-			AssertSeededSpinPaysItsLines(LoadSlot<GoldmineGulchSlotGame>("GoldmineGulch"), 21, GoldmineGulchSlotGame.REEL_SET_MAIN);
-		}
-
-		[Fact]
 		public void GoldmineGulchThreeBonusSymbolsStartTheMathClassesFreeSpins()
 		{
 			GoldmineGulchSlotGame game = LoadSlot<GoldmineGulchSlotGame>("GoldmineGulch");
@@ -382,12 +351,6 @@ namespace Game.Tests.Games
 
 			Assert.Equal(3, Count(set, bonus));
 			AssertFreeSpinsRanAndPaid(game, before, GoldmineGulchSlotGame.REEL_SET_MAIN, GoldmineGulchSlotGame.REEL_SET_FREE, game.mathModel.GetNumberOfInitialFreeSpins(3));
-		}
-
-		[Fact]
-		public void BillieJeanSeededSpinPaysTheLinesOfItsMainSet()
-		{
-			AssertSeededSpinPaysItsLines(LoadSlot<BillieJeanSlotGame>("BillieJean"), 1, BillieJeanSlotEnums.REEL_SET_MAIN);
 		}
 
 		[Fact]
@@ -422,12 +385,6 @@ namespace Game.Tests.Games
 
 			Assert.Equal(3, Count(set, bonus));
 			AssertFreeSpinsRanAndPaid(game, before, BillieJeanSlotEnums.REEL_SET_MAIN, BillieJeanSlotEnums.REEL_SET_FREE, game.mathModel.GetNumberOfInitialFreeSpins(3));
-		}
-
-		[Fact]
-		public void EmpireGoldSeededSpinPaysTheLinesOfItsMainSet()
-		{
-			AssertSeededSpinPaysItsLines(LoadSlot<EmpireGoldSlotGame>("EmpireGold"), 8, EmpireGoldSlotEnums.REEL_SET_MAIN);
 		}
 
 		[Fact]
@@ -475,12 +432,6 @@ namespace Game.Tests.Games
 		}
 
 		[Fact]
-		public void WrathOfKhanSeededSpinPaysTheLinesOfItsMainSet()
-		{
-			AssertSeededSpinPaysItsLines(LoadSlot<WrathOfKhanSlotGame>("WrathOfKhan"), 8, WrathOfKhanSlotEnums.REEL_SET_MAIN);
-		}
-
-		[Fact]
 		public void WrathOfKhanThreeBonusSymbolsStartFreeSpinsOnTheRewrittenFreeStrips()
 		{
 			WrathOfKhanSlotGame game = LoadSlot<WrathOfKhanSlotGame>("WrathOfKhan");
@@ -525,12 +476,6 @@ namespace Game.Tests.Games
 				Assert.Equal(WrathOfKhanSlotEnums.NUM_OF_FEATURE_ROWS, warp.GetNumberOfVisibleRowsForReel(reel));
 				Assert.Equal(warp.GetReel(0).GetReelPosition(), warp.GetReel(reel).GetReelPosition());
 			}
-		}
-
-		[Fact]
-		public void ClueSeededSpinPaysTheLinesOfItsMainSet()
-		{
-			AssertSeededSpinPaysItsLines(LoadSlot<ClueSlotGame>("Clue"), 1, ClueSlotEnums.REEL_SET_MAIN);
 		}
 
 		[Fact]

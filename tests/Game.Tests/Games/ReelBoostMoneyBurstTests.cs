@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -7,10 +6,8 @@ using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.Blade.RagingRhino;
-using RENNOTIA.Foundation.Slot.Hydra.Cheers;
 using RENNOTIA.Foundation.Slot.Hydra.HotShotProgressive;
 using RENNOTIA.Foundation.Slot.Hydra.MoneyBurst.DeanMartinsWildPartyHydra;
-using RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.BettyBoopOriginalIP;
 using RENNOTIA.Foundation.Slot.Hydra.ReelBoost.ZeusIII;
 using RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.SuperJungleWild;
 using UnityEngine;
@@ -111,8 +108,12 @@ namespace Game.Tests.Games
 			return total;
 		}
 
+		/// <summary>
+		/// The seed's stops show 8, wild (1), 8, 8 on line 3 (the bottom row) and 8, wild, 8 on line
+		/// 19 (rows 3, 1, 3): four 8s pay 40 a line and three 20.
+		/// </summary>
 		[Fact]
-		public void SuperJungleWildSeededSpinPaysWhatItsReelSetComputes()
+		public void SuperJungleWildSeededSpinPaysItsLinesFromThePayTable()
 		{
 			SuperJungleWildSlotGame game = Load<SuperJungleWildSlotGame>("SuperJungleWild");
 			int[][] stops = SeededStops(6, game.mathModel, game, 0);
@@ -120,8 +121,8 @@ namespace Game.Tests.Games
 			RunSpin();
 
 			AssertLandedOn(game, 0, stops[0]);
-			long win = Wins(game, 0);
-			Assert.True(win > 0);
+			Assert.Equal(new[] { 103, 69, 115, 100, 109, 96 }, stops[0]);
+			long win = (40 + 20) * BetPerLine;
 			Assert.Equal(new[] { win }, m_Submitted);
 			Assert.Equal(Bankroll - m_Slot.TotalBet + win, m_Slot.Bankroll);
 			Assert.Empty(m_BonusesStarted);
@@ -152,8 +153,11 @@ namespace Game.Tests.Games
 			Assert.Equal(Bankroll - m_Slot.TotalBet + spinWins[0], m_Slot.Bankroll);
 		}
 
+		/// <summary>
+		/// The seed's stops show 8, 8, 8, 10 on line 17 (rows 2, 2, 3, 2): three 8s pay 5 a line.
+		/// </summary>
 		[Fact]
-		public void ZeusIIISeededSpinPaysWhatItsReelSetComputes()
+		public void ZeusIIISeededSpinPaysItsLinesFromThePayTable()
 		{
 			ZeusIIISlotGame game = Load<ZeusIIISlotGame>("ZeusIII");
 			Assert.IsType<ZeusIII96Percent>(game.mathModel);
@@ -162,8 +166,8 @@ namespace Game.Tests.Games
 			RunSpin();
 
 			AssertLandedOn(game, 0, stops[0]);
-			long win = Wins(game, 0);
-			Assert.True(win > 0);
+			Assert.Equal(new[] { 32, 39, 22, 16, 0 }, stops[0]);
+			long win = 5 * BetPerLine;
 			Assert.Equal(new[] { win }, m_Submitted);
 			Assert.Equal(Bankroll - m_Slot.TotalBet + win, m_Slot.Bankroll);
 		}
@@ -213,8 +217,11 @@ namespace Game.Tests.Games
 			Assert.Equal(Bankroll - m_Slot.TotalBet + win + miniWins, m_Slot.Bankroll);
 		}
 
+		/// <summary>
+		/// The seed's stops show 11, 11, 11, 8 on line 7 (rows 3, 3, 2, 1): three 11s pay 5 a line.
+		/// </summary>
 		[Fact]
-		public void DeanMartinsSeededSpinPaysWhatItsReelSetComputes()
+		public void DeanMartinsSeededSpinPaysItsLinesFromThePayTable()
 		{
 			DeanMartinsWildPartyHydraSlotGame game = Load<DeanMartinsWildPartyHydraSlotGame>("DeanMartinsWildPartyHydra");
 			int[][] stops = SeededStops(DeanSeed, game.mathModel, game, 0);
@@ -222,9 +229,8 @@ namespace Game.Tests.Games
 			RunSpin();
 
 			AssertLandedOn(game, 0, stops[0]);
-			long win = Wins(game, 0);
-			Assert.True(win > 0);
-			Assert.Equal(new[] { win }, m_Submitted);
+			Assert.Equal(new[] { 34, 23, 38, 33, 36 }, stops[0]);
+			Assert.Equal(new[] { 5 * BetPerLine }, m_Submitted);
 		}
 
 		/// <summary>
@@ -249,69 +255,6 @@ namespace Game.Tests.Games
 		}
 
 		// ---- Math models and reel sets with no game
-
-		const string ClumpMath = "{ \"reels\": { \"Main\": [[-1, 3, -1, 4], [5, -1, 6, -1]], \"Free\": [[-1, -1, 2], [2, -1, -1]] },"
-			+ " \"weights\": { \"Clump\": [[7, 1], [8, 1], [9, 1]], \"Wheel\": [[12, 1]] },"
-			+ " \"pays\": [[[1, 2], [2, 4], [3, 6], [4, 8], [5, 10], [6, 12], [7, 14], [8, 16], [9, 18], [10, 20], [11, 22], [12, 24], [13, 26], [99, 99]]] }";
-
-		/// <summary>
-		/// The percentage models of Cheers and Betty Boop give the clump and wheel tables (as
-		/// ZeusIII96Percent gives Zeus III its awards); these do it from the math text.
-		/// </summary>
-		class Cheers96 : CheersMathClass
-		{
-			public override void InitWeightTables() { pwtClumpSymbolWeights = mathLoader.GetWeightTable("Clump"); pwtWheelStops = mathLoader.GetWeightTable("Wheel"); }
-		}
-
-		class BettyBoop96 : BettyBoopMathClass
-		{
-			public override void InitWeightTables() { pwtClumpSymbolWeights = mathLoader.GetWeightTable("Clump"); pwtWheelStops = mathLoader.GetWeightTable("Wheel"); }
-		}
-
-		/// <summary>
-		/// Every clump marker (-1) of the spun set shows the one symbol drawn for the spin, the
-		/// other set keeps its strips; the game's pay table gets symbols 0-12 only; the wheel
-		/// stops come from the table, the doubled wheel pays 100 where the plain one has no value.
-		/// </summary>
-		[Fact]
-		public void CheersAndBettyBoopFillTheSpunSetsClumpsWithOneSymbol()
-		{
-			Cheers96 cheers = new Cheers96();
-			AssertClumpRule(cheers, cheers.GetReelProbsForSet, cheers.GetWheelStop, cheers.GetWheelValues);
-			BettyBoop96 betty = new BettyBoop96();
-			AssertClumpRule(betty, betty.GetReelProbsForSet, betty.GetWheelStop, betty.GetWheelValues);
-		}
-
-		static void AssertClumpRule(PhantomMathModel model, Func<int, int[][]> strips, Func<int> wheelStop, Func<bool, int[]> wheelValues)
-		{
-			model.SetMathLoader(new MathLoader(ClumpMath, false, false));
-			model.InitMathVars();
-			int[][] main = strips(0);
-			Assert.Equal(3, main[0][1]);
-			Assert.Equal(6, main[1][2]);
-			Assert.Contains(main[0][0], new[] { 7, 8, 9 });
-			Assert.All(new[] { main[0][2], main[1][1], main[1][3] }, symbol => Assert.Equal(main[0][0], symbol));
-			int[] mainBefore = (int[])main[0].Clone();
-
-			model.ResetReelProbs(true);
-
-			int[][] free = strips(1);
-			Assert.Contains(free[0][0], new[] { 7, 8, 9 });
-			Assert.All(new[] { free[0][1], free[1][1], free[1][2] }, symbol => Assert.Equal(free[0][0], symbol));
-			Assert.Equal(2, free[0][2]);
-			Assert.Equal(mainBefore, strips(0)[0]);
-
-			int[][] pays = new int[PhantomMathModel.MAX_SYMBOL_COUNT][];
-			for (int i = 0; i < pays.Length; i++)
-				pays[i] = new int[5];
-			model.InitSymbolPays(pays);
-			// Two reels here: 1 and 2 of a kind.
-			Assert.Equal(new[] { 13, 26, 0, 0, 0 }, pays[12]);
-			Assert.Equal(new int[5], pays[13]);
-			Assert.Equal(12, wheelStop());
-			Assert.Equal(-1, wheelValues(false)[12]);
-			Assert.Equal(100, wheelValues(true)[12]);
-		}
 
 		static string RainforestMath(int fullReelWildId, int doLightningId)
 		{

@@ -105,6 +105,20 @@ namespace Game.Tests.Lobby
 			return (long)Server.Players.Handle("HSBaseServerRequest", new StandIns.Call(args, null))["player"]["credits"];
 		}
 
+		/// <summary>
+		/// A BillieJeanOne spin at 100 a line from another session of the player, straight to the server,
+		/// keyed as the client keys it; payouts are the player's lifetime wins so far.
+		/// </summary>
+		protected void SpinElsewhere(long bet, long won = 0, long payouts = 0)
+		{
+			int id = Client.HSPlayer.ID;
+			Dictionary<string, List<string>> args = new Dictionary<string, List<string>>();
+			foreach (KeyValuePair<string, object> arg in new Dictionary<string, object> { { "player", id }, { "game", 1 }, { "creditsBet", bet }, { "creditsWon", won }, { "lineBet", 100 },
+				{ "key", Md5("SPIN_KEY_SALT_PLACEHOLDER" + id + bet + won + payouts) } })
+				args[arg.Key] = new List<string> { arg.Value.ToString() };
+			Server.Players.Handle("HSSpinRequest", new StandIns.Call(args, null));
+		}
+
 		protected static string Md5(string value)
 		{
 			return System.Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes(value))).ToLowerInvariant();

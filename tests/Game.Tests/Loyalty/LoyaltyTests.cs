@@ -38,17 +38,6 @@ namespace Game.Tests.Loyalty
 			PlayerLoop.Run(10, 1f / 60f);
 		}
 
-		/// <summary>A spin the server is told of from another session of the player; payouts are the player's lifetime wins so far.</summary>
-		void SpinElsewhere(long bet, long payouts = 0)
-		{
-			int id = Client.HSPlayer.ID;
-			Dictionary<string, List<string>> args = new Dictionary<string, List<string>>();
-			foreach (KeyValuePair<string, object> value in new Dictionary<string, object> { { "player", id }, { "game", 1 }, { "creditsBet", bet }, { "creditsWon", 0 }, { "lineBet", 100 },
-				{ "key", Md5("SPIN_KEY_SALT_PLACEHOLDER" + id + bet + 0 + payouts) } })
-				args[value.Key] = new List<string> { value.Value.ToString() };
-			Server.Players.Handle("HSSpinRequest", new StandIns.Call(args, null));
-		}
-
 		/// <summary>Asks for the player's record again (HSBaseServerRequest, as a loyalty popup does when it closes after the cycle ended).</summary>
 		void Refresh()
 		{

@@ -1,10 +1,8 @@
-using System.Collections.Generic;
 using Game.Tests.Lobby;
 using RENNOTIA.Client.HS;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
-using Object = UnityEngine.Object;
 
 namespace Game.Tests.Popups
 {
@@ -26,26 +24,6 @@ namespace Game.Tests.Popups
 		private static string Text(string path)
 		{
 			return Live(path).GetComponent<Text>().text;
-		}
-
-		/// <summary>Answers the age gate popup once it has started and ticks until it is closed.</summary>
-		private static void AnswerAgeGate()
-		{
-			PlayerLoop.Tick(1f / 60f);
-			HSAgeGatePopupController gate = Object.FindObjectOfType<HSAgeGatePopupController>();
-			gate.transform.Find("DateField").GetComponent<InputField>().text = "01/15/1990";
-			gate.SubmitAge();
-			TickUntil(() => Object.FindObjectOfType<HSAgeGatePopupController>() == null);
-		}
-
-		/// <summary>A losing spin at 100 a line from another session of the player, straight to the server: it earns the bet's points.</summary>
-		private void SpinElsewhere(long bet)
-		{
-			string key = System.Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes("SPIN_KEY_SALT_PLACEHOLDER" + Client.HSPlayer.ID + bet + 0 + 0))).ToLowerInvariant();
-			Dictionary<string, List<string>> args = new Dictionary<string, List<string>>();
-			foreach (KeyValuePair<string, object> arg in new Dictionary<string, object> { { "player", Client.HSPlayer.ID }, { "game", 1 }, { "creditsBet", bet }, { "creditsWon", 0 }, { "lineBet", 100 }, { "key", key } })
-				args[arg.Key] = new List<string> { arg.Value.ToString() };
-			Server.Players.Handle("HSSpinRequest", new StandIns.Call(args, null));
 		}
 
 		[Fact]
@@ -93,8 +71,7 @@ namespace Game.Tests.Popups
 		{
 			EnterLobby();
 			// A new player is asked for the age gate first; the popup manager hides the spinner as a popup opens.
-			TickUntil(() => Object.FindObjectOfType<HSAgeGatePopupController>() != null);
-			AnswerAgeGate();
+			PassAgeGate();
 			GameObject content = Live("Popups/LoadingSpinner/Content");
 			Assert.False(content.activeSelf);
 
@@ -124,8 +101,7 @@ namespace Game.Tests.Popups
 			Server.Players.FacebookIncentive = 250000;
 			LogIn(true);
 			// Not a new player's welcome: the age gate is asked first, the welcome popup shows the award after it.
-			TickUntil(() => InLobby() && Object.FindObjectOfType<HSAgeGatePopupController>() != null);
-			AnswerAgeGate();
+			PassAgeGate();
 			TickUntil(() => Live("WelcomePopup") != null && Text("WelcomePopup/Amount") == "2,500");
 
 			Assert.Equal("Welcome " + Client.HSPlayer.FirstName + "!", Text("WelcomePopup/Title"));

@@ -31,13 +31,6 @@ namespace Game.Tests.Popups
 			lock (ServerLog) return ServerLog.Any(l => l.Contains(text));
 		}
 
-		private static void AnswerAgeGate()
-		{
-			HSAgeGatePopupController gate = Object.FindObjectOfType<HSAgeGatePopupController>();
-			gate.transform.Find("DateField").GetComponent<InputField>().text = "01/15/1990";
-			gate.SubmitAge();
-		}
-
 		[Fact]
 		public void BonusWheel_WaitsBehindTheAgeGateAndAPause_SpinsToTheServersWedge_AndItsCollectPaysIt()
 		{
@@ -51,8 +44,7 @@ namespace Game.Tests.Popups
 			Assert.True(wheel.alreadyBroadcast);
 			Assert.Null(Live("BonusWheelPopup"));
 			Client.Broadcast(new HSPausePopupsEvent());
-			AnswerAgeGate();
-			TickUntil(() => Object.FindObjectOfType<HSAgeGatePopupController>() == null);
+			PassAgeGate();
 			PlayerLoop.Run(30, 1f / 60f);
 			Assert.Null(Live("BonusWheelPopup"));
 			Client.Broadcast(new HSUnpausePopupsEvent());
@@ -127,8 +119,7 @@ namespace Game.Tests.Popups
 			Assert.Single(Object.FindObjectsOfType<HSMessageOfTheDayPopupRequestManager>());
 			Assert.Single(Object.FindObjectsOfType<HSPollController>());
 			Assert.Single(Object.FindObjectsOfType<HSFTUEManagerController>());
-			PlayerLoop.Tick(1f / 60f);
-			AnswerAgeGate();
+			PassAgeGate();
 			TickUntil(() => Live("BonusWheelPopup") != null);
 			PlayerLoop.Tick(1f / 60f);
 			Tap("BonusWheelPopup/CollectButton");
@@ -147,9 +138,7 @@ namespace Game.Tests.Popups
 		public void MessageOfTheDay_ShowsAfterTheAgeGate_UnveilsOnceTheServersImageArrives_AndNotAgainOnAReload()
 		{
 			EnterLobby(players => { players.MessageOfTheDay = "/motd/holiday.png"; players.MessageOfTheDayLegal = "No purchase necessary."; });
-			TickUntil(() => Object.FindObjectOfType<HSAgeGatePopupController>() != null);
-			PlayerLoop.Tick(1f / 60f);
-			AnswerAgeGate();
+			PassAgeGate();
 			TickUntil(() => Live("MessageOfTheDayPopup") != null);
 			Assert.Equal(0f, Live("MessageOfTheDayPopup/Legal").GetComponent<Text>().color.a);
 			TickUntil(() => !Live("MessageOfTheDayPopup/Spinner").activeSelf);
@@ -208,9 +197,7 @@ namespace Game.Tests.Popups
 		public void Promotion_ShowsOnceAPlayer_AndItsPlayButtonOpensThePlatformsStoreLink()
 		{
 			EnterLobby(players => players.Promotions.Add("michael_jackson_qh_promo"));
-			TickUntil(() => Object.FindObjectOfType<HSAgeGatePopupController>() != null);
-			PlayerLoop.Tick(1f / 60f);
-			AnswerAgeGate();
+			PassAgeGate();
 			TickUntil(() => Live("MichaelJacksonBeatItPopup") != null);
 			PlayerLoop.Tick(1f / 60f);
 

@@ -34,16 +34,6 @@ namespace Game.Tests.SlotLoad
 			return Live("BaseLobby/SlotTrack/SlotTrackPage").GetComponentsInChildren<SlotIconController>(true).First(i => i.GetID() == id);
 		}
 
-		/// <summary>A spin from another session of the player, straight to the server.</summary>
-		void SpinElsewhere(long bet, long won)
-		{
-			string key = Md5("SPIN_KEY_SALT_PLACEHOLDER" + Client.HSPlayer.ID + bet + won + 0);
-			Dictionary<string, List<string>> args = new Dictionary<string, List<string>>();
-			foreach (KeyValuePair<string, object> arg in new Dictionary<string, object> { { "player", Client.HSPlayer.ID }, { "game", 1 }, { "creditsBet", bet }, { "creditsWon", won }, { "lineBet", 100 }, { "key", key } })
-				args[arg.Key] = new List<string> { arg.Value.ToString() };
-			Server.Players.Handle("HSSpinRequest", new StandIns.Call(args, null));
-		}
-
 		/// <summary>Logs in and opens BillieJeanOne from its lobby icon.</summary>
 		void OpenSlot(bool canCheat = false)
 		{

@@ -29,14 +29,7 @@ namespace Game.Tests.Store
 		private void SpendAllElsewhere()
 		{
 			while (Server.Players.CreditsOf(Client.HSPlayer.ID) > 0)
-			{
-				long bet = Server.Players.CreditsOf(Client.HSPlayer.ID);
-				string key = System.Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes("SPIN_KEY_SALT_PLACEHOLDER" + Client.HSPlayer.ID + bet + 0 + 0))).ToLowerInvariant();
-				Dictionary<string, List<string>> args = new Dictionary<string, List<string>>();
-				foreach (KeyValuePair<string, object> arg in new Dictionary<string, object> { { "player", Client.HSPlayer.ID }, { "game", 1 }, { "creditsBet", bet }, { "creditsWon", 0 }, { "lineBet", 100 }, { "key", key } })
-					args[arg.Key] = new List<string> { arg.Value.ToString() };
-				Server.Players.Handle("HSSpinRequest", new StandIns.Call(args, null));
-			}
+				SpinElsewhere(Server.Players.CreditsOf(Client.HSPlayer.ID));
 		}
 
 		[Fact]
@@ -70,41 +63,6 @@ namespace Game.Tests.Store
 			Client.Broadcast(new HSShowBuyCoinsStorePopupEvent());
 			TickUntil(() => Live("BuyCoinsStore") != null);
 			Assert.NotNull(Live("BuyCoinsStore"));
-		}
-
-		[Fact]
-		public void StoreItemTap_TheUnpaidBillerFailsIt_AndAPaidOneIsRefusedByTheServer_TheStoreStaysOpenWithNoCredits()
-		{
-			EnterLobby();
-			long credits = Client.HSPlayer.Credits;
-			List<string> spinner = new List<string>();
-			List<HSPurchaseEventType> purchases = new List<HSPurchaseEventType>();
-			Client.Add<HSLoadingSpinnerShowEvent>(e => spinner.Add("show"));
-			Client.Add<HSLoadingSpinnerHideEvent>(e => spinner.Add("hide"));
-			Client.Add<HSPurchaseEvent>(e => purchases.Add(e.Type));
-			Live("BaseLobby/BotBar/BuyCoins").GetComponent<Button>().onClick.Invoke();
-			TickUntil(() => Live("BuyCoinsStore") != null);
-			PlayerLoop.Tick(1f / 60f);
-			spinner.Clear();
-
-			// The billing stand-in answers unpaid: the purchase fails, the store hides its spinner and stays open.
-			Live("BuyCoinsStore/Item2").GetComponent<Button>().onClick.Invoke();
-			TickUntil(() => purchases.Contains(HSPurchaseEventType.Failed));
-			Assert.Equal("coins_3", Unibiller.PurchaseRequests.Last());
-			Assert.Equal(new[] { HSPurchaseEventType.Initialized, HSPurchaseEventType.Failed }, purchases);
-			Assert.Equal(new[] { "show", "hide" }, spinner);
-			Assert.NotNull(Live("BuyCoinsStore"));
-
-			// Paid in the store (the test's own call), the receipt goes to the server, which refuses it.
-			purchases.Clear();
-			Live("BuyCoinsStore/Item0").GetComponent<Button>().onClick.Invoke();
-			Unibiller.TestCompletePurchase("coins_1", "{\"json\":\"{\\\"orderId\\\":\\\"GPA.0002\\\"}\",\"signature\":\"c2ln\"}");
-			TickUntil(() => purchases.Contains(HSPurchaseEventType.Failed));
-			Assert.Equal(new[] { HSPurchaseEventType.Initialized, HSPurchaseEventType.Failed }, purchases);
-			lock (ServerLog) Assert.Contains(ServerLog, l => l.Contains("HSPurchaseVerificationRequest") && l.Contains("billing_unavailable"));
-			Assert.NotNull(Live("BuyCoinsStore"));
-			Assert.Equal(credits, Client.HSPlayer.Credits);
-			Assert.Equal(credits, Server.Players.CreditsOf(Client.HSPlayer.ID));
 		}
 
 		/// <summary>

@@ -43,14 +43,6 @@ namespace Game.Tests.Tournaments
 			return Server.Players.Handle(request, new StandIns.Call(args, null));
 		}
 
-		/// <summary>A spin the server is told of from another session of the player; payouts are the player's lifetime wins so far.</summary>
-		void SpinElsewhere(long bet, long won, long payouts)
-		{
-			int id = Client.HSPlayer.ID;
-			Handle("HSSpinRequest", new Dictionary<string, object> { { "player", id }, { "game", 1 }, { "creditsBet", bet }, { "creditsWon", won }, { "lineBet", 100 },
-				{ "key", Md5("SPIN_KEY_SALT_PLACEHOLDER" + id + bet + won + payouts) } });
-		}
-
 		[Fact]
 		public void Poll_ShowsTheRunningTournament_AndTheFinishedOneOpensTheCollectPopupAndPaysThePlace()
 		{
