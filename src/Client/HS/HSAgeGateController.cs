@@ -65,6 +65,14 @@ namespace RENNOTIA.Client.HS
         HideLists();
         // Relies on Play being enabled only after all three values are chosen. A "-" text makes
         // Convert.ToInt32 throw.
+        // A day the chosen month lacks in the chosen year (29 in February of a non-leap year) is
+        // reset, as picking a month resets a day that month lacks.
+        if (System.Convert.ToInt32(selectedDay.text) > System.DateTime.DaysInMonth(System.Convert.ToInt32(selectedYear.text), System.Convert.ToInt32(selectedMonth.text)))
+        {
+          selectedDay.text = "-";
+          SetPlayButtonActive(false);
+          return;
+        }
         System.DateTime result = new System.DateTime(System.Convert.ToInt32(selectedYear.text), System.Convert.ToInt32(selectedMonth.text), System.Convert.ToInt32(selectedDay.text));
         // Starts from the year difference, minus one if this year's birthday has not come yet.
         int age = System.DateTime.Now.Year - result.Year;
