@@ -36,8 +36,8 @@ namespace StandIns
 			public DateTime? QuickFireSince;
 		}
 
-		/// <summary>The game with a cash wheel; every CashWheelEvery-th spin of a player there at CashWheelMinimumLineBet or more spins it.</summary>
-		public int CashWheelGame = 1;
+		/// <summary>The game with a cash wheel (none unless set); every CashWheelEvery-th spin of a player there at CashWheelMinimumLineBet or more spins it.</summary>
+		public int CashWheelGame;
 		public int CashWheelEvery = 10;
 		public long CashWheelMinimumLineBet = 200;
 		/// <summary>Whether entering the cash wheel game offers its bets in the bet dialog (the visible config's "new_cw_bets_dialog"); off unless set.</summary>

@@ -116,6 +116,9 @@ namespace StandIns
 		/// <summary>Sent as visible_config.can_cheat: whether the clients offer their cheats (off unless turned on).</summary>
 		public bool CanCheat { get; set; }
 
+		/// <summary>Whether the lobby's banner ads include one that opens the table games popup (off unless turned on).</summary>
+		public bool TableGamesAd { get; set; }
+
 		public Players(string resources, Bundles bundles, string url)
 		{
 			m_bundles = bundles;
@@ -555,7 +558,7 @@ namespace StandIns
 					case "soft_update": features[name] = new JObject { ["current_version"] = CurrentVersion, ["force"] = false }; break;
 					case "idle_game": features[name] = new JObject { ["default_seconds"] = IdleRestartSeconds, ["session_seconds"] = IdleSessionSeconds, ["header"] = "Still there?", ["message"] = "The game restarts after a while without play.", ["show_dialog"] = false }; break;
 					case "game_preview": features[name] = GamePreview(player); break;
-					case "cash_wheel": features[name] = CashWheel(player, null); break;
+					case "cash_wheel": if (CashWheelGame != 0) features[name] = CashWheel(player, null); break;
 					case "jackpots": if (JackpotsEnabled) features[name] = Jackpots(player, null); break;
 					case "pick_a_prize": if (PickAPrizeGame != 0) features[name] = PickAPrize(player, null); break;
 					case "challenges": if (Challenges.On) features[name] = ChallengeRecord(Challenges, player); break;
@@ -605,8 +608,8 @@ namespace StandIns
 
 		/// <summary>
 		/// The slot track pages and the lobby's banner ads (header "0"): the game in preview (exclusive first
-		/// look popup), the next game the player unlocks (coming soon popup) and the newest game the player
-		/// can open (launches it).
+		/// look popup), the next game the player unlocks (coming soon popup), the newest game the player
+		/// can open (launches it) and, when set, the table games popup.
 		/// </summary>
 		JObject Containers(Player player)
 		{
@@ -629,6 +632,7 @@ namespace StandIns
 			if (preview != null) ads[ads.Count.ToString()] = Ad("exclusive_first_look_" + preview.Id, "ShowPopup", preview, "ExclusiveFirstLookPopup");
 			if (next != null) ads[ads.Count.ToString()] = Ad("coming_soon_" + next.Id, "ShowPopup", next, "ComingSoonPopup");
 			if (newest != null) ads[ads.Count.ToString()] = Ad("launch_" + newest.Id, "LaunchSlot", newest, null);
+			if (TableGamesAd) ads[ads.Count.ToString()] = new JObject { ["id"] = "table_games", ["type"] = "ad", ["attributes"] = new JObject { ["asset"] = "BannerAd", ["action_name"] = "ShowPopup", ["parameters"] = new JObject { ["prefab"] = "TableGamesPopup" } } };
 			JObject header = new JObject { ["0"] = new JObject { ["elements"] = ads } };
 			return AddLoyaltyTrack(new JObject { ["slot_center"] = pages, ["footer"] = new JObject(), ["header"] = header });
 		}

@@ -7,7 +7,7 @@
 //   { "m_PersistentCalls": { "m_Calls": [ { "m_Target": "#Path/To/Object", "m_MethodName": "Method",
 //       "m_Mode": "EventDefined|Void|Object|Int|Float|String|Bool",
 //       "m_Arguments": { "m_IntArgument": 1 } } ] } }
-// m_Target is a GameObject ("#path", its own public methods and then its components' are searched)
+// m_Target is a GameObject ("#path", its own methods and then its components' are searched, public ones first)
 // or an asset ("@path"). EventDefined passes the event's arguments; the other modes pass m_Arguments'
 // value of that kind (Void: none). Without m_Mode, EventDefined is used when the method takes the
 // event's arguments, else Void.
@@ -146,7 +146,7 @@ namespace UnityEngine.Events
 		public bool m_BoolArgument;
 	}
 
-	/// <summary>One listener bound in the editor: a public method of the target, found when first called.</summary>
+	/// <summary>One listener bound in the editor: a method of the target, found when first called.</summary>
 	[Serializable]
 	internal sealed class PersistentCall
 	{
@@ -161,16 +161,18 @@ namespace UnityEngine.Events
 			List<object> candidates = new List<object> { m_Target };
 			GameObject go = m_Target as GameObject;
 			if (go is not null) candidates.AddRange(go.GetComponents<Component>());
-			foreach (object target in candidates)
-				foreach (MethodInfo m in target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public))
-				{
-					object[] args;
-					if (m.Name != m_MethodName || !Arguments(m.GetParameters(), eventArgs, out args)) continue;
-					try { m.Invoke(target, args); }
-					catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException ?? e).Throw(); }
-					return;
-				}
-			Debug.LogError("UnityEvent: no public method " + m_MethodName + " for mode " + (m_Mode?.ToString() ?? "EventDefined/Void") + " on '" + m_Target.name + "'");
+			// Public methods first; as in Unity, a bound non-public method is called too.
+			foreach (BindingFlags access in new[] { BindingFlags.Public, BindingFlags.NonPublic })
+				foreach (object target in candidates)
+					foreach (MethodInfo m in target.GetType().GetMethods(BindingFlags.Instance | access))
+					{
+						object[] args;
+						if (m.Name != m_MethodName || !Arguments(m.GetParameters(), eventArgs, out args)) continue;
+						try { m.Invoke(target, args); }
+						catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException ?? e).Throw(); }
+						return;
+					}
+			Debug.LogError("UnityEvent: no method " + m_MethodName + " for mode " + (m_Mode?.ToString() ?? "EventDefined/Void") + " on '" + m_Target.name + "'");
 		}
 
 		bool Arguments(ParameterInfo[] ps, object[] eventArgs, out object[] args)

@@ -96,7 +96,7 @@ namespace RENNOTIA.Client.HS
 
             if (playerModel != null)
             {
-                string aPayoutAmount = string.Format(m_PayoutController.m_PayoutFormat, Client.WinningTournament.Payout.Value);
+                string aPayoutAmount = (Client.WinningTournament.Payout.Value / 100).ToString(m_PayoutController.m_PayoutFormat);
                 string position = string.Empty;
 
                 // Here any place other than 2 or 3, including unknown ones, is worded as "first",

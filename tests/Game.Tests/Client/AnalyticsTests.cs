@@ -13,27 +13,22 @@ namespace Game.Tests.Client
 		{
 			Upsight.Calls.Clear();
 			AdjustAndroid.Calls.Clear();
-			WriteResource("Analytics/UpsightEvents.asset.json", @"{ ""type"": ""RENNOTIA.Client.HS.HSUpsightEventData"", ""fields"": {
-				""Events"": [ { ""EventName"": ""GuestLogin"", ""Path"": ""player.login.guest"", ""TrackFirstEvent"": true, ""FirstEventPath"": ""guest_login"" } ],
-				""StandardUserProperties"": [ ""player_id"", ""bankroll"" ],
-				""StandardJsonProperties"": [ ""level"" ] } }");
-			WriteResource("Analytics/AdjustTokens.asset.json", @"{ ""type"": ""RENNOTIA.Client.HS.HSAdjustTokenData"", ""fields"": {
-				""EventTokens"": [ { ""m_eventType"": ""GuestLogin"", ""m_android"": ""tok-guest"", ""m_iOS"": ""tok-guest-ios"" } ] } }");
-			WriteResource("Analytics/AdjustSettings.asset.json", @"{ ""type"": ""RENNOTIA.Client.HS.HSAdjustSettingsData"", ""fields"": {
-				""Environments"": [ { ""Environment"": ""Development"", ""AndroidAppToken"": ""app-android"", ""Sandbox"": ""Sandbox"" } ] } }");
 			Begin();
-			Place(@"{ ""name"": ""Analytics"", ""components"": [
-				{ ""type"": ""RENNOTIA.Client.HS.HSUpsightController"", ""fields"": { ""m_enabled"": true, ""m_eventData"": ""@Analytics/UpsightEvents"" } },
-				{ ""type"": ""RENNOTIA.Client.HS.HSAdjustController"", ""fields"": { ""m_enabled"": true, ""m_tokenData"": ""@Analytics/AdjustTokens"", ""m_settingsData"": ""@Analytics/AdjustSettings"" } },
-				{ ""type"": ""RENNOTIA.Client.HS.HSCrittercismManagerController"" } ] }");
+
+			// The start's analytics object is started once the device is known: Upsight and Adjust
+			// (for the client's environment) are up, and the launch was recorded.
+			Assert.Equal(new[] { "init()", "registerForPushNotifications()" }, Upsight.Calls.Take(2));
+			Assert.Contains(Upsight.Calls, c => c.StartsWith("recordCustomEvent(app.launch, "));
+			Assert.Equal(new[] { "start(devapp, Sandbox, Info, buffering=False)" }, AdjustAndroid.Calls);
+			Upsight.Calls.Clear();
 
 			GuestLogin();
 
-			// Upsight: started, the user attributes the event names, the event and its first-time copy.
-			Assert.Equal(new[] { "init()", "registerForPushNotifications()", "setUserAttributeString(player_id, 1000)", "setUserAttributeString(bankroll, 10000)",
+			// Upsight: the user attributes the event names, the event and its first-time copy.
+			Assert.Equal(new[] { "setUserAttributeString(player_id, 1000)", "setUserAttributeString(bankroll, 10000)", "setUserAttributeString(level, 1)",
 				"recordCustomEvent(player.login.guest, {\"level\":1})", "recordCustomEvent(new_player.first_events.guest_login, {\"level\":1})" }, Upsight.Calls);
-			// Adjust: started for the client's environment, the event sent with the platform's token.
-			Assert.Equal(new[] { "start(app-android, Sandbox, Info, buffering=False)", "trackEvent(tok-guest)" }, AdjustAndroid.Calls);
+			// Adjust: the event sent with the platform's token.
+			Assert.Equal(new[] { "start(devapp, Sandbox, Info, buffering=False)", "trackEvent(guestlogin)" }, AdjustAndroid.Calls);
 			// Crittercism (the configured service): the login flow closed and the player's data passed on by the manager.
 			HSCrittercismService crittercism = (HSCrittercismService)Client.CrittercismService;
 			SGCrittercismService.TransactionState state;

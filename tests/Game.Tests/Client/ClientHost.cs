@@ -1,11 +1,13 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using RENNOTIA.Client.HS;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace Game.Tests.Client
 {
@@ -54,15 +56,47 @@ namespace Game.Tests.Client
 
 		/// <summary>
 		/// Starts the game server, loads the start scene and ticks until the onboarding screen reaches
-		/// the state (by default the login screen asking for a login).
+		/// the state (by default the login screen asking for a login, past the age gate).
 		/// </summary>
 		protected void Begin(HSOnboardLoader.States state = HSOnboardLoader.States.Login)
 		{
 			Server = new StandIns.GameServer(Port, ResourcesPath);
 			Server.Start();
 			UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Start")).name = "Start";
-			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == state && UnityEngine.Object.FindObjectOfType<HSLoginScreenController>() != null);
+			if (state == HSOnboardLoader.States.Login) TickToLogin();
+			else TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == state && UnityEngine.Object.FindObjectOfType<HSLoginScreenController>() != null);
 			Assert(HSOnboardLoader.Instance.State == state, "the onboarding screen did not reach " + state);
+		}
+
+		/// <summary>
+		/// Ticks until the login screen asks for a login. A device that has not passed the login
+		/// screen's age gate meets it first: it is answered with an adult's birth date.
+		/// </summary>
+		protected static void TickToLogin()
+		{
+			TickUntil(() => HSOnboardLoader.Instance != null && UnityEngine.Object.FindObjectOfType<HSLoginScreenController>() != null
+				&& (HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login || HSOnboardLoader.Instance.State == HSOnboardLoader.States.AgeGate));
+			if (HSOnboardLoader.Instance == null || HSOnboardLoader.Instance.State != HSOnboardLoader.States.AgeGate) return;
+			EnterBirthDate("01", "15", "1990");
+			TickUntil(() => HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
+		}
+
+		/// <summary>Picks a birth date on the login screen's age gate, as its buttons read ("02", "29", "1990"), and taps Play.</summary>
+		protected static void EnterBirthDate(string month, string day, string year)
+		{
+			PickDate("Months", month);
+			PickDate("Days", day);
+			PickDate("Years", year);
+			HSOnboardLoader.Instance.transform.Find("AgeGate/PlayButton").GetComponent<Button>().onClick.Invoke();
+			PlayerLoop.Tick(1f / 60f);
+		}
+
+		/// <summary>Taps the button of the age gate's list (Months, Days, Years) that reads the label.</summary>
+		protected static void PickDate(string list, string label)
+		{
+			HSOnboardLoader.Instance.transform.Find("AgeGate/" + list).GetComponentsInChildren<HSAgeGateButtonController>()
+				.First(b => b.GetButtonText() == label).GetComponent<Button>().onClick.Invoke();
+			PlayerLoop.Tick(1f / 60f);
 		}
 
 		/// <summary>Replaces text in a file of the Resources copy.</summary>

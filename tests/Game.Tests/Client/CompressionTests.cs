@@ -32,8 +32,7 @@ namespace Game.Tests.Client
 		[Fact]
 		public void ConfiguredServices_RoundTripData_AndReportACorruptStream()
 		{
-			// The configuration's LZ4 service, and an LZMA (7-zip) service configured beside it.
-			EditResource("HSClientConfiguration.json", "\t\t{\n\t\t\t\"$id\": \"782a451a", "\t\t{ \"$id\": \"7a3f5c2e-0000-4000-8000-000000000007\", \"$type\": \"RENNOTIA.Client.SG7zipCompressionService\", \"fileExtension\": \".lzma\" },\n\t\t{\n\t\t\t\"$id\": \"782a451a");
+			// The configuration's LZ4 service (the bundles') and its LZMA (7-zip) service.
 			Begin();
 			ISGCompressionService lz4 = Client.Compression;
 			ISGCompressionService lzma = Client.Services.OfType<SG7zipCompressionService>().Single();

@@ -6,53 +6,51 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using RENNOTIA.Client;
+using Game.Tests.Lobby;
 using RENNOTIA.Client.HS;
 using UnityEngine;
 using Xunit;
 
 namespace Game.Tests.Client
 {
-	public class PurchaseTests : ClientHost
+	public class PurchaseTests : LobbyHost
 	{
 		private readonly List<HSPurchaseEventType> m_purchaseEvents = new List<HSPurchaseEventType>();
 		private readonly List<string> m_analytics = new List<string>();
-		private readonly List<string> m_serverCalls = new List<string>();
 
 		/// <summary>The game server's log lines (one per request) that contain the text.</summary>
-		private string[] ServerCalls(string text)
+		private string[] ServerLines(string text)
 		{
-			lock (m_serverCalls) return m_serverCalls.Where(line => line.Contains(text)).ToArray();
+			lock (ServerLog) return ServerLog.Where(line => line.Contains(text)).ToArray();
 		}
 
 		/// <summary>
 		/// Logs in as a guest and ticks until the biller is ready: the lobby manager (loaded at the start)
 		/// holds the store's purchasing object, the purchase controller with its store-data, verification
 		/// and pending-verification request controllers, whose items' results are bound to the
-		/// controller's handlers; the lobby's login asks for the store data.
+		/// controller's handlers; the lobby's login asks for the store data. The lobby's age gate is answered.
 		/// </summary>
 		private HSUnibillPurchaseController Store()
 		{
-			WriteResource("Requests/HSPendingPurchaseVerificationRequest.asset.json", @"{ ""type"": ""RENNOTIA.Client.HS.HSPurchaseVerificationRequest"", ""fields"": { ""m_endpoint"": ""/player/{player_id}/purchase/verify"" } }");
-			WriteResource("Store/PurchaseRequest.asset.json", @"{ ""type"": ""RENNOTIA.Client.HS.HSPurchaseRequest"" }");
-			Begin();
-			Server.Log = line => { lock (m_serverCalls) m_serverCalls.Add(line); };
-			GuestLogin();
+			StartServer();
+			LogIn();
 			Client.Add<HSPurchaseEvent>(e => m_purchaseEvents.Add(e.Type));
 			Client.Add<HSAnalyticsEvent>(e => m_analytics.Add(e.EventName));
+			PassAgeGate();
 			TickUntil(() => m_purchaseEvents.Contains(HSPurchaseEventType.Initialized));
 			Assert.Contains(HSPurchaseEventType.Initialized, m_purchaseEvents);
 			m_purchaseEvents.Clear();
 			return Client.Purchasing;
 		}
 
-		/// <summary>Taps a store item showing the product, as the store screen shows it, and ticks until the purchase ends.</summary>
-		private void Buy(HSUnibillPurchaseController purchasing, string productId, Action whileWaiting = null)
+		/// <summary>Taps a package of the lobby's store (opening it first) and ticks until the purchase ends.</summary>
+		private void Buy(int package, Action whileWaiting = null)
 		{
-			GameObject item = Place(@"{ ""name"": ""StoreItem"", ""components"": [ { ""type"": ""RENNOTIA.Client.HS.HSStoreItemController"", ""fields"": { ""m_purchaseRequest"": ""@Store/PurchaseRequest"" } } ] }");
-			HSStoreModel coins = purchasing.GetStore("coins");
-			item.GetComponent<HSStoreItemController>().SetData("coins", purchasing.GetItem(productId, coins));
+			if (Live("BuyCoinsStore") == null) Tap("BaseLobby/BotBar/BuyCoins");
+			TickUntil(() => Live("BuyCoinsStore") != null);
+			PlayerLoop.Tick(1f / 60f);
 			m_purchaseEvents.Clear();
-			item.GetComponent<HSStoreItemController>().OnSelection();
+			Tap("BuyCoinsStore/Item" + package);
 			if (whileWaiting != null) whileWaiting();
 			TickUntil(() => m_purchaseEvents.Contains(HSPurchaseEventType.Failed) || m_purchaseEvents.Contains(HSPurchaseEventType.Completed));
 		}
@@ -67,9 +65,9 @@ namespace Game.Tests.Client
 		private void EnterLobby()
 		{
 			// The store data is fetched again once every kept receipt was checked.
-			int before = ServerCalls("/store").Length;
+			int before = ServerLines("/store").Length;
 			Client.Broadcast(ScriptableObject.CreateInstance<HSPlayerEnteredLobbyEvent>());
-			TickUntil(() => ServerCalls("/store").Length > before);
+			TickUntil(() => ServerLines("/store").Length > before);
 		}
 
 		[Fact]
@@ -78,14 +76,14 @@ namespace Game.Tests.Client
 			HSUnibillPurchaseController purchasing = Store();
 			long credits = Client.HSPlayer.Credits;
 
-			Buy(purchasing, "coins_3");
+			Buy(2);
 
 			Assert.Equal("coins_3", Unibiller.PurchaseRequests.Last());
 			Assert.Equal(new[] { HSPurchaseEventType.Initialized, HSPurchaseEventType.Failed }, m_purchaseEvents);
 			Assert.Contains("StorePurchaseFailed", m_analytics);
 			Assert.Equal(credits, Client.HSPlayer.Credits);
 			Assert.Empty(PendingTokens());
-			Assert.Empty(ServerCalls("/purchase/verify"));
+			Assert.Empty(ServerLines("/purchase/verify"));
 			SGCrittercismService.TransactionState state;
 			Assert.True(((SGCrittercismService)Client.CrittercismService).TryGetTransactionState("Purchase", out state));
 			Assert.Equal(SGCrittercismService.TransactionState.Failed, state);
@@ -102,12 +100,12 @@ namespace Game.Tests.Client
 
 			// Paid in the store, refused by the stand-in server (billing unavailable): not final, so kept,
 			// and kept again when the lobby checks it once more.
-			Buy(purchasing, "coins_1", () => Unibiller.TestCompletePurchase("coins_1", receipt));
+			Buy(0, () => Unibiller.TestCompletePurchase("coins_1", receipt));
 			Assert.Equal(HSPurchaseEventType.Failed, m_purchaseEvents.Last());
-			Assert.Contains(ServerCalls("/purchase/verify"), line => line.Contains("billing_unavailable"));
+			Assert.Contains(ServerLines("/purchase/verify"), line => line.Contains("billing_unavailable"));
 			Assert.Equal(new[] { token1 }, PendingTokens());
 			EnterLobby();
-			Assert.Equal(2, ServerCalls("/purchase/verify").Length);
+			Assert.Equal(2, ServerLines("/purchase/verify").Length);
 			Assert.Equal(new[] { token1 }, PendingTokens());
 
 			// From now on the server answers the verification as final ("duplicate receipt").
@@ -130,7 +128,7 @@ namespace Game.Tests.Client
 				});
 
 				// A new purchase refused as final: its receipt is dropped, the earlier one stays.
-				Buy(purchasing, "coins_2", () => Unibiller.TestCompletePurchase("coins_2", receipt));
+				Buy(1, () => Unibiller.TestCompletePurchase("coins_2", receipt));
 				Assert.Equal(1, verifications);
 				Assert.Equal(HSPurchaseEventType.Failed, m_purchaseEvents.Last());
 				Assert.Equal(new[] { token1 }, PendingTokens());

@@ -45,7 +45,7 @@ namespace Game.Tests.Lobby
 		protected static void LogIn(bool facebook = false)
 		{
 			LoadStartScene();
-			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
+			TickToLogin();
 			if (facebook) HSOnboardLoader.Instance.FacebookButtonClicked();
 			else HSOnboardLoader.Instance.GuestButtonClicked();
 		}

@@ -13,7 +13,7 @@ namespace Game.Tests.Lobby
 		{
 			StartServer();
 			LoadStartScene();
-			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
+			TickToLogin();
 			List<string> analytics = new List<string>();
 			Client.Add<HSAnalyticsEvent>(e => analytics.Add(e.EventName));
 
@@ -77,7 +77,7 @@ namespace Game.Tests.Lobby
 		{
 			StartServer();
 			LoadStartScene();
-			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
+			TickToLogin();
 
 			HSOnboardLoader.Instance.FacebookButtonClicked();
 			TickUntil(InLobby);
@@ -96,7 +96,7 @@ namespace Game.Tests.Lobby
 		{
 			StartServer();
 			LoadStartScene();
-			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
+			TickToLogin();
 			int reloads = 0;
 			Client.Add<HSErrorPopupHandlerReloadGameEvent>(e => reloads++);
 

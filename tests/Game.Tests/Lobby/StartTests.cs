@@ -20,7 +20,7 @@ namespace Game.Tests.Lobby
 			// With the server up, a tap on retry boots the client to its login screen.
 			StartServer();
 			Live("Start/OnboardLoader/RetryButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
-			TickUntil(() => HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login && Object.FindObjectOfType<HSLoginScreenController>() != null);
+			TickToLogin();
 
 			// The configured services run, the UUID answer is taken, the login bundle is cached and its screen is live.
 			Assert.Equal(HSOnboardLoader.States.Login, HSOnboardLoader.Instance.State);

@@ -195,7 +195,7 @@ namespace Game.Tests.LobbyJobs
 			Assert.True(Live("SettingsPopup/Logout").activeSelf);
 
 			Tap("SettingsPopup/Logout");
-			TickUntil(() => HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login && Object.FindObjectOfType<HSLoginScreenController>() != null);
+			TickToLogin();
 
 			PlayerLoop.Run(120, 1f / 60f);
 			Assert.Null(Object.FindObjectOfType<HSErrorPopupController>());
@@ -283,7 +283,7 @@ namespace Game.Tests.LobbyJobs
 
 			// The next start asks for a login, and the server makes a new player for the new device uuid.
 			Restart();
-			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
+			TickToLogin();
 			PlayerLoop.Run(30, 1f / 60f);
 			Assert.Equal(HSOnboardLoader.States.Login, HSOnboardLoader.Instance.State);
 			HSOnboardLoader.Instance.GuestButtonClicked();

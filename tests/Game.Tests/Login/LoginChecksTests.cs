@@ -111,33 +111,32 @@ namespace Game.Tests.Login
 		}
 
 		[Fact]
-		public void LoginScreenAgeGate_AMinorIsRefused_AnAdultPassesToLoginAndIsRemembered()
+		public void LoginScreenAgeGate_ANewDeviceMeetsIt_AMinorAndDaysTheMonthLacksAreRefused_AnAdultPassesToLoginAndIsRemembered()
 		{
-			EditResource("Bundles/login/LoginScreen.prefab.json", "\"fields\": {", "\"fields\": { \"ShowAgeGateAndroid\": true,");
 			Begin(HSOnboardLoader.States.AgeGate);
-			GameObject gate = Object.Instantiate(Resources.Load<GameObject>("AgeGate"));
-			PlayerLoop.Tick(1f / 60f);
-			System.Action<string, string> pick = (panel, label) =>
-			{
-				gate.transform.Find(panel).GetComponentsInChildren<HSAgeGateButtonController>().First(b => b.GetButtonText() == label).GetComponent<Button>().onClick.Invoke();
-				PlayerLoop.Tick(1f / 60f);
-			};
-			System.Action play = () => gate.transform.Find("PlayButton").GetComponent<Button>().onClick.Invoke();
+			Transform gate = HSOnboardLoader.Instance.transform.Find("AgeGate");
 
-			pick("Months", "03");
-			pick("Days", "10");
-			pick("Years", (System.DateTime.Now.Year - 10).ToString());
-			play();
-			Assert.True(gate.transform.Find("YoungBox").gameObject.activeSelf);
+			EnterBirthDate("03", "10", (System.DateTime.Now.Year - 10).ToString());
+			Assert.True(gate.Find("YoungBox").gameObject.activeSelf);
+			Assert.Equal(HSOnboardLoader.States.AgeGate, HSOnboardLoader.Instance.State);
+			gate.Find("YoungBox/OkButton").GetComponent<Button>().onClick.Invoke();
+
+			// A day the month lacks is cleared and Play turned off: the 31st on choosing April, and
+			// 29 February of a year without it once Play is tapped.
+			PickDate("Months", "01");
+			PickDate("Days", "31");
+			PickDate("Months", "04");
+			Assert.Equal("-", Text(gate, "Day"));
+			Assert.False(gate.Find("PlayButton").GetComponent<Button>().interactable);
+			EnterBirthDate("02", "29", "1990");
+			Assert.Equal("-", Text(gate, "Day"));
+			Assert.False(gate.Find("PlayButton").GetComponent<Button>().interactable);
+			Assert.False(gate.Find("YoungBox").gameObject.activeSelf);
 			Assert.Equal(HSOnboardLoader.States.AgeGate, HSOnboardLoader.Instance.State);
 
-			gate.transform.Find("YoungBox/OkButton").GetComponent<Button>().onClick.Invoke();
-			pick("Months", "01");
-			pick("Days", "15");
-			pick("Years", "1990");
-			play();
-			Assert.False(gate.transform.Find("YoungBox").gameObject.activeSelf);
+			EnterBirthDate("02", "29", "1988");
 			Assert.Equal(HSOnboardLoader.States.Login, HSOnboardLoader.Instance.State);
+			Assert.Equal("2/29/1988", PlayerPrefs.GetString("player_age"));
 
 			Restart();
 			TickUntil(() => Live<HSLoginScreenController>() != null);

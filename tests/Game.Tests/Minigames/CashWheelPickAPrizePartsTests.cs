@@ -16,6 +16,7 @@ namespace Game.Tests.Minigames
 		public void CashWheel_TheBetDialogOffersTheBetsAroundItsMinimum_AndTheTopBarShowsTheBetsMultiplierAndEligibility()
 		{
 			StartServer();
+			Server.Players.CashWheelGame = 1;
 			Server.Players.CashWheelBetsDialog = true;
 			OpenBillieJeanOne();
 

@@ -58,9 +58,18 @@ namespace Game.Tests.Minigames
 		public void CashWheel_TheNthEligibleSpinOpensTheWheel_WhichStopsOnTheServersWedgeAndPaysItTimesTheBetsMultiplier()
 		{
 			StartServer();
+			Server.Players.CashWheelGame = 1;
 			Server.Players.CashWheelEvery = 2;
-			OpenBillieJeanOne();
-			Assert.NotNull(Live("LobbyManager/CashWheel"));
+			// A player who has not won the wheel is shown its intro in the lobby; without the bets
+			// dialog, entering its game shows the wheel's bet info.
+			LogIn();
+			TickUntil(() => InLobby() && Live("CashWheelIntroPopup") != null);
+			Tap("CashWheelIntroPopup/OkButton");
+			PassAgeGate();
+			Tap("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1");
+			TickUntil(() => InSlot() && Live("CashWheelBetInfoPopup") != null);
+			Tap("CashWheelBetInfoPopup/OkButton");
+			TickUntil(() => Live("CashWheelBetInfoPopup") == null);
 			int answered = 0;
 			Client.Add<HSSpinSubmitComplete>(e => answered++);
 			List<long> wins = new List<long>();

@@ -18,7 +18,7 @@ namespace Game.Tests.Minigames
 	/// </summary>
 	public class PickAPrizeChallengesTests : LobbyHost
 	{
-		/// <summary>Calls a method of the object's components as an animation event, a present's click or a lobby button binds it (it may be non-public).</summary>
+		/// <summary>Calls a method of the object's components as an animation event or a lobby button binds it (it may be non-public).</summary>
 		static void Call(string path, string method, params object[] args)
 		{
 			foreach (Component component in Live(path).GetComponents<Component>())
@@ -68,7 +68,7 @@ namespace Game.Tests.Minigames
 			Assert.Equal(1, Live("PickAPrizeTransition/RightCurtain").GetComponent<Animator>().GetInteger("CurtainEvent"));
 
 			// The picked present shows the server's prize; the others show the rest.
-			Call("PickAPrizePopup", "OnClick", 5);
+			Live("PickAPrizePopup/Presents/Present5").GetComponent<HSCollisionController>().MouseDown.Invoke();
 			int multiplier = result.PrizeMultipliers[result.PrizeIndex];
 			Assert.Equal(multiplier + "x", Live("PickAPrizePopup/Presents/Present5/Multiplier").GetComponent<Text>().text);
 			Assert.Equal(result.PrizeMultipliers.Select(m => m + "x").OrderBy(s => s), Enumerable.Range(0, 8).Select(i => Live("PickAPrizePopup/Presents/Present" + i + "/Multiplier").GetComponent<Text>().text).OrderBy(s => s));
@@ -132,8 +132,8 @@ namespace Game.Tests.Minigames
 			List<long> wins = new List<long>();
 			Client.Slots.Interface.OnDoSubmitSpin.AddListener((slot, done) => wins.Add(slot.AccumulatedPayout));
 
-			// The board, as the challenges button opens it: the first checkpoint of the first board.
-			Call("LobbyManager/Challenges", "InstantiateChallengesPopup", false);
+			// The board, as the challenges tracker's button opens it: the first checkpoint of the first board.
+			Tap("LobbyManager/Challenges/Tracker");
 			TickUntil(() => Live("ChallengesPopup") != null && TextOf("ChallengesPopup/Objective") != "");
 			Assert.Equal(new[] { "1", "1", "Spin 2 times", "any", "0", "2", "500" },
 				new[] { "Board", "Checkpoint", "Objective", "Location", "Progress", "Goal", "Reward" }.Select(n => TextOf("ChallengesPopup/" + n)));
@@ -157,7 +157,7 @@ namespace Game.Tests.Minigames
 			Assert.Null(Client.ChallengesMinigameModel.Reward.Type);
 
 			// The board now shows the second checkpoint, a bet total.
-			Call("LobbyManager/Challenges", "InstantiateChallengesPopup", false);
+			Tap("LobbyManager/Challenges/Tracker");
 			TickUntil(() => Live("ChallengesPopup") != null && TextOf("ChallengesPopup/Objective") != "");
 			Assert.Equal(new[] { "2", "Bet 200 coins", "0", "200", "1000" }, new[] { "Checkpoint", "Objective", "Progress", "Goal", "Reward" }.Select(n => TextOf("ChallengesPopup/" + n)));
 		}

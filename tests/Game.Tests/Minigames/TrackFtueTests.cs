@@ -20,7 +20,7 @@ namespace Game.Tests.Minigames
 		void Login()
 		{
 			if (HSOnboardLoader.Instance == null) LoadStartScene();
-			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
+			TickToLogin();
 			HSOnboardLoader.Instance.GuestButtonClicked();
 			PassAgeGate();
 		}
@@ -166,7 +166,7 @@ namespace Game.Tests.Minigames
 		{
 			StartServer();
 			LoadStartScene();
-			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
+			TickToLogin();
 			List<string> arrived = null;
 			Client.FirstTimeUserModel.OnUpdated.AddListener(() => arrived = arrived ?? new List<string>(Client.FirstTimeUserModel.Flags));
 			Login();
@@ -180,7 +180,7 @@ namespace Game.Tests.Minigames
 
 			// The same device's player, having played, is given no steps to take.
 			Restart();
-			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
+			TickToLogin();
 			HSOnboardLoader.Instance.GuestButtonClicked();
 			TickUntil(InLobby);
 			Assert.Empty(Client.FirstTimeUserModel.Flags);
