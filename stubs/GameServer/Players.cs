@@ -607,9 +607,9 @@ namespace StandIns
 		}
 
 		/// <summary>
-		/// The slot track pages and the lobby's banner ads (header "0"): the game in preview (exclusive first
-		/// look popup), the next game the player unlocks (coming soon popup), the newest game the player
-		/// can open (launches it) and, when set, the table games popup.
+		/// The slot track pages and the lobby's banner ads (header "0"): when set, the table games popup; the
+		/// game in preview (exclusive first look popup), the next game the player unlocks (coming soon
+		/// popup) and the newest game the player can open (launches it).
 		/// </summary>
 		JObject Containers(Player player)
 		{
@@ -629,10 +629,10 @@ namespace StandIns
 			JObject ads = new JObject();
 			Game preview = m_games.FirstOrDefault(InPreview), next = m_games.FirstOrDefault(g => Locked(player, g));
 			Game newest = m_games.LastOrDefault(g => !Locked(player, g) && !DisabledGames.Contains(g.Id));
+			if (TableGamesAd) ads[ads.Count.ToString()] = new JObject { ["id"] = "table_games", ["type"] = "ad", ["attributes"] = new JObject { ["asset"] = "BannerAd", ["action_name"] = "ShowPopup", ["parameters"] = new JObject { ["prefab"] = "TableGamesPopup" } } };
 			if (preview != null) ads[ads.Count.ToString()] = Ad("exclusive_first_look_" + preview.Id, "ShowPopup", preview, "ExclusiveFirstLookPopup");
 			if (next != null) ads[ads.Count.ToString()] = Ad("coming_soon_" + next.Id, "ShowPopup", next, "ComingSoonPopup");
 			if (newest != null) ads[ads.Count.ToString()] = Ad("launch_" + newest.Id, "LaunchSlot", newest, null);
-			if (TableGamesAd) ads[ads.Count.ToString()] = new JObject { ["id"] = "table_games", ["type"] = "ad", ["attributes"] = new JObject { ["asset"] = "BannerAd", ["action_name"] = "ShowPopup", ["parameters"] = new JObject { ["prefab"] = "TableGamesPopup" } } };
 			JObject header = new JObject { ["0"] = new JObject { ["elements"] = ads } };
 			return AddLoyaltyTrack(new JObject { ["slot_center"] = pages, ["footer"] = new JObject(), ["header"] = header });
 		}

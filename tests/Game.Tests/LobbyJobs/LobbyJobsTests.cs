@@ -132,6 +132,25 @@ namespace Game.Tests.LobbyJobs
 		}
 
 		[Fact]
+		public void TableGamesAd_OpensTheTableGamesPopupByName_WhichCloses()
+		{
+			EnterLobby(players => players.TableGamesAd = true);
+			List<string> impressions = new List<string>();
+			Client.Add<HSAnalyticsEvent>(e => { object location; if (e.EventData.TryGetValue("location", out location)) impressions.Add(location.ToString()); });
+
+			// The operator's table games ad comes first in the header.
+			HSLobbyAdController[] banners = Object.FindObjectsOfType<HSLobbyAdController>().OrderBy(b => b.GetInstanceID()).ToArray();
+			Assert.Equal(3, banners.Length);
+			banners[0].GetComponent<Button>().onClick.Invoke();
+			TickUntil(() => Live("TableGamesPopup") != null);
+			PlayerLoop.Tick(1f / 60f);
+			Assert.Contains("table_games_dialog", impressions);
+			Tap("TableGamesPopup/CloseButton");
+			TickUntil(() => Live("TableGamesPopup") == null);
+			Assert.Null(Live("TableGamesPopup"));
+		}
+
+		[Fact]
 		public void GamePreview_ShowsTheExclusiveFirstLookOnce_AndItsContinueLaunchesTheGame()
 		{
 			EnterLobby(players => { players.PreviewGame = 6; players.PreviewEnds = DateTime.UtcNow.AddHours(1); });

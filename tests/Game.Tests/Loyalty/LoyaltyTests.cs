@@ -94,6 +94,21 @@ namespace Game.Tests.Loyalty
 		}
 
 		[Fact]
+		public void TheLoyaltyButtonInASlot_ReloadsTheLoyaltyLobby_WhoseJackpotGameShowsItsSticker()
+		{
+			EnterLobby();
+			Server.Players.JackpotsEnabled = true;
+			Tap("LoyaltyNavButton");
+			TickUntil(InLoyaltyLobby);
+			Tap(Track + "Icon0/BillieJeanOne_Loyalty1x1");
+			TickUntil(InSlot);
+
+			Tap("LoyaltyNavButton");
+			TickUntil(() => InLoyaltyLobby() && Live(Track + "Icon0/BillieJeanOne_Loyalty1x1/Lock/JackpotSticker_1x1") != null);
+			Assert.NotNull(Live(Track + "Icon0/BillieJeanOne_Loyalty1x1/Lock/JackpotSticker_1x1"));
+		}
+
+		[Fact]
 		public void TheIntrosJoinButton_ClosesTheIntro_AndOpensTheLoyaltyLobby()
 		{
 			StartServer();

@@ -112,6 +112,7 @@ namespace Game.Tests.Minigames
 			// The payout dialog opens over the track and collects; the next board shows its prizes.
 			WaitOpened("RoadTripPayoutPopup");
 			Assert.Equal("Collect", TextOf("RoadTripPayoutPopup/CollectButton/Label"));
+			Assert.Equal("1,000", TextOf("RoadTripPayoutPopup/Boards/Board0/Prize0"));
 			Tap("RoadTripPayoutPopup/CollectButton");
 			TickUntil(() => Live("RoadTripPayoutPopup") == null);
 			Tap("RoadTripMinigamePopup/RightArrow");

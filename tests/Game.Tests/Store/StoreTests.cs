@@ -108,11 +108,10 @@ namespace Game.Tests.Store
 		}
 
 		[Fact]
-		public void HotOffer_ShowsItsOnePackageStoreOnceOnLobbyEntry()
+		public void HotOffer_ShowsItsOnePackageStoreOnTheFirstLobbyEntryOnly()
 		{
+			// The login asks for the store data before it loads the lobby, so the offer comes with the first entry.
 			EnterLobby(hotOffer: 4);
-			// The login asks for the store data as it enters the lobby, so the offer comes with the next entry.
-			Live("LobbyManager/LobbyReload").GetComponent<HSAsyncRequestController>().Trigger();
 			TickUntil(() => Live("HotOfferStore") != null);
 			PlayerLoop.Tick(1f / 60f);
 
@@ -157,11 +156,12 @@ namespace Game.Tests.Store
 			int level = (int)Server.Players.Handle("HSBaseServerRequest", new StandIns.Call(args, null))["player"]["level"]["slot"];
 			Assert.True(level > 1);
 
-			// The next login fetches the store data again.
+			// The next login fetches the store data again, before the lobby, which shows the sale button.
 			Restart();
 			TickUntil(() => ServerCalls("HSStoreDataServerRequest") == 2 && InLobby());
 			Assert.Equal(2, ServerCalls("HSStoreDataServerRequest"));
-			Client.Broadcast(new HSShowBuyCoinsStorePopupEvent());
+			Assert.False(Live("BaseLobby/BotBar/BuyCoins").activeSelf);
+			Tap("BaseLobby/BotBar/Sale");
 			TickUntil(() => Live("BuyCoinsStore") != null);
 			PlayerLoop.Tick(1f / 60f);
 

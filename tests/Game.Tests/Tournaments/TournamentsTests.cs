@@ -77,6 +77,25 @@ namespace Game.Tests.Tournaments
 		}
 	
 		[Fact]
+		public void Share_AFacebookPlayersWonPlacePostsItsPayoutAsThePopupShowsIt()
+		{
+			StartServer();
+			LogIn(facebook: true);
+			PassAgeGate();
+			SpinElsewhere(1000, 5000, 0);
+			WaitForPoll();
+			Server.Players.EndTournament();
+			WaitForPoll();
+			TickUntil(() => Live("TournamentsCollectPopup") != null);
+
+			// First place of a 500,010 prize: 250,005 hundredths, 2,500 coins.
+			FB.Calls.Clear();
+			Tap("TournamentsCollectPopup/ContinueButton");
+			string feed = Assert.Single(FB.Calls, c => c.StartsWith("Feed("));
+			Assert.Contains("description=Won 2,500 coins in a tournament.", feed);
+		}
+
+		[Fact]
 		public void InASlot_ThePanelShowsRankTimerAndPrize_AndThePollUpdatesThePrize()
 		{
 			EnterLobby();
