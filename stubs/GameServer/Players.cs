@@ -121,6 +121,9 @@ namespace StandIns
 		/// <summary>Sent as visible_config.can_cheat: whether the clients offer their cheats (off unless turned on).</summary>
 		public bool CanCheat { get; set; }
 
+		/// <summary>Whether the lobby's banner ads include one that opens the table games popup (off unless turned on).</summary>
+		public bool TableGamesAd { get; set; }
+
 		public Players(string resources, Bundles bundles, string url)
 		{
 			m_bundles = bundles;
@@ -562,7 +565,7 @@ namespace StandIns
 					case "soft_update": features[name] = new JObject { ["current_version"] = CurrentVersion, ["force"] = ForceUpdate }; break;
 					case "idle_game": features[name] = new JObject { ["default_seconds"] = IdleRestartSeconds, ["session_seconds"] = IdleSessionSeconds, ["header"] = "Still there?", ["message"] = "The game restarts after a while without play.", ["show_dialog"] = false }; break;
 					case "game_preview": features[name] = GamePreview(player); break;
-					case "cash_wheel": features[name] = CashWheel(player, null); break;
+					case "cash_wheel": if (CashWheelGame != 0) features[name] = CashWheel(player, null); break;
 					case "jackpots": if (JackpotsEnabled) features[name] = Jackpots(player, null); break;
 					case "pick_a_prize": if (PickAPrizeGame != 0) features[name] = PickAPrize(player, null); break;
 					case "challenges": if (Challenges.On) features[name] = ChallengeRecord(Challenges, player); break;
@@ -611,9 +614,10 @@ namespace StandIns
 		}
 
 		/// <summary>
-		/// The slot track pages and the lobby's banner ads (header "0"): the game in preview (exclusive first
-		/// look popup), the next game the player unlocks (coming soon popup) and the newest game the player
-		/// can open (launches it; its id is the game's, by which HSLobbyAdController looks its lock up).
+		/// The slot track pages and the lobby's banner ads (header "0"): when set, the table games popup; the
+		/// game in preview (exclusive first look popup), the next game the player unlocks (coming soon
+		/// popup) and the newest game the player can open (launches it; its id is the game's, by which
+		/// HSLobbyAdController looks its lock up).
 		/// </summary>
 		JObject Containers(Player player)
 		{
@@ -633,6 +637,7 @@ namespace StandIns
 			JObject ads = new JObject();
 			Game preview = m_games.FirstOrDefault(InPreview), next = m_games.FirstOrDefault(g => Locked(player, g));
 			Game newest = m_games.LastOrDefault(g => !Locked(player, g) && !DisabledGames.Contains(g.Id));
+			if (TableGamesAd) ads[ads.Count.ToString()] = new JObject { ["id"] = "table_games", ["type"] = "ad", ["attributes"] = new JObject { ["asset"] = "BannerAd", ["action_name"] = "ShowPopup", ["parameters"] = new JObject { ["prefab"] = "TableGamesPopup" } } };
 			if (preview != null) ads[ads.Count.ToString()] = Ad("exclusive_first_look_" + preview.Id, "ShowPopup", preview, "ExclusiveFirstLookPopup");
 			if (next != null) ads[ads.Count.ToString()] = Ad("coming_soon_" + next.Id, "ShowPopup", next, "ComingSoonPopup");
 			if (newest != null) ads[ads.Count.ToString()] = Ad(newest.Id.ToString(), "LaunchSlot", newest, null);

@@ -132,6 +132,25 @@ namespace Game.Tests.LobbyJobs
 		}
 
 		[Fact]
+		public void TableGamesAd_OpensTheTableGamesPopupByName_WhichCloses()
+		{
+			EnterLobby(players => players.TableGamesAd = true);
+			List<string> impressions = new List<string>();
+			Client.Add<HSAnalyticsEvent>(e => { object location; if (e.EventData.TryGetValue("location", out location)) impressions.Add(location.ToString()); });
+
+			// The operator's table games ad comes first in the header.
+			HSLobbyAdController[] banners = Object.FindObjectsOfType<HSLobbyAdController>().OrderBy(b => b.GetInstanceID()).ToArray();
+			Assert.Equal(3, banners.Length);
+			banners[0].GetComponent<Button>().onClick.Invoke();
+			TickUntil(() => Live("TableGamesPopup") != null);
+			PlayerLoop.Tick(1f / 60f);
+			Assert.Contains("table_games_dialog", impressions);
+			Tap("TableGamesPopup/CloseButton");
+			TickUntil(() => Live("TableGamesPopup") == null);
+			Assert.Null(Live("TableGamesPopup"));
+		}
+
+		[Fact]
 		public void GamePreview_ShowsTheExclusiveFirstLookOnce_AndItsContinueLaunchesTheGame()
 		{
 			EnterLobby(players => { players.PreviewGame = 6; players.PreviewEnds = DateTime.UtcNow.AddHours(1); });
@@ -195,7 +214,7 @@ namespace Game.Tests.LobbyJobs
 			Assert.True(Live("SettingsPopup/Logout").activeSelf);
 
 			Tap("SettingsPopup/Logout");
-			TickUntil(() => HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login && Object.FindObjectOfType<HSLoginScreenController>() != null);
+			TickToLogin();
 
 			PlayerLoop.Run(120, 1f / 60f);
 			Assert.Null(Object.FindObjectOfType<HSErrorPopupController>());
@@ -285,7 +304,7 @@ namespace Game.Tests.LobbyJobs
 
 			// The next start asks for a login, and the server makes a new player for the new device uuid.
 			Restart();
-			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
+			TickToLogin();
 			PlayerLoop.Run(30, 1f / 60f);
 			Assert.Equal(HSOnboardLoader.States.Login, HSOnboardLoader.Instance.State);
 			HSOnboardLoader.Instance.GuestButtonClicked();

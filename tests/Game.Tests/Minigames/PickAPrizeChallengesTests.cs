@@ -18,24 +18,6 @@ namespace Game.Tests.Minigames
 	/// </summary>
 	public class PickAPrizeChallengesTests : LobbyHost
 	{
-		/// <summary>Calls a method of the object's components as a present's click or a lobby button binds it (it may be non-public).</summary>
-		static void Call(string path, string method, params object[] args)
-		{
-			foreach (Component component in Live(path).GetComponents<Component>())
-			{
-				MethodInfo m = component.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-				if (m != null) { m.Invoke(component, args); return; }
-			}
-			throw new System.MissingMethodException(path, method);
-		}
-
-		/// <summary>A tap on a present as its binding makes it: the pick, and the reveal of the popup's clip.</summary>
-		static void Pick(int present)
-		{
-			Call("PickAPrizePopup", "OnClick", present);
-			Live("PickAPrizePopup").GetComponent<Animator>().SetTrigger("Reveal");
-		}
-
 		[Fact]
 		public void PickAPrize_TheBetDialogSetsAQualifyingBet_AndTheNthEligibleSpinOpensThePickWhoseServerPrizeIsPaid()
 		{
@@ -72,7 +54,7 @@ namespace Game.Tests.Minigames
 			Assert.False(Live("PickAPrizePopup/Payout").activeSelf);
 
 			// The picked present shows the server's prize; the others show the rest.
-			Pick(5);
+			Live("PickAPrizePopup/Presents/Present5").GetComponent<HSCollisionController>().MouseDown.Invoke();
 			int multiplier = result.PrizeMultipliers[result.PrizeIndex];
 			Assert.Equal(multiplier + "x", Live("PickAPrizePopup/Presents/Present5/Multiplier").GetComponent<Text>().text);
 			Assert.Equal(result.PrizeMultipliers.Select(m => m + "x").OrderBy(s => s), Enumerable.Range(0, 8).Select(i => Live("PickAPrizePopup/Presents/Present" + i + "/Multiplier").GetComponent<Text>().text).OrderBy(s => s));
@@ -134,8 +116,8 @@ namespace Game.Tests.Minigames
 			List<long> wins = new List<long>();
 			Client.Slots.Interface.OnDoSubmitSpin.AddListener((slot, done) => wins.Add(slot.AccumulatedPayout));
 
-			// The board, as the challenges button opens it: the first checkpoint of the first board.
-			Call("LobbyManager/Challenges", "InstantiateChallengesPopup", false);
+			// The board, as the challenges tracker's button opens it: the first checkpoint of the first board.
+			Tap("LobbyManager/Challenges/Tracker");
 			TickUntil(() => Live("ChallengesPopup") != null && TextOf("ChallengesPopup/Objective") != "");
 			Assert.Equal(new[] { "1", "1", "Spin 2 times", "any", "0", "2", "500" },
 				new[] { "Board", "Checkpoint", "Objective", "Location", "Progress", "Goal", "Reward" }.Select(n => TextOf("ChallengesPopup/" + n)));
@@ -159,7 +141,7 @@ namespace Game.Tests.Minigames
 			Assert.Null(Client.ChallengesMinigameModel.Reward.Type);
 
 			// The board now shows the second checkpoint, a bet total.
-			Call("LobbyManager/Challenges", "InstantiateChallengesPopup", false);
+			Tap("LobbyManager/Challenges/Tracker");
 			TickUntil(() => Live("ChallengesPopup") != null && TextOf("ChallengesPopup/Objective") != "");
 			Assert.Equal(new[] { "2", "Bet 200 coins", "0", "200", "1000" }, new[] { "Checkpoint", "Objective", "Progress", "Goal", "Reward" }.Select(n => TextOf("ChallengesPopup/" + n)));
 		}

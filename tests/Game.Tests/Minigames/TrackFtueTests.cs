@@ -20,7 +20,7 @@ namespace Game.Tests.Minigames
 		void Login()
 		{
 			if (HSOnboardLoader.Instance == null) LoadStartScene();
-			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
+			TickToLogin();
 			HSOnboardLoader.Instance.GuestButtonClicked();
 			PassAgeGate();
 		}
@@ -112,6 +112,7 @@ namespace Game.Tests.Minigames
 			// The payout dialog opens over the track and collects; the next board shows its prizes.
 			WaitOpened("RoadTripPayoutPopup");
 			Assert.Equal("Collect", TextOf("RoadTripPayoutPopup/CollectButton/Label"));
+			Assert.Equal("1,000", TextOf("RoadTripPayoutPopup/Boards/Board0/Prize0"));
 			Tap("RoadTripPayoutPopup/CollectButton");
 			TickUntil(() => Live("RoadTripPayoutPopup") == null);
 			Tap("RoadTripMinigamePopup/RightArrow");
@@ -166,7 +167,7 @@ namespace Game.Tests.Minigames
 		{
 			StartServer();
 			LoadStartScene();
-			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
+			TickToLogin();
 			List<string> arrived = null;
 			Client.FirstTimeUserModel.OnUpdated.AddListener(() => arrived = arrived ?? new List<string>(Client.FirstTimeUserModel.Flags));
 			Login();
@@ -180,7 +181,7 @@ namespace Game.Tests.Minigames
 
 			// The same device's player, having played, is given no steps to take.
 			Restart();
-			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.Login);
+			TickToLogin();
 			HSOnboardLoader.Instance.GuestButtonClicked();
 			TickUntil(InLobby);
 			Assert.Empty(Client.FirstTimeUserModel.Flags);
