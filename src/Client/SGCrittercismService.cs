@@ -5,24 +5,14 @@ using Newtonsoft.Json;
 namespace RENNOTIA.Client
 {
 	/// <summary>
-	/// Crash reporting (Crittercism). Nothing is sent: breadcrumbs, transactions, metadata and
-	/// handled exceptions are kept here, and handled exceptions are also logged.
+	/// Crash reporting (Crittercism). Nothing is sent: transaction values and metadata are kept
+	/// here, and handled exceptions are logged.
 	/// </summary>
 	[JsonObject(MemberSerialization.OptIn)]
 	public class SGCrittercismService : SGService, ISGCrittercismService
 	{
-		/// <summary>
-		/// Crittercism keeps the last 100 breadcrumbs.
-		/// </summary>
-		public const int BreadcrumbLimit = 100;
-
-		public enum TransactionState { Begun, Ended, Failed }
-
-		private readonly List<string> m_breadcrumbs = new List<string>();
-		private readonly Dictionary<string, TransactionState> m_transactionStates = new Dictionary<string, TransactionState>();
 		private readonly Dictionary<string, int> m_transactionValues = new Dictionary<string, int>();
 		private readonly Dictionary<string, string> m_metaData = new Dictionary<string, string>();
-		private readonly List<Exception> m_handledExceptions = new List<Exception>();
 
 		/// <summary>
 		/// The Crittercism app the reports would go to.
@@ -49,37 +39,32 @@ namespace RENNOTIA.Client
 			}
 		}
 
-		public IList<string> Breadcrumbs { get { return m_breadcrumbs; } }
-
-		public IList<Exception> HandledExceptions { get { return m_handledExceptions; } }
-
+		/// <summary>
+		/// Breadcrumbs would go with the next report; none is sent.
+		/// </summary>
 		public virtual void LeaveBreadcrumb(string breadcrumb)
 		{
-			if (OptOut) { return; }
-			m_breadcrumbs.Add(breadcrumb);
-			if (m_breadcrumbs.Count > BreadcrumbLimit) { m_breadcrumbs.RemoveAt(0); }
 		}
 
 		public virtual void LogHandledException(Exception e)
 		{
 			if (OptOut || e == null) { return; }
-			m_handledExceptions.Add(e);
 			if (Client != null) { LogWarning(LogLevel.Minor, "Handled exception: " + e); }
 		}
 
+		/// <summary>
+		/// Transactions would be timed and reported; none is sent.
+		/// </summary>
 		public void BeginTransaction(string transactionName)
 		{
-			SetTransactionState(transactionName, TransactionState.Begun);
 		}
 
 		public void EndTransaction(string transactionName)
 		{
-			SetTransactionState(transactionName, TransactionState.Ended);
 		}
 
 		public void FailTransaction(string transactionName)
 		{
-			SetTransactionState(transactionName, TransactionState.Failed);
 		}
 
 		public void SetTransactionValue(string transactionName, int value)
@@ -95,20 +80,6 @@ namespace RENNOTIA.Client
 		{
 			int value;
 			return m_transactionValues.TryGetValue(transactionName, out value) ? value : 0;
-		}
-
-		/// <summary>
-		/// False when the transaction was never begun.
-		/// </summary>
-		public bool TryGetTransactionState(string transactionName, out TransactionState state)
-		{
-			return m_transactionStates.TryGetValue(transactionName, out state);
-		}
-
-		private void SetTransactionState(string transactionName, TransactionState state)
-		{
-			if (OptOut) { return; }
-			m_transactionStates[transactionName] = state;
 		}
 	}
 }

@@ -29,12 +29,8 @@ namespace Game.Tests.Client
 				"recordCustomEvent(player.login.guest, {\"level\":1})", "recordCustomEvent(new_player.first_events.guest_login, {\"level\":1})" }, Upsight.Calls);
 			// Adjust: the event sent with the platform's token.
 			Assert.Equal(new[] { "start(devapp, Sandbox, Info, buffering=False)", "trackEvent(guestlogin)" }, AdjustAndroid.Calls);
-			// Crittercism (the configured service): the login flow closed and the player's data passed on by the manager.
+			// Crittercism (the configured service): the player's data passed on by the manager.
 			HSCrittercismService crittercism = (HSCrittercismService)Client.CrittercismService;
-			SGCrittercismService.TransactionState state;
-			Assert.True(crittercism.TryGetTransactionState("Player login", out state));
-			Assert.Equal(SGCrittercismService.TransactionState.Ended, state);
-			Assert.Contains("Player logged in as Guest", crittercism.Breadcrumbs);
 			Assert.Equal("1000", crittercism.Username);
 			Assert.Equal("1000000", crittercism.MetaData["Bankroll"]);
 		}

@@ -84,9 +84,6 @@ namespace Game.Tests.Client
 			Assert.Equal(credits, Client.HSPlayer.Credits);
 			Assert.Empty(PendingTokens());
 			Assert.Empty(ServerLines("/purchase/verify"));
-			SGCrittercismService.TransactionState state;
-			Assert.True(((SGCrittercismService)Client.CrittercismService).TryGetTransactionState("Purchase", out state));
-			Assert.Equal(SGCrittercismService.TransactionState.Failed, state);
 			Assert.Null(purchasing.PurchaseData);
 		}
 
