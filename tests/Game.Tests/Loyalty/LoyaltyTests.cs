@@ -17,10 +17,11 @@ namespace Game.Tests.Loyalty
 		const string Track = "LoyaltyLobby/SlotTrack/LoyaltySlotTrackPage/";
 
 		/// <summary>Logs in as a guest with the programme on and ticks into the lobby, past the intro, the age gate and the other login popups.</summary>
-		void EnterLobby()
+		void EnterLobby(bool jackpots = false)
 		{
 			StartServer();
 			Server.Players.LoyaltyEnabled = true;
+			Server.Players.JackpotsEnabled = jackpots;
 			// The programme's clock at mid-month: no test meets a cycle's end unless it moves the clock there.
 			System.DateTime now = System.DateTime.UtcNow;
 			Server.Players.LoyaltyClock = new System.DateTime(now.Year, now.Month, 15, 0, 0, 0, System.DateTimeKind.Utc) - now;
@@ -94,8 +95,7 @@ namespace Game.Tests.Loyalty
 		[Fact]
 		public void TheLoyaltyButtonInASlot_ReloadsTheLoyaltyLobby_WhoseJackpotGameShowsItsSticker()
 		{
-			EnterLobby();
-			Server.Players.JackpotsEnabled = true;
+			EnterLobby(true);
 			Tap("LoyaltyNavButton");
 			TickUntil(InLoyaltyLobby);
 			Tap(Track + "Icon0/BillieJeanOne_Loyalty1x1");
