@@ -19,6 +19,8 @@ namespace Game.Tests.Tournaments
 		void EnterLobby()
 		{
 			StartServer();
+			// Tournaments a day long, so that no test runs across the end of one by the clock.
+			Server.Players.TournamentSeconds = 86400;
 			LogIn();
 			PassAgeGate();
 			Assert.True(InLobby());
@@ -72,6 +74,7 @@ namespace Game.Tests.Tournaments
 		public void Share_AFacebookPlayersWonPlacePostsItsPayoutAsThePopupShowsIt()
 		{
 			StartServer();
+			Server.Players.TournamentSeconds = 86400;
 			LogIn(facebook: true);
 			PassAgeGate();
 			SpinElsewhere(1000, 5000, 0);
