@@ -9,8 +9,11 @@
 //                                                   what a finger does to a UI control of an active
 //                                                   object: fire its UnityEvent (onClick, onValueChanged,
 //                                                   ...) or set what a player types or toggles (set_text,
-//                                                   set_isOn, set_value), as a tap on it; or read a
-//                                                   property (get_...). Anything else is refused.
+//                                                   set_isOn, set_value), as a tap on it; touch an
+//                                                   enabled Collider (OnMouseDown: its object's scripts
+//                                                   get OnMouseDown, then OnMouseUp and OnMouseUpAsButton,
+//                                                   as the engine sends them); or read a property
+//                                                   (get_...). Anything else is refused.
 //   tap <X> <Y>                                     a touch at a point of the game's screen, in its
 //                                                   coordinates (fractions of the screen, y down)
 //   tick <N>   print   records   quit              (lines starting with # are skipped)
@@ -123,7 +126,7 @@ namespace Player
 				case "tap":
 					Need(w, 3);
 					float x = float.Parse(w[1], CultureInfo.InvariantCulture), y = float.Parse(w[2], CultureInfo.InvariantCulture);
-					Touch(new Vector3(x * Screen.width, (1f - y) * Screen.height, 0f), null);
+					Touch(new Vector3(x * Screen.width, (1f - y) * Screen.height, 0f), null, null);
 					Console.WriteLine("tapped " + w[1] + " " + w[2]);
 					break;
 				case "tick": Need(w, 2); Tick(int.Parse(w[1], CultureInfo.InvariantCulture)); break;
@@ -237,8 +240,9 @@ namespace Player
 
 		/// <summary>
 		/// A finger on a live component: fires a UnityEvent of an engine UI control or sets a UI input's
-		/// text, isOn or value, as a tap on an active object's enabled, interactable control; or reads a
-		/// public property. Anything else (a method, a setter of another member) is refused.
+		/// text, isOn or value, as a tap on an active object's enabled, interactable control; touches an
+		/// enabled collider, whose object's scripts get the engine's mouse messages; or reads a public
+		/// property. Anything else (a method, a setter of another member) is refused.
 		/// </summary>
 		static void Call(string path, string type, string member, string[] args)
 		{
@@ -255,8 +259,18 @@ namespace Player
 			if (p is not null && member[0] == 's' && p.SetMethod is not null && c is Selectable && (name == "text" || name == "isOn" || name == "value") && args.Length == 1)
 			{
 				object value = Convert(args[0], p.PropertyType);
-				Touch(go, c, () => p.SetValue(c, value));
+				Touch(go, c, null, () => p.SetValue(c, value));
 				Console.WriteLine("set " + c.GetType().Name + "." + name + " = " + args[0]);
+				return;
+			}
+			if (c is Collider && member == "OnMouseDown" && args.Length == 0)
+			{
+				Touch(go, c, () => go.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver), () =>
+				{
+					go.SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
+					go.SendMessage("OnMouseUpAsButton", SendMessageOptions.DontRequireReceiver);
+				});
+				Console.WriteLine("touched " + c.GetType().Name + " on '" + go.name + "'");
 				return;
 			}
 			MemberInfo m = c is UIBehaviour && c.GetType().Assembly == typeof(UIBehaviour).Assembly
@@ -264,34 +278,35 @@ namespace Player
 			object evt = m is PropertyInfo ? ((PropertyInfo)m).GetValue(c) : m is FieldInfo ? ((FieldInfo)m).GetValue(c) : null;
 			MethodInfo invoke = evt is UnityEventBase ? evt.GetType().GetMethod("Invoke") : null;
 			if (invoke is null)
-				throw new ArgumentException("refused: " + c.GetType().Name + "." + member + " is no UI control's event, UI input's set_text/set_isOn/set_value or property's get_");
+				throw new ArgumentException("refused: " + c.GetType().Name + "." + member + " is no UI control's event, UI input's set_text/set_isOn/set_value, collider's OnMouseDown or property's get_");
 			if (invoke.GetParameters().Length != args.Length)
 				throw new ArgumentException(c.GetType().Name + "." + member + " takes " + invoke.GetParameters().Length + " argument(s)");
 			object[] values = invoke.GetParameters().Select((q, i) => Convert(args[i], q.ParameterType)).ToArray();
-			Touch(go, c, () => invoke.Invoke(evt, values));
+			Touch(go, c, null, () => invoke.Invoke(evt, values));
 			Console.WriteLine("fired " + c.GetType().Name + "." + member);
 		}
 
 		/// <summary>A tap on a control: refused on an inactive object, a disabled component or a control that takes no input.</summary>
-		static void Touch(GameObject go, Component c, Action release)
+		static void Touch(GameObject go, Component c, Action press, Action release)
 		{
 			if (!go.activeInHierarchy) throw new ArgumentException("refused: '" + go.name + "' is inactive");
-			if (c is Behaviour && !((Behaviour)c).enabled) throw new ArgumentException("refused: " + c.GetType().Name + " on '" + go.name + "' is disabled");
+			if (c is Behaviour && !((Behaviour)c).enabled || c is Collider && !((Collider)c).enabled) throw new ArgumentException("refused: " + c.GetType().Name + " on '" + go.name + "' is disabled");
 			if (c is Selectable && !((Selectable)c).interactable) throw new ArgumentException("refused: " + c.GetType().Name + " on '" + go.name + "' is not interactable");
-			Touch(go.transform.position, release);
+			Touch(go.transform.position, press, release);
 		}
 
 		/// <summary>
 		/// A touch at a screen point (pixels, origin bottom-left, as Input.mousePosition): pressed for a
-		/// frame, released the next, then lifted; release runs as the touch is released.
+		/// frame, released the next, then lifted; press runs as the touch is pressed, release as it is released.
 		/// </summary>
-		static void Touch(Vector3 screen, Action release)
+		static void Touch(Vector3 screen, Action press, Action release)
 		{
 			try
 			{
 				Input.mousePosition = screen;
 				Input.touchCount = 1;
 				Input.SetMouseButton(0, true, true);
+				if (press is not null) press();
 				Tick(1);
 				Input.SetMouseButton(0, false, false, true);
 				if (release is not null) release();

@@ -28,4 +28,9 @@ namespace UnityEngine
 	{
 		Force = 0, Impulse = 1, Acceleration = 5,
 	}
+
+	public enum SendMessageOptions
+	{
+		RequireReceiver = 0, DontRequireReceiver = 1,
+	}
 }

@@ -67,6 +67,20 @@ namespace UnityEngine
 			PlayerLoop.RefreshHierarchy(this);
 		}
 
+		/// <summary>Calls the method, public or not, on each script of this object that has it, as the engine
+		/// sends its messages; with RequireReceiver, none having it is an error.</summary>
+		public void SendMessage(string methodName, SendMessageOptions options)
+		{
+			bool received = false;
+			foreach (Component c in m_Components.ToArray())
+				if (c is MonoBehaviour && !c.m_Dead && PlayerLoop.FindMethod(c.GetType(), methodName, 0) is not null)
+				{
+					received = true;
+					PlayerLoop.Send(c, methodName);
+				}
+			if (!received && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");
+		}
+
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
 		public Component AddComponent(Type componentType) { return AddComponentInternal(componentType, true); }

@@ -53,12 +53,12 @@ namespace Game.Tests.Minigames
 			Assert.Equal("Collect", TextOf("PickAPrizePopup/Payout/Collect/Label"));
 			Assert.False(Live("PickAPrizePopup/Payout").activeSelf);
 
-			// The picked present shows the server's prize; the others show the rest.
-			Live("PickAPrizePopup/Presents/Present5").GetComponent<HSCollisionController>().MouseDown.Invoke();
+			// A touch on a present's collider picks it and shows the server's prize; the others show the rest and take no touch.
+			Player.Program.Run("call PickAPrizePopup/Presents/Present5 UnityEngine.BoxCollider OnMouseDown".Split(' '));
 			int multiplier = result.PrizeMultipliers[result.PrizeIndex];
 			Assert.Equal(multiplier + "x", Live("PickAPrizePopup/Presents/Present5/Multiplier").GetComponent<Text>().text);
 			Assert.Equal(result.PrizeMultipliers.Select(m => m + "x").OrderBy(s => s), Enumerable.Range(0, 8).Select(i => Live("PickAPrizePopup/Presents/Present" + i + "/Multiplier").GetComponent<Text>().text).OrderBy(s => s));
-			Assert.False(Live("PickAPrizePopup/Presents/Present0").GetComponent<BoxCollider>().enabled);
+			Assert.Throws<System.ArgumentException>(() => Player.Program.Run("call PickAPrizePopup/Presents/Present0 UnityEngine.BoxCollider OnMouseDown".Split(' ')));
 
 			// The reveal's clip turns the payout on, which rolls up to the prize the server and the client have added to the credits.
 			TickUntil(() => TextOf("PickAPrizePopup/Payout/Total") == string.Format("{0:#,###0}", result.CreditsGained / 100));
