@@ -676,11 +676,19 @@ namespace StandIns
 			return new JObject { ["instances"] = instances };
 		}
 
+		/// <summary>
+		/// Each game's lock, and the lock sticker (LockedSticker_1x1, showing the unlock level) on the lobby
+		/// icon of each game locked by level; an open game's (by level or preview) comes off.
+		/// </summary>
 		JObject GameLocking(Player player)
 		{
-			JObject instances = new JObject();
-			foreach (Game game in m_games) instances[game.Id.ToString()] = new JObject { ["locked"] = Locked(player, game), ["level"] = game.UnlockLevel };
-			return new JObject { ["instances"] = instances };
+			JObject instances = new JObject(), add = new JObject(), remove = new JObject();
+			foreach (Game game in m_games)
+			{
+				instances[game.Id.ToString()] = new JObject { ["locked"] = Locked(player, game), ["level"] = game.UnlockLevel };
+				(Locked(player, game) && !LoyaltyLocks(game) ? add : remove)[game.Id.ToString()] = new JObject { ["element_id"] = game.Id.ToString(), ["type"] = "lock", ["prefab"] = "LockedSticker" };
+			}
+			return new JObject { ["instances"] = instances, ["stickers"] = new JObject { ["add"] = add, ["remove"] = remove } };
 		}
 
 		JObject Friends(Player player)

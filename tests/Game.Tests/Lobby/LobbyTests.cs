@@ -44,10 +44,10 @@ namespace Game.Tests.Lobby
 			SlotIconController[] icons = Live("BaseLobby/SlotTrack/SlotTrackPage").GetComponentsInChildren<SlotIconController>(true);
 			Assert.Equal(new[] { 1, 2, 3, 4, 5, 6 }, icons.Select(i => i.GetID()));
 			Assert.Equal(new[] { 1 }, icons.Where(i => !i.Locked()).Select(i => i.GetID()));
-			// A locked icon names the level that opens it (the second game opens at 3); a tap wiggles it.
-			Assert.Equal("3", Live("BaseLobby/SlotTrack/SlotTrackPage/Icon1/Clue_1x1/Stickers/Locked/Level").GetComponent<UnityEngine.UI.Text>().text);
+			// A locked icon's lock sticker names the level that opens it (the second game opens at 3); a tap wiggles it.
+			Assert.Equal("3", Live("BaseLobby/SlotTrack/SlotTrackPage/Icon1/Clue_1x1/Stickers/LockedSticker_1x1/Level").GetComponent<UnityEngine.UI.Text>().text);
 			Live("BaseLobby/SlotTrack/SlotTrackPage/Icon1/Clue_1x1").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
-			Assert.True(Live("BaseLobby/SlotTrack/SlotTrackPage/Icon1/Clue_1x1/Stickers/Locked").GetComponent<Animator>().GetBool("Wiggle"));
+			Assert.True(Live("BaseLobby/SlotTrack/SlotTrackPage/Icon1/Clue_1x1/Stickers/LockedSticker_1x1").GetComponent<Animator>().GetBool("Wiggle"));
 
 			// HSPlayerEnteredLobbyEvent reached the client, the lobby (its one-time settings save
 			// reached the server) and the purchasing object (the store was asked for).

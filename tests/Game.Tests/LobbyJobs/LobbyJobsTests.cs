@@ -107,6 +107,25 @@ namespace Game.Tests.LobbyJobs
 		}
 
 		[Fact]
+		public void LockedGames_WearTheServersLockSticker_WhichTheLevelUpThatOpensTheGameTakesOff()
+		{
+			EnterLobby();
+			const string page = "BaseLobby/SlotTrack/SlotTrackPage/", clue = page + "Icon1/Clue_1x1/Stickers/LockedSticker_1x1";
+			Assert.Null(Live(page + "Icon0/BillieJeanOne_1x1/Stickers/LockedSticker_1x1"));
+			Assert.Equal("3", TextOf(clue + "/Level"));
+
+			// Another session brings the player to 1990 of level 2's 2000 points; a 25 coin spin makes level 3, which opens Clue.
+			SpinElsewhere(299000);
+			Tap(page + "Icon0/BillieJeanOne_1x1");
+			TickUntil(InSlot);
+			Tap("SlotDashboard/SpinButton");
+			TickUntil(() => Live("SlotUnlockedPopup") != null);
+			Tap("SlotDashboard/HomeButton");
+			TickUntil(() => InLobby() && Live(page + "Icon2/ChimneyStacksHD_1x1/Stickers/LockedSticker_1x1") != null);
+			Assert.Null(Live(clue));
+		}
+
+		[Fact]
 		public void BannerAds_OpenTheComingSoonPopupOfTheNextGame_AndLaunchTheNewestOpenGame()
 		{
 			EnterLobby();

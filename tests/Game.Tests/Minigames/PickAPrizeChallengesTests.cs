@@ -106,6 +106,29 @@ namespace Game.Tests.Minigames
 		}
 
 		[Fact]
+		public void Challenges_AreEnteredThroughTheirFeatureBubble_OnlyWhileTheServerRunsThem()
+		{
+			StartServer();
+			LogIn();
+			PassAgeGate();
+			HSFeatureBubbleManagerController bubbles = Live("LobbyManager/FeatureBubbles").GetComponent<HSFeatureBubbleManagerController>();
+			TickUntil(() => bubbles.IsDone);
+			Assert.True(bubbles.IsDone);
+
+			// Without challenges there is no bubble, and the tracker takes no tap.
+			Assert.Null(Live("VegasChallengesFeatureBubble"));
+			Assert.Null(Live("LobbyManager/Challenges/Tracker").GetComponent<Button>());
+
+			// With them, the next start's lobby has the bubble, which opens the board.
+			Server.Players.Challenges.On = true;
+			Restart();
+			TickUntil(() => InLobby() && Live("VegasChallengesFeatureBubble") != null);
+			Tap("VegasChallengesFeatureBubble/OpenButton");
+			TickUntil(() => Live("ChallengesPopup") != null && TextOf("ChallengesPopup/Objective") != "");
+			Assert.Equal("Spin 2 times", TextOf("ChallengesPopup/Objective"));
+		}
+
+		[Fact]
 		public void Challenges_SpinsCompleteTheCheckpoint_WhosePayoutPopupShowsTheServersReward_AndTheBoardMovesToTheNextObjective()
 		{
 			StartServer();
@@ -116,8 +139,9 @@ namespace Game.Tests.Minigames
 			List<long> wins = new List<long>();
 			Client.Slots.Interface.OnDoSubmitSpin.AddListener((slot, done) => wins.Add(slot.AccumulatedPayout));
 
-			// The board, as the challenges tracker's button opens it: the first checkpoint of the first board.
-			Tap("LobbyManager/Challenges/Tracker");
+			// The board, as the challenges' feature bubble opens it: the first checkpoint of the first board.
+			TickUntil(() => Live("VegasChallengesFeatureBubble") != null);
+			Tap("VegasChallengesFeatureBubble/OpenButton");
 			TickUntil(() => Live("ChallengesPopup") != null && TextOf("ChallengesPopup/Objective") != "");
 			Assert.Equal(new[] { "1", "1", "Spin 2 times", "any", "0", "2", "500" },
 				new[] { "Board", "Checkpoint", "Objective", "Location", "Progress", "Goal", "Reward" }.Select(n => TextOf("ChallengesPopup/" + n)));
@@ -141,7 +165,7 @@ namespace Game.Tests.Minigames
 			Assert.Null(Client.ChallengesMinigameModel.Reward.Type);
 
 			// The board now shows the second checkpoint, a bet total.
-			Tap("LobbyManager/Challenges/Tracker");
+			Tap("VegasChallengesFeatureBubble/OpenButton");
 			TickUntil(() => Live("ChallengesPopup") != null && TextOf("ChallengesPopup/Objective") != "");
 			Assert.Equal(new[] { "2", "Bet 200 coins", "0", "200", "1000" }, new[] { "Checkpoint", "Objective", "Progress", "Goal", "Reward" }.Select(n => TextOf("ChallengesPopup/" + n)));
 		}
