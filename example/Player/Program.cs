@@ -19,6 +19,7 @@
 //   tick <N>   print   records   quit              (lines starting with # are skipped)
 // A tap presses the touch (mouse button 0) in Input for a frame and releases it the next, as a finger
 // does; a UI control's event fires on the release, the control's position being the touched point.
+// A touch on what an active input blocker is drawn above (an open popup's) is refused.
 // Time stands still between commands. With --frames N, or when standard input holds no command, it
 // runs N frames (default 600) and prints.
 // Usage: Player [--resources DIR] [--data DIR] [--start PATH] [--frames N] [--no-sleep]
@@ -126,6 +127,7 @@ namespace Player
 				case "tap":
 					Need(w, 3);
 					float x = float.Parse(w[1], CultureInfo.InvariantCulture), y = float.Parse(w[2], CultureInfo.InvariantCulture);
+					Reach(null);
 					Touch(new Vector3(x * Screen.width, (1f - y) * Screen.height, 0f), null, null);
 					Console.WriteLine("tapped " + w[1] + " " + w[2]);
 					break;
@@ -292,7 +294,15 @@ namespace Player
 			if (!go.activeInHierarchy) throw new ArgumentException("refused: '" + go.name + "' is inactive");
 			if (c is Behaviour && !((Behaviour)c).enabled || c is Collider && !((Collider)c).enabled) throw new ArgumentException("refused: " + c.GetType().Name + " on '" + go.name + "' is disabled");
 			if (c is Selectable && !((Selectable)c).interactable) throw new ArgumentException("refused: " + c.GetType().Name + " on '" + go.name + "' is not interactable");
+			Reach(go);
 			Touch(go.transform.position, press, release);
+		}
+
+		/// <summary>Refuses a touch on the object (null: the game's screen) that an input blocker drawn above it takes.</summary>
+		static void Reach(GameObject go)
+		{
+			Graphic cover = EventSystem.Covering(go);
+			if (cover is not null) throw new ArgumentException("refused: " + (go is null ? "the game's screen" : "'" + go.name + "'") + " is behind '" + cover.name + "'");
 		}
 
 		/// <summary>

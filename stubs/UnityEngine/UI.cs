@@ -21,8 +21,12 @@ namespace UnityEngine.UI
 	public class Graphic : UIBehaviour
 	{
 		[SerializeField] protected Color m_Color = new Color(1f, 1f, 1f, 1f);
+		[SerializeField] private bool m_RaycastTarget;
 
 		public virtual Color color { get { return m_Color; } set { m_Color = value; } }
+		/// <summary>Takes touches. Graphics here have no size, so none does unless its description says
+		/// so, and one that does covers the screen, as an input blocker (see EventSystem.Covering).</summary>
+		public virtual bool raycastTarget { get { return m_RaycastTarget; } set { m_RaycastTarget = value; } }
 		public RectTransform rectTransform { get { return transform as RectTransform; } }
 
 		/// <summary>The nearest Canvas up the hierarchy, or null.</summary>

@@ -99,7 +99,11 @@ namespace RENNOTIA.Client.HS {
 			}
 			else if(!PopupManagerPaused || hasBeenBlocked)
 			{
-				inputBlocker.SetActive(false);
+				// A request queued while a popup is open or loading leaves its blocker on.
+				if(PopupStack.Count <= 0 && popupIsLoaded)
+				{
+					inputBlocker.SetActive(false);
+				}
 
 				// After the first pass through this branch, the input blocker is turned off even
 				// while paused.

@@ -50,6 +50,56 @@ namespace Game.Tests.Host
 		}
 
 		[Fact]
+		public void LoginScreenAgeGate_GuestAndFacebookAreRefusedUntilAnAdultDateIsPlayedThroughIt_AlsoAfterAMinorsDate()
+		{
+			StartServer();
+			LoadStartScene();
+			TickUntil(() => HSOnboardLoader.Instance != null && HSOnboardLoader.Instance.State == HSOnboardLoader.States.AgeGate);
+			PlayerLoop.Tick(1f / 60f);
+			const string gate = "call Start/OnboardLoader/AgeGate/", guest = "call Start/OnboardLoader/GuestButton UnityEngine.UI.Button onClick";
+
+			Assert.Throws<ArgumentException>(() => Run(guest));
+			Assert.Throws<ArgumentException>(() => Run("call Start/OnboardLoader/FacebookButton UnityEngine.UI.Button onClick"));
+			// 15 January of ten years ago, then of 36 years ago (the years list starts at this year).
+			foreach (string button in new[] { "Months/DateButton(Clone)[0]", "Days/DateButton(Clone)[14]", "Years/DateButton(Clone)[10]", "PlayButton", "YoungBox/OkButton" })
+				Run(gate + button + " UnityEngine.UI.Button onClick");
+			Assert.Throws<ArgumentException>(() => Run(guest));
+			Assert.Throws<ArgumentException>(() => Run("call Start/OnboardLoader/FacebookButton UnityEngine.UI.Button onClick"));
+			Run(gate + "Years/DateButton(Clone)[36] UnityEngine.UI.Button onClick");
+			Run(gate + "PlayButton UnityEngine.UI.Button onClick");
+
+			Run(guest);
+			TickUntil(() => Client.HSPlayer.PlayerIsLoggedIn);
+			Assert.True(Client.HSPlayer.PlayerIsLoggedIn);
+			Assert.Equal(1, PlayerPrefs.GetInt("age_gate", 0));
+		}
+
+		[Fact]
+		public void ATouchBehindAnOpenPopupsInputBlocker_IsRefused_TheLobbysAgeGateAndThePreviewPopupAfterItTakeTheirOwn()
+		{
+			StartServer();
+			Server.Players.PreviewGame = 26;
+			Server.Players.PreviewEnds = DateTime.UtcNow.AddDays(1);
+			LogIn();
+			TickUntil(() => InLobby() && Live("AgeGatePopup") != null);
+			PlayerLoop.Tick(1f / 60f);
+			const string icon = "call BaseLobby/SlotTrack/SlotTrackPage[4]/Icon1/DeanMartinsWildPartyHydra_1x1 UnityEngine.UI.Button onClick";
+
+			// The preview's popup is queued behind the age gate, whose blocker stays on.
+			Assert.Throws<ArgumentException>(() => Run(icon));
+			Assert.Throws<ArgumentException>(() => Run("tap 0.5 0.5"));
+			Run("call AgeGatePopup/DateField UnityEngine.UI.InputField set_text 01/15/1990");
+			Run("call AgeGatePopup/SubmitButton UnityEngine.UI.Button onClick");
+			TickUntil(() => Live("ExclusiveFirstLookPopup") != null);
+			Assert.Throws<ArgumentException>(() => Run(icon));
+			Run("call ExclusiveFirstLookPopup/CloseButton UnityEngine.UI.Button onClick");
+
+			Run(icon);
+			TickUntil(InSlot);
+			Assert.Equal(26, Client.Slots.Interface.Info.ID);
+		}
+
+		[Fact]
 		public void ATapThroughCall_IsATouch_SoTheTournamentPollPausedForIdlenessResumesOnTheNextSpin()
 		{
 			StartServer();
@@ -83,7 +133,9 @@ namespace Game.Tests.Host
 			Server.Players.PreviewGame = 26;
 			Server.Players.PreviewEnds = DateTime.UtcNow.AddDays(1);
 			LogIn();
-			TickUntil(InLobby);
+			PassAgeGate();
+			TickUntil(() => Live("ExclusiveFirstLookPopup") != null);
+			Run("call ExclusiveFirstLookPopup/CloseButton UnityEngine.UI.Button onClick");
 			Run("call BaseLobby/SlotTrack/SlotTrackPage[4]/Icon1/DeanMartinsWildPartyHydra_1x1 UnityEngine.UI.Button onClick");
 			TickUntil(InSlot);
 			HydraReelSlotGame game = (HydraReelSlotGame)Client.Slots.Interface.Slot;

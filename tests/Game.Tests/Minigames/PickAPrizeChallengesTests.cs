@@ -53,7 +53,9 @@ namespace Game.Tests.Minigames
 			Assert.Equal("Collect", TextOf("PickAPrizePopup/Payout/Collect/Label"));
 			Assert.False(Live("PickAPrizePopup/Payout").activeSelf);
 
-			// A touch on a present's collider picks it and shows the server's prize; the others show the rest and take no touch.
+			// The dashboard behind the pick takes no touch; a touch on a present's collider picks it and shows the
+			// server's prize; the others show the rest and take no touch.
+			Assert.Throws<System.ArgumentException>(() => Player.Program.Run("call SlotDashboard/StopButton UnityEngine.UI.Button onClick".Split(' ')));
 			Player.Program.Run("call PickAPrizePopup/Presents/Present5 UnityEngine.BoxCollider OnMouseDown".Split(' '));
 			int multiplier = result.PrizeMultipliers[result.PrizeIndex];
 			Assert.Equal(multiplier + "x", Live("PickAPrizePopup/Presents/Present5/Multiplier").GetComponent<Text>().text);
