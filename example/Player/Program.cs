@@ -189,7 +189,8 @@ namespace Player
 		static GameObject Find(string path, bool create)
 		{
 			string[] parts = path.Split('/');
-			GameObject go = Roots().FirstOrDefault(r => r.name == parts[0]);
+			Transform top = Pick(Roots().Select(r => r.transform), parts[0]);
+			GameObject go = top is null ? null : top.gameObject;
 			if (go is null && create) go = new GameObject(parts[0]);
 			for (int i = 1; i < parts.Length && go is not null; i++)
 			{
@@ -206,11 +207,17 @@ namespace Player
 		{
 			int open = part.LastIndexOf('[');
 			if (open < 0 || !part.EndsWith("]")) return parent.Find(part);
+			return Pick(parent.Cast<Transform>(), part);
+		}
+
+		/// <summary>The object a path part names among these, in order: "Name[N]" is the Nth (from 0) of that name.</summary>
+		static Transform Pick(IEnumerable<Transform> objects, string part)
+		{
+			int open = part.LastIndexOf('[');
+			if (open < 0 || !part.EndsWith("]")) return objects.FirstOrDefault(t => t.name == part);
 			string name = part.Substring(0, open);
 			int n = int.Parse(part.Substring(open + 1, part.Length - open - 2), CultureInfo.InvariantCulture);
-			for (int i = 0; i < parent.childCount; i++)
-				if (parent.GetChild(i).name == name && n-- == 0) return parent.GetChild(i);
-			return null;
+			return objects.Where(t => t.name == name).Skip(n).FirstOrDefault();
 		}
 
 		static Type FindType(string name)

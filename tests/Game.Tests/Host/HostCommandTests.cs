@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Game.Tests.Lobby;
 using RENNOTIA.Client.HS;
 using RENNOTIA.Foundation;
@@ -47,6 +48,20 @@ namespace Game.Tests.Host
 			TickUntil(() => Live("AgeGatePopup") == null);
 			Assert.Null(Live("AgeGatePopup"));
 			Assert.Equal(1, ServerCalls("HSAgeGateConfirmServerRequest"));
+		}
+
+		[Fact]
+		public void APathsFirstPart_PicksTheNthOfItsName_SoTheLobbysSecondBannerLaunchesItsGame()
+		{
+			StartServer();
+			LogIn();
+			PassAgeGate();
+			List<int> launched = new List<int>();
+			Client.Add<HSLoadSlotGameEvent>(e => launched.Add(e.slotId));
+
+			// The server's header lists two ads, in this order: game 2 coming soon, play game 1.
+			Run("call BannerAd[1] UnityEngine.UI.Button onClick");
+			Assert.Equal(new[] { 1 }, launched);
 		}
 
 		[Fact]

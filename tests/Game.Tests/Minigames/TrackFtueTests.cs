@@ -53,6 +53,12 @@ namespace Game.Tests.Minigames
 			PlayerLoop.Tick(1f / 60f);
 		}
 
+		/// <summary>The checkpoint payout dialog's amount, one digit a Text.</summary>
+		static string PaidAmount()
+		{
+			return string.Concat(Live("RoadTripPayoutPopup/Amount").GetComponentsInChildren<Text>().Select(t => t.text));
+		}
+
 		static bool Opened(string popup)
 		{
 			HSPopup live = Live(popup) == null ? null : Live(popup).GetComponent<HSPopup>();
@@ -109,10 +115,11 @@ namespace Game.Tests.Minigames
 			Assert.False(Live("RoadTripMinigamePopup/LeftArrow").activeSelf);
 			Assert.Equal("1.5x", TextOf("HeatMeterFeatureBubble/Multiplier"));
 
-			// The payout dialog opens over the track and collects; the next board shows its prizes.
+			// The payout dialog opens over the track, showing what the checkpoint paid, and collects; the
+			// next board shows its prizes.
 			WaitOpened("RoadTripPayoutPopup");
 			Assert.Equal("Collect", TextOf("RoadTripPayoutPopup/CollectButton/Label"));
-			Assert.Equal("1,000", TextOf("RoadTripPayoutPopup/Boards/Board0/Prize0"));
+			Assert.Equal("1000", PaidAmount());
 			Tap("RoadTripPayoutPopup/CollectButton");
 			TickUntil(() => Live("RoadTripPayoutPopup") == null);
 			Tap("RoadTripMinigamePopup/RightArrow");
@@ -148,8 +155,10 @@ namespace Game.Tests.Minigames
 				TickUntil(() => Live("RoadTripMinigamePopup") == null && Live("RoadTripPayoutPopup") == null);
 			}
 
-			// The sixth ends the first board: its last prize, 6,000, and the pot of 1% of the six
-			// bets (1.50) in the grand payout dialog, over the checkpoint's, on the next board.
+			// The sixth ends the first board: its last prize, 6,000 (the checkpoint's dialog shows it, not
+			// the next board's first), and the pot of 1% of the six bets (1.50) in the grand payout
+			// dialog, over the checkpoint's, on the next board.
+			Assert.Equal("6000", PaidAmount());
 			WaitOpened("RoadTripGrandPayoutPopup");
 			Assert.Equal("6,001", TextOf("RoadTripGrandPayoutPopup/Amount"));
 			Assert.True(Live("RoadTripMinigamePopup/Boards/Board1").activeSelf);

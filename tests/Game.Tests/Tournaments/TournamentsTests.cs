@@ -116,6 +116,27 @@ namespace Game.Tests.Tournaments
 		}
 	
 		[Fact]
+		public void InASlot_ThePanelsTopPlayersAndCurrentTabs_SwitchTheStandings_TheTopPlayersTabOverTheOthersWhileChosen()
+		{
+			EnterLobby();
+			Tap("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1");
+			TickUntil(() => Live("HSTournamentsPanel") != null && Client.HSPlayer.PlayerIsInSlotGame);
+			PlayerLoop.Run(90, 1f / 60f);
+			HSTournamentsPlayerItemController items = Live("HSTournamentsPanel/Items").GetComponent<HSTournamentsPlayerItemController>();
+			Canvas tab = Live("HSTournamentsPanel/TopPlayers").GetComponent<Canvas>();
+
+			Live("HSTournamentsPanel/TopPlayers").GetComponent<Toggle>().isOn = true;
+			TickUntil(() => Live("HSTournamentsPanel/Current").GetComponent<Toggle>().interactable);
+			Assert.Equal(EPlayerItemState.Top, items.PlayerItemState);
+			Assert.Equal(12, tab.sortingOrder);
+
+			Live("HSTournamentsPanel/Current").GetComponent<Toggle>().isOn = true;
+			TickUntil(() => Live("HSTournamentsPanel/Current").GetComponent<Toggle>().interactable);
+			Assert.Equal(EPlayerItemState.Current, items.PlayerItemState);
+			Assert.Equal(10, tab.sortingOrder);
+		}
+
+		[Fact]
 		public void Loyalty_TheLoginBringsTheStatusAndCycle_AndANewPlayerSeesTheIntro()
 		{
 			StartServer();
