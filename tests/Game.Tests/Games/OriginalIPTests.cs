@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
@@ -193,6 +194,26 @@ namespace Game.Tests.Games
 			return n;
 		}
 
+		static int[] Shown(HydraSlotReel reel)
+		{
+			return new[] { reel.GetSymbolImageIndex(1), reel.GetSymbolImageIndex(2), reel.GetSymbolImageIndex(3) };
+		}
+
+		/// <summary>
+		/// A finger on the screen at a point: pressed for a frame, released the next (release runs
+		/// then, as a dashboard button's click does).
+		/// </summary>
+		static void Touch(PhantomPoint at, Action release = null)
+		{
+			Input.mousePosition = new Vector3(at.x * Screen.width, (1f - at.y) * Screen.height, 0f);
+			Input.SetMouseButton(0, true, true);
+			PlayerLoop.Tick(0.05f);
+			Input.SetMouseButton(0, false, false, true);
+			release?.Invoke();
+			PlayerLoop.Tick(0.05f);
+			Input.ResetInputState();
+		}
+
 		[Fact]
 		public void TempleSeededSpinPaysTheLinesOfItsRegularSet()
 		{
@@ -228,6 +249,60 @@ namespace Game.Tests.Games
 			Assert.True(win > 0);
 			Assert.Equal(win, set.GetWinningLinesTotal());
 			Assert.Equal(Bankroll - 25 * BetPerLine + win, game.GetBankroll());
+		}
+
+		/// <summary>
+		/// A reel keeps what it shows when it turns gold (the Reel2 gold cheat) and when it loses
+		/// its gold: stop 11 of its gold strip (SkullReels) lands a doomsday over two hearts (the
+		/// other stops show no reflector), which takes the gold and stays, and the spin pays the
+		/// lines of the window shown.
+		/// </summary>
+		[Fact]
+		public void TempleGoldGainAndLossKeepTheLandedSymbols()
+		{
+			TempleOfTheMayansSlotGame game = LoadSlot<TempleOfTheMayansSlotGame>("TempleOfTheMayans");
+			HydraReelSet set = game.GetReelSet((int)TempleOfTheMayansReelSetIDS.REG);
+			TempleOfTheMayansReel reel = (TempleOfTheMayansReel)set.GetReel(1);
+			int[] before = Shown(reel);
+			game.pCheatWindow.Press(CheatIndex(game.pCheatWindow, "Toggle Reel2 Gold"));
+			Assert.True(reel.IsGold());
+			Assert.Equal(before, Shown(reel));
+
+			int[] gold = ((HydraPhantomMathModel)game.mathModel).GetReelProbsForSet(TempleOfTheMayansSlotEnums.REEL_SET_SKULL_REELS)[1];
+			Assert.Equal(new[] { TempleOfTheMayansSlotEnums.SYMBOL_DOOMSDAY, TempleOfTheMayansSlotEnums.SYMBOL_HEART, TempleOfTheMayansSlotEnums.SYMBOL_HEART }, new[] { gold[11], gold[12], gold[13] });
+			ForceStops(set, 21, 11, 27, 0, 0);
+			UnityEngine.Random.seed = 5;
+			Spin(game);
+
+			Assert.False(reel.IsGold());
+			Assert.Equal(new[] { gold[11], gold[12], gold[13] }, Shown(reel));
+			long win = LinePays(set, new TempleOfTheMayansPaylineConfiguration().GetPaylineShapes(), BetPerLine);
+			Assert.True(win > 0);
+			Assert.Equal(win, set.GetWinningLinesTotal());
+			Assert.Equal(Bankroll - 25 * BetPerLine + win, game.GetBankroll());
+		}
+
+		/// <summary>
+		/// With a gold reel's locks saved, BetUp asks first. The release of its own tap (here on the
+		/// Change button, layout rectangle 49) is no answer: the warning waits, and a tap on Do Not
+		/// Change (rectangle 48) keeps the bet and the locks.
+		/// </summary>
+		[Fact]
+		public void TempleBetWarningWaitsForATapAndDoNotChangeKeepsTheBetAndLocks()
+		{
+			TempleOfTheMayansSlotGame game = LoadSlot<TempleOfTheMayansSlotGame>("TempleOfTheMayans");
+			TempleOfTheMayansReel reel = (TempleOfTheMayansReel)game.GetReelSet((int)TempleOfTheMayansReelSetIDS.REG).GetReel(1);
+			m_Slot.DecrementBet();
+			game.pCheatWindow.Press(CheatIndex(game.pCheatWindow, "Toggle Reel2 Gold"));
+
+			Touch(new PhantomPoint(0.625f, 0.59f), m_Slot.IncrementBet);
+			Assert.True(game.IsChangeBetWarningInterfaceVisible());
+			Assert.Equal(5, game.m_iBetPerLine);
+
+			Touch(new PhantomPoint(0.375f, 0.59f));
+			Assert.False(game.IsChangeBetWarningInterfaceVisible());
+			Assert.Equal(5, game.m_iBetPerLine);
+			Assert.True(reel.IsGold());
 		}
 
 		[Fact]
@@ -303,6 +378,31 @@ namespace Game.Tests.Games
 					Assert.Equal(burns ? WealthOfTheDragonSlotEnums.SYMBOL_WILD : landed, set.GetSymbolImageIndex(reel, row));
 				}
 			Assert.Equal(5, burnt);
+			Assert.Equal(Bankroll - game.GetTotalBetAmount(true) + set.GetWinningLinesTotal(), game.GetBankroll());
+		}
+
+		/// <summary>
+		/// The tall A's top (2) and bottom (3) are pieces of the A (1), as the game sets them up, and
+		/// pay as the A on a line: these stops show the top piece and two A's on line 7 and the top
+		/// piece, two A's and the bottom piece on line 34, the only winning lines.
+		/// </summary>
+		[Fact]
+		public void WealthTallAPiecesPayAsTheAOnALine()
+		{
+			WealthOfTheDragonSlotGame game = LoadSlot<WealthOfTheDragonSlotGame>("WealthOfTheDragon");
+			HydraReelSet set = game.GetReelSet(WealthOfTheDragonSlotEnums.REEL_SET_MAIN);
+			ForceStops(set, 17, 29, 31, 15, 8);
+
+			Spin(game);
+
+			int[][] shapes = game.pPaylineConfigData.GetPaylineShapes();
+			int[] OnLine(int line) => Enumerable.Range(0, 5).Select(reel => set.GetSymbolImageIndex(reel, shapes[line][reel])).ToArray();
+			const int a = WealthOfTheDragonSlotEnums.SYMBOL_A, top = WealthOfTheDragonSlotEnums.SYMBOL_A_TOP;
+			Assert.Equal(new[] { top, a, a, WealthOfTheDragonSlotEnums.SYMBOL_H, WealthOfTheDragonSlotEnums.SYMBOL_G }, OnLine(6));
+			Assert.Equal(new[] { top, a, a, WealthOfTheDragonSlotEnums.SYMBOL_A_BOT, WealthOfTheDragonSlotEnums.SYMBOL_G }, OnLine(33));
+			int[] pays = game.mathModel.GetHydraSymbolPays(top);
+			Assert.Equal(new[] { 6, 33 }, set.GetCurrentWinningLines().Select(line => line.paylineIndex).OrderBy(i => i));
+			Assert.Equal((pays[2] + pays[3]) * BetPerLine, set.GetWinningLinesTotal());
 			Assert.Equal(Bankroll - game.GetTotalBetAmount(true) + set.GetWinningLinesTotal(), game.GetBankroll());
 		}
 

@@ -16,6 +16,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		protected PhantomRect[] pRects_Choices = new PhantomRect[2];
 		protected PhantomSample[] pSamples_Choices = new PhantomSample[2];
 		protected bool bVisible;
+		protected bool bTouchBegan;
 		protected SlotBetChangeTypes eChangeType = SlotBetChangeTypes.NONE;
 		protected long lChangeValue;
 
@@ -52,6 +53,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			eChangeType = type;
 			lChangeValue = value;
 			bVisible = true;
+			bTouchBegan = false;
 		}
 
 		public virtual void Hide()
@@ -92,14 +94,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		}
 
 		/// <summary>
-		/// A tap (mouse-up through UnityEngine.Input) inside a choice's area chooses it.
+		/// A tap (mouse-up through UnityEngine.Input) inside a choice's area chooses it, if the
+		/// touch began while the popup showed: the release of the touch that raised it is no answer.
 		/// </summary>
 		public virtual void Update()
 		{
-			if (!bVisible || !PhantomUtil.IsMouseButtonUp())
+			if (bVisible && PhantomUtil.IsMouseButtonDown())
+			{
+				bTouchBegan = true;
+			}
+			if (!bVisible || !bTouchBegan || !PhantomUtil.IsMouseButtonUp())
 			{
 				return;
 			}
+			bTouchBegan = false;
 			PhantomPoint at = PhantomUtil.GetCurrentMouseCoord();
 			for (int i = 0; i < pRects_Choices.Length; i++)
 			{

@@ -20,7 +20,8 @@ namespace RENNOTIA.Foundation.Slot
 	/// Wins, once the reels are at rest: DoPaylinePayouts, SetScatterPayout and (ways games)
 	/// DoAnywayPayPayouts add WinningLineInfo entries to pCurrentWinningLines and broadcast a
 	/// LINE_PAY / SCATTER_PAY event for each. A payline pays pay(symbol, count) x bet per line x
-	/// multiplier: count is the run from the leftmost reel of the line's first non-wild symbol,
+	/// multiplier: count is the run from the leftmost reel of the line's first non-wild symbol
+	/// (the pieces of its tall symbol counting as it),
 	/// wilds standing in for symbols that allow it; a leading run of wilds pays as the wild
 	/// symbol instead when that pays more; scatters never pay on lines. The multiplier is the
 	/// game's payout multiplier (where the payline-uses-multiplier delegate, if attached, allows
@@ -671,7 +672,7 @@ namespace RENNOTIA.Foundation.Slot
 			long symbolPay = 0;
 			if (paySymbol != null && !paySymbol.IsScatterSymbol())
 			{
-				while (symbolCount < nReels && (lineSymbols[symbolCount].GetIndex() == paySymbol.GetIndex() || (lineSymbols[symbolCount].SymbolIsWild() && paySymbol.WildsCountAsThis())))
+				while (symbolCount < nReels && (paySymbol.IsSameTallSymbol(lineSymbols[symbolCount].GetIndex()) || (lineSymbols[symbolCount].SymbolIsWild() && paySymbol.WildsCountAsThis())))
 				{
 					symbolCount++;
 				}

@@ -101,12 +101,19 @@ namespace RENNOTIA.Foundation.Slot
 
 		/// <summary>
 		/// Uses the first length entries of reelProbs as the strip (the array is kept, so the math
-		/// model's per-spin rewrites show) and puts the reel at the same position on it.
+		/// model's per-spin rewrites show) at the same position. A reel already built keeps the
+		/// symbols it shows; the next spin brings in the new strip's.
 		/// </summary>
 		public void InitReelStrip(int[] reelProbs, int length)
 		{
 			iReelProbs = length == reelProbs.Length ? reelProbs : CopyStrip(reelProbs, length);
-			SetReelPosition(iReelPosition);
+			if (slotSymbols[0] == null)
+			{
+				SetReelPosition(iReelPosition);
+				return;
+			}
+			iReelPosition = Wrap(iReelPosition);
+			iNextReelStop = Wrap(iReelPosition - 2);
 		}
 
 		private static int[] CopyStrip(int[] reelProbs, int length)

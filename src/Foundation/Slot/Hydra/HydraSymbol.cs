@@ -201,6 +201,15 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			pList_TallSymbolPieces.Add(iSymbolID);
 		}
+
+		/// <summary>
+		/// Whether a symbol ID is this symbol or a piece of its tall symbol: on a line they count
+		/// as one symbol.
+		/// </summary>
+		public bool IsSameTallSymbol(int iSymbolID)
+		{
+			return iSymbolID == iSymbolIndex || pList_TallSymbolPieces.Contains(iSymbolID);
+		}
 		#endregion
 
 		#region Presentation
