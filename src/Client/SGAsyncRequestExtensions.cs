@@ -28,20 +28,19 @@ namespace RENNOTIA.Client
 		}
 
 		/// <summary>
-		/// Process with the three listeners added for this run only. It also ends when the run
-		/// fails, since the error listener may reset the request (IsDone false again).
+		/// Process with the three listeners added for this run only. A failure does not end it: the
+		/// error listener resets the request, and it waits until the caller stops the run (ReTrigger,
+		/// or its object destroyed) or the request is cancelled.
 		/// </summary>
 		public static IEnumerator Send(this ISGAsyncRequest request, UnityAction<float> progress, UnityAction<Exception> error, UnityAction complete)
 		{
-			bool failed = false;
-			UnityAction<Exception> failure = (e) => { failed = true; error(e); };
 			request.OnProgress.AddListener(progress);
-			request.OnException.AddListener(failure);
+			request.OnException.AddListener(error);
 			request.OnComplete.AddListener(complete);
 			try
 			{
 				IEnumerator run = request.Process();
-				while (!failed && run.MoveNext())
+				while (run.MoveNext())
 				{
 					yield return run.Current;
 				}
@@ -49,7 +48,7 @@ namespace RENNOTIA.Client
 			finally
 			{
 				request.OnProgress.RemoveListener(progress);
-				request.OnException.RemoveListener(failure);
+				request.OnException.RemoveListener(error);
 				request.OnComplete.RemoveListener(complete);
 			}
 		}

@@ -369,6 +369,10 @@ namespace StandIns
 			return Reply(player, "player");
 		}
 
+		/// <summary>
+		/// The answers to gift taps carry no gift list: the client marks what it took in its own list,
+		/// by whose gifts the gift centre finds its collected tiles, and a new list would replace them.
+		/// </summary>
 		JObject AcceptGift(Call call)
 		{
 			Player player = Find(call, "player_id");
@@ -377,7 +381,7 @@ namespace StandIns
 			if (gift == null) throw new ServerError("unknown_gift", "No gift " + index);
 			player.Gifts.Remove(gift);
 			player.Credits += gift.Amount;
-			return Reply(player, "player", "friends");
+			return Reply(player, "player");
 		}
 
 		JObject AcceptAllGifts(Call call)
@@ -386,7 +390,7 @@ namespace StandIns
 			if (player.Gifts.Count == 0) throw new ServerError("no_gifts", "No gifts to accept");
 			player.Credits += player.Gifts.Sum(g => g.Amount);
 			player.Gifts.Clear();
-			return Reply(player, "player", "friends");
+			return Reply(player, "player");
 		}
 
 		/// <summary>"gifts" are gift indexes, "asks" the Facebook ids of the askers.</summary>
@@ -396,7 +400,7 @@ namespace StandIns
 			HashSet<string> gifts = new HashSet<string>(call.List("gifts"));
 			player.Gifts.RemoveAll(g => gifts.Contains(g.Index.ToString()));
 			foreach (string ask in call.List("asks")) player.Asks.Remove(ask);
-			return Reply(player, "friends");
+			return Reply(player);
 		}
 
 		/// <summary>Gifts and asks reach the players with those Facebook ids; every id sent is remembered.</summary>
@@ -429,7 +433,7 @@ namespace StandIns
 					if (friend != null && player.FacebookId != null) friend.Asks[player.FacebookId] = DateTime.UtcNow;
 				}
 			}
-			JObject reply = Reply(player, "friends");
+			JObject reply = FriendIds(player);
 			reply["already_invited_ids"] = new JArray(player.Invited.ToArray());
 			return reply;
 		}
@@ -489,7 +493,15 @@ namespace StandIns
 		{
 			Player player = Find(call, "player_id");
 			foreach (string id in call.List("ids")) player.Gifted.Add(id);
-			return Reply(player, "friends");
+			return FriendIds(player);
+		}
+
+		/// <summary>The "friends" record without its gift list (only the login and gift info answers list the gifts, see AcceptGift).</summary>
+		JObject FriendIds(Player player)
+		{
+			JObject reply = Reply(player, "friends");
+			((JObject)reply["friends"]).Remove("gifts");
+			return reply;
 		}
 
 		/// <summary>Checks the key as HSAwardCreditsServerRequest makes it (salt, player, award, lifetime spins).</summary>

@@ -178,6 +178,33 @@ namespace Game.Tests.LobbyJobs
 			Assert.Null(Object.FindObjectOfType<HSGamePreviewPopupRequestManager>());
 		}
 
+		/// <summary>
+		/// The preview ends while the player is in a slot: going home reloads the lobby with the preview
+		/// refresh, the game shows locked and a tap on it opens nothing.
+		/// </summary>
+		[Fact]
+		public void GamePreview_EndedInASlot_TheNextLobbyEntryShowsTheGameLocked()
+		{
+			EnterLobby(players => { players.PreviewGame = 4; players.PreviewEnds = DateTime.UtcNow.AddSeconds(10); });
+			Assert.False(Icon(4).Locked());
+			Tap("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1");
+			Stopwatch clock = Stopwatch.StartNew();
+			while (!(InSlot() && Client.GamePreview.sendGamePreviewRefresh) && clock.Elapsed.TotalSeconds < 30)
+			{
+				PlayerLoop.Tick(1f / 60f);
+				Thread.Sleep(5);
+			}
+
+			Tap("SlotDashboard/HomeButton");
+			TickUntil(() => InLobby() && ServerCalls("HSLobbyReLoadServerRequest") == 1);
+			Assert.False(Client.GamePreview.sendGamePreviewRefresh);
+			Assert.True(Icon(4).Locked());
+			Icon(4).GetComponent<Button>().onClick.Invoke();
+			PlayerLoop.Run(120, 1f / 60f);
+			Assert.Equal(1, ServerCalls("HSGameLoadServerRequest"));
+			Assert.Null(Object.FindObjectOfType<HSSlotLoadController>());
+		}
+
 		[Fact]
 		public void Settings_TogglesAreSavedOnTheServer_AndComeBackWithTheNextLogin()
 		{

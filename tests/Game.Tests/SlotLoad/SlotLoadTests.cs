@@ -282,6 +282,32 @@ namespace Game.Tests.SlotLoad
 			Assert.False(Client.Slots.Interface.CheatsEnabled);
 		}
 
+		/// <summary>
+		/// A game whose preview the server ended while the lobby still shows it open: the server refuses
+		/// its load, the load stops there, and the error popup's Continue reloads the game.
+		/// </summary>
+		[Fact]
+		public void AGameLoadTheServerRefuses_StopsTheLoad_AndContinueReloadsTheGame()
+		{
+			StartServer();
+			Server.Players.PreviewGame = 4;
+			Server.Players.PreviewEnds = System.DateTime.UtcNow.AddDays(1);
+			LogIn();
+			PassAgeGate();
+			Server.Players.PreviewEnds = System.DateTime.UtcNow;
+			Icon(4).GetComponent<Button>().onClick.Invoke();
+			TickUntil(() => Live("ErrorPopup/ContinueButton") != null);
+			PlayerLoop.Run(300, 1f / 60f);
+			Assert.Single(ServerLog, l => l.EndsWith("HSGameLoadServerRequest error game_locked"));
+			Assert.False(Client.Slots.Interface.IsLoaded);
+			Assert.Null(Live("SlotDashboard"));
+
+			Tap("ErrorPopup/ContinueButton");
+			TickUntil(() => ServerCalls("HSGuestLoginServerRequest") == 2 && InLobby());
+			Assert.True(InLobby());
+			Assert.True(Icon(4).Locked());
+		}
+
 		[Fact]
 		public void HomeButton_LeavesTheSlotForTheLobby_WhichOpensItAgainFromTheCachedBundle()
 		{

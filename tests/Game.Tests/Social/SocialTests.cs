@@ -105,6 +105,21 @@ namespace Game.Tests.Social
 			Assert.Null(Live("GiftingCenterPopup"));
 		}
 
+		/// <summary>One gift collected, then Collect All: every collected tile leaves, and no accept reaches a gift already taken.</summary>
+		[Fact]
+		public void GiftCentre_CollectOne_ThenCollectAll_LeavesNoCollectedTile()
+		{
+			OpenGiftCentre(3, false);
+			Func<HSGiftController[]> gifts = () => Tiles().Where(t => t.Type == NotificationType.GiftToCollect && !t.BeingDestroyed).ToArray();
+			gifts()[0].AcceptButtonClicked();
+			TickUntil(() => ServerCalls("HSAcceptGiftRequest") == 1 && gifts().Length == 2);
+			Tap("GiftingCenterPopup/Collect/CollectAll");
+			TickUntil(() => ServerCalls("HSAcceptAllGiftsRequest") == 1 && gifts().Length == 0);
+			Assert.Empty(gifts());
+			Assert.Empty(Server.Players.GiftsOf(Client.HSPlayer.FacebookId));
+			Assert.DoesNotContain(ServerLog, l => l.Contains(" error "));
+		}
+
 		/// <summary>
 		/// No giftback is sent when its dialog is cancelled (no friend picked), nor for a gift that answers
 		/// the player's own gift; the centre closes either way.
