@@ -697,8 +697,9 @@ namespace StandIns
 			JObject instances = new JObject(), add = new JObject(), remove = new JObject();
 			foreach (Game game in m_games)
 			{
-				instances[game.Id.ToString()] = new JObject { ["locked"] = Locked(player, game), ["level"] = game.UnlockLevel };
-				(Locked(player, game) && !LoyaltyLocks(game) ? add : remove)[game.Id.ToString()] = new JObject { ["element_id"] = game.Id.ToString(), ["type"] = "lock", ["prefab"] = "LockedSticker" };
+				bool locked = Locked(player, game);
+				instances[game.Id.ToString()] = new JObject { ["locked"] = locked, ["level"] = game.UnlockLevel };
+				(locked && !LoyaltyLocks(game) ? add : remove)[game.Id.ToString()] = new JObject { ["element_id"] = game.Id.ToString(), ["type"] = "lock", ["prefab"] = "LockedSticker" };
 			}
 			return new JObject { ["instances"] = instances, ["stickers"] = new JObject { ["add"] = add, ["remove"] = remove } };
 		}

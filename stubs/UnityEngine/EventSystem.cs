@@ -53,12 +53,8 @@ namespace UnityEngine.EventSystems
 
 		static int SortingOrder(Transform t)
 		{
-			for (; t != null; t = t.parent)
-			{
-				Canvas c = t.GetComponent<Canvas>();
-				if (c != null) return c.sortingOrder;
-			}
-			return 0;
+			Canvas c = t.GetComponentInParent<Canvas>();
+			return c != null ? c.sortingOrder : 0;
 		}
 
 		/// <summary>The transforms from the root down to t.</summary>
