@@ -115,6 +115,18 @@ namespace Game.Tests.Games
 			return total;
 		}
 
+		/// <summary>
+		/// A 25-line Temple spin paid what its regular lines pay on the window shown, times the
+		/// multiplier, more than nothing, and the bankroll moved by the bet and that win.
+		/// </summary>
+		static void AssertTemplePaysItsLines(TempleOfTheMayansSlotGame game, HydraReelSet set, int multiplier)
+		{
+			long win = multiplier * LinePays(set, new TempleOfTheMayansPaylineConfiguration().GetPaylineShapes(), BetPerLine);
+			Assert.True(win > 0);
+			Assert.Equal(win, set.GetWinningLinesTotal());
+			Assert.Equal(Bankroll - 25 * BetPerLine + win, game.GetBankroll());
+		}
+
 		static int CheatIndex(HydraCheatWindow cheats, string text)
 		{
 			for (int i = 0; ; i++)
@@ -224,10 +236,7 @@ namespace Game.Tests.Games
 			Spin(game);
 
 			Assert.False(AnyWild(set));
-			long win = LinePays(set, new TempleOfTheMayansPaylineConfiguration().GetPaylineShapes(), BetPerLine);
-			Assert.True(win > 0);
-			Assert.Equal(win, set.GetWinningLinesTotal());
-			Assert.Equal(Bankroll - 25 * BetPerLine + win, game.GetBankroll());
+			AssertTemplePaysItsLines(game, set, 1);
 			Assert.Equal(new[] { false }, m_Spins);
 		}
 
@@ -245,10 +254,7 @@ namespace Game.Tests.Games
 
 			// Every paying run starts on reel 0 and covers at least three reels, so reel 2's 3x applies.
 			Assert.False(AnyWild(set));
-			long win = 3 * LinePays(set, new TempleOfTheMayansPaylineConfiguration().GetPaylineShapes(), BetPerLine);
-			Assert.True(win > 0);
-			Assert.Equal(win, set.GetWinningLinesTotal());
-			Assert.Equal(Bankroll - 25 * BetPerLine + win, game.GetBankroll());
+			AssertTemplePaysItsLines(game, set, 3);
 		}
 
 		/// <summary>
@@ -276,10 +282,7 @@ namespace Game.Tests.Games
 
 			Assert.False(reel.IsGold());
 			Assert.Equal(new[] { gold[11], gold[12], gold[13] }, Shown(reel));
-			long win = LinePays(set, new TempleOfTheMayansPaylineConfiguration().GetPaylineShapes(), BetPerLine);
-			Assert.True(win > 0);
-			Assert.Equal(win, set.GetWinningLinesTotal());
-			Assert.Equal(Bankroll - 25 * BetPerLine + win, game.GetBankroll());
+			AssertTemplePaysItsLines(game, set, 1);
 		}
 
 		/// <summary>
