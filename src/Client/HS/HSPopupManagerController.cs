@@ -69,6 +69,7 @@ namespace RENNOTIA.Client.HS {
 			{
 				PopupQueue.Insert(0, request);
 				SetPopupStackBlocked();
+				inputBlocker.SetActive(true);
 				if(popupIsLoaded) {
 					StartCoroutine(DoShowNextPopup());
 				} else {
@@ -311,6 +312,8 @@ namespace RENNOTIA.Client.HS {
 			
 			PopupQueue.Clear();
 			PopupStack.Clear();
+			popupIsLoaded = true;
+			inputBlocker.SetActive(false);
 		}	
 		
 		/// <summary>

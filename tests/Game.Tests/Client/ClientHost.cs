@@ -87,15 +87,15 @@ namespace Game.Tests.Client
 			PickDate("Months", month);
 			PickDate("Days", day);
 			PickDate("Years", year);
-			HSOnboardLoader.Instance.transform.Find("AgeGate/PlayButton").GetComponent<Button>().onClick.Invoke();
+			Press(HSOnboardLoader.Instance.transform.Find("AgeGate/PlayButton").gameObject);
 			PlayerLoop.Tick(1f / 60f);
 		}
 
 		/// <summary>Taps the button of the age gate's list (Months, Days, Years) that reads the label.</summary>
 		protected static void PickDate(string list, string label)
 		{
-			HSOnboardLoader.Instance.transform.Find("AgeGate/" + list).GetComponentsInChildren<HSAgeGateButtonController>()
-				.First(b => b.GetButtonText() == label).GetComponent<Button>().onClick.Invoke();
+			Press(HSOnboardLoader.Instance.transform.Find("AgeGate/" + list).GetComponentsInChildren<HSAgeGateButtonController>()
+				.First(b => b.GetButtonText() == label).gameObject);
 			PlayerLoop.Tick(1f / 60f);
 		}
 
@@ -126,10 +126,28 @@ namespace Game.Tests.Client
 			return go;
 		}
 
+		/// <summary>Taps a button as a finger does: see <see cref="Touch"/>.</summary>
+		protected static void Press(GameObject go)
+		{
+			Touch(go.GetComponent<Button>()).onClick.Invoke();
+		}
+
+		/// <summary>
+		/// A finger's touch on a control, as the host's `call` makes it: refused on an inactive control,
+		/// one that takes no input or one behind an active raycast target drawn above it (an input blocker).
+		/// </summary>
+		protected static T Touch<T>(T control) where T : Selectable
+		{
+			Assert(control.isActiveAndEnabled && control.interactable, "'" + control.name + "' takes no tap");
+			Graphic cover = UnityEngine.EventSystems.EventSystem.Covering(control.gameObject);
+			Assert(cover == null, "'" + control.name + "' is behind '" + (cover == null ? "" : cover.name) + "'");
+			return control;
+		}
+
 		/// <summary>Taps the login screen's guest button and ticks until the login is done and remembered.</summary>
 		protected static void GuestLogin()
 		{
-			HSOnboardLoader.Instance.GuestButtonClicked();
+			Press(HSOnboardLoader.Instance.transform.Find("GuestButton").gameObject);
 			TickUntil(() => Client.PreferredLoginMethod() == LoginMethod.Guest);
 			Assert(Client.HSPlayer.ID != 0 && Client.PreferredLoginMethod() == LoginMethod.Guest, "the guest login did not finish");
 		}

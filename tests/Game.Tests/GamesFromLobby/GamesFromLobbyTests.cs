@@ -51,7 +51,7 @@ namespace Game.Tests.GamesFromLobby
 			int answered = 0;
 			Client.Add<HSSpinSubmitComplete>(e => answered++);
 			long bet = Client.Slots.Interface.TotalBet;
-			Live("SlotDashboard/SpinButton").GetComponent<Button>().onClick.Invoke();
+			TapSpin();
 			TickUntil(() => answered == 1);
 
 			Dictionary<string, List<string>> args = new Dictionary<string, List<string>> { { "player_id", new List<string> { Client.HSPlayer.ID.ToString() } } };

@@ -36,7 +36,7 @@ namespace Game.Tests.GamesFromLobby
 		{
 			T game = (T)Client.Slots.Interface.Slot;
 			Client.Add<HSSpinSubmitComplete>(e => m_Submitted++);
-			Tap("SlotDashboard/SpinButton");
+			TapSpin();
 			for (int i = 0; i < 40000 && m_Submitted == 0; i++)
 			{
 				Input.ResetInputState();

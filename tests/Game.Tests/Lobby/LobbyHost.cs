@@ -46,8 +46,8 @@ namespace Game.Tests.Lobby
 		{
 			LoadStartScene();
 			TickToLogin();
-			if (facebook) HSOnboardLoader.Instance.FacebookButtonClicked();
-			else HSOnboardLoader.Instance.GuestButtonClicked();
+			if (facebook) Press(HSOnboardLoader.Instance.transform.Find("FacebookButton").gameObject);
+			else Press(HSOnboardLoader.Instance.transform.Find("GuestButton").gameObject);
 		}
 
 		/// <summary>Ticks into the lobby and answers its age gate (the server asks every new player) with an adult's birth date.</summary>
@@ -61,18 +61,22 @@ namespace Game.Tests.Lobby
 			TickUntil(() => Object.FindObjectOfType<HSAgeGatePopupController>() == null);
 		}
 
-		/// <summary>Logs in as a guest and opens BillieJeanOne (game 1) from its lobby icon.</summary>
-		protected static void OpenBillieJeanOne()
+		/// <summary>
+		/// Logs in as a guest, closes the minigame's intro popup that comes first (its name, if any),
+		/// answers the age gate and opens BillieJeanOne (game 1) from its lobby icon.
+		/// </summary>
+		protected static void OpenBillieJeanOne(string intro = null)
 		{
 			LogIn();
-			TickUntil(InLobby);
+			if (intro != null) ClosePopup(intro, "OkButton");
+			PassAgeGate();
 			Tap("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1");
 			TickUntil(InSlot);
 		}
 
 		/// <summary>
-		/// Starts the server with game id on preview (unlocked), logs in as a guest and opens the
-		/// game from its lobby icon; the icon is returned.
+		/// Starts the server with game id on preview (unlocked), logs in as a guest, answers the age
+		/// gate, closes the preview's popup and opens the game from its lobby icon; the icon is returned.
 		/// </summary>
 		protected SlotIconController OpenGame(int id)
 		{
@@ -80,17 +84,38 @@ namespace Game.Tests.Lobby
 			Server.Players.PreviewGame = id;
 			Server.Players.PreviewEnds = System.DateTime.UtcNow.AddDays(1);
 			LogIn();
-			TickUntil(InLobby);
+			PassAgeGate();
+			ClosePreviewPopup();
 			SlotIconController icon = Live("BaseLobby/SlotTrack").GetComponentsInChildren<SlotIconController>(true).First(i => i.GetID() == id);
-			icon.GetComponent<Button>().onClick.Invoke();
+			Press(icon.gameObject);
 			TickUntil(InSlot);
 			return icon;
+		}
+
+		/// <summary>Closes the popup that shows the game on preview, as the player does.</summary>
+		protected static void ClosePreviewPopup()
+		{
+			ClosePopup("ExclusiveFirstLookPopup", "CloseButton");
+		}
+
+		/// <summary>Waits until the popup is up with all it loads, as a player waits for it, taps its button and waits until it is gone.</summary>
+		protected static void ClosePopup(string popup, string button)
+		{
+			TickUntil(() => Live(popup) != null && Live(popup).GetComponent<HSPopup>().Request is HSPopupRequestController r && r.IsDone && !r.Processing);
+			Tap(popup + "/" + button);
+			TickUntil(() => Live(popup) == null);
 		}
 
 		/// <summary>Taps the button of a live object, e.g. "SlotDashboard/SpinButton".</summary>
 		protected static void Tap(string path)
 		{
-			Live(path).GetComponent<Button>().onClick.Invoke();
+			Press(Live(path));
+		}
+
+		/// <summary>Taps spin: the dashboard's spin button, or the stop button in its place after a spin that won nothing, whose tap spins.</summary>
+		protected static void TapSpin()
+		{
+			Tap(Live("SlotDashboard/SpinButton").activeInHierarchy ? "SlotDashboard/SpinButton" : "SlotDashboard/StopButton");
 		}
 
 		protected static string TextOf(string path)

@@ -17,7 +17,7 @@ namespace Game.Tests.Lobby
 			List<string> analytics = new List<string>();
 			Client.Add<HSAnalyticsEvent>(e => analytics.Add(e.EventName));
 
-			Live("Start/OnboardLoader/GuestButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+			Press(Live("Start/OnboardLoader/GuestButton"));
 			TickUntil(InLobby);
 
 			// The player record, the games list and the feature records, as the server made them.
@@ -46,7 +46,8 @@ namespace Game.Tests.Lobby
 			Assert.Equal(new[] { 1 }, icons.Where(i => !i.Locked()).Select(i => i.GetID()));
 			// A locked icon's lock sticker names the level that opens it (the second game opens at 3); a tap wiggles it.
 			Assert.Equal("3", Live("BaseLobby/SlotTrack/SlotTrackPage/Icon1/Clue_1x1/Stickers/LockedSticker_1x1/Level").GetComponent<UnityEngine.UI.Text>().text);
-			Live("BaseLobby/SlotTrack/SlotTrackPage/Icon1/Clue_1x1").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+			PassAgeGate();
+			Press(Live("BaseLobby/SlotTrack/SlotTrackPage/Icon1/Clue_1x1"));
 			Assert.True(Live("BaseLobby/SlotTrack/SlotTrackPage/Icon1/Clue_1x1/Stickers/LockedSticker_1x1").GetComponent<Animator>().GetBool("Wiggle"));
 
 			// HSPlayerEnteredLobbyEvent reached the client, the lobby (its one-time settings save
@@ -101,7 +102,7 @@ namespace Game.Tests.Lobby
 			LoadStartScene();
 			TickToLogin();
 
-			HSOnboardLoader.Instance.FacebookButtonClicked();
+			Press(HSOnboardLoader.Instance.transform.Find("FacebookButton").gameObject);
 			TickUntil(InLobby);
 
 			// The server only links a Facebook id when the login carries an access token.
@@ -123,7 +124,7 @@ namespace Game.Tests.Lobby
 			Client.Add<HSErrorPopupHandlerReloadGameEvent>(e => reloads++);
 
 			FB.CancelNextLogin = true;
-			HSOnboardLoader.Instance.FacebookButtonClicked();
+			Press(HSOnboardLoader.Instance.transform.Find("FacebookButton").gameObject);
 			TickUntil(() => reloads > 0);
 			PlayerLoop.Run(120, 1f / 60f);
 

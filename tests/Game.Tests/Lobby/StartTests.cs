@@ -19,7 +19,7 @@ namespace Game.Tests.Lobby
 
 			// With the server up, a tap on retry boots the client to its login screen.
 			StartServer();
-			Live("Start/OnboardLoader/RetryButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+			Press(Live("Start/OnboardLoader/RetryButton"));
 			TickToLogin();
 
 			// The configured services run, the UUID answer is taken, the login bundle is cached and its screen is live.

@@ -90,8 +90,8 @@ namespace Game.Tests.LobbyJobs
 			Client.Add<HSLoadSlotGameEvent>(e => loads++);
 			SlotIconController disabled = Icon(1), locked = Icon(2);
 
-			disabled.GetComponent<Button>().onClick.Invoke();
-			locked.GetComponent<Button>().onClick.Invoke();
+			Press(disabled.gameObject);
+			Press(locked.gameObject);
 			PlayerLoop.Run(120, 1f / 60f);
 
 			// Game 1 is open at level 1 but taken down by the server, game 2 opens at level 3: both
@@ -118,8 +118,8 @@ namespace Game.Tests.LobbyJobs
 			SpinElsewhere(299000);
 			Tap(page + "Icon0/BillieJeanOne_1x1");
 			TickUntil(InSlot);
-			Tap("SlotDashboard/SpinButton");
-			TickUntil(() => Live("SlotUnlockedPopup") != null);
+			TapSpin();
+			ClosePopup("SlotUnlockedPopup", "CloseButton");
 			Tap("SlotDashboard/HomeButton");
 			TickUntil(() => InLobby() && Live(page + "Icon2/ChimneyStacksHD_1x1/Stickers/LockedSticker_1x1") != null);
 			Assert.Null(Live(clue));
@@ -135,7 +135,7 @@ namespace Game.Tests.LobbyJobs
 			// The server's header lists two ads, in this order: game 2 coming soon, play game 1.
 			HSLobbyAdController[] banners = Object.FindObjectsOfType<HSLobbyAdController>().OrderBy(b => b.GetInstanceID()).ToArray();
 			Assert.Equal(2, banners.Length);
-			banners[0].GetComponent<Button>().onClick.Invoke();
+			Press(banners[0].gameObject);
 			TickUntil(() => Live("ComingSoonPopup/Logo/Clue_Logo") != null);
 
 			Assert.Equal("CLUE COMING SOON!", TextOf("ComingSoonPopup/Title"));
@@ -146,7 +146,7 @@ namespace Game.Tests.LobbyJobs
 			Assert.Null(Live("ComingSoonPopup"));
 			Assert.Empty(launched);
 
-			banners[1].GetComponent<Button>().onClick.Invoke();
+			Press(banners[1].gameObject);
 			Assert.Equal(new[] { 1 }, launched);
 		}
 
@@ -160,7 +160,7 @@ namespace Game.Tests.LobbyJobs
 			// The operator's table games ad comes first in the header.
 			HSLobbyAdController[] banners = Object.FindObjectsOfType<HSLobbyAdController>().OrderBy(b => b.GetInstanceID()).ToArray();
 			Assert.Equal(3, banners.Length);
-			banners[0].GetComponent<Button>().onClick.Invoke();
+			Press(banners[0].gameObject);
 			TickUntil(() => Live("TableGamesPopup") != null);
 			PlayerLoop.Tick(1f / 60f);
 			Assert.Contains("table_games_dialog", impressions);
@@ -206,6 +206,7 @@ namespace Game.Tests.LobbyJobs
 		{
 			EnterLobby(players => { players.PreviewGame = 4; players.PreviewEnds = DateTime.UtcNow.AddSeconds(10); });
 			Assert.False(Icon(4).Locked());
+			ClosePreviewPopup();
 			Tap("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1");
 			Stopwatch clock = Stopwatch.StartNew();
 			while (!(InSlot() && Client.GamePreview.sendGamePreviewRefresh) && clock.Elapsed.TotalSeconds < 30)
@@ -218,7 +219,7 @@ namespace Game.Tests.LobbyJobs
 			TickUntil(() => InLobby() && ServerCalls("HSLobbyReLoadServerRequest") == 1);
 			Assert.False(Client.GamePreview.sendGamePreviewRefresh);
 			Assert.True(Icon(4).Locked());
-			Icon(4).GetComponent<Button>().onClick.Invoke();
+			Press(Icon(4).gameObject);
 			PlayerLoop.Run(120, 1f / 60f);
 			Assert.Equal(1, ServerCalls("HSGameLoadServerRequest"));
 			Assert.Null(Object.FindObjectOfType<HSSlotLoadController>());
@@ -270,7 +271,7 @@ namespace Game.Tests.LobbyJobs
 			Assert.False(Client.HSPlayer.PlayerIsLoggedIn);
 			Assert.Equal(LoginMethod.NotSet, Client.PreferredLoginMethod());
 
-			HSOnboardLoader.Instance.GuestButtonClicked();
+			Press(HSOnboardLoader.Instance.transform.Find("GuestButton").gameObject);
 			TickUntil(InLobby);
 			Assert.True(InLobby());
 			Assert.Single(Object.FindObjectsOfType<HSLobbyManagerController>());
@@ -353,7 +354,7 @@ namespace Game.Tests.LobbyJobs
 			TickToLogin();
 			PlayerLoop.Run(30, 1f / 60f);
 			Assert.Equal(HSOnboardLoader.States.Login, HSOnboardLoader.Instance.State);
-			HSOnboardLoader.Instance.GuestButtonClicked();
+			Press(HSOnboardLoader.Instance.transform.Find("GuestButton").gameObject);
 			TickUntil(InLobby);
 			Assert.True(InLobby());
 			Assert.NotEqual(first, Client.HSPlayer.ID);

@@ -80,7 +80,7 @@ namespace Game.Tests.Login
 			Assert.Equal(HSOnboardLoader.States.ForcedUpdate, HSOnboardLoader.Instance.State);
 			Assert.Null(Live<HSClientInitializationLoadingController>());
 			Assert.Null(Live<HSLoginScreenController>());
-			HSOnboardLoader.Instance.transform.Find("UpdateButton").GetComponent<Button>().onClick.Invoke();
+			Press(HSOnboardLoader.Instance.transform.Find("UpdateButton").gameObject);
 			Assert.Equal(Server.Url + "store/android", Application.lastOpenedURL);
 		}
 
@@ -96,7 +96,7 @@ namespace Game.Tests.Login
 			Assert.NotNull(popup);
 			Assert.True(popup.transform.Find("SoftMessage").gameObject.activeSelf);
 			Assert.False(popup.transform.Find("HardMessage").gameObject.activeSelf);
-			popup.transform.Find("DeclineButton").GetComponent<Button>().onClick.Invoke();
+			Press(popup.transform.Find("DeclineButton").gameObject);
 			PlayerLoop.Run(2, 1f / 60f);
 			Assert.Null(Live<HSSoftUpdateController>());
 			Assert.Equal(100, PlayerPrefs.GetInt("current_game_version", -1));
@@ -119,7 +119,7 @@ namespace Game.Tests.Login
 			EnterBirthDate("03", "10", (System.DateTime.Now.Year - 10).ToString());
 			Assert.True(gate.Find("YoungBox").gameObject.activeSelf);
 			Assert.Equal(HSOnboardLoader.States.AgeGate, HSOnboardLoader.Instance.State);
-			gate.Find("YoungBox/OkButton").GetComponent<Button>().onClick.Invoke();
+			Press(gate.Find("YoungBox/OkButton").gameObject);
 
 			// A day the month lacks is cleared and Play turned off: the 31st on choosing April, and
 			// 29 February of a year without it once Play is tapped.
@@ -173,7 +173,7 @@ namespace Game.Tests.Login
 			Server.Stop();
 			TcpListener silent = new TcpListener(IPAddress.Loopback, Port);
 			silent.Start();
-			HSOnboardLoader.Instance.GuestButtonClicked();
+			Press(HSOnboardLoader.Instance.transform.Find("GuestButton").gameObject);
 			TickUntil(() => Live<HSErrorRetryPopupController>() != null);
 			PlayerLoop.Tick(1f / 60f);
 			silent.Stop();
@@ -183,7 +183,7 @@ namespace Game.Tests.Login
 			Assert.Equal(LoginMethod.NotSet, Client.PreferredLoginMethod());
 
 			StartServer();
-			popup.transform.Find("RetryButton").GetComponent<Button>().onClick.Invoke();
+			Press(popup.transform.Find("RetryButton").gameObject);
 			TickUntil(() => Client.PreferredLoginMethod() == LoginMethod.Guest && ServerCalls("HSGuestLoginServerRequest ok") == 1);
 			Assert.Null(Live<HSErrorRetryPopupController>());
 			Assert.Equal(1, ServerCalls("HSGuestLoginServerRequest ok"));
@@ -208,7 +208,7 @@ namespace Game.Tests.Login
 			Assert.Equal("Error(37) - Player ID:" + Client.HSPlayer.ID, Text(popup, "PlayerID"));
 
 			// Continue reloads: the login screen comes back and logs in again with the remembered method.
-			popup.transform.Find("ContinueButton").GetComponent<Button>().onClick.Invoke();
+			Press(popup.transform.Find("ContinueButton").gameObject);
 			TickUntil(() => ServerCalls("HSGuestLoginServerRequest ok") == 1 && Live<HSAgeGatePopupController>() != null);
 			Assert.Null(Live<HSErrorPopupController>());
 			Assert.Equal(1, ServerCalls("HSAgeGateConfirmServerRequest error unknown_player"));

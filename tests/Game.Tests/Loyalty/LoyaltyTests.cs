@@ -100,6 +100,7 @@ namespace Game.Tests.Loyalty
 			TickUntil(InLoyaltyLobby);
 			Tap(Track + "Icon0/BillieJeanOne_Loyalty1x1");
 			TickUntil(InSlot);
+			ClosePopup("HSJackpotBetPopupScreen", "CloseButton");
 
 			Tap("LoyaltyNavButton");
 			TickUntil(() => InLoyaltyLobby() && Live(Track + "Icon0/BillieJeanOne_Loyalty1x1/Lock/JackpotSticker_1x1") != null);

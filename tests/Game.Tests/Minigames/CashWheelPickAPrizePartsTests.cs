@@ -18,7 +18,7 @@ namespace Game.Tests.Minigames
 			StartServer();
 			Server.Players.CashWheelGame = 1;
 			Server.Players.CashWheelBetsDialog = true;
-			OpenBillieJeanOne();
+			OpenBillieJeanOne("CashWheelIntroPopup");
 
 			// 100 a line is below the wheel's 200; the dialog offers it, then 200 and 500 (in coins on 25 lines).
 			TickUntil(() => Live("CashWheelBetPopup") != null && TextOf("CashWheelBetPopup/Bet0/Label") != "" && Live("CashWheelTopBar") != null);
@@ -53,7 +53,7 @@ namespace Game.Tests.Minigames
 		{
 			StartServer();
 			Server.Players.PickAPrizeGame = 1;
-			OpenBillieJeanOne();
+			OpenBillieJeanOne("PickAPrizeIntroPopup");
 
 			// 100 a line is below pick-a-prize's 200: no possible win, no coins.
 			TickUntil(() => Live("PickAPrizeTopBar") != null && Live("PickAPrizeBetPopup") != null && TextOf("PickAPrizeBetPopup/Bet1/Label") != "");
@@ -88,13 +88,13 @@ namespace Game.Tests.Minigames
 			TickUntil(() => InLobby() && Live("PickAPrizeIntroPopup") != null);
 			Assert.NotNull(Live("PickAPrizeIntroPopup"));
 			Assert.False(Client.PickAPrize.ShowDialog);
-			Tap("PickAPrizeIntroPopup/OkButton");
-			TickUntil(() => Live("PickAPrizeIntroPopup") == null);
-			Assert.Null(Live("PickAPrizeIntroPopup"));
+			ClosePopup("PickAPrizeIntroPopup", "OkButton");
+			PassAgeGate();
 
 			// Back from the game, the lobby does not show it again.
 			Tap("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1");
 			TickUntil(InSlot);
+			ClosePopup("PickAPrizeBetPopup", "CloseButton");
 			Tap("SlotDashboard/HomeButton");
 			TickUntil(InLobby);
 			PlayerLoop.Run(60, 1f / 60f);

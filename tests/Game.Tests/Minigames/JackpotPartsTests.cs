@@ -51,7 +51,7 @@ namespace Game.Tests.Minigames
 			// An eligible spin puts 10% of its 5,000 bet into the pot, which the bar shows.
 			int answered = 0;
 			Client.Add<HSSpinSubmitComplete>(e => answered++);
-			Tap("SlotDashboard/SpinButton");
+			TapSpin();
 			TickUntil(() => answered == 1);
 			HSJackpotInstanceModel jackpot = Client.Jackpots.InstanceDict["1_1"];
 			Assert.True(jackpot.SpinResult.Eligible);
@@ -85,7 +85,7 @@ namespace Game.Tests.Minigames
 			// The spin at that bet is eligible; the dialog no longer offers bets.
 			int answered = 0;
 			Client.Add<HSSpinSubmitComplete>(e => answered++);
-			Tap("SlotDashboard/SpinButton");
+			TapSpin();
 			TickUntil(() => answered == 1);
 			Assert.True(Client.Jackpots.InstanceDict["1_1"].SpinResult.Eligible);
 			Assert.Null(Client.Jackpots.InstanceDict["1_1"].DialogDenominationIndices);
@@ -104,7 +104,7 @@ namespace Game.Tests.Minigames
 			Client.Add<HSSpinSubmitComplete>(e => answered++);
 
 			// 10% of the 5,000 bet brings the pot to the quick-fire amount; back in the lobby its popup counts down.
-			Tap("SlotDashboard/SpinButton");
+			TapSpin();
 			TickUntil(() => answered == 1 && Client.Slots.Interface.SpinState == RENNOTIA.Foundation.Slot.ISGSlotGameInterfaceSpinState.Idle);
 			Assert.False(Client.Jackpots.InstanceDict["1_1"].SpinResult.Win);
 			Tap("SlotDashboard/HomeButton");
@@ -118,7 +118,7 @@ namespace Game.Tests.Minigames
 			Tap("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1");
 			TickUntil(InSlot);
 			Assert.Equal(200, Client.Slots.Interface.BetPerLine);
-			Tap("SlotDashboard/SpinButton");
+			TapSpin();
 			TickUntil(() => answered == 2 && Live("JackpotWinPopup") != null);
 			PlayerLoop.Run(30, 1f / 60f);
 			Assert.Equal(string.Format("{0:#,###0}", (seed + 1000) / 100), TextOf("JackpotWinPopup/WinAmount"));

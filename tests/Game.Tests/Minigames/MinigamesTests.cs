@@ -33,7 +33,7 @@ namespace Game.Tests.Minigames
 			Client.Slots.Interface.OnDoSubmitSpin.AddListener((slot, done) => wins.Add(slot.AccumulatedPayout));
 
 			// 100 a line is below the jackpot's 200: the spin neither feeds nor wins the pot.
-			Tap("SlotDashboard/SpinButton");
+			TapSpin();
 			TickUntil(() => answered == 1);
 			HSJackpotInstanceModel jackpot = Client.Jackpots.InstanceDict["1_1"];
 			Assert.False(jackpot.SpinResult.Eligible);
@@ -44,7 +44,7 @@ namespace Game.Tests.Minigames
 			// 200 a line on 25 lines: 10% of the 5,000 bet brings the pot to its must-hit amount.
 			long before = ServerCredits();
 			Tap("SlotDashboard/BetUp");
-			Tap("SlotDashboard/SpinButton");
+			TapSpin();
 			TickUntil(() => answered == 2 && Live("JackpotWinPopup") != null);
 			PlayerLoop.Run(30, 1f / 60f);
 			Assert.Equal("50,005", Live("JackpotWinPopup/WinAmount").GetComponent<Text>().text);
@@ -81,11 +81,11 @@ namespace Game.Tests.Minigames
 
 			// 200 a line (multiplier 2): the first eligible spin does not spin the wheel, the second does.
 			Tap("SlotDashboard/BetUp");
-			Tap("SlotDashboard/SpinButton");
+			TapSpin();
 			TickUntil(() => answered == 1 && Client.Slots.Interface.SpinState == ISGSlotGameInterfaceSpinState.Idle);
 			Assert.Null(Live("CashWheelPopup"));
 			long before = ServerCredits();
-			Tap("SlotDashboard/SpinButton");
+			TapSpin();
 			TickUntil(() => answered == 2 && Live("CashWheelPopup") != null);
 			HSCashWheelSpinResultModel result = Client.CashWheel.Instances["1"].SpinResult;
 			List<long> wedges = Client.CashWheel.Instances["1"].WedgeValues;

@@ -24,7 +24,7 @@ namespace Game.Tests.Minigames
 			StartServer();
 			Server.Players.PickAPrizeGame = 1;
 			Server.Players.PickAPrizeEvery = 2;
-			OpenBillieJeanOne();
+			OpenBillieJeanOne("PickAPrizeIntroPopup");
 			int answered = 0;
 			Client.Add<HSSpinSubmitComplete>(e => answered++);
 			List<long> wins = new List<long>();
@@ -38,11 +38,11 @@ namespace Game.Tests.Minigames
 			Assert.Equal(5000, Client.Slots.Interface.TotalBet);
 
 			// The first eligible spin does not win a pick; the second does.
-			Tap("SlotDashboard/SpinButton");
+			TapSpin();
 			TickUntil(() => answered == 1 && Client.Slots.Interface.SpinState == ISGSlotGameInterfaceSpinState.Idle);
 			Assert.Null(Live("PickAPrizeTransition"));
 			long before = ServerCredits();
-			Tap("SlotDashboard/SpinButton");
+			TapSpin();
 			TickUntil(() => answered == 2 && Live("PickAPrizeTransition") != null);
 			HSPickAPrizeSpinResultModel result = Client.PickAPrize.Instances["1"].SpinResult;
 			Assert.True(result.Won);
@@ -83,7 +83,7 @@ namespace Game.Tests.Minigames
 			StartServer();
 			Server.Players.PickAPrizeGame = 1;
 			Server.Players.PickAPrizeEvery = 1;
-			OpenBillieJeanOne();
+			OpenBillieJeanOne("PickAPrizeIntroPopup");
 			int answered = 0;
 			Client.Add<HSSpinSubmitComplete>(e => answered++);
 
@@ -94,7 +94,7 @@ namespace Game.Tests.Minigames
 			List<long> wins = new List<long>();
 			Client.Slots.Interface.OnDoSubmitSpin.AddListener((slot, done) => wins.Add(slot.AccumulatedPayout));
 			long before = ServerCredits();
-			Tap("SlotDashboard/SpinButton");
+			TapSpin();
 			TickUntil(() => answered == 1 && Client.Slots.Interface.SpinState == ISGSlotGameInterfaceSpinState.Idle);
 			PlayerLoop.Run(30, 1f / 60f);
 			Assert.Null(Live("PickAPrizeTransition"));
@@ -102,7 +102,7 @@ namespace Game.Tests.Minigames
 
 			// At the minimum every spin wins here: the next one does.
 			Tap("SlotDashboard/BetUp");
-			Tap("SlotDashboard/SpinButton");
+			TapSpin();
 			TickUntil(() => answered == 2 && Live("PickAPrizeTransition") != null);
 			Assert.NotNull(Live("PickAPrizeTransition"));
 		}
@@ -152,12 +152,12 @@ namespace Game.Tests.Minigames
 
 			// The first spin moves the checkpoint on; the second completes it and pays its reward.
 			Tap("SlotDashboard/BetUp");
-			Tap("SlotDashboard/SpinButton");
+			TapSpin();
 			TickUntil(() => answered == 1 && Client.Slots.Interface.SpinState == ISGSlotGameInterfaceSpinState.Idle);
 			Assert.Equal(1, Client.ChallengesMinigameModel.PlayerData.Progress);
 			Assert.Null(Live("ChallengesPayoutPopup"));
 			long before = ServerCredits();
-			Tap("SlotDashboard/SpinButton");
+			TapSpin();
 			TickUntil(() => answered == 2 && Live("ChallengesPayoutPopup") != null && TextOf("ChallengesPayoutPopup/Message") != "");
 			Assert.Equal("Board 1, checkpoint 1 complete: 500 coins!", TextOf("ChallengesPayoutPopup/Message"));
 			Assert.Equal(before - 5000 + wins[1] + 50000, ServerCredits());
@@ -183,7 +183,7 @@ namespace Game.Tests.Minigames
 			Client.Add<HSSpinSubmitComplete>(e => answered++);
 			HSChallengesPlayerDataModel Status() { return Client.ChallengesMinigameModel.PlayerData; }
 
-			Tap("SlotDashboard/SpinButton");
+			TapSpin();
 			TickUntil(() => answered == 1 && Live("ChallengesPayoutPopup") != null && TextOf("ChallengesPayoutPopup/Message") != "");
 			Assert.Equal("Board 1, checkpoint 1 complete: 10 coins!", TextOf("ChallengesPayoutPopup/Message"));
 			Assert.Equal((1, 0, 0), (Status().Board, Status().Checkpoint, Status().Completions));
@@ -191,10 +191,10 @@ namespace Game.Tests.Minigames
 			TickUntil(() => Live("ChallengesPayoutPopup") == null);
 
 			// The second board's checkpoint takes two spins and pays twice as much.
-			Tap("SlotDashboard/SpinButton");
+			TapSpin();
 			TickUntil(() => answered == 2 && Client.Slots.Interface.SpinState == ISGSlotGameInterfaceSpinState.Idle);
 			Assert.Null(Live("ChallengesPayoutPopup"));
-			Tap("SlotDashboard/SpinButton");
+			TapSpin();
 			TickUntil(() => answered == 3 && Live("ChallengesPayoutPopup") != null && TextOf("ChallengesPayoutPopup/Message") != "");
 			Assert.Equal("Board 2, checkpoint 1 complete: 20 coins!", TextOf("ChallengesPayoutPopup/Message"));
 			Assert.Equal((0, 0, 1), (Status().Board, Status().Checkpoint, Status().Completions));
@@ -211,10 +211,10 @@ namespace Game.Tests.Minigames
 			List<long> wins = new List<long>();
 			Client.Slots.Interface.OnDoSubmitSpin.AddListener((slot, done) => wins.Add(slot.AccumulatedPayout));
 
-			Tap("SlotDashboard/SpinButton");
+			TapSpin();
 			TickUntil(() => answered == 1 && Client.Slots.Interface.SpinState == ISGSlotGameInterfaceSpinState.Idle);
 			long before = ServerCredits();
-			Tap("SlotDashboard/SpinButton");
+			TapSpin();
 			TickUntil(() => answered == 2 && Live("DateChallengesPayoutPopup") != null && TextOf("DateChallengesPayoutPopup/Message") != "");
 			Assert.Equal("Board 1, checkpoint 1 complete: 500 coins!", TextOf("DateChallengesPayoutPopup/Message"));
 			Assert.Equal("Bet 200 coins", TextOf("DateChallengesPayoutPopup/NextObjective"));

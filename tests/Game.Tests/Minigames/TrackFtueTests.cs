@@ -21,7 +21,7 @@ namespace Game.Tests.Minigames
 		{
 			if (HSOnboardLoader.Instance == null) LoadStartScene();
 			TickToLogin();
-			HSOnboardLoader.Instance.GuestButtonClicked();
+			Press(HSOnboardLoader.Instance.transform.Find("GuestButton").gameObject);
 			PassAgeGate();
 		}
 
@@ -38,7 +38,7 @@ namespace Game.Tests.Minigames
 		void Spin()
 		{
 			int expected = m_answered + 1;
-			Tap("SlotDashboard/SpinButton");
+			TapSpin();
 			TickUntil(() =>
 			{
 				if (Opened("BigWinPopup") && Live("BigWinPopup").GetComponent<HSPopup>().State != HSPopupState.Blocked) Tap("BigWinPopup/ContinueButton");
@@ -190,8 +190,6 @@ namespace Game.Tests.Minigames
 
 			// The same device's player, having played, is given no steps to take.
 			Restart();
-			TickToLogin();
-			HSOnboardLoader.Instance.GuestButtonClicked();
 			TickUntil(InLobby);
 			Assert.Empty(Client.FirstTimeUserModel.Flags);
 		}
@@ -208,6 +206,7 @@ namespace Game.Tests.Minigames
 
 			// A spin at the jackpot game brings its pot; back in the lobby the new tile wears the sticker again, showing it.
 			OpenSlot();
+			ClosePopup("HSJackpotBetPopupScreen", "CloseButton");
 			int entered = 0;
 			Client.Add<HSPlayerEnteredLobbyEvent>(e => entered++);
 			Spin();

@@ -33,7 +33,7 @@ namespace Game.Tests.Popups
 			// Another session brings the player to level 2 with 1990 of its 2000 points; the client starts again.
 			SpinElsewhere(299000);
 			Restart();
-			TickUntil(InLobby);
+			PassAgeGate();
 			Tap("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1");
 			TickUntil(InSlot);
 			PlayerLoop.Tick(1f / 60f);
@@ -41,7 +41,7 @@ namespace Game.Tests.Popups
 			Assert.False(Live("SlotDashboard/XpBar/LevelUp").activeSelf);
 
 			// The 25 coin spin makes level 3, which opens Clue: the bar fills, wraps and counts the level up.
-			Tap("SlotDashboard/SpinButton");
+			TapSpin();
 			TickUntil(() => Live("SlotDashboard/XpBar/LevelUp").activeSelf || Live("BigWinPopup") != null);
 			if (Live("BigWinPopup") != null) Tap("BigWinPopup/ContinueButton");
 			TickUntil(() => Live("SlotDashboard/XpBar/LevelUp").activeSelf);

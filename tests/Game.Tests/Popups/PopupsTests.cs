@@ -85,7 +85,7 @@ namespace Game.Tests.Popups
 
 			Assert.Equal("Welcome!", Live("WelcomePopup/Title").GetComponent<Text>().text);
 			Assert.Equal(StandIns.Players.StartCredits + 500000, Client.HSPlayer.Credits);
-			Live("WelcomePopup/CollectButton").GetComponent<Button>().onClick.Invoke();
+			Press(Live("WelcomePopup/CollectButton"));
 			TickUntil(() => Live("WelcomePopup") == null);
 			PlayerLoop.Run(60, 1f / 60f);
 
@@ -150,7 +150,7 @@ namespace Game.Tests.Popups
 			Assert.Equal(1f, Live("MessageOfTheDayPopup/Legal").GetComponent<Text>().color.a);
 			Assert.Equal(1f, Live("MessageOfTheDayPopup/Background").GetComponent<RawImage>().color.a);
 			Assert.Equal(1, Live("MessageOfTheDayPopup/Background").GetComponent<RawImage>().texture.width);
-			Live("MessageOfTheDayPopup/CloseButton").GetComponent<Button>().onClick.Invoke();
+			Press(Live("MessageOfTheDayPopup/CloseButton"));
 			TickUntil(() => Live("MessageOfTheDayPopup") == null);
 			Assert.True(Client.HSPlayer.hasSeenMessageOfTheDay);
 
@@ -166,15 +166,16 @@ namespace Game.Tests.Popups
 		public void AppReview_FollowsABigWin_AndItsFeedbackCollectsTheSmallerReward()
 		{
 			EnterLobby(players => players.AskForReview = true);
-			Live("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1").GetComponent<Button>().onClick.Invoke();
+			PassAgeGate();
+			Press(Live("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1"));
 			TickUntil(() => Client.HSPlayer.PlayerIsInSlotGame && Object.FindObjectOfType<HSSlotDashboardController>() != null && Object.FindObjectOfType<HSSlotLoadController>() == null);
 
 			// This seed wins 420 coins on a 25 coin bet: the big win comes first, the review after it.
 			UnityEngine.Random.seed = 15;
-			Live("SlotDashboard/SpinButton").GetComponent<Button>().onClick.Invoke();
+			TapSpin();
 			TickUntil(() => Live("BigWinPopup/Amount")?.GetComponent<Text>().text == "420");
 			Assert.Null(Live("AppReviewPopup"));
-			Live("BigWinPopup/ContinueButton").GetComponent<Button>().onClick.Invoke();
+			Press(Live("BigWinPopup/ContinueButton"));
 			TickUntil(() => Live("AppReviewPopup") != null);
 			PlayerLoop.Tick(1f / 60f);
 
@@ -184,7 +185,7 @@ namespace Game.Tests.Popups
 			Assert.False(Live("AppReviewPopup/SubmitButton").GetComponent<Button>().interactable);
 			Live("AppReviewPopup/Options/Option1").GetComponent<Toggle>().isOn = true;
 			Assert.True(Live("AppReviewPopup/SubmitButton").GetComponent<Button>().interactable);
-			Live("AppReviewPopup/SubmitButton").GetComponent<Button>().onClick.Invoke();
+			Press(Live("AppReviewPopup/SubmitButton"));
 			TickUntil(() => Live("AppReviewPopup") == null);
 
 			Dictionary<string, List<string>> args = new Dictionary<string, List<string>> { { "player_id", new List<string> { Client.HSPlayer.ID.ToString() } } };
@@ -203,7 +204,7 @@ namespace Game.Tests.Popups
 
 			// Only the promotion the server runs shows; its play button opens the Android store link.
 			Assert.Null(Live("MichaelJacksonGFSSPopup"));
-			Live("MichaelJacksonBeatItPopup/PlayButton").GetComponent<Button>().onClick.Invoke();
+			Press(Live("MichaelJacksonBeatItPopup/PlayButton"));
 			TickUntil(() => Live("MichaelJacksonBeatItPopup") == null);
 			Assert.Equal("https://store.example/promo/beat_it/android", Application.lastOpenedURL);
 			Assert.False(Client.MichaelJacksonBeatItModel.ShowDialog);

@@ -19,13 +19,13 @@ namespace Game.Tests.SlotLoad
 	/// </summary>
 	public class SlotLoadTests : LobbyHost
 	{
-		/// <summary>Starts the client, logs in as a guest and waits for the lobby.</summary>
+		/// <summary>Starts the client, logs in as a guest and answers the lobby's age gate.</summary>
 		void EnterLobby(bool canCheat = false)
 		{
 			StartServer();
 			Server.Players.CanCheat = canCheat;
 			LogIn();
-			TickUntil(InLobby);
+			PassAgeGate();
 			Assert.True(InLobby());
 		}
 
@@ -63,7 +63,7 @@ namespace Game.Tests.SlotLoad
 			EnterLobby();
 			List<string> percents = new List<string>();
 
-			Icon(1).GetComponent<Button>().onClick.Invoke();
+			Press(Icon(1).gameObject);
 			TickUntil(() =>
 			{
 				Text pct = Live("BillieJeanOne_LoadingScreen/LoadingBar/Pct")?.GetComponent<Text>();
@@ -90,7 +90,7 @@ namespace Game.Tests.SlotLoad
 		{
 			EnterLobby();
 
-			Icon(2).GetComponent<Button>().onClick.Invoke();
+			Press(Icon(2).gameObject);
 			PlayerLoop.Run(180, 1f / 60f);
 
 			// Clue opens at level 3: nothing loads and the lobby stays.
@@ -128,7 +128,7 @@ namespace Game.Tests.SlotLoad
 			Tap("SlotDashboard/BetUp");
 			Tap("SlotDashboard/BetDown");
 			Assert.Equal("50", Live("SlotDashboard/TotalBet").GetComponent<Text>().text);
-			Tap("SlotDashboard/SpinButton");
+			TapSpin();
 			TickUntil(() => answered == 1);
 
 			Assert.Single(wins);
@@ -149,9 +149,11 @@ namespace Game.Tests.SlotLoad
 			int failed = 0;
 			Client.Add<HSSpinSubmitFailed>(e => failed++);
 
-			Tap("SlotDashboard/SpinButton");
+			TapSpin();
 			TickUntil(() => Live("ErrorPopup/Message")?.GetComponent<Text>().text.Length > 0);
 			Assert.Equal("Something went wrong with your last spin. We've refunded your bet.", Live("ErrorPopup/Message").GetComponent<Text>().text);
+			// The popup blocks the dashboard below it: only its Continue takes a tap.
+			Assert.Throws<System.InvalidOperationException>(() => TapSpin());
 			Tap("ErrorPopup/ContinueButton");
 			TickUntil(() => failed == 1);
 
@@ -172,7 +174,7 @@ namespace Game.Tests.SlotLoad
 
 			// This seed stops the reels on two lines of four H: 420 coins on a 25 coin bet.
 			UnityEngine.Random.seed = 15;
-			Tap("SlotDashboard/SpinButton");
+			TapSpin();
 			TickUntil(() => Live("BigWinPopup/Amount")?.GetComponent<Text>().text == "420");
 
 			Assert.Equal("420", Live("BigWinPopup/Amount").GetComponent<Text>().text);
@@ -195,7 +197,7 @@ namespace Game.Tests.SlotLoad
 			List<string> popups = new List<string>();
 			Client.Add<HSPopupRequestController>(r => popups.Add(r.name));
 
-			Tap("SlotDashboard/SpinButton");
+			TapSpin();
 			TickUntil(() => Live("BuyCoinsStore") != null);
 
 			// The game load brought the spent credits; the game refuses the spin and the dashboard's
@@ -218,7 +220,7 @@ namespace Game.Tests.SlotLoad
 			dashboard.HandleOnSpinButtonHeld();
 			PlayerLoop.Run(70, 1f / 60f);
 			dashboard.HandleOnSpinButtonRelease();
-			Tap("SlotDashboard/SpinButton");
+			TapSpin();
 			PlayerLoop.Run(10, 1f / 60f);
 			Assert.True(Live("SlotDashboard/AutospinPanel").GetComponent<Animator>().GetBool("isOpen"));
 			Assert.False(Client.Slots.Interface.IsSpinInProgress);
@@ -262,7 +264,7 @@ namespace Game.Tests.SlotLoad
 			Assert.True(Client.Slots.Interface.CheatsEnabled);
 			// A tap on the game's cheat window: the next spin stops every reel on a bonus symbol.
 			game.pCheatWindow.PressFreeSpinCheat();
-			Tap("SlotDashboard/SpinButton");
+			TapSpin();
 			TickUntil(() => answered == 1);
 
 			for (int reel = 0; reel < BillieJeanOneSlotEnums.NUM_OF_REELS; reel++)
@@ -294,8 +296,9 @@ namespace Game.Tests.SlotLoad
 			Server.Players.PreviewEnds = System.DateTime.UtcNow.AddDays(1);
 			LogIn();
 			PassAgeGate();
+			ClosePreviewPopup();
 			Server.Players.PreviewEnds = System.DateTime.UtcNow;
-			Icon(4).GetComponent<Button>().onClick.Invoke();
+			Press(Icon(4).gameObject);
 			TickUntil(() => Live("ErrorPopup/ContinueButton") != null);
 			PlayerLoop.Run(300, 1f / 60f);
 			Assert.Single(ServerLog, l => l.EndsWith("HSGameLoadServerRequest error game_locked"));

@@ -161,7 +161,7 @@ namespace Game.Tests.Social
 			Assert.NotNull(Row("Send", "Ann M"));
 			Assert.Equal("Select & Send All", Live("GiftingCenterPopup/Send/SendButton/Text").GetComponent<Text>().text);
 
-			Row("Send", "Bob S").GetComponent<Button>().onClick.Invoke();
+			Press(Row("Send", "Bob S").gameObject);
 			Assert.Equal("Send Help", Live("GiftingCenterPopup/Send/SendButton/Text").GetComponent<Text>().text);
 			Tap("GiftingCenterPopup/Send/SendButton");
 			TickUntil(() => ServerCalls("HSSendRequestRequest") == 1 && Row("Send", "Bob S") == null && !Live("GiftingCenterPopup/Send").GetComponent<HSFacebookSendController>().Processing);
@@ -199,7 +199,7 @@ namespace Game.Tests.Social
 			string me = Client.HSPlayer.FacebookId;
 			Tap("BaseLobby/TopBar/Invite");
 			TickUntil(() => Invitee("Dan F") != null && Invitee("Cara D") != null);
-			Invitee("Dan F").GetComponent<Button>().onClick.Invoke();
+			Press(Invitee("Dan F").gameObject);
 			Assert.Equal("Invite", Live("InvitePopup/InviteButton/Text").GetComponent<Text>().text);
 			Tap("InvitePopup/InviteButton");
 			TickUntil(() => ServerCalls("HSSendRequestRequest") == 1 && Invitee("Dan F") == null);
@@ -235,16 +235,16 @@ namespace Game.Tests.Social
 		public void Share_BigWinPostsTheFilledInFeed()
 		{
 			EnterLobby();
-			Live("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1").GetComponent<Button>().onClick.Invoke();
+			Press(Live("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1"));
 			TickUntil(() => Client.HSPlayer.PlayerIsInSlotGame && Object.FindObjectOfType<HSSlotDashboardController>() != null && Object.FindObjectOfType<HSSlotLoadController>() == null);
 
 			// This seed wins 420 coins on a 25 coin bet.
 			UnityEngine.Random.seed = 15;
-			Live("SlotDashboard/SpinButton").GetComponent<Button>().onClick.Invoke();
+			TapSpin();
 			TickUntil(() => Live("BigWinPopup/Amount")?.GetComponent<Text>().text == "420");
 			Assert.Equal("Share", Live("BigWinPopup/ContinueButton/Label").GetComponent<Text>().text);
 			FB.Calls.Clear();
-			Live("BigWinPopup/ContinueButton").GetComponent<Button>().onClick.Invoke();
+			Press(Live("BigWinPopup/ContinueButton"));
 			TickUntil(() => Live("BigWinPopup") == null);
 			string feed = Assert.Single(FB.Calls, c => c.StartsWith("Feed("));
 			Assert.Contains("to=" + Client.HSPlayer.FacebookId + ",", feed);

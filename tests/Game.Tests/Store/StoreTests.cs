@@ -38,7 +38,7 @@ namespace Game.Tests.Store
 			EnterLobby();
 			Assert.Equal(1, ServerCalls("HSStoreDataServerRequest"));
 
-			Live("BaseLobby/BotBar/BuyCoins").GetComponent<Button>().onClick.Invoke();
+			Press(Live("BaseLobby/BotBar/BuyCoins"));
 			TickUntil(() => Live("BuyCoinsStore") != null);
 			PlayerLoop.Tick(1f / 60f);
 
@@ -55,7 +55,7 @@ namespace Game.Tests.Store
 			Assert.False(Live("BuyCoinsStore/Item0/Rewards").activeSelf);
 			Assert.False(Live("BuyCoinsStore/LoyaltyBadge").activeSelf);
 
-			Live("BuyCoinsStore/CloseButton").GetComponent<Button>().onClick.Invoke();
+			Press(Live("BuyCoinsStore/CloseButton"));
 			TickUntil(() => Live("BuyCoinsStore") == null);
 			Assert.Null(Live("BuyCoinsStore"));
 
@@ -104,7 +104,7 @@ namespace Game.Tests.Store
 
 			Assert.Equal("hot_offer", Object.FindObjectOfType<HSStoreController>().Type);
 			Assert.Contains("49.99", TextOf("HotOfferStore/Item0/Cost"));
-			Live("HotOfferStore/CloseButton").GetComponent<Button>().onClick.Invoke();
+			Press(Live("HotOfferStore/CloseButton"));
 			TickUntil(() => Live("HotOfferStore") == null);
 			Assert.True(Client.HSPlayer.hasSeenHotOffer);
 
@@ -122,10 +122,10 @@ namespace Game.Tests.Store
 		{
 			EnterLobby();
 			SpendAllElsewhere();
-			Live("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1").GetComponent<Button>().onClick.Invoke();
+			Press(Live("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1"));
 			TickUntil(() => Client.HSPlayer.PlayerIsInSlotGame && Client.Slots.Interface.IsLoaded && Object.FindObjectOfType<HSSlotLoadController>() == null);
 
-			Live("SlotDashboard/SpinButton").GetComponent<Button>().onClick.Invoke();
+			TapSpin();
 			TickUntil(() => Live("BuyCoinsStore") != null);
 			PlayerLoop.Tick(1f / 60f);
 

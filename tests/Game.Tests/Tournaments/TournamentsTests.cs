@@ -95,7 +95,7 @@ namespace Game.Tests.Tournaments
 		{
 			EnterLobby();
 			SpinElsewhere(1000, 5000, 0);
-			Live("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1").GetComponent<Button>().onClick.Invoke();
+			Press(Live("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1"));
 			TickUntil(() => Live("HSTournamentsPanel") != null && Client.HSPlayer.PlayerIsInSlotGame);
 			PlayerLoop.Run(90, 1f / 60f);
 
@@ -123,17 +123,23 @@ namespace Game.Tests.Tournaments
 			TickUntil(() => Live("HSTournamentsPanel") != null && Client.HSPlayer.PlayerIsInSlotGame);
 			PlayerLoop.Run(90, 1f / 60f);
 			HSTournamentsPlayerItemController items = Live("HSTournamentsPanel/Items").GetComponent<HSTournamentsPlayerItemController>();
-			Canvas tab = Live("HSTournamentsPanel/TopPlayers").GetComponent<Canvas>();
+			Canvas tab = Live("HSTournamentsPanel/TopPlayers/Checkmark").GetComponent<Canvas>();
 
-			Live("HSTournamentsPanel/TopPlayers").GetComponent<Toggle>().isOn = true;
+			Touch(Live("HSTournamentsPanel/TopPlayers").GetComponent<Toggle>()).isOn = true;
 			TickUntil(() => Live("HSTournamentsPanel/Current").GetComponent<Toggle>().interactable);
 			Assert.Equal(EPlayerItemState.Top, items.PlayerItemState);
 			Assert.Equal(12, tab.sortingOrder);
 
-			Live("HSTournamentsPanel/Current").GetComponent<Toggle>().isOn = true;
+			Touch(Live("HSTournamentsPanel/Current").GetComponent<Toggle>()).isOn = true;
 			TickUntil(() => Live("HSTournamentsPanel/Current").GetComponent<Toggle>().interactable);
 			Assert.Equal(EPlayerItemState.Current, items.PlayerItemState);
 			Assert.Equal(10, tab.sortingOrder);
+
+			// Only the chosen tab's mark is drawn over the others: with the store open over the slot, no tab takes a tap.
+			Tap("SlotDashboard/BuyButton");
+			TickUntil(() => Live("BuyCoinsStore") != null);
+			foreach (string toggle in new[] { "TopPlayers", "Current", "PrizePayouts" })
+				Assert.Throws<System.InvalidOperationException>(() => Touch(Live("HSTournamentsPanel/" + toggle).GetComponent<Toggle>()));
 		}
 
 		[Fact]
@@ -153,7 +159,7 @@ namespace Game.Tests.Tournaments
 			PlayerLoop.Run(360, 1f / 60f);
 			Assert.True(Live("HSLoyaltyIntroPopup/Join").activeSelf);
 			Assert.False(Live("HSLoyaltyIntroPopup/Intro").activeSelf);
-			Live("HSLoyaltyIntroPopup/CloseButton").GetComponent<Button>().onClick.Invoke();
+			Press(Live("HSLoyaltyIntroPopup/CloseButton"));
 			TickUntil(() => Live("HSLoyaltyIntroPopup") == null);
 			Assert.Null(Live("HSLoyaltyIntroPopup"));
 		}
