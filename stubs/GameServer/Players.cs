@@ -85,6 +85,8 @@ namespace StandIns
 			public int NextGiftIndex = 1;
 			public int GiftsReceived;
 			public int GiftsGiven;
+			/// <summary>The day of each gift the player collected, one entry a gift.</summary>
+			public List<DateTime> CollectedOn = new List<DateTime>();
 			public Dictionary<string, DateTime> Asks = new Dictionary<string, DateTime>();
 			public HashSet<string> Gifted = new HashSet<string>();
 			public HashSet<string> Invited = new HashSet<string>();
@@ -381,6 +383,7 @@ namespace StandIns
 			if (gift == null) throw new ServerError("unknown_gift", "No gift " + index);
 			player.Gifts.Remove(gift);
 			player.Credits += gift.Amount;
+			player.CollectedOn.Add(DateTime.UtcNow.Date);
 			return Reply(player, "player");
 		}
 
@@ -389,6 +392,7 @@ namespace StandIns
 			Player player = Find(call, "player_id");
 			if (player.Gifts.Count == 0) throw new ServerError("no_gifts", "No gifts to accept");
 			player.Credits += player.Gifts.Sum(g => g.Amount);
+			player.CollectedOn.AddRange(player.Gifts.Select(g => DateTime.UtcNow.Date));
 			player.Gifts.Clear();
 			return Reply(player, "player");
 		}
@@ -417,6 +421,8 @@ namespace StandIns
 				{
 					player.Gifted.Add(id);
 					player.GiftsGiven++;
+					// A gift to a friend who asked answers the ask.
+					player.Asks.Remove(id);
 					if (friend != null)
 					{
 						friend.Gifts.Add(new Gift { Index = friend.NextGiftIndex++, Giver = player.FacebookId, Amount = GiftAmount });
@@ -714,7 +720,7 @@ namespace StandIns
 			{
 				["gifts"] = gifts, ["asks"] = asks, ["friend_tiers"] = new JArray(s_friendTiers.Keys.ToArray()),
 				["already_gifted_ids"] = new JArray(player.Gifted.ToArray()), ["already_invited_ids"] = new JArray(player.Invited.ToArray()),
-				["already_asked_ids"] = new JArray(player.Asked.ToArray()), ["gifts_available_today"] = Math.Max(0, 50 - player.Gifted.Count),
+				["already_asked_ids"] = new JArray(player.Asked.ToArray()), ["gifts_available_today"] = Math.Max(0, 50 - player.CollectedOn.Count(d => d == DateTime.UtcNow.Date)),
 			};
 		}
 

@@ -224,6 +224,8 @@ namespace RENNOTIA.Client.HS
 				{
 					// A gift is declined by its index; a help request by the asking friend's id.
 					request.GiftIDList = new string[] { GiftModel.GiftIndex.ToString() };
+					// Marked locally before the server replies, so the badge count drops at once.
+					Client.FacebookService.MarkGiftCollected(GiftModel.GiftIndex);
 				}
 				else
 				{
@@ -231,8 +233,6 @@ namespace RENNOTIA.Client.HS
 				}
 
 				DeclineGiftRequestItem.Request = request;
-				// Marked locally before the server replies, so the badge count drops at once.
-				Client.FacebookService.MarkGiftCollected(GiftModel.GiftIndex);
 				
 				ClearAllRequests();
 				AddRequest(DeclineGiftRequestItem);

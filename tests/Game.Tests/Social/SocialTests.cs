@@ -83,6 +83,18 @@ namespace Game.Tests.Social
 			Assert.Empty(Server.Players.GiftsOf(me));
 			Assert.Equal(before + 10000, Server.Players.CreditsOf(me));
 		}
+
+		/// <summary>Decline on a friend's help request sends the decline and the tile leaves.</summary>
+		[Fact]
+		public void GiftCentre_DeclineAHelpRequest_SendsTheDeclineAndDropsTheTile()
+		{
+			OpenGiftCentre(0, true);
+			HSGiftController ask = Tiles().Single(t => t.Type == NotificationType.RequestedHelp);
+			ask.transform.Find("Decline").GetComponent<Button>().onClick.Invoke();
+			TickUntil(() => !ask);
+			Assert.Equal(1, ServerCalls("HSDeclineRequestRequest"));
+			Assert.DoesNotContain(Tiles(), t => t.Type == NotificationType.RequestedHelp);
+		}
 			/// <summary>Collect all takes every gift; closing the centre then gifts the givers back through a Facebook request.</summary>
 		[Fact]
 		public void GiftCentre_CollectAll_ThenCloseGiftsTheGiversBack()
