@@ -373,7 +373,8 @@ namespace StandIns
 
 		/// <summary>
 		/// The answers to gift taps carry no gift list: the client marks what it took in its own list,
-		/// by whose gifts the gift centre finds its collected tiles, and a new list would replace them.
+		/// by whose gifts the gift centre finds its collected tiles, and a new list would replace them;
+		/// the rest of the friends record comes along (the gifts the player can still receive today).
 		/// </summary>
 		JObject AcceptGift(Call call)
 		{
@@ -384,7 +385,7 @@ namespace StandIns
 			player.Gifts.Remove(gift);
 			player.Credits += gift.Amount;
 			player.CollectedOn.Add(DateTime.UtcNow.Date);
-			return Reply(player, "player");
+			return FriendIds(player, "player");
 		}
 
 		JObject AcceptAllGifts(Call call)
@@ -394,7 +395,7 @@ namespace StandIns
 			player.Credits += player.Gifts.Sum(g => g.Amount);
 			player.CollectedOn.AddRange(player.Gifts.Select(g => DateTime.UtcNow.Date));
 			player.Gifts.Clear();
-			return Reply(player, "player");
+			return FriendIds(player, "player");
 		}
 
 		/// <summary>"gifts" are gift indexes, "asks" the Facebook ids of the askers.</summary>
@@ -502,10 +503,10 @@ namespace StandIns
 			return FriendIds(player);
 		}
 
-		/// <summary>The "friends" record without its gift list (only the login and gift info answers list the gifts, see AcceptGift).</summary>
-		JObject FriendIds(Player player)
+		/// <summary>The "friends" record without its gift list (only the login and gift info answers list the gifts, see AcceptGift), after the other records asked for.</summary>
+		JObject FriendIds(Player player, params string[] records)
 		{
-			JObject reply = Reply(player, "friends");
+			JObject reply = Reply(player, records.Append("friends").ToArray());
 			((JObject)reply["friends"]).Remove("gifts");
 			return reply;
 		}

@@ -90,11 +90,12 @@ namespace Game.Tests.Social
 		{
 			OpenGiftCentre(0, true);
 			HSGiftController ask = Tiles().Single(t => t.Type == NotificationType.RequestedHelp);
-			ask.transform.Find("Decline").GetComponent<Button>().onClick.Invoke();
+			Press(ask.transform.Find("Decline").gameObject);
 			TickUntil(() => !ask);
 			Assert.Equal(1, ServerCalls("HSDeclineRequestRequest"));
 			Assert.DoesNotContain(Tiles(), t => t.Type == NotificationType.RequestedHelp);
 		}
+
 			/// <summary>Collect all takes every gift; closing the centre then gifts the givers back through a Facebook request.</summary>
 		[Fact]
 		public void GiftCentre_CollectAll_ThenCloseGiftsTheGiversBack()
