@@ -85,11 +85,12 @@ namespace RENNOTIA.Client.HS
 			}
 
 			currentBoard = currentBoard + direction;
-			// Clamps to the range 0 to boards.Count - 1, so repeated arrow clicks past either end
-			// leave the board in place.
-			if (currentBoard <= 0)
+			// Stepping back from board 0 wraps to the last board, as the completed board does in
+			// InvokeGrandPrizeBalanceUpdated (the grand payout popup steps back to the completed
+			// board); stepping past the last board leaves it in place.
+			if (currentBoard < 0)
 			{
-				currentBoard = 0;
+				currentBoard = numBoards - 1;
 			}
 			else if (currentBoard >= boards.Count - 1)
 			{

@@ -172,6 +172,43 @@ namespace Game.Tests.Minigames
 		}
 
 		[Fact]
+		public void Track_TheLastBoardsEndStartsTheTrackAgain_AndItsGrandPayoutDialogShowsWhatThatBoardPaid()
+		{
+			StartServer();
+			Server.Players.TrackSeconds = 3 * 24 * 3600;
+			Server.Players.TrackCheckpointBet = 2500;
+			Login();
+			OpenSlot();
+
+			// Each 2,500 bet reaches a checkpoint; a board's end also opens the grand payout dialog, over the checkpoint's.
+			for (int spin = 1; spin < 24; spin++)
+			{
+				Spin();
+				WaitOpened("RoadTripPayoutPopup");
+				if (spin % 6 == 0)
+				{
+					WaitOpened("RoadTripGrandPayoutPopup");
+					Tap("RoadTripGrandPayoutPopup/CollectButton");
+					TickUntil(() => Live("RoadTripGrandPayoutPopup") == null);
+				}
+				Tap("RoadTripPayoutPopup/CollectButton");
+				TickUntil(() => Live("RoadTripPayoutPopup") == null);
+				Tap("RoadTripMinigamePopup/CloseButton");
+				TickUntil(() => Live("RoadTripMinigamePopup") == null);
+			}
+
+			// The 24th ends the last board and starts the track again; its dialog shows that board's last
+			// prize, 24,000, and the pot of its six bets (1.50), as the server paid, not board 0's.
+			long before = ServerCredits(), won = 0;
+			Client.Slots.Interface.OnDoSubmitSpin.AddListener((slot, done) => won = slot.AccumulatedPayout);
+			Spin();
+			WaitOpened("RoadTripGrandPayoutPopup");
+			Assert.Equal(0, Client.TrackMinigamesModel.Minigames["RoadTrip"].CurrentCheckpoint);
+			Assert.Equal(before - 2500 + won + 2400150, ServerCredits());
+			Assert.Equal("24,001", TextOf("RoadTripGrandPayoutPopup/Amount"));
+		}
+
+		[Fact]
 		public void Tutorial_TheServersFlagsForANewPlayer_ClearAsTheLobbyTheFirstSlotAndTheFirstSpinAreReached_AndARestartGetsNone()
 		{
 			StartServer();
