@@ -76,6 +76,7 @@ namespace Game.Tests.Social
 			TickUntil(() => !gifts[0]);
 			Assert.Equal(before + 10000, Server.Players.CreditsOf(me));
 			Assert.Equal(1, ServerCalls("HSAcceptGiftRequest"));
+			Assert.Equal("You can receive 49 more gifts today!", TextOf("GiftingCenterPopup/Collect/ReceiveText"));
 
 			gifts[1].Decline();
 			TickUntil(() => !gifts[1]);
