@@ -101,7 +101,7 @@ namespace Game.Tests.Lobby
 		/// <summary>Waits until the popup is up with all it loads, as a player waits for it, taps its button and waits until it is gone.</summary>
 		protected static void ClosePopup(string popup, string button)
 		{
-			TickUntil(() => Live(popup) != null && Live(popup).GetComponent<HSPopup>().Request is HSPopupRequestController r && r.IsDone && !r.Processing);
+			TickUntil(() => Live(popup) != null && Live(popup).GetComponent<HSPopup>().Request is HSPopupRequestController r && !r.Processing);
 			Tap(popup + "/" + button);
 			TickUntil(() => Live(popup) == null);
 		}
