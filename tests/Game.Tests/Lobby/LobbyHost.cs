@@ -98,10 +98,17 @@ namespace Game.Tests.Lobby
 			ClosePopup("ExclusiveFirstLookPopup", "CloseButton");
 		}
 
-		/// <summary>Waits until the popup is up with all it loads, as a player waits for it, taps its button and waits until it is gone.</summary>
+		/// <summary>The popup is up with all it loads (its request no longer processing) and not closing.</summary>
+		protected static bool Opened(string popup)
+		{
+			HSPopup live = Live(popup) == null ? null : Live(popup).GetComponent<HSPopup>();
+			return live != null && live.State != HSPopupState.Closed && !((HSPopupRequestController)live.Request).Processing;
+		}
+
+		/// <summary>Waits until the popup is opened, as a player waits for it, taps its button and waits until it is gone.</summary>
 		protected static void ClosePopup(string popup, string button)
 		{
-			TickUntil(() => Live(popup) != null && Live(popup).GetComponent<HSPopup>().Request is HSPopupRequestController r && !r.Processing);
+			TickUntil(() => Opened(popup));
 			Tap(popup + "/" + button);
 			TickUntil(() => Live(popup) == null);
 		}

@@ -59,12 +59,6 @@ namespace Game.Tests.Minigames
 			return string.Concat(Live("RoadTripPayoutPopup/Amount").GetComponentsInChildren<Text>().Select(t => t.text));
 		}
 
-		static bool Opened(string popup)
-		{
-			HSPopup live = Live(popup) == null ? null : Live(popup).GetComponent<HSPopup>();
-			return live != null && live.State != HSPopupState.Closed && !((HSPopupRequestController)live.Request).Processing;
-		}
-
 		[Fact]
 		public void Track_SpinsMoveTheBubbleAlong_TheCheckpointPaysItsPrizeAndOpensTheTrackAndPayout_AndBetsHeatTheMeter()
 		{
@@ -131,14 +125,20 @@ namespace Game.Tests.Minigames
 			Assert.Equal(credits, Client.HSPlayer.Credits);
 		}
 
-		[Fact]
-		public void Track_ABoardsLastCheckpointAlsoPaysThePotTheBetsFilled_InTheGrandPayoutDialog()
+		/// <summary>Starts the server with a three-day track whose checkpoints each take 2,500 of bets, logs in and opens the slot.</summary>
+		void OpenSlotOnATrackOfCheckpointsEvery2500()
 		{
 			StartServer();
 			Server.Players.TrackSeconds = 3 * 24 * 3600;
 			Server.Players.TrackCheckpointBet = 2500;
 			Login();
 			OpenSlot();
+		}
+
+		[Fact]
+		public void Track_ABoardsLastCheckpointAlsoPaysThePotTheBetsFilled_InTheGrandPayoutDialog()
+		{
+			OpenSlotOnATrackOfCheckpointsEvery2500();
 			List<long> wins = new List<long>();
 			Client.Slots.Interface.OnDoSubmitSpin.AddListener((slot, done) => wins.Add(slot.AccumulatedPayout));
 			long before = ServerCredits();
@@ -174,27 +174,15 @@ namespace Game.Tests.Minigames
 		[Fact]
 		public void Track_TheLastBoardsEndStartsTheTrackAgain_AndItsGrandPayoutDialogShowsWhatThatBoardPaid()
 		{
-			StartServer();
-			Server.Players.TrackSeconds = 3 * 24 * 3600;
-			Server.Players.TrackCheckpointBet = 2500;
-			Login();
-			OpenSlot();
+			OpenSlotOnATrackOfCheckpointsEvery2500();
 
 			// Each 2,500 bet reaches a checkpoint; a board's end also opens the grand payout dialog, over the checkpoint's.
 			for (int spin = 1; spin < 24; spin++)
 			{
 				Spin();
-				WaitOpened("RoadTripPayoutPopup");
-				if (spin % 6 == 0)
-				{
-					WaitOpened("RoadTripGrandPayoutPopup");
-					Tap("RoadTripGrandPayoutPopup/CollectButton");
-					TickUntil(() => Live("RoadTripGrandPayoutPopup") == null);
-				}
-				Tap("RoadTripPayoutPopup/CollectButton");
-				TickUntil(() => Live("RoadTripPayoutPopup") == null);
-				Tap("RoadTripMinigamePopup/CloseButton");
-				TickUntil(() => Live("RoadTripMinigamePopup") == null);
+				if (spin % 6 == 0) ClosePopup("RoadTripGrandPayoutPopup", "CollectButton");
+				ClosePopup("RoadTripPayoutPopup", "CollectButton");
+				ClosePopup("RoadTripMinigamePopup", "CloseButton");
 			}
 
 			// The 24th ends the last board and starts the track again; its dialog shows that board's last
