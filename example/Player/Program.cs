@@ -305,9 +305,10 @@ namespace Player
 			Touch(go.transform.position, press, release);
 		}
 
-		/// <summary>Refuses a touch on the object (null: the game's screen) that an input blocker drawn above it takes.</summary>
+		/// <summary>Refuses a touch on the object (null: the game's screen) that an input blocker drawn above it takes, or whose canvas takes none.</summary>
 		static void Reach(GameObject go)
 		{
+			if (!EventSystem.Raycasts(go)) throw new ArgumentException("refused: '" + go.name + "' is on a canvas whose GraphicRaycaster is off");
 			Graphic cover = EventSystem.Covering(go);
 			if (cover is not null) throw new ArgumentException("refused: " + (go is null ? "the game's screen" : "'" + go.name + "'") + " is behind '" + cover.name + "'");
 		}

@@ -24,6 +24,7 @@ namespace RENNOTIA.Client
 			// Strings stay strings: dates in responses and requests keep their text.
 			this.m_settings.DateParseHandling = DateParseHandling.None;
 			this.m_settings.Converters.Add(this.m_records);
+			this.m_settings.ContractResolver = new SGRecordConverter.RecordContractResolver();
 		}
 
 		public ErrorEvent serializationError

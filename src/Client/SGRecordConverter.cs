@@ -1,6 +1,8 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Serialization;
 
 namespace RENNOTIA.Client
 {
@@ -119,7 +121,8 @@ namespace RENNOTIA.Client
 
 		/// <summary>
 		/// A JSON null gives null and leaves the record as it is. Anything else is populated into
-		/// the registered instance (members missing from the JSON keep their values).
+		/// the registered instance (members missing from the JSON keep their values; a collection
+		/// the JSON carries replaces the record's, see RecordContractResolver).
 		/// </summary>
 		public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
 		{
@@ -139,6 +142,31 @@ namespace RENNOTIA.Client
 		public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
 		{
 			throw new NotSupportedException("SGRecordConverter only reads.");
+		}
+
+		/// <summary>
+		/// The contract resolver of the serializer that carries the store: a collection an answer carries
+		/// for a record is read into a new one that replaces the record's through its setter (Json.NET
+		/// would add to the one the record holds, so an empty one would remove nothing, and no setter
+		/// would run). A member's own ObjectCreationHandling stays.
+		/// </summary>
+		public class RecordContractResolver : DefaultContractResolver
+		{
+			protected override IList<JsonProperty> CreateProperties(Type type, MemberSerialization memberSerialization)
+			{
+				IList<JsonProperty> properties = base.CreateProperties(type, memberSerialization);
+				if (typeof(ISGRecord).IsAssignableFrom(type))
+				{
+					foreach (JsonProperty property in properties)
+					{
+						if (property.ObjectCreationHandling == null && property.PropertyType != typeof(string) && typeof(IEnumerable).IsAssignableFrom(property.PropertyType))
+						{
+							property.ObjectCreationHandling = ObjectCreationHandling.Replace;
+						}
+					}
+				}
+				return properties;
+			}
 		}
 	}
 }

@@ -1,6 +1,7 @@
 // Stand-in for Unity's EventSystem: input is not routed here (the host calls handlers directly);
 // it exists so code can find it and switch it off and on, and tells the host which raycast target
-// drawn above a touched object takes the touch instead (Covering).
+// drawn above a touched object takes the touch instead (Covering), and whether its canvas takes
+// touches at all (Raycasts).
 using System.Collections.Generic;
 using UnityEngine.UI;
 
@@ -38,6 +39,16 @@ namespace UnityEngine.EventSystems
 			foreach (Graphic g in Object.FindObjectsOfType<Graphic>())
 				if (g.raycastTarget && g.isActiveAndEnabled && (touched is null || DrawnAbove(g.transform, touched.transform))) return g;
 			return null;
+		}
+
+		/// <summary>
+		/// False when the touched object's canvas takes no touches: the nearest GraphicRaycaster up
+		/// the hierarchy (its canvas's) is turned off, as a Blocked popup turns its own off.
+		/// </summary>
+		public static bool Raycasts(GameObject touched)
+		{
+			GraphicRaycaster caster = touched is null ? null : touched.GetComponentInParent<GraphicRaycaster>();
+			return caster is null || caster.enabled;
 		}
 
 		static bool DrawnAbove(Transform a, Transform b)

@@ -201,7 +201,7 @@ namespace UnityEngine.UI
 		public void MoveTextEnd(bool shift) { m_Caret = m_Text.Length; }
 	}
 
-	/// <summary>Routes taps to the graphics of its canvas; here taps are direct calls, so it only keeps enabled.</summary>
+	/// <summary>Routes taps to the graphics of its canvas; turned off, its canvas takes none (EventSystem.Raycasts).</summary>
 	public class GraphicRaycaster : UIBehaviour
 	{
 	}

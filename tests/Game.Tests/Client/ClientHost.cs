@@ -134,11 +134,13 @@ namespace Game.Tests.Client
 
 		/// <summary>
 		/// A finger's touch on a control, as the host's `call` makes it: refused on an inactive control,
-		/// one that takes no input or one behind an active raycast target drawn above it (an input blocker).
+		/// one that takes no input, one on a canvas whose GraphicRaycaster is off or one behind an active
+		/// raycast target drawn above it (an input blocker).
 		/// </summary>
 		protected static T Touch<T>(T control) where T : Selectable
 		{
 			Assert(control.isActiveAndEnabled && control.interactable, "'" + control.name + "' takes no tap");
+			Assert(UnityEngine.EventSystems.EventSystem.Raycasts(control.gameObject), "'" + control.name + "' is on a canvas that takes no touches");
 			Graphic cover = UnityEngine.EventSystems.EventSystem.Covering(control.gameObject);
 			Assert(cover == null, "'" + control.name + "' is behind '" + (cover == null ? "" : cover.name) + "'");
 			return control;

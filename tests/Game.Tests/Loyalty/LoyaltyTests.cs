@@ -81,7 +81,7 @@ namespace Game.Tests.Loyalty
 			Assert.True(Icon("Icon2/ChimneyStacksHD_Loyalty1x1").Locked());
 			Assert.Equal("SILVER", TextOf(Track + "Icon1/Clue_Loyalty1x1/Lock/Rank"));
 			Assert.Equal("GOLD", TextOf(Track + "Icon2/ChimneyStacksHD_Loyalty1x1/Lock/Rank"));
-			Icon("Icon1/Clue_Loyalty1x1").HandleOnClick();
+			Press(Icon("Icon1/Clue_Loyalty1x1").gameObject);
 			PlayerLoop.Run(120, 1f / 60f);
 			Assert.False(Client.HSPlayer.playerLoadingSlotGame);
 
@@ -185,7 +185,7 @@ namespace Game.Tests.Loyalty
 			EnterLobby();
 			Tap("LoyaltyNavButton");
 			TickUntil(InLoyaltyLobby);
-			Live("LoyaltyLobby/HowItWorks").GetComponent<HSLoyaltyPopupRequestHandler>().HandleButtonClicked();
+			Press(Live("LoyaltyLobby/HowItWorks"));
 			TickUntil(() => Live("HSLoyaltyFAQPopup") != null);
 			PlayerLoop.Tick(1f / 60f);
 			Assert.Equal("Every coin you bet is a reward point. Your status is set by the points you earn in a 1 month cycle.", TextOf("HSLoyaltyFAQPopup/Cycle"));

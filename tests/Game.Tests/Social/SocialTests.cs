@@ -72,28 +72,37 @@ namespace Game.Tests.Social
 			Assert.Same(Client.FacebookService.GetFacebookPicture(Friend), gifts[0].FbProfilePicture.sprite);
 
 			long before = Server.Players.CreditsOf(me);
-			gifts[0].AcceptButtonClicked();
+			Press(gifts[0].transform.Find("Accept").gameObject);
 			TickUntil(() => !gifts[0]);
 			Assert.Equal(before + 10000, Server.Players.CreditsOf(me));
 			Assert.Equal(1, ServerCalls("HSAcceptGiftRequest"));
 			Assert.Equal("You can receive 49 more gifts today!", TextOf("GiftingCenterPopup/Collect/ReceiveText"));
 
-			gifts[1].Decline();
+			Press(gifts[1].transform.Find("Decline").gameObject);
 			TickUntil(() => !gifts[1]);
 			Assert.Equal(1, ServerCalls("HSDeclineRequestRequest"));
 			Assert.Empty(Server.Players.GiftsOf(me));
 			Assert.Equal(before + 10000, Server.Players.CreditsOf(me));
 		}
 
-		/// <summary>Decline on a friend's help request sends the decline and the tile leaves.</summary>
+		/// <summary>Decline on a friend's help request sends the decline and the tile leaves, also at the next lobby entry.</summary>
 		[Fact]
 		public void GiftCentre_DeclineAHelpRequest_SendsTheDeclineAndDropsTheTile()
 		{
-			OpenGiftCentre(0, true);
+			OpenGiftCentre(1, true);
 			HSGiftController ask = Tiles().Single(t => t.Type == NotificationType.RequestedHelp);
 			Press(ask.transform.Find("Decline").gameObject);
 			TickUntil(() => !ask);
 			Assert.Equal(1, ServerCalls("HSDeclineRequestRequest"));
+			Assert.DoesNotContain(Tiles(), t => t.Type == NotificationType.RequestedHelp);
+
+			ClosePopup("GiftingCenterPopup", "CloseButton");
+			Tap("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1");
+			TickUntil(InSlot);
+			Tap("SlotDashboard/HomeButton");
+			TickUntil(() => InLobby() && Live("BaseLobby/TopBar/Gifts") != null && Live("BaseLobby/TopBar/Gifts").activeSelf);
+			Tap("BaseLobby/TopBar/Gifts");
+			TickUntil(() => Opened("GiftingCenterPopup") && Tiles().Length > 0);
 			Assert.DoesNotContain(Tiles(), t => t.Type == NotificationType.RequestedHelp);
 		}
 
@@ -125,7 +134,7 @@ namespace Game.Tests.Social
 		{
 			OpenGiftCentre(3, false);
 			Func<HSGiftController[]> gifts = () => Tiles().Where(t => t.Type == NotificationType.GiftToCollect && !t.BeingDestroyed).ToArray();
-			gifts()[0].AcceptButtonClicked();
+			Press(gifts()[0].transform.Find("Accept").gameObject);
 			TickUntil(() => ServerCalls("HSAcceptGiftRequest") == 1 && gifts().Length == 2);
 			Tap("GiftingCenterPopup/Collect/CollectAll");
 			TickUntil(() => ServerCalls("HSAcceptAllGiftsRequest") == 1 && gifts().Length == 0);
@@ -144,7 +153,7 @@ namespace Game.Tests.Social
 		public void GiftCentre_NoGiftback_WhenCancelledOrTheGiftWasAGiftback(bool cancel, bool giftedTheFriend)
 		{
 			OpenGiftCentre(1, false, giftedTheFriend);
-			Tiles().Single(t => t.Type == NotificationType.GiftToCollect).AcceptButtonClicked();
+			Press(Tiles().Single(t => t.Type == NotificationType.GiftToCollect).transform.Find("Accept").gameObject);
 			TickUntil(() => ServerCalls("HSAcceptGiftRequest") == 1 && !Tiles().Any(t => t.Type == NotificationType.GiftToCollect));
 			FB.CancelNextDialog = cancel;
 			FB.Calls.Clear();
@@ -244,6 +253,23 @@ namespace Game.Tests.Social
 			Assert.Equal(new[] { "AVkInvitable0001", "AVkInvitable0002" }, Server.Players.SentBy(me, "invite"));
 			Assert.False(Live("InvitePopup/InviteButton").GetComponent<Button>().interactable);
 		}
+		/// <summary>Settings under Invite takes no tap until Invite closes; both closed, the lobby takes taps.</summary>
+		[Fact]
+		public void Settings_UnderInvite_TakesNoTapUntilInviteCloses()
+		{
+			EnterLobby();
+			Tap("BaseLobby/TopBar/Settings");
+			TickUntil(() => Opened("SettingsPopup"));
+			Tap("SettingsPopup/Invite");
+			TickUntil(() => Opened("InvitePopup"));
+			Assert.Throws<InvalidOperationException>(() => Tap("SettingsPopup/CloseButton"));
+			ClosePopup("InvitePopup", "CloseButton");
+			ClosePopup("SettingsPopup", "CloseButton");
+			Tap("BaseLobby/TopBar/Settings");
+			TickUntil(() => Opened("SettingsPopup"));
+			Assert.True(Opened("SettingsPopup"));
+		}
+
 			/// <summary>A big win's popup offers "Share" after a Facebook login; it posts the server's big-win text filled in.</summary>
 		[Fact]
 		public void Share_BigWinPostsTheFilledInFeed()
