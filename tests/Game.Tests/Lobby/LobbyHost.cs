@@ -119,7 +119,7 @@ namespace Game.Tests.Lobby
 			Press(Live(path));
 		}
 
-		/// <summary>Taps spin: the dashboard's spin button, or the stop button in its place after a spin that won nothing, whose tap spins.</summary>
+		/// <summary>Taps spin: the dashboard's spin button, or the stop button in its place after a spin, whose tap spins.</summary>
 		protected static void TapSpin()
 		{
 			Tap(Live("SlotDashboard/SpinButton").activeInHierarchy ? "SlotDashboard/SpinButton" : "SlotDashboard/StopButton");
