@@ -148,7 +148,7 @@ namespace RENNOTIA.Client
 		/// The contract resolver of the serializer that carries the store: a collection an answer carries
 		/// for a record is read into a new one that replaces the record's through its setter (Json.NET
 		/// would add to the one the record holds, so an empty one would remove nothing, and no setter
-		/// would run). A member's own ObjectCreationHandling stays.
+		/// would run). A member's own ObjectCreationHandling stays, and one without a setter is filled in place.
 		/// </summary>
 		public class RecordContractResolver : DefaultContractResolver
 		{
@@ -159,7 +159,7 @@ namespace RENNOTIA.Client
 				{
 					foreach (JsonProperty property in properties)
 					{
-						if (property.ObjectCreationHandling == null && property.PropertyType != typeof(string) && typeof(IEnumerable).IsAssignableFrom(property.PropertyType))
+						if (property.ObjectCreationHandling == null && property.Writable && property.PropertyType != typeof(string) && typeof(IEnumerable).IsAssignableFrom(property.PropertyType))
 						{
 							property.ObjectCreationHandling = ObjectCreationHandling.Replace;
 						}
