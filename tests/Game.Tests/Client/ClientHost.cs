@@ -87,7 +87,7 @@ namespace Game.Tests.Client
 			PickDate("Months", month);
 			PickDate("Days", day);
 			PickDate("Years", year);
-			Press(HSOnboardLoader.Instance.transform.Find("AgeGate/PlayButton").gameObject);
+			PressOnLoginScreen("AgeGate/PlayButton");
 			PlayerLoop.Tick(1f / 60f);
 		}
 
@@ -132,6 +132,12 @@ namespace Game.Tests.Client
 			Touch(go.GetComponent<Button>()).onClick.Invoke();
 		}
 
+		/// <summary>Taps a button of the login screen by its path under the onboard loader, e.g. "GuestButton".</summary>
+		protected static void PressOnLoginScreen(string path)
+		{
+			Press(HSOnboardLoader.Instance.transform.Find(path).gameObject);
+		}
+
 		/// <summary>
 		/// A finger's touch on a control, as the host's `call` makes it: refused on an inactive control,
 		/// one that takes no input, one on a canvas whose GraphicRaycaster is off or one behind an active
@@ -149,7 +155,7 @@ namespace Game.Tests.Client
 		/// <summary>Taps the login screen's guest button and ticks until the login is done and remembered.</summary>
 		protected static void GuestLogin()
 		{
-			Press(HSOnboardLoader.Instance.transform.Find("GuestButton").gameObject);
+			PressOnLoginScreen("GuestButton");
 			TickUntil(() => Client.PreferredLoginMethod() == LoginMethod.Guest);
 			Assert(Client.HSPlayer.ID != 0 && Client.PreferredLoginMethod() == LoginMethod.Guest, "the guest login did not finish");
 		}

@@ -46,8 +46,7 @@ namespace Game.Tests.Lobby
 		{
 			LoadStartScene();
 			TickToLogin();
-			if (facebook) Press(HSOnboardLoader.Instance.transform.Find("FacebookButton").gameObject);
-			else Press(HSOnboardLoader.Instance.transform.Find("GuestButton").gameObject);
+			PressOnLoginScreen(facebook ? "FacebookButton" : "GuestButton");
 		}
 
 		/// <summary>Ticks into the lobby and answers its age gate (the server asks every new player) with an adult's birth date.</summary>

@@ -99,10 +99,7 @@ namespace Game.Tests.Lobby
 		public void FacebookLogin_SendsTheToken_AndReachesTheLobbyWithTheFacebookTopBar()
 		{
 			StartServer();
-			LoadStartScene();
-			TickToLogin();
-
-			Press(HSOnboardLoader.Instance.transform.Find("FacebookButton").gameObject);
+			LogIn(true);
 			TickUntil(InLobby);
 
 			// The server only links a Facebook id when the login carries an access token.
@@ -124,7 +121,7 @@ namespace Game.Tests.Lobby
 			Client.Add<HSErrorPopupHandlerReloadGameEvent>(e => reloads++);
 
 			FB.CancelNextLogin = true;
-			Press(HSOnboardLoader.Instance.transform.Find("FacebookButton").gameObject);
+			PressOnLoginScreen("FacebookButton");
 			TickUntil(() => reloads > 0);
 			PlayerLoop.Run(120, 1f / 60f);
 

@@ -271,7 +271,7 @@ namespace Game.Tests.LobbyJobs
 			Assert.False(Client.HSPlayer.PlayerIsLoggedIn);
 			Assert.Equal(LoginMethod.NotSet, Client.PreferredLoginMethod());
 
-			Press(HSOnboardLoader.Instance.transform.Find("GuestButton").gameObject);
+			PressOnLoginScreen("GuestButton");
 			TickUntil(InLobby);
 			Assert.True(InLobby());
 			Assert.Single(Object.FindObjectsOfType<HSLobbyManagerController>());
@@ -354,7 +354,7 @@ namespace Game.Tests.LobbyJobs
 			TickToLogin();
 			PlayerLoop.Run(30, 1f / 60f);
 			Assert.Equal(HSOnboardLoader.States.Login, HSOnboardLoader.Instance.State);
-			Press(HSOnboardLoader.Instance.transform.Find("GuestButton").gameObject);
+			PressOnLoginScreen("GuestButton");
 			TickUntil(InLobby);
 			Assert.True(InLobby());
 			Assert.NotEqual(first, Client.HSPlayer.ID);

@@ -80,7 +80,7 @@ namespace Game.Tests.Login
 			Assert.Equal(HSOnboardLoader.States.ForcedUpdate, HSOnboardLoader.Instance.State);
 			Assert.Null(Live<HSClientInitializationLoadingController>());
 			Assert.Null(Live<HSLoginScreenController>());
-			Press(HSOnboardLoader.Instance.transform.Find("UpdateButton").gameObject);
+			PressOnLoginScreen("UpdateButton");
 			Assert.Equal(Server.Url + "store/android", Application.lastOpenedURL);
 		}
 
@@ -173,7 +173,7 @@ namespace Game.Tests.Login
 			Server.Stop();
 			TcpListener silent = new TcpListener(IPAddress.Loopback, Port);
 			silent.Start();
-			Press(HSOnboardLoader.Instance.transform.Find("GuestButton").gameObject);
+			PressOnLoginScreen("GuestButton");
 			TickUntil(() => Live<HSErrorRetryPopupController>() != null);
 			PlayerLoop.Tick(1f / 60f);
 			silent.Stop();

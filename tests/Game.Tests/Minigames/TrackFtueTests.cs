@@ -21,7 +21,7 @@ namespace Game.Tests.Minigames
 		{
 			if (HSOnboardLoader.Instance == null) LoadStartScene();
 			TickToLogin();
-			Press(HSOnboardLoader.Instance.transform.Find("GuestButton").gameObject);
+			PressOnLoginScreen("GuestButton");
 			PassAgeGate();
 		}
 

@@ -50,10 +50,16 @@ namespace Game.Tests.Social
 			for (int i = 0; i < gifts; i++) Server.Players.GiftFrom(Friend, me);
 			if (ask) Server.Players.AskFrom(Friend, me);
 			Restart();
+			TapGiftsInTheTopBar();
+		}
+
+		/// <summary>Waits in the lobby for the top bar's gifts button, taps it and waits for the gift centre's tiles.</summary>
+		private static void TapGiftsInTheTopBar()
+		{
 			TickUntil(() => InLobby() && Live("BaseLobby/TopBar/Gifts") != null && Live("BaseLobby/TopBar/Gifts").activeSelf);
 			Assert.True(Live("BaseLobby/TopBar/Gifts").activeSelf);
 			Tap("BaseLobby/TopBar/Gifts");
-			TickUntil(() => Live("GiftingCenterPopup") != null && Tiles().Length > 0);
+			TickUntil(() => Opened("GiftingCenterPopup") && Tiles().Length > 0);
 		}
 
 		[Fact]
@@ -100,9 +106,7 @@ namespace Game.Tests.Social
 			Tap("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1");
 			TickUntil(InSlot);
 			Tap("SlotDashboard/HomeButton");
-			TickUntil(() => InLobby() && Live("BaseLobby/TopBar/Gifts") != null && Live("BaseLobby/TopBar/Gifts").activeSelf);
-			Tap("BaseLobby/TopBar/Gifts");
-			TickUntil(() => Opened("GiftingCenterPopup") && Tiles().Length > 0);
+			TapGiftsInTheTopBar();
 			Assert.DoesNotContain(Tiles(), t => t.Type == NotificationType.RequestedHelp);
 		}
 
