@@ -405,7 +405,7 @@ namespace StandIns
 			HashSet<string> gifts = new HashSet<string>(call.List("gifts"));
 			player.Gifts.RemoveAll(g => gifts.Contains(g.Index.ToString()));
 			foreach (string ask in call.List("asks")) player.Asks.Remove(ask);
-			return Reply(player);
+			return FriendIds(player);
 		}
 
 		/// <summary>Gifts and asks reach the players with those Facebook ids; every id sent is remembered.</summary>

@@ -278,6 +278,7 @@ namespace Game.Tests.LobbyJobs
 			Assert.Single(Object.FindObjectsOfType<HSBaseLobbyController>());
 			Assert.Single(Object.FindObjectsOfType<HSPollController>());
 			Assert.Single(Object.FindObjectsOfType<HSFTUEManagerController>());
+			Assert.Single(Object.FindObjectsOfType<HSChallengesPayoutPopupABController>());
 			Assert.Equal(6, Live("BaseLobby/SlotTrack/SlotTrackPage").GetComponentsInChildren<SlotIconController>(true).Length);
 			Assert.Equal(1, ServerCalls("HSGuestLoginServerRequest"));
 		}

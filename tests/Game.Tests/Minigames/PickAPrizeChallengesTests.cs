@@ -119,7 +119,7 @@ namespace Game.Tests.Minigames
 
 			// Without challenges there is no bubble, and the tracker takes no tap.
 			Assert.Null(Live("VegasChallengesFeatureBubble"));
-			Assert.Null(Live("LobbyManager/Challenges/Tracker").GetComponent<Button>());
+			Assert.Null(Live("ChallengesTracker").GetComponent<Button>());
 
 			// With them, the next start's lobby has the bubble, which opens the board.
 			Server.Players.Challenges.On = true;
@@ -172,6 +172,35 @@ namespace Game.Tests.Minigames
 			Assert.Equal(new[] { "2", "Bet 200 coins", "0", "200", "1000" }, new[] { "Checkpoint", "Objective", "Progress", "Goal", "Reward" }.Select(n => TextOf("ChallengesPopup/" + n)));
 		}
 	
+		/// <summary>
+		/// The trackers start after the login's records: a returning player's next start opens no payout for the
+		/// checkpoint reached before, and the next one reached in play still opens its payout popup.
+		/// </summary>
+		[Fact]
+		public void Challenges_TheNextStartOpensNoPayoutForACheckpointReachedBefore_WhileTheNextOneReachedPays()
+		{
+			StartServer();
+			Server.Players.Challenges.On = true;
+			Server.Players.Challenges.Checkpoints = new List<StandIns.Players.Checkpoint>
+			{
+				new StandIns.Players.Checkpoint { Type = "spin", Complete = 1, Reward = 1000 }, new StandIns.Players.Checkpoint { Type = "spin", Complete = 1, Reward = 2000 },
+			};
+			OpenBillieJeanOne();
+			TapSpin();
+			ClosePopup("ChallengesPayoutPopup", "Collect");
+
+			Restart();
+			TickUntil(InLobby);
+			PlayerLoop.Run(300, 1f / 60f);
+			Assert.Null(Live("ChallengesPayoutPopup"));
+
+			Tap("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1");
+			TickUntil(InSlot);
+			TapSpin();
+			TickUntil(() => Live("ChallengesPayoutPopup") != null && TextOf("ChallengesPayoutPopup/Message") != "");
+			Assert.Equal("Board 1, checkpoint 2 complete: 20 coins!", TextOf("ChallengesPayoutPopup/Message"));
+		}
+
 		[Fact]
 		public void Challenges_TheLastCheckpointOpensTheNextBoardWithDoubledGoals_AndTheLastBoardCountsACompletion()
 		{

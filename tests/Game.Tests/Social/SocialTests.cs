@@ -102,6 +102,10 @@ namespace Game.Tests.Social
 			Assert.Equal(1, ServerCalls("HSDeclineRequestRequest"));
 			Assert.DoesNotContain(Tiles(), t => t.Type == NotificationType.RequestedHelp);
 
+			// Reopened at once, and again after a slot and Home, the centre has no tile for it.
+			ClosePopup("GiftingCenterPopup", "CloseButton");
+			TapGiftsInTheTopBar();
+			Assert.DoesNotContain(Tiles(), t => t.Type == NotificationType.RequestedHelp);
 			ClosePopup("GiftingCenterPopup", "CloseButton");
 			Tap("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1");
 			TickUntil(InSlot);
