@@ -177,7 +177,7 @@ namespace Game.Tests.Minigames
 		/// checkpoint reached before, and the next one reached in play still opens its payout popup.
 		/// </summary>
 		[Fact]
-		public void Challenges_TheNextStartOpensNoPayoutForACheckpointReachedBefore_WhileTheNextOneReachedPays()
+		public void Challenges_TheNextStartOpensNoPayoutForACheckpointReachedBefore_WhileTheNextOneReachedOpensItsPayout()
 		{
 			StartServer();
 			Server.Players.Challenges.On = true;
