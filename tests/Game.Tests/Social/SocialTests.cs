@@ -91,7 +91,7 @@ namespace Game.Tests.Social
 			Assert.Equal(before + 10000, Server.Players.CreditsOf(me));
 		}
 
-		/// <summary>Decline on a friend's help request sends the decline and the tile leaves, also at the next lobby entry.</summary>
+		/// <summary>Decline on a friend's help request sends the decline and the tile leaves, also when the centre reopens and at the next lobby entry.</summary>
 		[Fact]
 		public void GiftCentre_DeclineAHelpRequest_SendsTheDeclineAndDropsTheTile()
 		{
@@ -261,6 +261,7 @@ namespace Game.Tests.Social
 			Assert.Equal(new[] { "AVkInvitable0001", "AVkInvitable0002" }, Server.Players.SentBy(me, "invite"));
 			Assert.False(Live("InvitePopup/InviteButton").GetComponent<Button>().interactable);
 		}
+
 		/// <summary>Settings under Invite takes no tap until Invite closes; both closed, the lobby takes taps.</summary>
 		[Fact]
 		public void Settings_UnderInvite_TakesNoTapUntilInviteCloses()
