@@ -36,6 +36,7 @@ namespace RENNOTIA.Client.HS
             Add<HSFeatureBubblesUpdatedEvent>(HandleFeatureBubblesUpdated, uint.MaxValue);
             Add<HSFeatureManagerOpenEvent>(HandleFeatureMangerOpen, uint.MaxValue);
             Add<HSFeatureManagerCloseEvent>(HandleFeatureMangerClose, uint.MaxValue);
+            OnComplete.AddListener(TakeLoadedBubbles);
 
             // The hash must exist before any open or close event arrives, and it is computed
             // before base.Start starts the async load.
@@ -67,6 +68,27 @@ namespace RENNOTIA.Client.HS
         {
             Remove<HSReloadGameEvent>(ReloadLobby);
             DoDestroy();
+        }
+
+        /// <summary>
+        /// The asset service creates each bubble at the root, named as its item: the manager takes
+        /// the ones its request loaded as its children and counts them, so the panel is sized and
+        /// its camera turned on, and a reload, which destroys the manager, takes them with it.
+        /// </summary>
+        protected void TakeLoadedBubbles()
+        {
+            foreach (SGAsyncRequestItem requestItem in RequestItems)
+            {
+                foreach (ISGAssetServiceLoadRequestItem item in ((ISGAssetServiceLoadRequest)requestItem.Request).Items)
+                {
+                    GameObject bubble = GameObject.Find("/" + item.AssetName);
+                    if (bubble != null)
+                    {
+                        bubble.transform.SetParent(transform, false);
+                    }
+                }
+            }
+            BubblesUpdated();
         }
 
         protected void HandleFeatureBubblesUpdated(HSFeatureBubblesUpdatedEvent evnt)

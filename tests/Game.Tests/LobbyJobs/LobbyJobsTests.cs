@@ -283,6 +283,26 @@ namespace Game.Tests.LobbyJobs
 			Assert.Equal(1, ServerCalls("HSGuestLoginServerRequest"));
 		}
 
+		/// <summary>Each login's lobby has one bubble for each live feature: a logout leaves no bubble behind, and the next login's challenges bubble opens their board.</summary>
+		[Fact]
+		public void Logout_TheNextLoginShowsEachLiveFeaturesBubbleOnce_AndTheChallengesBubbleOpensTheirBoard()
+		{
+			EnterLobby(players => { players.Challenges.On = true; players.TrackSeconds = 86400; players.HotSlotsSeconds = 3600; }, facebook: true);
+			ClosePopup("HeatMeterPopup", "CloseButton");
+			OpenSettings();
+			Tap("SettingsPopup/Logout");
+			TickToLogin();
+
+			PressOnLoginScreen("FacebookButton");
+			TickUntil(() => InLobby() && Live("FeatureBubbles/VegasChallengesFeatureBubble") != null);
+			PlayerLoop.Run(60, 1f / 60f);
+			Assert.Equal(new[] { "FeatureBubbles/HeatMeterFeatureBubble", "FeatureBubbles/RoadTripMinigameFeatureBubble", "FeatureBubbles/VegasChallengesFeatureBubble" },
+				Object.FindObjectsOfType<HSFeatureBubbleController>().Where(b => b.name.EndsWith("FeatureBubble")).Select(b => b.transform.root.name + "/" + b.name).OrderBy(n => n));
+			Tap("FeatureBubbles/VegasChallengesFeatureBubble/OpenButton");
+			TickUntil(() => Live("ChallengesPopup") != null && TextOf("ChallengesPopup/Objective") != "");
+			Assert.Equal("Spin 2 times", TextOf("ChallengesPopup/Objective"));
+		}
+
 		[Fact]
 		public void IdleReload_AfterTheServersIdleTime_ReloadsTheGameAndLogsInAgain()
 		{

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
+using System.Threading;
 using Game.Tests.Lobby;
 using RENNOTIA.Client.HS;
 using UnityEngine;
@@ -17,11 +19,16 @@ namespace Game.Tests.Loyalty
 		const string Track = "LoyaltyLobby/SlotTrack/LoyaltySlotTrackPage/";
 
 		/// <summary>Logs in as a guest with the programme on and ticks into the lobby, past the intro, the age gate and the other login popups.</summary>
-		void EnterLobby(bool jackpots = false)
+		void EnterLobby(bool jackpots = false, int idleRestartSeconds = 0)
 		{
 			StartServer();
 			Server.Players.LoyaltyEnabled = true;
 			Server.Players.JackpotsEnabled = jackpots;
+			if (idleRestartSeconds > 0)
+			{
+				Server.Players.IdleSessionSeconds = 1;
+				Server.Players.IdleRestartSeconds = idleRestartSeconds;
+			}
 			// The programme's clock at mid-month: no test meets a cycle's end unless it moves the clock there.
 			System.DateTime now = System.DateTime.UtcNow;
 			Server.Players.LoyaltyClock = new System.DateTime(now.Year, now.Month, 15, 0, 0, 0, System.DateTimeKind.Utc) - now;
@@ -352,6 +359,31 @@ namespace Game.Tests.Loyalty
 			TickUntil(() => ServerCalls("HSBaseServerRequest") > refreshes);
 			SeeAndClose("HSLoyaltyInfoPopup", ("Status", "Member"));
 			SeeAndClose("HSLoyaltyNewCyclePopup", ("LastStatus", "Member"));
+		}
+
+		/// <summary>
+		/// The game reloaded after the server's idle time in the loyalty lobby: the player is logged out, and the
+		/// login runs the loyalty lobby's transition and login loader, which load the loyalty lobby a game opens from.
+		/// </summary>
+		[Fact]
+		public void AnIdleReloadInTheLoyaltyLobby_LogsInToTheLoyaltyLobby_WhoseGameOpens()
+		{
+			EnterLobby(idleRestartSeconds: 4);
+			Tap("LoyaltyNavButton");
+			TickUntil(InLoyaltyLobby);
+			GameObject lobby = Live("LoyaltyLobby");
+
+			Stopwatch clock = Stopwatch.StartNew();
+			while (!(ServerCalls("HSGuestLoginServerRequest") == 2 && InLoyaltyLobby()) && clock.Elapsed.TotalSeconds < 20)
+			{
+				PlayerLoop.Tick(1f / 60f);
+				Thread.Sleep(5);
+			}
+			Assert.False(lobby);
+			Assert.True(InLoyaltyLobby());
+			Tap(Track + "Icon0/BillieJeanOne_Loyalty1x1");
+			TickUntil(() => Client.HSPlayer.PlayerIsInSlotGame && Client.Slots.Interface.IsLoaded);
+			Assert.Equal(1, Client.Slots.Interface.Info.ID);
 		}
 
 		[Fact]

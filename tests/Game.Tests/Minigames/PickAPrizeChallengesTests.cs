@@ -113,21 +113,35 @@ namespace Game.Tests.Minigames
 			StartServer();
 			LogIn();
 			PassAgeGate();
-			HSFeatureBubbleManagerController bubbles = Live("LobbyManager/FeatureBubbles").GetComponent<HSFeatureBubbleManagerController>();
-			TickUntil(() => bubbles.IsDone);
-			Assert.True(bubbles.IsDone);
-
-			// Without challenges there is no bubble, and the tracker takes no tap.
-			Assert.Null(Live("VegasChallengesFeatureBubble"));
+			// Without challenges the bubbles' manager loads no bubble and, counting none, is gone; the tracker takes no tap.
+			TickUntil(() => Live("FeatureBubbles") == null);
+			Assert.Null(Live("FeatureBubbles"));
 			Assert.Null(Live("ChallengesTracker").GetComponent<Button>());
 
 			// With them, the next start's lobby has the bubble, which opens the board.
 			Server.Players.Challenges.On = true;
 			Restart();
-			TickUntil(() => InLobby() && Live("VegasChallengesFeatureBubble") != null);
-			Tap("VegasChallengesFeatureBubble/OpenButton");
+			TickUntil(() => InLobby() && Live("FeatureBubbles/VegasChallengesFeatureBubble") != null);
+			Tap("FeatureBubbles/VegasChallengesFeatureBubble/OpenButton");
 			TickUntil(() => Live("ChallengesPopup") != null && TextOf("ChallengesPopup/Objective") != "");
 			Assert.Equal("Spin 2 times", TextOf("ChallengesPopup/Objective"));
+		}
+
+		[Fact]
+		public void DateChallenges_TheirBubbleShowsTheTimeLeft_AndOpensTheirBoard()
+		{
+			StartServer();
+			Server.Players.DateChallenges.On = true;
+			LogIn();
+			PassAgeGate();
+			TickUntil(() => Live("FeatureBubbles/HolidayChallengesFeatureBubble/Timer") != null && TextOf("FeatureBubbles/HolidayChallengesFeatureBubble/Timer") != "");
+			Assert.Equal("6 Days", TextOf("FeatureBubbles/HolidayChallengesFeatureBubble/Timer"));
+			Assert.Null(Live("FeatureBubbles/VegasChallengesFeatureBubble"));
+
+			Tap("FeatureBubbles/HolidayChallengesFeatureBubble/OpenButton");
+			TickUntil(() => Live("DateChallengesPopup") != null && TextOf("DateChallengesPopup/Objective") != "");
+			Assert.Equal(new[] { "1", "Spin 2 times", "2", "500", "6 Days" },
+				new[] { "Checkpoint", "Objective", "Goal", "Reward", "TimeLeft" }.Select(n => TextOf("DateChallengesPopup/" + n)));
 		}
 
 		[Fact]
@@ -142,8 +156,8 @@ namespace Game.Tests.Minigames
 			Client.Slots.Interface.OnDoSubmitSpin.AddListener((slot, done) => wins.Add(slot.AccumulatedPayout));
 
 			// The board, as the challenges' feature bubble opens it: the first checkpoint of the first board.
-			TickUntil(() => Live("VegasChallengesFeatureBubble") != null);
-			Tap("VegasChallengesFeatureBubble/OpenButton");
+			TickUntil(() => Live("FeatureBubbles/VegasChallengesFeatureBubble") != null);
+			Tap("FeatureBubbles/VegasChallengesFeatureBubble/OpenButton");
 			TickUntil(() => Live("ChallengesPopup") != null && TextOf("ChallengesPopup/Objective") != "");
 			Assert.Equal(new[] { "1", "1", "Spin 2 times", "any", "0", "2", "500" },
 				new[] { "Board", "Checkpoint", "Objective", "Location", "Progress", "Goal", "Reward" }.Select(n => TextOf("ChallengesPopup/" + n)));
@@ -167,7 +181,7 @@ namespace Game.Tests.Minigames
 			Assert.Null(Client.ChallengesMinigameModel.Reward.Type);
 
 			// The board now shows the second checkpoint, a bet total.
-			Tap("VegasChallengesFeatureBubble/OpenButton");
+			Tap("FeatureBubbles/VegasChallengesFeatureBubble/OpenButton");
 			TickUntil(() => Live("ChallengesPopup") != null && TextOf("ChallengesPopup/Objective") != "");
 			Assert.Equal(new[] { "2", "Bet 200 coins", "0", "200", "1000" }, new[] { "Checkpoint", "Objective", "Progress", "Goal", "Reward" }.Select(n => TextOf("ChallengesPopup/" + n)));
 		}

@@ -75,11 +75,11 @@ namespace Game.Tests.Minigames
 			Tap("HeatMeterPopup/CloseButton");
 			TickUntil(() => Live("HeatMeterPopup") == null);
 			Assert.False(Client.HeatMeterModel.ShowDialog);
-			TickUntil(() => Live("RoadTripMinigameFeatureBubble") != null && Live("HeatMeterFeatureBubble") != null);
+			TickUntil(() => Live("FeatureBubbles/RoadTripMinigameFeatureBubble") != null && Live("FeatureBubbles/HeatMeterFeatureBubble") != null);
 			PlayerLoop.Run(2, 1f / 60f);
-			Assert.Equal("2 Days", TextOf("RoadTripMinigameFeatureBubble/Timer"));
-			Assert.Equal("1x", TextOf("HeatMeterFeatureBubble/Multiplier"));
-			Assert.Equal(0f, Live("RoadTripMinigameFeatureBubble/Progress").GetComponent<Scrollbar>().value);
+			Assert.Equal("2 Days", TextOf("FeatureBubbles/RoadTripMinigameFeatureBubble/Timer"));
+			Assert.Equal("1x", TextOf("FeatureBubbles/HeatMeterFeatureBubble/Multiplier"));
+			Assert.Equal(0f, Live("FeatureBubbles/RoadTripMinigameFeatureBubble/Progress").GetComponent<Scrollbar>().value);
 
 			OpenSlot();
 			List<long> wins = new List<long>();
@@ -87,8 +87,8 @@ namespace Game.Tests.Minigames
 
 			// 2,500 of the 5,000 a checkpoint takes: half way there, and the meter half through its first tier.
 			Spin();
-			Assert.Equal(0.5f, Live("RoadTripMinigameFeatureBubble/Progress").GetComponent<Scrollbar>().value);
-			Assert.Equal(50f / 300f, Live("HeatMeterFeatureBubble/Meter").GetComponent<Scrollbar>().value, 4);
+			Assert.Equal(0.5f, Live("FeatureBubbles/RoadTripMinigameFeatureBubble/Progress").GetComponent<Scrollbar>().value);
+			Assert.Equal(50f / 300f, Live("FeatureBubbles/HeatMeterFeatureBubble/Meter").GetComponent<Scrollbar>().value, 4);
 			Assert.Null(Live("RoadTripMinigamePopup"));
 
 			// The next spin reaches the first checkpoint: its 1,000 coins reach the server's and the
@@ -107,7 +107,7 @@ namespace Game.Tests.Minigames
 			Assert.True(Live("RoadTripMinigamePopup/Boards/Board0").activeSelf);
 			Assert.False(Live("RoadTripMinigamePopup/Boards/Board1").activeSelf);
 			Assert.False(Live("RoadTripMinigamePopup/LeftArrow").activeSelf);
-			Assert.Equal("1.5x", TextOf("HeatMeterFeatureBubble/Multiplier"));
+			Assert.Equal("1.5x", TextOf("FeatureBubbles/HeatMeterFeatureBubble/Multiplier"));
 
 			// The payout dialog opens over the track, showing what the checkpoint paid, and collects; the
 			// next board shows its prizes.
