@@ -18,7 +18,7 @@ namespace Game.Tests.Loyalty
 	{
 		const string Track = "LoyaltyLobby/SlotTrack/LoyaltySlotTrackPage/";
 
-		/// <summary>Logs in as a guest with the programme on and ticks into the lobby, past the intro, the age gate and the other login popups.</summary>
+		/// <summary>Logs in as a guest with the programme on (and, given idleRestartSeconds, the server's idle reload after them) and ticks into the lobby, past the intro, the age gate and the other login popups.</summary>
 		void EnterLobby(bool jackpots = false, int idleRestartSeconds = 0)
 		{
 			StartServer();
