@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -173,6 +174,21 @@ namespace Game.Tests.Client
 				PlayerLoop.Tick(1f / 60f);
 				Thread.Sleep(2);
 			}
+		}
+
+		/// <summary>
+		/// Ticks frames as TickUntil does, letting 5 ms of real time pass each (for timers the code keeps in
+		/// wall-clock time), until done or the seconds are up; returns the seconds taken.
+		/// </summary>
+		protected static double TickInRealTimeUntil(Func<bool> done, double seconds)
+		{
+			Stopwatch clock = Stopwatch.StartNew();
+			while (!done() && clock.Elapsed.TotalSeconds < seconds)
+			{
+				PlayerLoop.Tick(1f / 60f);
+				Thread.Sleep(5);
+			}
+			return clock.Elapsed.TotalSeconds;
 		}
 
 		public virtual void Dispose()

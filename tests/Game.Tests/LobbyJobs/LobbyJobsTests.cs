@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using Game.Tests.Lobby;
 using RENNOTIA.Client.HS;
 using UnityEngine;
@@ -208,12 +206,7 @@ namespace Game.Tests.LobbyJobs
 			Assert.False(Icon(4).Locked());
 			ClosePreviewPopup();
 			Tap("BaseLobby/SlotTrack/SlotTrackPage/Icon0/BillieJeanOne_1x1");
-			Stopwatch clock = Stopwatch.StartNew();
-			while (!(InSlot() && Client.GamePreview.sendGamePreviewRefresh) && clock.Elapsed.TotalSeconds < 30)
-			{
-				PlayerLoop.Tick(1f / 60f);
-				Thread.Sleep(5);
-			}
+			TickInRealTimeUntil(() => InSlot() && Client.GamePreview.sendGamePreviewRefresh, 30);
 
 			Tap("SlotDashboard/HomeButton");
 			TickUntil(() => InLobby() && ServerCalls("HSLobbyReLoadServerRequest") == 1);
@@ -313,14 +306,9 @@ namespace Game.Tests.LobbyJobs
 			GameObject lobby = Live("BaseLobby");
 
 			// Nothing touched: after 3 s of real time the game reloads and logs in by itself.
-			Stopwatch clock = Stopwatch.StartNew();
-			while (!(ServerCalls("HSGuestLoginServerRequest") == 2 && InLobby()) && clock.Elapsed.TotalSeconds < 15)
-			{
-				PlayerLoop.Tick(1f / 60f);
-				Thread.Sleep(5);
-			}
+			double seconds = TickInRealTimeUntil(() => ServerCalls("HSGuestLoginServerRequest") == 2 && InLobby(), 15);
 
-			Assert.True(clock.Elapsed.TotalSeconds > 2);
+			Assert.True(seconds > 2);
 			Assert.Equal("Refreshing Game (1/2)...", loadingText);
 			Assert.False(lobby);
 			Assert.True(InLobby());

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
-using System.Threading;
 using Game.Tests.Lobby;
 using RENNOTIA.Client.HS;
 using UnityEngine;
@@ -373,12 +371,7 @@ namespace Game.Tests.Loyalty
 			TickUntil(InLoyaltyLobby);
 			GameObject lobby = Live("LoyaltyLobby");
 
-			Stopwatch clock = Stopwatch.StartNew();
-			while (!(ServerCalls("HSGuestLoginServerRequest") == 2 && InLoyaltyLobby()) && clock.Elapsed.TotalSeconds < 20)
-			{
-				PlayerLoop.Tick(1f / 60f);
-				Thread.Sleep(5);
-			}
+			TickInRealTimeUntil(() => ServerCalls("HSGuestLoginServerRequest") == 2 && InLoyaltyLobby(), 20);
 			Assert.False(lobby);
 			Assert.True(InLoyaltyLobby());
 			Tap(Track + "Icon0/BillieJeanOne_Loyalty1x1");
