@@ -391,11 +391,11 @@ namespace StandIns
 		/// A spin moves the player's current checkpoint on; the spin that meets its goal pays its
 		/// reward to the credits and opens the next checkpoint (after the last, the next board; after
 		/// the last board, the first again with one more completion). The record, with the reward
-		/// of this spin if any, goes into the reply.
+		/// of this spin if any, goes into the reply. A challenge past its end takes no progress and pays nothing.
 		/// </summary>
 		void ChallengeSpin(Challenge challenge, Player player, long bet, long lineBet, JObject reply)
 		{
-			if (!challenge.On || challenge.Checkpoints.Count == 0) return;
+			if (!challenge.On || challenge.Checkpoints.Count == 0 || DateTime.UtcNow >= challenge.Ends) return;
 			ChallengeProgress p = Progress(challenge, player);
 			Checkpoint checkpoint = challenge.Checkpoints[p.Checkpoint];
 			int scale = p.Board + 1;

@@ -18,8 +18,9 @@ namespace RENNOTIA.Client.HS
 		private bool shutterOpenAnimComplete = true;
 		private bool shutterCloseAnimComplete = true;
 
-		protected virtual void Start()
+		protected override void Awake()
 		{
+			base.Awake();
 			Add<HSStartLoyaltyTransitionRequest>(HandleStartLoyaltyTransitionRequest);
 			Add<HSStopLoyaltyTransitionEvent>(HandleStopLoyaltyTransitionEvent);
 			Add<HSPlayerEnteredLobbyEvent>(HandlePlayerEnteredLobbyEvent);

@@ -362,18 +362,22 @@ namespace Game.Tests.Loyalty
 		/// <summary>
 		/// The game reloaded after the server's idle time in the loyalty lobby: the player is logged out, and the
 		/// login runs the loyalty lobby's transition and login loader, which load the loyalty lobby a game opens from.
+		/// The cycle ended meanwhile, so the re-login's record brings the new cycle's popup, whose art loads as the
+		/// transition is placed, and the login still runs through the transition.
 		/// </summary>
 		[Fact]
-		public void AnIdleReloadInTheLoyaltyLobby_LogsInToTheLoyaltyLobby_WhoseGameOpens()
+		public void AnIdleReloadInTheLoyaltyLobbyWithALoyaltyPopupDue_LogsInToTheLoyaltyLobby_WhoseGameOpens()
 		{
 			EnterLobby(idleRestartSeconds: 4);
 			Tap("LoyaltyNavButton");
 			TickUntil(InLoyaltyLobby);
 			GameObject lobby = Live("LoyaltyLobby");
+			Server.Players.EndLoyaltyCycle();
 
-			TickInRealTimeUntil(() => ServerCalls("HSGuestLoginServerRequest") == 2 && InLoyaltyLobby(), 20);
+			TickInRealTimeUntil(() => ServerCalls("HSGuestLoginServerRequest") == 2 && InLoyaltyLobby() && Live("HSLoyaltyNewCyclePopup") != null, 20);
 			Assert.False(lobby);
 			Assert.True(InLoyaltyLobby());
+			ClosePopup("HSLoyaltyNewCyclePopup", "CloseButton");
 			Tap(Track + "Icon0/BillieJeanOne_Loyalty1x1");
 			TickUntil(() => Client.HSPlayer.PlayerIsInSlotGame && Client.Slots.Interface.IsLoaded);
 			Assert.Equal(1, Client.Slots.Interface.Info.ID);
