@@ -55,7 +55,7 @@ namespace RENNOTIA.Client.HS
 
     void ResetPosition()
     {
-      StopCoroutine("TranslateCamera");
+      StopAllCoroutines();
       float currentScreenFieldHeight = popupCamera.WorldToScreenPoint(dateField.transform.position).y;
       print("FIELD SCREEN AFTER MOVE: " + currentScreenFieldHeight);
       Vector3 camPos = popupCamera.transform.position;
@@ -163,7 +163,7 @@ namespace RENNOTIA.Client.HS
       {
         // If the previous text ended in "/", one more character is removed, so backspace on "12/"
         // leaves "1".
-        if (lastDateInput.EndsWith("/"))
+        if (lastDateInput.EndsWith("/") && inputString.Length > 0)
         {
           inputString = inputString.Substring(0, text.Length - 1);
         }

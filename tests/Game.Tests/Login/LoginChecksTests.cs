@@ -152,6 +152,16 @@ namespace Game.Tests.Login
 			GuestLogin();
 			Assert.Contains("age_gate", Client.OneTimeFlagsModel.flags);
 
+			// Typing "12" adds the slash; clearing the whole field then shows the whole placeholder.
+			TickUntil(() => Live<HSAgeGatePopupController>() != null);
+			PlayerLoop.Tick(1f / 60f);
+			InputField field = Live<HSAgeGatePopupController>().transform.Find("DateField").GetComponent<InputField>();
+			field.text = "1";
+			field.text = "12";
+			Assert.Equal("DD/YYYY", Text(field, "Filler"));
+			field.text = "";
+			Assert.Equal("MM/DD/YYYY", Text(field, "Filler"));
+
 			HSAgeGatePopupController popup = SubmitAge("01/15/" + (System.DateTime.Now.Year - 10));
 			PlayerLoop.Run(10, 1f / 60f);
 			Assert.Equal("Sorry, you must be at least 18 years old to play!", Text(popup, "Error"));
