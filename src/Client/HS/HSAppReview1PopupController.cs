@@ -49,7 +49,7 @@ namespace RENNOTIA.Client.HS
 					foreach(var reason in Client.AppRate.FeedbackChoices.Keys)
 					{
 						
-						if (optTexts[index] != null)
+						if (index < optTexts.Length && optTexts[index] != null)
 						{
 							optTexts[index].GetComponent<Text>().text = Client.AppRate.FeedbackChoices[reason];
 						}
