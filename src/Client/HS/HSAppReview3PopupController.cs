@@ -26,7 +26,7 @@ namespace RENNOTIA.Client.HS
 				int index = 0;
 				foreach(var reason in Client.AppRate.FeedbackChoices.Keys)
 				{
-					if (optTexts[index] != null)
+					if (index < optTexts.Length && optTexts[index] != null)
 					{
 						optTexts[index].GetComponent<Text>().text = Client.AppRate.FeedbackChoices[reason];
 					}
