@@ -42,10 +42,12 @@ namespace RENNOTIA.Client.HS
 			// amount.
 			winAmount = WinAmount / 100;
 			float bankrollIncriment = (float)(winAmount - currValue) / SecondsToRollup;
+			double rolledValue = 0;
 			BigWinCountUp.Play();
 			while (currValue < winAmount)
 			{
-				currValue += (long)Math.Round(bankrollIncriment * Time.deltaTime);
+				rolledValue += bankrollIncriment * Time.deltaTime;
+				currValue = (long)Math.Round(rolledValue);
 				outputText.text = string.Format("{0:#,###0}", currValue);
 				yield return null;
 			}
