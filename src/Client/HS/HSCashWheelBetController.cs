@@ -48,9 +48,9 @@ namespace RENNOTIA.Client.HS
 
             for (int i = 0; i < qualifyingBetSize; i++)
             {
-                // Qualifying label i reads entry i plus the non-qualifying label count, but the
-                // bound test ignores that offset.
-                if (QualifyingBetText[i] != null && (i + 1) < nonQualifyingSize)
+                // Qualifying label i reads entry i plus the non-qualifying label count, and the
+                // bound test includes that offset.
+                if (QualifyingBetText[i] != null && (i + 1) < nonQualifyingSize && (i + nonQualifyingBetTextSize) < nonQualifyingSize)
                 {
                     QualifyingBetText[i].text = String.Format("{0:#,###0}", (this.Client.Slots.Interface.Slot.GetTotalBetAmountGivenLineBet(this.Client.Slots.Interface.BetAmounts[wheelInstance.DialogDenominationIndices[i + nonQualifyingBetTextSize]]) / 100));
                 }
