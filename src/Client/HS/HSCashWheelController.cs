@@ -371,15 +371,17 @@ namespace RENNOTIA.Client.HS
                 long currValue = 0;
                 long winAmount = spinResult.CreditsGained / 100;
                 
-                // The count-up is sized to take SecondsToRollUpTotal seconds. With very short
-                // frames the rounded step can be 0, so the count-up waits until frames lengthen.
+                // The count-up is sized to take SecondsToRollUpTotal seconds. Fractional steps
+                // are accumulated, so short frames still advance the count.
                 // The final assignment below corrects any overshoot.
                 float bankrollIncriment = (winAmount - currValue) / SecondsToRollUpTotal;
+                float rolledValue = 0.0f;
 
                 while (currValue < winAmount)
                 {
                     
-                    currValue += (long)System.Math.Round(bankrollIncriment * Time.deltaTime);
+                    rolledValue += bankrollIncriment * Time.deltaTime;
+                    currValue = (long)rolledValue;
                     TotalAmount.text = string.Format("{0:#,###0}", currValue);
                     yield return null;
                 }
