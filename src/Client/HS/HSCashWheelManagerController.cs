@@ -94,12 +94,13 @@ namespace RENNOTIA.Client.HS
         {
             foreach (KeyValuePair<string, HSCashWheelInstanceModel> kvp in this.Client.CashWheel.Instances)
             {
-                // A banner is shown for another player's winner, and also for a lost spin. A lost
-                // spin may carry an empty name and a zero payout.
-                if ((!String.IsNullOrEmpty(kvp.Value.LastWinnerName) && kvp.Value.LastWinnerPayout > 0) ||
+                // A banner is shown for another player's winner. A lost spin, which may carry an
+                // empty name and a zero payout, shows none but is cleared and restored the same way.
+                bool bWinner = !String.IsNullOrEmpty(kvp.Value.LastWinnerName) && kvp.Value.LastWinnerPayout > 0;
+                if (bWinner ||
                     (kvp.Value.SpinResult != null && kvp.Value.SpinResult.Won == false))
                 {
-                    if (!this.Client.VisibleConfigModel.HideJackpotSliders)
+                    if (bWinner && !this.Client.VisibleConfigModel.HideJackpotSliders)
                     {
                         CashWheelSliderManager.ShowSlider(kvp.Value.LastWinnerPayout, kvp.Value.LastWinnerName);
                     }
@@ -124,8 +125,8 @@ namespace RENNOTIA.Client.HS
                     }
                 }
                 HSCashWheelSpinResultModel sr = kvp.Value.SpinResult;
-                // This reads slotToLoadData.Id without the null check used above.
-                if (sr != null && sr.Won && sr.Eligible && sr.CreditsGained > 0 && kvp.Value.GameId == this.Client.HSPlayer.slotToLoadData.Id)
+                // This reads slotToLoadData.Id with the same null check used above.
+                if (sr != null && sr.Won && sr.Eligible && sr.CreditsGained > 0 && this.Client.HSPlayer.slotToLoadData != null && kvp.Value.GameId == this.Client.HSPlayer.slotToLoadData.Id)
                 {
                     kvp.Value.MinimumBet = minimumBet; // Set the minimum bet for share 
                     if (CashWheelPopupRequestController != null)
