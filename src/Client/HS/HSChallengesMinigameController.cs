@@ -306,8 +306,8 @@ namespace RENNOTIA.Client.HS
 			// A payout popup pending while the checkpoint is 0 means the player has just finished
 			// a board and rolled over to the next one. Stepping the viewed board back one shows
 			// the board that was just completed, wrapping from 0 to the last board.
-			if(showPayoutPopup && Model.PlayerData.Checkpoint == 0 ||
-				showGrandPayoutPopup && Model.PlayerData.Checkpoint == 0)
+			if(Model.PlayerData != null && (showPayoutPopup && Model.PlayerData.Checkpoint == 0 ||
+				showGrandPayoutPopup && Model.PlayerData.Checkpoint == 0))
 			{
 				currViewedBoard--;
 
@@ -321,7 +321,7 @@ namespace RENNOTIA.Client.HS
 			SwitchBoard(0);
 
 			// Seeds the cached ratio so later comparisons start from the value shown at startup.
-			currRatio = GetChallengeCompleteRatio();
+			currRatio = Model.PlayerData != null ? GetChallengeCompleteRatio() : 0f;
 
 			base.Start();
 		}
@@ -1251,7 +1251,7 @@ namespace RENNOTIA.Client.HS
 			{
 				if(Model.PlayerData.Checkpoint > checkpointNumber ||
 				  Model.PlayerData.Checkpoint == Model.Boards.Checkpoints.Count - 1 ||
-				   Model.PlayerData.AwardedCheckpoints.Contains(checkpointNumber))
+				   (Model.PlayerData.AwardedCheckpoints != null && Model.PlayerData.AwardedCheckpoints.Contains(checkpointNumber)))
 				{
 
 					if(Model.PlayerData.AwardedCheckpoints != null)
@@ -1281,7 +1281,8 @@ namespace RENNOTIA.Client.HS
 			
 			HSChallengesCheckpointInfoModel checkpointInfoModel = null;
 			
-			if(Model.Boards.Checkpoints.TryGetValue( currentChallenge.ToString(), out checkpointInfoModel))
+			if(Model.Boards.Checkpoints.TryGetValue( currentChallenge.ToString(), out checkpointInfoModel) &&
+				checkpointInfoModel.Objective != null)
 			{
 				TimeSpan difference =  DateTime.Now - checkpointInfoModel.Objective.timeStamp;
 					
