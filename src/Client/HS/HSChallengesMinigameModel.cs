@@ -1,6 +1,7 @@
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 using UnityEngine.Events;
 
 namespace RENNOTIA.Client.HS
@@ -286,9 +287,9 @@ namespace RENNOTIA.Client.HS
             set 
             { 
 				m_endDate = value; 
-				// Parsing uses the current culture. A null end_date throws ArgumentNullException,
-				// and an unparseable string throws FormatException, which fails deserialization.
-				EndDateTime = DateTime.Parse(m_endDate);
+				// Parsing uses the invariant culture. A null or unparseable end_date leaves
+				// EndDateTime at DateTime.MinValue.
+				DateTime.TryParse(m_endDate, CultureInfo.InvariantCulture, DateTimeStyles.None, out EndDateTime);
 			}
         }
 
