@@ -12,6 +12,7 @@ namespace RENNOTIA.Client.HS
         private float SlotLoadStartTime;
         private bool InSlotGame;
         private int SlotFrameStartCount;
+        private float SlotFrameStartTime;
 
         protected void Start() {
 
@@ -76,7 +77,7 @@ namespace RENNOTIA.Client.HS
 
         protected void HandleReloadLobbyEvent(HSReloadLobbyEvent evt) {
             if (InSlotGame) {
-                ((ISGLogging)Client.CrittercismService).Log("Average frame rate during slot " + Client.HSPlayer.slotToLoadData.Name + ": " + (Time.frameCount - SlotFrameStartCount) / Time.time);
+                ((ISGLogging)Client.CrittercismService).Log("Average frame rate during slot " + Client.HSPlayer.slotToLoadData.Name + ": " + (Time.frameCount - SlotFrameStartCount) / (Time.time - SlotFrameStartTime));
                 InSlotGame = false;
                 SlotFrameStartCount = 0;
             }
@@ -85,6 +86,7 @@ namespace RENNOTIA.Client.HS
         protected void HandleSlotGameStartedEvent(HSSlotGameStartedEvent evt) {
             InSlotGame = true;
             SlotFrameStartCount = Time.frameCount;
+            SlotFrameStartTime = Time.time;
             Client.CrittercismService.LeaveBreadcrumb("Player entered " + Client.HSPlayer.slotToLoadData.Name);
             // Ends "Slot Loading" transactions; this class never begins them.
             Client.CrittercismService.EndTransaction("Slot Loading");
