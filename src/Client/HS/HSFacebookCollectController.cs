@@ -412,7 +412,7 @@ namespace RENNOTIA.Client.HS
 				{
 					break;
 				}
-				if(gift.Type == NotificationType.GiftToCollect)
+				if(gift.Type == NotificationType.GiftToCollect && !gift.GiftModel.Collected)
 				{
 					Client.FacebookService.MarkGiftCollected(gift.GiftModel.GiftIndex);
 					// Givers of gifts that were themselves gift-backs are not queued, so
@@ -630,7 +630,7 @@ namespace RENNOTIA.Client.HS
                 }
 				foreach(HSGiftController gift in requestsInList)
 				{
-					if(gift.Type == requestType || (requestType == NotificationType.Help && gift.Type == NotificationType.RequestedHelp))
+					if(!gift.BeingDestroyed && (gift.Type == requestType || (requestType == NotificationType.Help && gift.Type == NotificationType.RequestedHelp)))
 					{
 						SendRequestIdList.Add(gift.FriendID);
 					}
@@ -688,7 +688,7 @@ namespace RENNOTIA.Client.HS
 
 			foreach(HSGiftController gift in GiftIdsInList)
 			{
-				if(gift.Type == NotificationType.GiftToCollect && !gift.BeingDestroyed)
+				if(gift.Type == NotificationType.GiftToCollect && !gift.GiftModel.Collected)
 				{
 					if(Client.FacebookService.GetGiftCollectLimit() <= 0)
 					{
