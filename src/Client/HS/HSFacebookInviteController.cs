@@ -204,6 +204,8 @@ namespace RENNOTIA.Client.HS
             {
                 controller.DestoryGameObject();
             }
+            FriendsSelected = 0;
+            CheckFriendsSelected();
             StartCoroutine(BuildTiles());
         }
 
@@ -244,6 +246,7 @@ namespace RENNOTIA.Client.HS
             // Counts the tiles destroyed. For example, 12 tiles with 12 already invited gives 12 -
             // 12 = 0, which disables the button.
             int startingCount = 0;
+            int remainingSelected = 0;
             for (int x = 0; x < gfclist.Count; x++)
             {
                 // Might as well grab starting count here, easier to subtract for loop
@@ -254,6 +257,10 @@ namespace RENNOTIA.Client.HS
                     controller.DestoryGameObject();
                     startingCount++;
                 }
+                else if(controller.IsSelected)
+                {
+                    remainingSelected++;
+                }
             }
 
             // If all objects have been destroyed, ensure that we don't keep the invite button alive and misleading
@@ -261,9 +268,9 @@ namespace RENNOTIA.Client.HS
             {
                 InviteButton.interactable = false;
             }
-            // Every remaining selection is cleared and the button goes back to "send all", even
-            // for tiles that were not destroyed.
-            FriendsSelected = 0;
+            // The count is rebuilt from the tiles that remain selected, and the button label
+            // follows it.
+            FriendsSelected = remainingSelected;
             CheckFriendsSelected();
 
         }
