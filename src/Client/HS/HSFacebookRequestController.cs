@@ -398,7 +398,7 @@ namespace RENNOTIA.Client.HS
             List<HSGiftFriendController> gfclist = new List<HSGiftFriendController>();
             if (m_friends != null)
             {
-                m_friends.GetComponentsInChildren<HSGiftFriendController>(gfclist);
+                m_friends.GetComponentsInChildren<HSGiftFriendController>(true, gfclist);
             }
 
 
