@@ -242,6 +242,7 @@ namespace RENNOTIA.Client.HS
 		{
 			if (Client.FacebookService.GetGiftsToCollectCount() > 0)
 			{
+				Notifications.SetActive(true);
 				Notifications.GetComponentInChildren<Text>().text = Client.FacebookService.GetGiftsToCollectCount().ToString();
 			}
 			else
@@ -287,7 +288,7 @@ namespace RENNOTIA.Client.HS
 			}
 
 			// Send a request to each friend in the Friends object
-			HSGiftFriendController[] friendControllers = m_friends.GetComponentsInChildren<HSGiftFriendController>();
+			HSGiftFriendController[] friendControllers = m_friends.GetComponentsInChildren<HSGiftFriendController>(true);
             
             sendRequestFriendIds = new List<string>();
 
@@ -299,7 +300,7 @@ namespace RENNOTIA.Client.HS
                 // Explicit selections are always added; send-all tops up with unselected rows only
                 // until giftCount reaches giftSendCountMax, e.g. with 50 and 60 rows the last 10
                 // are left out.
-                if (friendController.IsSelected || (sendAll && giftCount < giftSendCountMax)) {
+                if (friendController.IsSelected || (sendAll && friendController.gameObject.activeSelf && giftCount < giftSendCountMax)) {
                     sendRequestFriendIds.Add(friendController.FriendID);
 					giftCount++;
 				}
@@ -402,7 +403,7 @@ namespace RENNOTIA.Client.HS
             
             if (Friends != null)
             {
-                Friends.GetComponentsInChildren<HSGiftFriendController>(friendControllers);       
+                Friends.GetComponentsInChildren<HSGiftFriendController>(true, friendControllers);       
             }
             
             // if our panel is not active then the HandleSendRequestResponse came from a different controller so don't handle it here
