@@ -68,7 +68,7 @@ namespace RENNOTIA.Client.HS
             get
             {
                 TimeSpan t = this.TimeRemaining;
-                return string.Format(TimeFormat, t.Hours, t.Minutes, t.Seconds);
+                return string.Format(TimeFormat, (int)t.TotalHours, t.Minutes, t.Seconds);
             }
         }
 
