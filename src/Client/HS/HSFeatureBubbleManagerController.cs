@@ -122,12 +122,11 @@ namespace RENNOTIA.Client.HS
                     for (int j = i + 1; j < featureBubbles.Count; j++)
                     {
                         // A bubble nested inside an earlier one is a sub-feature and must not add
-                        // panel height. Only the first nested match per outer bubble is removed
-                        // before moving on.
+                        // panel height. Every nested match per outer bubble is removed.
                         if (featureBubbles[j].transform.IsChildOf(featureBubbles[i].transform))
                         {
                             featureBubbles.Remove(featureBubbles[j]);
-                            break;
+                            j--;
                         }
                     }
                 }
