@@ -217,13 +217,13 @@ namespace RENNOTIA.Client.HS
             return string.Format("{0} days", timeLeft.Days);
           }
         }
-        else if ((int)(timeLeft.TotalHours) > 1)
+        else if ((int)(timeLeft.TotalHours) >= 1)
         {
           return string.Format("{0:D1} Hrs", (int)(timeLeft.TotalHours));
         }
         else
         {
-          // Shows minutes and seconds of the remaining hour only; 1h05m09s shows "05:09".
+          // Shows minutes and seconds when under an hour remains; 05m09s shows "05:09".
           return string.Format("{0:D2}:{1:D2}", timeLeft.Minutes, timeLeft.Seconds);
         }
       }

@@ -78,6 +78,8 @@ namespace Game.Tests.Minigames
 			TickUntil(() => Live("FeatureBubbles/RoadTripMinigameFeatureBubble") != null && Live("FeatureBubbles/HeatMeterFeatureBubble") != null);
 			PlayerLoop.Run(2, 1f / 60f);
 			Assert.Equal("2 Days", TextOf("FeatureBubbles/RoadTripMinigameFeatureBubble/Timer"));
+			// Under its two hours, the meter shows the whole hour left.
+			Assert.Equal("1 Hrs", TextOf("FeatureBubbles/HeatMeterFeatureBubble/Timer"));
 			Assert.Equal("1x", TextOf("FeatureBubbles/HeatMeterFeatureBubble/Multiplier"));
 			Assert.Equal(0f, Live("FeatureBubbles/RoadTripMinigameFeatureBubble/Progress").GetComponent<Scrollbar>().value);
 
