@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
 
@@ -24,6 +25,11 @@ namespace RENNOTIA.Client.HS
     /// Roll rate for payout value, in values per second.
     /// </summary>
     public float m_PayoutUpdateRate = 0.2f;
+
+    /// <summary>
+    /// Fractional payout carried between frames, per jackpot key.
+    /// </summary>
+    private Dictionary<string, double> m_PayoutRemainders = new Dictionary<string, double>();
 
     #endregion
 
@@ -65,11 +71,18 @@ namespace RENNOTIA.Client.HS
         return;
       }
       
-      foreach(HSJackpotInstanceModel jackpot in Client.Jackpots.InstanceDict.Values)
+      foreach(KeyValuePair<string, HSJackpotInstanceModel> entry in Client.Jackpots.InstanceDict)
       {
-        // Casting each frame's increment to long drops fractions, so a RollUp times deltaTime
-        // below 1 adds nothing that frame.
-        jackpot.CurrentPayout += (long)(jackpot.RollUp * Time.deltaTime);
+        HSJackpotInstanceModel jackpot = entry.Value;
+        // Fractions of each frame's increment are carried over, so a RollUp times deltaTime
+        // below 1 still adds up across frames. They are kept by key, as an update replaces the
+        // instances.
+        double remainder;
+        m_PayoutRemainders.TryGetValue(entry.Key, out remainder);
+        remainder += jackpot.RollUp * Time.deltaTime;
+        long whole = (long)remainder;
+        jackpot.CurrentPayout += whole;
+        m_PayoutRemainders[entry.Key] = remainder - whole;
       }
     }
 
