@@ -38,6 +38,11 @@ namespace RENNOTIA.Client.HS
     /// </summary>
     private bool sliderPaused;
 
+    /// <summary>
+    /// Whether a slide has been handed to the slider and has not yet reported completion.
+    /// </summary>
+    private bool m_SlideShowing;
+
     public string jackpotSliderName = "HSJackpotSliderVisual";
 
     #endregion
@@ -108,7 +113,7 @@ namespace RENNOTIA.Client.HS
       }
 
       // The slide still in progress will call OnSliderShown, which shows the next one.
-      if (m_Slider.m_SliderInAction)
+      if (m_SlideShowing || m_Slider.m_SliderInAction)
       {
         return;
       }
@@ -120,6 +125,7 @@ namespace RENNOTIA.Client.HS
         SoundEffect.Play();
       }
 
+      m_SlideShowing = true;
       m_Slider.ShowSlider(m_SliderQ[0].GameID, m_SliderQ[0].JackpotTypeLogo, m_SliderQ[0].WinAmount, m_SliderQ[0].WinnerName, m_SliderQ[0].SlotLogo, OnSliderShown);
 
       // Removes the entry only after it has been handed to the slider, keeping wins in first-in,
@@ -145,6 +151,7 @@ namespace RENNOTIA.Client.HS
     /// </summary>
     private void OnSliderShown()
     {
+      m_SlideShowing = false;
       m_Slider.gameObject.SetActive(false);
       ShowNextSlide();
     }
@@ -178,6 +185,7 @@ namespace RENNOTIA.Client.HS
         // Destroy takes effect at the end of the frame, after which the reference reads as null
         // and the next slide loads a new instance.
         Destroy(m_Slider.gameObject);
+        m_SlideShowing = false;
       }
     }
 
@@ -190,6 +198,7 @@ namespace RENNOTIA.Client.HS
       if (m_Slider != null)
       {
         Destroy(m_Slider.gameObject);
+        m_SlideShowing = false;
       }
     }
 
