@@ -142,12 +142,16 @@ namespace RENNOTIA.Client.HS
             {
                 // Only prefabs with a level-up controller follow XP and bet changes live; the
                 // others refresh only on whole player updates.
+                Client.Slots.Interface.OnTotalBetUpdated.RemoveListener(HandleTotalBetUpdated);
+                Client.HSPlayer.Experience.SlotExperience.OnChanged.RemoveListener(HandlePlayerExperienceUpdated);
+                Client.LevelUp.OnUpdated.RemoveListener(HandlePlayerLevelUp);
                 Client.Slots.Interface.OnTotalBetUpdated.AddListener(HandleTotalBetUpdated);
                 Client.HSPlayer.Experience.SlotExperience.OnChanged.AddListener(HandlePlayerExperienceUpdated);
                 Client.LevelUp.OnUpdated.AddListener(HandlePlayerLevelUp);
             }
             else
             {
+                Client.HSPlayer.OnUpdated.RemoveListener(HandlePlayerUpdated);
                 Client.HSPlayer.OnUpdated.AddListener(HandlePlayerUpdated);
             }
 
@@ -223,7 +227,7 @@ namespace RENNOTIA.Client.HS
 
         protected void HandlePlayerUpdated()
         {
-            if (Client.HSPlayer.Level != null)
+            if (LevelText && Client.HSPlayer.Level != null)
             {
                 LevelText.text = Client.HSPlayer.Level.SlotLevel.Value.ToString();
             }
@@ -377,7 +381,7 @@ namespace RENNOTIA.Client.HS
             }
 
             //Up to 50% progress
-            if (m_oldLevelPercentage == 0 && LevelPercentage < 0.51f)
+            if ((m_oldLevelPercentage == 0 || m_oldLevelPercentage >= 0.51f) && LevelPercentage < 0.51f)
             {
                 curFuse = FuseSize.Small;
                 if (Client.SettingsModel.SpecialFX && Fuses.Length > 0)
