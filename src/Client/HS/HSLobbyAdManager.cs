@@ -24,6 +24,10 @@ namespace RENNOTIA.Client.HS
 
         protected void HandleLobbyAdClicked(HSLobbyAdClicked lobbyAd)
         {
+            if (lobbyAd.Element == null)
+            {
+                return;
+            }
             switch (lobbyAd.Element.Attributes.ActionName)
             {
                 case "ShowPopup":
