@@ -98,10 +98,9 @@ namespace RENNOTIA.Client.HS
 						}
 					}
 
-					// This dereferences LoyaltyTransitionTemplate with no null check, so the
-					// transition template must not be ignored while a logged-out player has a
-					// loyalty config.
-					if (!(Client.HSPlayer.PlayerIsLoggedIn))
+					// An ignored transition template is null and queues nothing, as with the
+					// sticker template.
+					if (!(Client.HSPlayer.PlayerIsLoggedIn) && LoyaltyTransitionTemplate != null)
 					{
 						yield return new Item(LoyaltyTransitionTemplate.AssetName, LoyaltyTransitionTemplate.Load,
 							LoyaltyTransitionTemplate.InstantiateCount, LoyaltyTransitionTemplate.Unload);
