@@ -82,9 +82,12 @@ namespace RENNOTIA.Client.HS
 
                             if (loyaltyIcon.Value.Type == "ad")
                             {
-                                // Ad icons get no bounds check, and int.Parse throws on a key that
+                                // Ad icons skip slots beyond the postfix list, and int.Parse throws on a key that
                                 // is not numeric.
-                                yield return new Item(loyaltyIcon.Value.Attributes.Asset + iconPostFixList[int.Parse(loyaltyIcon.Key)], slotTrackLoadingTemplate.Load, slotTrackLoadingTemplate.InstantiateCount, slotTrackLoadingTemplate.Unload);
+                                if(int.Parse(loyaltyIcon.Key) < iconPostFixList.Length)
+                                {
+                                    yield return new Item(loyaltyIcon.Value.Attributes.Asset + iconPostFixList[int.Parse(loyaltyIcon.Key)], slotTrackLoadingTemplate.Load, slotTrackLoadingTemplate.InstantiateCount, slotTrackLoadingTemplate.Unload);
+                                }
                             }
                         }
 
