@@ -27,7 +27,7 @@ namespace RENNOTIA.Client.HS
 		{
 			needToRefreshLoyaltyInfo = true;
 			// An empty slotsUnlocked array picks the no-slot texts and the normal benefits popup.
-			slotUnlocked = this.Client.LoyaltyPlayerInfoModel.Value.loyaltyPlayerStatusModel.currentStatusModel.slotsUnlocked.Length > 0;
+			slotUnlocked = this.Client.LoyaltyPlayerInfoModel.Value.loyaltyPlayerStatusModel.currentStatusModel.slotsUnlocked?.Length > 0;
 
 			for (int i = 0; i < slotUnlockedText.Length; ++i)
 			{
