@@ -90,8 +90,8 @@ namespace RENNOTIA.Client.HS
 			LastStatusTotalPoints.Invoke(this.Client.FormatNumberString(lastStatusModel.rewardPoints));
 
 			// Truncates toward zero, so 250 of 1000 points gives "25%", and 999 of 1000 gives
-			// "99%". A zero target divides by zero in float, which does not throw.
-			PercentToRegainStatus.Invoke(((int)(((float)currentRewardPoints / (float)lastStatusModel.rewardPoints) * 100f)).ToString() + '%');
+			// "99%". A zero target shows "100%", as no points are needed to regain it.
+			PercentToRegainStatus.Invoke((lastStatusModel.rewardPoints == 0 ? 100 : (int)(((float)currentRewardPoints / (float)lastStatusModel.rewardPoints) * 100f)).ToString() + '%');
 			// The remaining seconds minus the time since the last update, divided by 86400 with
 			// integer division, floored at 1. Example: 200000 s left and 13600 s elapsed give 2
 			// days, and anything under one day shows 1.
