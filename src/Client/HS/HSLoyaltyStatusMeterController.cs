@@ -70,9 +70,8 @@ namespace RENNOTIA.Client.HS
 					// calculate percentage, full if both the player's and the next status points are 0
 					float finalScale = 1f;
 					// When both point values are 0, the bar shows full. When only the target is 0,
-					// the division gives infinity, so the fill loop clamps to a huge value and
-					// runs without end.
-					if (rewardPoints != 0 || nextStatusModel.rewardPoints != 0) {
+					// the bar also shows full, as the target is already reached.
+					if (nextStatusModel.rewardPoints != 0) {
 						// otherwise use points, cast to floats
 						finalScale = (float)(rewardPoints)/(float)(nextStatusModel.rewardPoints);
 					}
