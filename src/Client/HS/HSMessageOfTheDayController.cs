@@ -90,9 +90,12 @@ namespace RENNOTIA.Client.HS
 				color.a = 1.0f;
 				MessageText.color = color;
 
-				color = LegalText.color;
-				color.a = 1.0f;
-				LegalText.color = color;
+				if(LegalText != null)
+				{
+					color = LegalText.color;
+					color.a = 1.0f;
+					LegalText.color = color;
+				}
 				
 				color = TitleText.color;
 				color.a = 1.0f;
