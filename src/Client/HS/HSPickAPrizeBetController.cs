@@ -77,9 +77,9 @@ namespace RENNOTIA.Client.HS
 			}
 			for (int i = 0; i < lowerCount; ++i)
 			{
-				// i + 1 < upperCount keeps labels past the index list blank, but the read uses i +
-				// nonQcount, offset past the non-qualifying entries.
-				if (this.QualifyingBetText [i] != null && i + 1 < upperCount)
+				// i + 1 < upperCount keeps labels past the index list blank, and the read uses i +
+				// nonQcount, offset past the non-qualifying entries, so that index is bounded too.
+				if (this.QualifyingBetText [i] != null && i + 1 < upperCount && i + nonQcount < upperCount)
 				{
 					this.QualifyingBetText [i].text = string.Format ("{0:#,###0}", 
 						((ISGClient)this.Client).Slots.Interface.Slot.GetTotalBetAmountGivenLineBet (
