@@ -226,12 +226,12 @@ namespace RENNOTIA.Client.HS
 		private void CheckSpinResult(KeyValuePair<string,HSPickAPrizeInstanceModel> instance)
 		{
 			HSPickAPrizeSpinResultModel spinResults = instance.Value.SpinResult;
-			// All conditions must hold together. The game check reads slotToLoadData without a
-			// null test.
+			// All conditions must hold together. The game check requires a slot to be set to load.
 			if(spinResults != null &&
                 spinResults.Won &&
                 spinResults.Eligible &&
                 spinResults.CreditsGained > 0 &&
+                this.Client.HSPlayer.slotToLoadData != null &&
                 instance.Value.GameId == this.Client.HSPlayer.slotToLoadData.Id)
 			{
                 // Check if the jackpot is greater than 0, because sometimes the backend sends it as soon as the user logs in.
