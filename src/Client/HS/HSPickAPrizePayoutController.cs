@@ -63,7 +63,7 @@ namespace RENNOTIA.Client.HS
                 {
                     // Rounding can overshoot the win, so the final amount is written after the
                     // loop.
-                    currValue += (long)Math.Round(bankrollIncrement * Time.deltaTime);
+                    currValue += Math.Max(1L, (long)Math.Round(bankrollIncrement * Time.deltaTime));
                     TotalAmount.text = string.Format("{0:#,###0}", currValue);
                     yield return null;
                 }
