@@ -40,11 +40,12 @@ namespace RENNOTIA.Client.HS
                 {
                     // With fewer fields than digits, the extra digits are left off, not shown.
                     prizeText[i].text = prizeStr[i].ToString();
+                    prizeText[i].gameObject.SetActive(true);
                 }
                 else
                 {
-                    // Unused fields are hidden but never shown again, so a longer later amount
-                    // keeps them hidden.
+                    // Unused fields are hidden, and a longer later amount
+                    // shows them again.
                     prizeText[i].gameObject.SetActive(false);
                 }
             }
