@@ -124,6 +124,12 @@ namespace RENNOTIA.Client.HS {
 
 			//prepare my callbacks
 			UnityAction complete = delegate() {
+				// A request dropped by a queue clear while loading is discarded.
+				if(!PopupQueue.Contains(popupRequest)) {
+					popupRequest.DestroyPopupInstances();
+					return;
+				}
+
 				// stop the showing of the spinner
 				if(showSpinnerCoroutine != null) {
 					StopCoroutine(showSpinnerCoroutine);
@@ -145,6 +151,12 @@ namespace RENNOTIA.Client.HS {
 			};
 
 			UnityAction<System.Exception> error = delegate(Exception e) {
+				// A request dropped by a queue clear while loading is discarded.
+				if(!PopupQueue.Contains(popupRequest)) {
+					popupRequest.DestroyPopupInstances();
+					return;
+				}
+
 				// stop the showing of the spinner
 				if(showSpinnerCoroutine != null) {
 					StopCoroutine(showSpinnerCoroutine);
@@ -167,6 +179,7 @@ namespace RENNOTIA.Client.HS {
 				}
 
 				popupIsLoaded = true;
+				ShowNextPopup();
 			};
 
 			popupRequest.OnComplete.AddListener(complete);
