@@ -731,7 +731,7 @@ namespace RENNOTIA.Client.HS
 
             while(currValue < newValue)
             {
-                currValue += (long) Math.Round(bankrollIncriment * Time.deltaTime);
+                currValue += Math.Max(1L, (long) Math.Round(bankrollIncriment * Time.deltaTime));
 
                 // The last step can overshoot, so it is clamped to keep the displayed balance from
                 // going past the target.
@@ -940,9 +940,10 @@ namespace RENNOTIA.Client.HS
 
         protected void HandleDashboardInputToggleEvent(HSHandleDashboardInputToggleEvent evt)
         {
-            // This is set before the toggle call, so unlocking clears the lock first and then the
-            // buttons are applied. Locking applies nothing, because the lock is already set.
-            lockDashUntilReleased = !evt.interactive;
+            // Unlocking clears the lock before the toggle call, so the buttons are applied. Locking
+            // applies the buttons first and then sets the lock.
+            if (evt.interactive)
+                lockDashUntilReleased = false;
 
             HandleDashboardInputToggle(evt.interactive, 
                                        evt.interactive, 
@@ -953,6 +954,8 @@ namespace RENNOTIA.Client.HS
                                        evt.interactive, 
                                        evt.interactive, 
                                        evt.interactive);
+
+            lockDashUntilReleased = !evt.interactive;
         }
 
         protected void HandleSpinStateChanged (ISGSlotGameInterface slotInterface, ISGSlotGameInterfaceSpinState newState)
