@@ -87,8 +87,8 @@ namespace RENNOTIA.Client.HS
             }
 
 			// The loyalty block reads the actual status without checking loyaltyPlayerStatusModel
-			// itself. If there is no actual status or no benefit "0", the credits text and points
-			// text are left as they were.
+			// itself. If there is no actual status or no benefit "0", the credits text shows the
+			// credits and the points text is left as it was.
 			if (Client.LoyaltyPlayerInfoModel.Value.loyaltyConfigModel != null)
 			{
 				string benefitValue;
@@ -111,6 +111,10 @@ namespace RENNOTIA.Client.HS
 						CreditsText.text = string.Format("{0:0,0}", item.BaseCredits / 100);
 						rewardTextAnimator.SetTrigger("DoRewardsBurst");
 					}
+				}
+				else
+				{
+					CreditsText.text = string.Format("{0:0,0}", item.Credits / 100);
 				}
             }else
 			{
