@@ -80,9 +80,9 @@ namespace RENNOTIA.Client.HS
 		{
 			m_CollectServerRequest.OnComplete.RemoveListener(OnCollectServerRequestComplete);
 			HSAnalyticsEvent evnt = new HSAnalyticsEvent("FeatureTournamentCollect");
-			// Payout is read with .Value, so this reports the amount even when collecting a
-			// tournament whose payout is zero, and it fails if the payout has no value.
-			evnt.SetProperty("coins_awarded", Client.WinningTournament.Payout.Value / 100);
+			// Payout is read with GetValueOrDefault, so this reports the amount even when collecting a
+			// tournament whose payout is zero, and it reports zero if the payout has no value.
+			evnt.SetProperty("coins_awarded", Client.WinningTournament.Payout.GetValueOrDefault() / 100);
 			Broadcast(evnt);
 		}
 	}
