@@ -121,7 +121,7 @@ namespace RENNOTIA.Client.HS
                 // While items are moving, the new data is stored without redrawing; the redraw
                 // happens after the show completes.
                 m_PlayerItemController.UpdateTournamentsData(aTournament, !m_PlayerItemController.IsItemsMoving);
-				m_UpdatePlayerItemDataAfterMove = !m_PlayerItemController.IsItemsMoving;
+				m_UpdatePlayerItemDataAfterMove = m_PlayerItemController.IsItemsMoving;
             }
 
             InfoText = aTournament.PlayerCount;
