@@ -34,8 +34,8 @@ namespace RENNOTIA.Client.HS
             MiniGamesCompleted = cpy.MiniGamesCompleted;
             Version = cpy.Version;
             ShortName = cpy.ShortName;
-            // This throws if the source's RewardData is null.
-            RewardData = new List<long>(cpy.RewardData);
+            // RewardData stays null when the source has none.
+            RewardData = cpy.RewardData != null ? new List<long>(cpy.RewardData) : null;
         }
 
         public DateTime timeStamp;
