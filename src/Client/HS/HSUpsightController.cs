@@ -80,9 +80,8 @@ namespace RENNOTIA.Client.HS
 		public bool Offline
 		{
 			get { return m_offline; }
-			// The setter ignores m_offline: setting it true leaves Enabled as it was, setting it
-			// false turns Enabled off.
-			set { Enabled = Enabled && value; }
+			// Setting it true turns Enabled off; setting it false leaves Enabled as it was.
+			set { m_offline = value; Enabled = Enabled && !value; }
 		}
 
 		/// <summary>
