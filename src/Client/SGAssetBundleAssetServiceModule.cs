@@ -87,7 +87,7 @@ namespace RENNOTIA.Client
 			{
 				// CreateFromFile returns null for a missing or unreadable file. That case is
 				// treated as a corrupt cache entry.
-				bundleManifest.SetAssetBundle(AssetBundle.CreateFromFile(bundleManifest.CachePath));
+				bundleManifest.SetAssetBundle(AssetBundle.CreateFromFile(bundleManifest.CachePath.ToSystemPath()));
 				if(bundleManifest.AssetBundle == null){
 					if(Client.AssetBundles is SGAssetBundleService)
                     {
