@@ -128,9 +128,9 @@ namespace RENNOTIA.Client
             switch( Connection )
             {
                 case SGConnectionType.Socket:
-                    // OpenWrite does not truncate. A shorter output than an existing file leaves
-                    // old trailing bytes.
-                    using (FileStream fileOutStream = File.OpenWrite(mOutputPath))
+                    // FileMode.Create truncates any existing file, so no old trailing bytes
+                    // remain.
+                    using (FileStream fileOutStream = new FileStream(mOutputPath, FileMode.Create, FileAccess.Write))
                     {
                         mCompression.Decompress(mSrcStream,
                             fileOutStream,
@@ -165,7 +165,7 @@ namespace RENNOTIA.Client
                     // paths.
                     using (MemoryStream inStream = new MemoryStream(mBytes))
                     {
-                        using (FileStream fileOutStream = File.OpenWrite(mOutputPath))
+                        using (FileStream fileOutStream = new FileStream(mOutputPath, FileMode.Create, FileAccess.Write))
                         {
                             mCompression.Decompress(inStream,
                                 fileOutStream,
@@ -201,7 +201,7 @@ namespace RENNOTIA.Client
         public void DecompressSync()
         {
             Log(string.Format(".:: Decompressing asset bundle {0} Version {1} ::.", mBundle.Name, mBundle.Version));
-            using (FileStream fileOutStream = File.OpenWrite(mOutputPath))
+            using (FileStream fileOutStream = new FileStream(mOutputPath, FileMode.Create, FileAccess.Write))
             {
                 ((SGLZ4CompressionService)mCompression).DecompressSync(mSrcStream,
                     fileOutStream,
