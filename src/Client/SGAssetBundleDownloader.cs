@@ -143,6 +143,7 @@ namespace RENNOTIA.Client
         public IEnumerator Download()
         {
             int attempt = 0; 
+            long startPosition = (mStream != null && mStream.CanSeek) ? mStream.Position : 0;
             // Retries are counted from zero. With Retries of 3 at most three requests go out, and
             // a Retries of 0 sends none. Any exception stops retrying.
             while (!mComplete && !mBundle.IsDone && !mBundle.HasBeenCancelled && attempt < Retries && mBundle.Exception == null)
@@ -165,12 +166,18 @@ namespace RENNOTIA.Client
 
                 if(Connection == SGConnectionType.Socket)
                 {
+                    if (attempt > 0 && mStream.CanSeek)
+                    {
+                        mStream.SetLength(startPosition);
+                        mStream.Position = startPosition;
+                    }
+                    int socketAttempt = attempt;
                     WWW.SendSocket(mStream,
                         mURL,
                         null,
                         null,
                         HandleSocketDownloadComplete,
-                        HandleSocketDownloadProgress,
+                        p => socketAttempt == attempt && HandleSocketDownloadProgress(p),
                         HandleDownloadException );
                 }
 
