@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.IO;
 using UnityEngine;
 using Newtonsoft.Json;
@@ -271,8 +272,8 @@ namespace RENNOTIA.Client
                 return;
             }
 
-            // Queue and the download queue are fed in the same order. The completion handlers call
-            // Queue.Dequeue without matching bundles, so this order is what keeps them aligned.
+            // Queue and the download queue are fed in the same order. The completion handlers
+            // remove the bundle that finished from Queue.
             this.Queue.Enqueue(bundle);
             this.mDownloadQueue.Push(bundle);
 
@@ -413,9 +414,9 @@ namespace RENNOTIA.Client
         /// <param name="bytes">Binary of the bundle being decompressed</param>
         private void HandleWWWDownloadComplete(SGBaseAssetBundleManifest bundle, byte[] bytes)
         {
-            // Each finished download removes the head of Queue, whichever bundle actually
-            // finished. This only holds while downloads complete in the order they were pushed.
-            Queue.Dequeue();
+            // Each finished download removes its own bundle from Queue, whatever order the
+            // downloads complete in.
+            Queue = new Queue<SGBaseAssetBundleManifest>(Queue.Where(b => b != bundle));
 
             if (this.Queue.Count == 0)
             {
@@ -446,7 +447,7 @@ namespace RENNOTIA.Client
         private void HandleSocketDownloadComplete(SGBaseAssetBundleManifest bundle, Stream resultStream)
         {
             //If we have a valid result stream, pass it to the bundle
-            this.Queue.Dequeue();
+            this.Queue = new Queue<SGBaseAssetBundleManifest>(this.Queue.Where(b => b != bundle));
 
             if (this.Queue.Count == 0)
             {
@@ -514,9 +515,8 @@ namespace RENNOTIA.Client
                 TextAsset file = Resources.Load<TextAsset>(includeInBuildPath);
                 if(file != null)
                 {
-                    // OpenWrite does not truncate. If an older, longer file is already at this
-                    // path, its extra bytes stay after the new data.
-                    using(System.IO.BinaryWriter writer = new System.IO.BinaryWriter(System.IO.File.OpenWrite(cachePath)))
+                    // Create truncates any older file already at this path before writing.
+                    using(System.IO.BinaryWriter writer = new System.IO.BinaryWriter(System.IO.File.Create(cachePath)))
                     {
                         byte[] data = file.bytes;
                         writer.Write(data);
@@ -569,7 +569,7 @@ namespace RENNOTIA.Client
         if(bundle is SGSlotAssetBundleManifest)
         {
             // The "?v=" query holds a fresh GUID on every call, so each request gets a unique URL.
-            return System.Uri.EscapeUriString(new Uri(this.SlotConfiguration.Url + this.Client.BuildTarget.ToString().ToLower() + "/" + bundleName + "." + bundle.Version.ToString() + SlotCompression.FileExtension + "?v=" + System.Guid.NewGuid().ToString()).ToString());
+            return System.Uri.EscapeUriString(new Uri(this.SlotConfiguration.Url + this.Client.BuildTarget.ToString().ToLower() + "/" + bundleName + "." + bundle.Version.ToString() + (SlotCompression != null ? SlotCompression.FileExtension : string.Empty) + "?v=" + System.Guid.NewGuid().ToString()).ToString());
         }
         else
         {
@@ -727,7 +727,7 @@ namespace RENNOTIA.Client
             public void RepairLegacyCache(SGBaseAssetBundleManifest bundle)
             {
                 // Old entries were stored without the ".unity3d" or ".ogv" suffix. They are moved
-                // to the full name, keeping the bundle's current version, and the file is saved.
+                // to the full name, keeping their recorded version, and the file is saved.
                 if (bundle.Name.EndsWith(".unity3d") || bundle.Name.EndsWith(".ogv"))
                 {
                     string omittedName = bundle.Name;
@@ -736,8 +736,10 @@ namespace RENNOTIA.Client
 
                     if (Cache.ContainsKey(omittedName))
                     {
+                        int legacyVersion = Cache[omittedName];
                         Cache.Remove(omittedName);
-                        CacheBundle(bundle);
+                        Cache[bundle.Name] = legacyVersion;
+                        Save();
                     }
                 }
             }
