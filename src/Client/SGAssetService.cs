@@ -166,6 +166,9 @@ namespace RENNOTIA.Client
                         // Invoke exception
                         request.OnException.Invoke(bundle.Exception);
 
+                        // Release the counts pushed above
+                        PopRequestReferenceCounts(request, bundleLoads);
+
                         // Break out of coroutine
                         yield break;
                     }
@@ -175,6 +178,9 @@ namespace RENNOTIA.Client
                     {
                         // Debug
                         Debug.Log("AssetService: Asset request cancelled.");
+
+                        // Release the counts pushed above
+                        PopRequestReferenceCounts(request, bundleLoads);
 
                         // Break out of coroutine
                         yield break;
@@ -224,6 +230,9 @@ namespace RENNOTIA.Client
                 {
                     // Invoke Error
                     request.OnException.Invoke(ex);
+
+                    // Release the counts pushed above
+                    PopRequestReferenceCounts(request, bundleLoads);
 
                     // Break out of coroutine
                     yield break;
@@ -339,8 +348,8 @@ namespace RENNOTIA.Client
                     SGAssetManifest manifest = null;
                     if (Manifest.ClientAssets.TryGetValue(item.AssetName, out manifest))
                     {
-                        // Pops happen only on the normal path. The earlier yield break exits on
-                        // exception or cancel skip all pops, so the pushed counts stay raised.
+                        // The earlier yield break exits on exception or cancel pop the same
+                        // counts through PopRequestReferenceCounts.
                         manifest.PopReferenceCount();
                     }
                 }
@@ -398,6 +407,24 @@ namespace RENNOTIA.Client
 
             // Return total weight
             return totalWeight;
+        }
+
+        /// <summary>
+        /// Pops the asset and bundle reference counts pushed for a request
+        /// </summary>
+        /// <param name="request"></param>
+        /// <param name="bundleLoads"></param>
+        private void PopRequestReferenceCounts(ISGAssetServiceLoadRequest request, SGAssetBundleManifest[] bundleLoads)
+        {
+            foreach (ISGAssetServiceLoadRequestItem item in request.Items)
+            {
+                SGAssetManifest manifest = null;
+                if (item.Unload && Manifest.ClientAssets.TryGetValue(item.AssetName, out manifest))
+                    manifest.PopReferenceCount();
+            }
+
+            foreach (SGAssetBundleManifest bundle in bundleLoads)
+                bundle.PopLoadReferenceCount();
         }
 
         #region Item Gathering
