@@ -106,9 +106,8 @@ namespace RENNOTIA.Client
         /// </summary>
         public void Clear()
         {
-            // This throws if the editor list was never assigned. Items tolerates a null list, but
-            // Clear does not.
-            m_items.Clear();
+            // An editor list that was never assigned is skipped, as Items does.
+            if (m_items != null) m_items.Clear();
             AddedItems.Clear();
         }
 
