@@ -199,6 +199,11 @@ namespace RENNOTIA.Client
 				// CalcualteTotalWeight.
 				currentRequestWeight = request == null ? 0 : item.Weight;
 				
+				if (request == null)
+				{
+					continue;
+				}
+				
 				if(RetryingFromLastSuccessfulItem)
 				{
 					// A finished request is skipped, but its weight is still counted so overall
