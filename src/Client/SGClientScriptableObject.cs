@@ -21,11 +21,11 @@ namespace RENNOTIA.Client
 				if (m_client == null)
 				{
 					// Resolves to null if no client is set or the global client is not a T, so the
-					// next line's Client.Logger would then throw.
+					// next line then uses the Unity logging service.
 					m_client = SGSingleton<SGGlobals>.Instance.GetClient<T>();
 					// Falls back to a Unity logging service when the client has none, so every Log
 					// call below always has a target.
-					Logger = (Client.Logger != null) ? Client.Logger : new SGUnityLoggingService();
+					Logger = (m_client != null && m_client.Logger != null) ? m_client.Logger : new SGUnityLoggingService();
 				}
 
 				return m_client;
@@ -46,7 +46,7 @@ namespace RENNOTIA.Client
 					// Reading the logger also reloads the client, so logging before any message
 					// call still picks up the client's own logger.
 					m_client = SGSingleton<SGGlobals>.Instance.GetClient<T>();
-					Logger = (Client.Logger != null) ? Client.Logger : new SGUnityLoggingService();
+					Logger = (m_client != null && m_client.Logger != null) ? m_client.Logger : new SGUnityLoggingService();
 				}
 
 				return m_logger;
