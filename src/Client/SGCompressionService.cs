@@ -115,7 +115,7 @@ namespace RENNOTIA.Client
 
 		public override void SetProgress(long inSize, long outSize)
 		{
-			Progress = (float)((double)inSize / outSize);
+			Progress = (float)((double)outSize / DecompressedSize);
 		}
 
 		private bool ReadHeader(out long decompressedSize)
@@ -359,6 +359,7 @@ namespace RENNOTIA.Client
 				}
 
 				request.Processing = false;
+				Request.Remove(request.Src);
 				if (ex != null)
 				{
 					if (request.OnError == null)
@@ -426,6 +427,7 @@ namespace RENNOTIA.Client
 			}
 
 			request.Processing = false;
+			Request.Remove(request.Src);
 			if (ex != null)
 			{
 				if (request.OnError == null)
@@ -512,10 +514,10 @@ namespace RENNOTIA.Client
 		public void Compress(Stream src, Stream dst, ISGCompressionStartedDelegate onStart = null, ISGCompressionProgressDelegate onProgress = null, ISGCompressionCompleteDelegate onComplete = null, ISGCompressionErrorDelegate onError = null, ThreadPriority priority = ThreadPriority.Normal)
 		{
 			var request = new SGLZ4CompressRequest(src, dst, onStart, onProgress, onComplete, onError);
-			CompressQueue.Push(request);
 			// The request is also added by source stream, so a second request on the same stream
 			// throws.
 			Request.Add(src, request);
+			CompressQueue.Push(request);
 
 			// Starts the queue coroutine only if it is not already running, so each queue has one
 			// driver.
@@ -528,8 +530,8 @@ namespace RENNOTIA.Client
 		public void Decompress(Stream src, Stream dst, ISGCompressionStartedDelegate onStart = null, ISGCompressionProgressDelegate onProgress = null, ISGCompressionCompleteDelegate onComplete = null, ISGCompressionErrorDelegate onError = null, ThreadPriority priority = ThreadPriority.Normal)
 		{
 			var request = new SGLZ4DecompressRequest(src, dst, onStart, onProgress, onComplete, onError);
-			DecompressQueue.Push(request);
 			Request.Add(src, request);
+			DecompressQueue.Push(request);
 
 			if (!DecompressQueue.Running)
 			{
@@ -558,7 +560,7 @@ namespace RENNOTIA.Client
 
 		/// <summary>
 		/// Cancellation only sets a flag that the coroutine checks between blocks; finished
-		/// requests stay in the map.
+		/// requests are removed from the map by their coroutine.
 		/// </summary>
 		public void Cancel(Stream src)
 		{
@@ -816,9 +818,8 @@ namespace RENNOTIA.Client
 		{
 			// Raises the priority to at least the minimum setting.
 			var lowerBoundedPriority = (ThreadPriority)Math.Max((int)priority, (int)MinimumThreadPriority);
-			// This second Math.Max also compares against MaximumThreadPriority, so the result is
-			// the larger of the two bounds and the requested priority.
-			return (ThreadPriority)Math.Max((int)lowerBoundedPriority, (int)MaximumThreadPriority);
+			// Then lowers it to at most the maximum setting.
+			return (ThreadPriority)Math.Min((int)lowerBoundedPriority, (int)MaximumThreadPriority);
 		}
 	}
 }
