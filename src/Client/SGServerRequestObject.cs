@@ -4,7 +4,7 @@ namespace RENNOTIA.Client
 	/// Non-generic object-based request whose reply is parsed as a plain SGServerResponse.
 	/// </summary>
 	[Newtonsoft.Json.JsonObject(Newtonsoft.Json.MemberSerialization.OptIn)]
-	public class SGServerRequestObject : SGServerRequest<SGServerResponse>
+	public class SGServerRequestObject : SGServerRequestObject<SGServerResponse>
 	{
 		public SGServerRequestObject()
 		{
