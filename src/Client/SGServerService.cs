@@ -187,7 +187,7 @@ namespace RENNOTIA.Client
 				this.Queue.Enqueue(request);
 				if (this.Queue.Count == 1)
 				{
-					base.StartCoroutine(this.DoHandleServerRequest(this.Queue.Dequeue()));
+					base.StartCoroutine(this.DoHandleServerRequest(this.Queue.Peek()));
 				}
 			}
 			else
@@ -300,10 +300,11 @@ namespace RENNOTIA.Client
 				{
 					yield return null;
 					// Cancellation disposes the transfer and exits without OnComplete, OnException
-					// or HandleRequestComplete.
+					// or HandleRequestComplete, though the next queued request starts.
 					if (request.HasBeenCancelled)
 					{
 						www.Dispose();
+						this.StartNextQueued();
 						yield break;
 					}
 					if (Time.time - time >= request.Timeout)
@@ -336,6 +337,8 @@ namespace RENNOTIA.Client
 				continue;
 			}
 			// A FakeJson response arrives here without the IsOk check.
+			try
+			{
 			if (request.Response != null)
 			{
 				try
@@ -364,8 +367,13 @@ namespace RENNOTIA.Client
 			{
 				request.OnException.Invoke(lastException);
 			}
-			// Runs after success and failure, but not after cancellation.
-			this.HandleRequestComplete(request);
+			}
+			finally
+			{
+				// Runs after success and failure, also when a handler throws, so the next queued
+				// request starts; after a cancellation it starts above.
+				this.HandleRequestComplete(request);
+			}
 			yield break;
 		}
 		/// <summary>
@@ -391,9 +399,17 @@ namespace RENNOTIA.Client
 		protected virtual void HandleRequestComplete(ISGServerRequest request)
 		{
 			// Starts the next waiting request when one finishes.
+			this.StartNextQueued();
+		}
+		private void StartNextQueued()
+		{
 			if (this.QueueMode == SGServerService.Mode.Syncronous && this.Queue.Count > 0)
 			{
-				base.StartCoroutine(this.DoHandleServerRequest(this.Queue.Dequeue()));
+				this.Queue.Dequeue();
+				if (this.Queue.Count > 0)
+				{
+					base.StartCoroutine(this.DoHandleServerRequest(this.Queue.Peek()));
+				}
 			}
 		}
 		/// <summary>
@@ -458,7 +474,7 @@ namespace RENNOTIA.Client
 		}
 		/// <summary>
 		/// Resets in place: a fresh T's defaults are populated onto the existing record, so
-		/// references to it stay valid. Uses JsonConvert defaults, not the Serializer's settings.
+		/// references to it stay valid. Uses JsonConvert defaults with collections replaced, not the Serializer's settings.
 		/// Does nothing without a record.
 		/// </summary>
 		public virtual void ResetRecord<T>() where T : class, ISGRecord
@@ -470,7 +486,7 @@ namespace RENNOTIA.Client
 			}
 			T value = Activator.CreateInstance<T>();
 			string value2 = JsonConvert.SerializeObject(value);
-			JsonConvert.PopulateObject(value2, record);
+			JsonConvert.PopulateObject(value2, record, new JsonSerializerSettings { ObjectCreationHandling = ObjectCreationHandling.Replace });
 		}
 		public virtual void Log(string message)
 		{
