@@ -354,7 +354,12 @@ namespace RENNOTIA.Foundation
 			}
 			else
 			{
-				AssetPool pool = new AssetPool(FindIAsset(assetName), 1);
+				IAsset asset = FindIAsset(assetName);
+				if (assetPoolDictionary.ContainsKey(assetName))
+				{
+					return assetPoolDictionary[assetName];
+				}
+				AssetPool pool = new AssetPool(asset, 1);
 				assetPoolDictionary.Add(assetName, pool);
 				return pool;
 			}
