@@ -7,6 +7,7 @@ namespace RENNOTIA.Foundation
     public class CoroutineQueue : MonoBehaviour
     {
         protected PhantomArrayList<IEnumerator> coroutineQueue = new PhantomArrayList<IEnumerator>();
+        private bool headStarted = false;
 
         public CoroutineQueue() { }
 
@@ -16,13 +17,19 @@ namespace RENNOTIA.Foundation
         /// </summary>
         public void Start()
         {
-            if (coroutineQueue.Size() > 0) StartCoroutine(coroutineQueue.First());
+            if (headStarted) return;
+            if (coroutineQueue.Size() > 0)
+            {
+                headStarted = true;
+                StartCoroutine(coroutineQueue.First());
+            }
         }
         /// <summary>
         /// must be put at the end of your coroutines that are being added to this queue
         /// </summary>
         public void EndInitCoroutine()
         {
+            headStarted = false;
             coroutineQueue.PopFront();
             Start();
         }
@@ -41,6 +48,7 @@ namespace RENNOTIA.Foundation
         public void Clear()
         {
             coroutineQueue = new PhantomArrayList<IEnumerator>();
+            headStarted = false;
         }
     }
 }
