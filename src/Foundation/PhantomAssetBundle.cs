@@ -114,7 +114,7 @@ namespace RENNOTIA.Foundation
                             this.assetBundle = AssetBundle.CreateFromFile(path);
                             // The file is opened a second time only to read its length. Filename
                             // and BundleSize stay unset when the file is missing.
-                            FileStream fs = new FileStream(path, FileMode.Open);
+                            FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                             if (fs != null)
                             {
                                 Filename = filename;
