@@ -16,6 +16,7 @@ namespace RENNOTIA.Foundation
 
         [SerializeField, HideInInspector]
         private float m_lineHeight;
+        [SerializeField]
         Vector2 m_overlap;
 
         // Dictionary Binding
@@ -151,6 +152,7 @@ namespace RENNOTIA.Foundation
                     thisLineWidth = 0.0f;
                     spaceWidth = 0.0f;
                     maxLines--;
+                    if (maxLines <= 0) { break; }
 
                     isBeginningOfLine = true;
                     substringStart = substringEnd + 1;
@@ -175,14 +177,14 @@ namespace RENNOTIA.Foundation
                 if (lineWidth < 0.0f && horizontalMode == HorizontalWrapMode.Wrap && !isBeginningOfLine)
                 {
                     // Spaces at the head of the pending run are dropped at a wrap, and their width
-                    // comes off spaceWidth. The loop index steps back once per dropped space, so
-                    // those positions are read again on the new line.
+                    // comes off spaceWidth. The loop index steps back once when spaces are
+                    // dropped, so the overflowing character is read again on the new line.
+                    if (glyphs2.Count > 0 && glyphs2[0].Character == ' ') { substringEnd--; }
                     while (glyphs2.Count > 0 && glyphs2[0].Character == ' ')
                     {
                         spaceWidth -= glyphs2[0].Advance + this.Overlap.x;
 
                         glyphs2.RemoveAt(0);
-                        substringEnd--;
                     }
                     isBeginningOfLine = true;
                     // The new line's budget already holds the width of the word that carries over
@@ -195,6 +197,7 @@ namespace RENNOTIA.Foundation
                     maxLineWidth = Mathf.Max(maxLineWidth, thisLineWidth);
                     thisLineWidth = 0.0f;
                     maxLines--;
+                    if (maxLines <= 0) { break; }
                 }
                 else
                 { // add character to the pending word
@@ -262,6 +265,7 @@ namespace RENNOTIA.Foundation
             var totalWidth = 0.0f;
 
             // The extra slot leaves room for a space glyph made up after the loop.
+            this.Glyphs.Clear();
             this.Characters = new Glyph[json.Count + 1];
 
             // Frame rects are given in the atlas size stated in the JSON; this rescales them to
