@@ -353,6 +353,7 @@ namespace RENNOTIA.Foundation
 				Info = null;
 				Slot = null;
 			}
+			Info = null;
 			InitCoroutineQueue.Clear();
 		}
 
