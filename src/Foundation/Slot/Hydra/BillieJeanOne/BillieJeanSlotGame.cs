@@ -71,6 +71,9 @@ public class BillieJeanOneAssetMap : AssetMap {
       pTileMapStrings[a] = new string[17][];
 
       for(b=0; b<pTileMapStrings[a].Length; b++) {
+        if(stringPrefix[b] != null) {
+          pTileMapStrings[a][b] = new string[1];
+        }
         if(pTileMapStrings[a][b] != null) {
           for(c=0; c<pTileMapStrings[a][b].Length; c++) {
             if(stringPrefix[b] != null) {
