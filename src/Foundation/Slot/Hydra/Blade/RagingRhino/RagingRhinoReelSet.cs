@@ -263,12 +263,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.RagingRhino
 				j=0;
 				
 				// The match length counts consecutive reels from the left that hold the symbol or
-				// any wild, and stops at the first reel with neither. Example: hits on reels 0, 1
+				// a wild it accepts, and stops at the first reel with neither. Example: hits on reels 0, 1
 				// and 3 give a length of 2.
 				for(; j < GetNumberOfReels(); j++)
 				{
 					if( ( GetNumberOfSymbolsOnReel(j, currentSymbol.GetIndex()) > 0 ) || 
-						AreTherePaylineContributingWildsOnReel(j) )
+						( currentSymbol.WildsCountAsThis() && AreTherePaylineContributingWildsOnReel(j) ) )
 					{
 						iMatchLength++;
 					}
@@ -292,10 +292,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.RagingRhino
 						for(; j < iMatchLength; j++)
 						{
 							hitCounts[j] = GetNumberOfSymbolsOnReel(j, currentSymbol.GetIndex() );
-							// Wilds are counted on top of the symbol hits, so a symbol that is
-							// itself wild may be counted twice on a reel if
-							// GetNumberOfSymbolsOnReel also matches it.
-							hitCounts[j] += GetNumberOfWildsOnReel(j);
+							// Wilds are counted on top of the symbol hits only for a non-wild
+							// symbol that accepts wilds.
+							if( currentSymbol.WildsCountAsThis() && !currentSymbol.SymbolIsWild() )
+								hitCounts[j] += GetNumberOfWildsOnReel(j);
 							
 							// Visible rows are numbered from 1, matching GetNumberOfWildsOnReel
 							// and AreTherePaylineContributingWildsOnReel.
