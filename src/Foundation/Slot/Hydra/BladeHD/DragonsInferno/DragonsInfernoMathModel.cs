@@ -79,6 +79,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DragonsInferno
 			
 			// One entry per reel set id 0..3; -1 means no multiplier dragon on that set.
 			iDragonMultiplierSymbol = new int[] { -1, -1, -1, -1 };
+			string sSymbolWTName = bDoingFreeSpins ? "FSMultiplierSymbol" : "MultiplierSymbol";
+			iDragonMultiplierSymbol[bDoingFreeSpins ? 3 : 1] = GetWeightTable(sSymbolWTName).GetRandomID();
 
 			string sWTName = bDoingFreeSpins ? "FSMultiplierValue" : "MultiplierValue";
 			iMultiplierValue = (pwtWeightTables.Get(sWTName) as PhantomWeightTable).GetRandomID();
