@@ -956,7 +956,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Cheers
             pAnim_CliffReelClip = new AnimatingTileMap(pTileMap_CliffReelClip, 0, 62, fReelVideoFPS);
             // The Carla reel clip has 135 frames, so its last index is 134.
             pAnim_CarlaReelClip = new AnimatingTileMap(pTileMap_CarlaReelClip, 0, 134, fReelVideoFPS);
-            pAnim_NormBonusVideoClip = new AnimatingTileMap(pTileMap_NormBonusVideoClip, 0, 53, fReelVideoFPS);
+            pAnim_NormBonusVideoClip = new AnimatingTileMap(pTileMap_NormBonusVideoClip, 0, 52, fReelVideoFPS);
             pAnim_CliffBonusVideoClip = new AnimatingTileMap(pTileMap_CliffBonusVideoClip, 0, 74, fReelVideoFPS);
             pAnim_DianeMultiplierVideoClip = new AnimatingTileMap(pTileMap_DianeMultiplierVideoClip, 0, 58, fReelVideoFPS);
             pAnim_WoodyMultiplierVideoClip = new AnimatingTileMap(pTileMap_WoodyMultiplierVideoClip, 0, 55, fReelVideoFPS);
