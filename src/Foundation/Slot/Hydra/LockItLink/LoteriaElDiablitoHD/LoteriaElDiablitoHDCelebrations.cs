@@ -27,9 +27,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LoteriaElDiablitoHD
 		{
 			// The base stop runs with the free-spins flag narrowed to bonus ID 1, then the flag
 			// goes back to its real value so later code still sees the true state.
+			bool bDoingFreeSpins = m_bDoingFreeSpins;
 			SetDoingFreeSpins(m_bDoingFreeSpins && iFreeSpinID == 1);
 			base.StopCelebrations();
-			SetDoingFreeSpins( m_bDoingFreeSpins );
+			SetDoingFreeSpins( bDoingFreeSpins );
 		}
 
 		protected override int GetPayoutThreshold( long betAmount, long winAmount )
