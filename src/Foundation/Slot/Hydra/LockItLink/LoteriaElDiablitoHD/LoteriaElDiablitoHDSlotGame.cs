@@ -1604,13 +1604,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LoteriaElDiablitoHD
             if( this.WasNewCellAddedToMainClump() )
             {
                 // The first added container's cell count becomes the number of lock-it spins, and
-                // also the games-remaining button index plus one. It is zero when no crown joins
-                // the main clump.
-                this.iNumInitialLockitSpin = this.grid.AddedCells[0].CellCount;
+                // also the games-remaining button index plus one, so it stays between one and the
+                // number of buttons.
+                this.iNumInitialLockitSpin = Mathf.Clamp( this.grid.AddedCells[0].CellCount, 1, this.pSprite_GamesRemain_Buttons.Length );
             }
             else
             {
-                this.iNumInitialLockitSpin = 0;
+                this.iNumInitialLockitSpin = 1;
             }
         }
 
@@ -1972,6 +1972,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LoteriaElDiablitoHD
                     this.pSprite_GamesRemain_Buttons[i].QueueColorShift( timeUntilStart, this.pColor_DisabledButtonColor, this.pColor_DisabledButtonColor, 0 );
                     this.pSprite_GamesRemain_Buttons[i].SetScale( 0.8f );
                 }
+                this.pSprite_GamesRemain_Buttons[this.iPreviousGamesRemainButtonIndex].QueueFadeFromCurrent( timeUntilStart, 1, 0 );
                 this.pSprite_GamesRemain_Buttons[this.iPreviousGamesRemainButtonIndex].QueueColorShift( timeUntilStart, this.pColor_EnabledButtonColor, this.pColor_EnabledButtonColor, 0 );
                 this.pSprite_GamesRemain_Buttons[this.iPreviousGamesRemainButtonIndex].QueueStartAnimation( timeUntilStart );
                 this.pSprite_GamesRemain_Buttons[this.iPreviousGamesRemainButtonIndex].SetScale( 1 );
