@@ -1277,7 +1277,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyCoolNights {
 			pAnimTilemap_MarqueeRight = new AnimatingTileMap(pTileMap_MarqueeRight, 0, 14, 11, true, 0, 0, 0);
 			pAnimTilemap_MarqueeLeft = new AnimatingTileMap(pTileMap_MarqueeLeft, 0, 14, 11, true, 0, 0, 0);
 			pAnimTilemap_ChanceCardBG = new AnimatingTileMap(pTileMap_ChanceCardBG, 0, 1, 2, true, 0, 0, 0);
-			pAnimTilemap_JackpotAnimation = new AnimatingTileMap(pTileMap_JackpotAnimation, 0, 8, 16, true, 0, 0, 0);
+			pAnimTilemap_JackpotAnimation = new AnimatingTileMap(pTileMap_JackpotAnimation, 0, 7, 16, true, 0, 0, 0);
 			pAnimTilemap_BonusHitAnimation = new AnimatingTileMap(pTileMap_BonusHit, 0, 7, 16, true, 0, 0, 0);
 			pAnimTilemap_BonusHitFSAnimation = new AnimatingTileMap(pTileMap_BonusHitFS, 0, 6, 16, true, 0, 0, 0);
 			pAnimTilemap_ChanceCardBG = new AnimatingTileMap(pTileMap_ChanceCardBG, 0, 1, 6, true, 0, 0, 0);
