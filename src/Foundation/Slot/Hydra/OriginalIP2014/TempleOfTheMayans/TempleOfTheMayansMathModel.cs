@@ -154,6 +154,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.TempleOfTheMayans
 			// entry for each reel.
 			for (iXReel = 1; iXReel < m_iNumberOfReels; iXReel++) {
 				iTemp = 0;
+				arrayAllStops = new PhantomArrayList<int>();
 				// The scan starts at the key's current row. A draw of 1 from the reel's key-lock
 				// table lands the key one row lower. For example, row 1 gives iTemp 2, and iTemp
 				// stays 0 when no draw hits.
@@ -165,8 +166,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.TempleOfTheMayans
 					}
 				}
 
-				// arrayAllStops and arrayValidStops are not cleared between reels, so entries from
-				// earlier reels stay in both lists.
+				// arrayAllStops is rebuilt for each reel. arrayValidStops is not cleared between
+				// reels, so entries from earlier reels stay in it.
 				int iNumberOfReelStops = pOverlayReelSet.GetReel (iXReel).GetNumberOfStops ();
 				for (iLocGenIndex = 0; iLocGenIndex < iNumberOfReelStops; iLocGenIndex++) {
 					arrayAllStops.Add (iLocGenIndex);
