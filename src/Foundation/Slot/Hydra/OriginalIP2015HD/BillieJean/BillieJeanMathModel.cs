@@ -215,7 +215,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.BillieJean
 				{
 					int iRow2;
 
-					SlotSymbolPosition t1 = sspPosibleWilds[iReel][iRow2 = UnityEngine.Random.Range(0, iRow)].Clone();
+					SlotSymbolPosition t1 = sspPosibleWilds[iReel][iRow2 = UnityEngine.Random.Range(0, iRow + 1)].Clone();
 
 					sspPosibleWilds[iReel][iRow2] = sspPosibleWilds[iReel][iRow].Clone();
 
