@@ -406,6 +406,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.WealthOfTheDragon
 			// unlike the per-cell sprites.
 			for (int index = 1; index < 10; index++) {
 				pSprite_JackpotParticles [index] = PhantomSpriteFactory.CreateParticleSprite (pParticle_Jackpots [index], new PhantomPoint (0.5f, 0.5f), 1, true, true);
+				pSprite_Jackpots [index] = PhantomSpriteFactory.CreateAnimatingAECompSprite (pAEComp_JackpotLevels [index], new PhantomPoint (0.5f, 0.5f), 1);
 			}
 			// These calls replace the placeholder PhantomSample objects created by the field
 			// initialisers.
