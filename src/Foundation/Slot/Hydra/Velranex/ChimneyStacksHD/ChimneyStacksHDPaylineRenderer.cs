@@ -44,13 +44,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ChimneyStacksHD
 			for (int i = 0; i < 5; i++) 
 			{
 				NewPhantomParticleSystem tempPhantomParticleSystemOne = pSymbolWinBoxLayerOne.Clone() ;
-				NewPhantomParticleSystem tempPhantomParticleSystemTwo = pSymbolWinBoxLayerOne.Clone() ;
+				NewPhantomParticleSystem tempPhantomParticleSystemTwo = pSymbolWinBackChaser.Clone() ;
 				
 				PhantomSprite tempSpriteOne = PhantomSpriteFactory.CreateAnimatingAECompSprite((pSymbolWinBox.Clone() as AnimatingAEComposition),symbolScale,_FLOAT1); 
 				PhantomSprite tempSpriteTwo = PhantomSpriteFactory.CreateParticleSprite((tempPhantomParticleSystemOne), symbolScale, _FLOAT1, false, true); 
 				PhantomSprite tempSpriteThree = PhantomSpriteFactory.CreateParticleSprite((tempPhantomParticleSystemTwo), symbolScale, _FLOAT1, false, true); 
-				// Layer 0 is given the second particle clone and layer 1 the first; both come from
-				// the same source.
+				// Layer 0 is given the back-chaser particle clone and layer 1 the layer-one
+				// particle clone.
 				tempSpriteOne.GetAEComp().ReplaceLayerWithPhantomSprite(0,tempSpriteThree);
 				tempSpriteOne.GetAEComp().ReplaceLayerWithPhantomSprite(1, tempSpriteTwo); 
 				pSpriteList_PayboxesCustom.Add(tempSpriteOne);
