@@ -437,8 +437,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ChimneyStacksHD
 			PhantomRect tRect = new PhantomRect();
 
 			tRect = this.assetMap_ChimneyStacksHD.coordLoader.GetRect(12);
-			tRect.x = this.assetMap_ChimneyStacksHD.coordLoader.GetRect(12).x + this.assetMap_ChimneyStacksHD.coordLoader.GetRect(11).x + this.assetMap_ChimneyStacksHD.coordLoader.GetRect(10).x + this.assetMap_ChimneyStacksHD.coordLoader.GetRect(9).x;
-			tRect.w = this.assetMap_ChimneyStacksHD.coordLoader.GetRect(12).w + this.assetMap_ChimneyStacksHD.coordLoader.GetRect(11).w + this.assetMap_ChimneyStacksHD.coordLoader.GetRect(10).w + this.assetMap_ChimneyStacksHD.coordLoader.GetRect(9).w;
+			tRect.x = this.assetMap_ChimneyStacksHD.coordLoader.GetRect(12).x;
+			tRect.w = this.assetMap_ChimneyStacksHD.coordLoader.GetRect(8).x + this.assetMap_ChimneyStacksHD.coordLoader.GetRect(8).w - this.assetMap_ChimneyStacksHD.coordLoader.GetRect(12).x;
 
 			PhantomRect finalRect = tRect;
 
