@@ -288,10 +288,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
 			pSprite_TableFrame.QueueFade(fTime, 1.0f, 250.0f);
 			pSprite_CharacterCelebrationAnim.QueueFade(fTime, 1.0f, 250.0f);
 			
+			ResetDiceLandedSurfaceCounter();
 			int loopBoundary = lockedDiceStorage.Size();
 			for (int i = 0; i < loopBoundary; i++)
 			{
 				lockedDiceStorage.At(i).QueueFadeLocked(fTime, 1.0f, 250.0f);
+				diceLandedSurfaceCounter[lockedDiceStorage.At(i).number]++;
 			}
 			
 			// Instance audio element
@@ -334,9 +336,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
 				}
 				int randomOrientation = UnityEngine.Random.Range(0, 3);
 				
-				// The counter builds up across the rolls of a round and is reset only when the
-				// back-to-back round starts. FindGreatestMatchedDiceSurface therefore sees held
-				// dice from earlier rolls together with the new ones.
+				// The counter is rebuilt each roll from the held dice and the new faces.
+				// FindGreatestMatchedDiceSurface therefore sees held dice from earlier rolls
+				// together with the new ones.
 				diceLandedSurfaceCounter[rollOfDie]++;
 				die.SetNumberAndOrientation(rollOfDie, randomOrientation);
 				die.SetMidPosition(diceStartPosition, landingRectangleList.At(i));
