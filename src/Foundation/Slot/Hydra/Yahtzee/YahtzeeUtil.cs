@@ -63,10 +63,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
             {
                 if (m_iBetPerLine < HydraUtil.CENTS_IN_A_DOLLAR)
                 {
-                    return HydraUtil.GetFormattedFromCents((long)money, true, true, true);
+                    return HydraUtil.GetFormattedFromCents(number, true, true, true);
                 }
 
-                return HydraUtil.GetFormattedFromCents((long)money, true, true, false);
+                return HydraUtil.GetFormattedFromCents(number, true, true, false);
             }
 
             return stringMoney;
