@@ -110,7 +110,12 @@ namespace RENNOTIA.Foundation.Slot
       if (AutoSpinsRemaining > 0 || AutoSpinsRemaining == -1) {
         VetoResult result = SlotEventDispatcher.VetoableBroadcast(new SlotEventRequestRepeatBetExternal());
         if (result != VetoResult.DENIED) {
-          if (AutoSpinsRemaining != -1) { AutoSpinsRemaining--; }
+          if (AutoSpinsRemaining != -1) {
+            AutoSpinsRemaining--;
+            if (AutoSpinsRemaining == 0) {
+              IsAutoSpinning = false;
+            }
+          }
 
           AutoSpinTriggered();
         }
