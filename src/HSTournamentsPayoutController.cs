@@ -31,10 +31,12 @@ public class HSTournamentsPayoutController : MonoBehaviour
 	private float               mUpdateProgress;
 	private long                mDisplayedPayout;
 	private long                mTotalPayout;
+	private Coroutine           mPayoutRoutine;
 	
 	public void SetPayout(long aPayout, bool aIsAutoTrigger)
 	{
-		StopCoroutine(UpdatePayout());
+		if (mPayoutRoutine != null)
+			StopCoroutine(mPayoutRoutine);
 
 		// The old target becomes the animation's start, so a new value counts from the last
 		// requested total rather than from the text currently shown.
@@ -62,7 +64,7 @@ public class HSTournamentsPayoutController : MonoBehaviour
 		if (OnStart != null)
 			OnStart.Invoke();
 
-		StartCoroutine(UpdatePayout());
+		mPayoutRoutine = StartCoroutine(UpdatePayout());
 	}
 
 	IEnumerator UpdatePayout()
