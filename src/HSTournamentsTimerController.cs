@@ -36,6 +36,7 @@ public class HSTournamentsTimerController : MonoBehaviour
 		}
 		else if(mTime <= 0)
 		{
+			CancelInvoke();
 			TimerEnded.Invoke ();
 		}
 	}
