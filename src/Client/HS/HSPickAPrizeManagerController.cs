@@ -263,10 +263,12 @@ namespace RENNOTIA.Client.HS
 		/// <param name="instance">Instance.</param>
 		private void CheckForBadDataAndRestore(KeyValuePair<string, HSPickAPrizeInstanceModel> instance)
 		{
-			// Runs when there is a named winner with a positive payout, or when a spin was lost.
-			if((instance.Value.LastWinnerName != null && instance.Value.LastWinnerName != string.Empty && instance.Value.LastWinnerPayout > 0) || (instance.Value.SpinResult != null && !instance.Value.SpinResult.Won))
+			// Runs when there is a named winner with a positive payout, or when a spin was lost;
+			// only a winner shows a slider.
+			bool bWinner = instance.Value.LastWinnerName != null && instance.Value.LastWinnerName != string.Empty && instance.Value.LastWinnerPayout > 0;
+			if(bWinner || (instance.Value.SpinResult != null && !instance.Value.SpinResult.Won))
 			{
-                if (!Client.VisibleConfigModel.HideJackpotSliders)
+                if (bWinner && !Client.VisibleConfigModel.HideJackpotSliders)
                 {
                     PickAPrizeSliderManager.ShowSlider(instance.Value.LastWinnerPayout, instance.Value.LastWinnerName);
                 }
