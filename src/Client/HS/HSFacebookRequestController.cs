@@ -419,6 +419,7 @@ namespace RENNOTIA.Client.HS
             // we may want to do that, if a sent gift does not show for someone we sent too.
             List<string> friendIDs = Client.FacebookService.GetAlreadyRequestedIds();
             int removedCount = 0;
+            int remainingSelected = 0;
             for (int x = 0; x < gfclist.Count; x++)
             {
                 HSGiftFriendController controller = gfclist[x];
@@ -431,10 +432,14 @@ namespace RENNOTIA.Client.HS
                     controller.DestoryGameObject();
                     removedCount++;
                 }
+                else if(controller.IsSelected)
+                {
+                    remainingSelected++;
+                }
             }
-            // All selections are reset after a send, whether or not tiles were removed. The button
-            // label goes back to "request all".
-            FriendsSelected = 0;
+            // The count is rebuilt from the tiles that remain selected, and the button label
+            // follows it.
+            FriendsSelected = remainingSelected;
             CheckFriendsSelected();
 
             // Tiles left is starting minus removed. For example, 5 tiles with 5 removed gives 0,

@@ -416,6 +416,7 @@ namespace RENNOTIA.Client.HS
 			List<string> giftedFriends = Client.FacebookService.GetAlreadyGiftedIds();
 			
 			int numSent = 0;
+			int remainingSelected = 0;
             for(int i = 0; i < friendControllers.Count; i++)
             {
                 HSGiftFriendController friendController = friendControllers[i];
@@ -426,10 +427,14 @@ namespace RENNOTIA.Client.HS
                     friendController.DestoryGameObject();
                     numSent++;
                 }
+                else if(friendController.IsSelected)
+                {
+                    remainingSelected++;
+                }
             }
 
-			// The gifted rows are gone, so the selection count starts over.
-			FriendsSelected = 0; // User just sent gifts, reset count
+			// The gifted rows are gone, so the count is rebuilt from the rows that remain selected.
+			FriendsSelected = remainingSelected;
 			CheckFriendsSelected();
 			
             count -= numSent;
