@@ -194,10 +194,11 @@ namespace RENNOTIA.Client.HS
 
             //Start at top of list
             m_scrollBar.value = 0;
-            // Zero gifts hides the badge. Because it is never turned back on here or in
-            // UpdateNotificationText, later gifts need some other code to show it again.
+            // Zero gifts hides the badge, and later gifts show it again here or in
+            // UpdateNotificationText.
             if (Client.FacebookService.GetGiftsToCollectCount() > 0)
             {
+                Notifications.SetActive(true);
                 Notifications.GetComponentInChildren<Text>().text = Client.FacebookService.GetGiftsToCollectCount().ToString();
             }
             else
@@ -280,7 +281,7 @@ namespace RENNOTIA.Client.HS
 
             };
 
-            HSGiftFriendController[] friendControllers = m_friends.GetComponentsInChildren<HSGiftFriendController>();
+            HSGiftFriendController[] friendControllers = m_friends.GetComponentsInChildren<HSGiftFriendController>(true);
             sendRequestFriendIds = new List<string>();
             int requestCount = 0;
 
@@ -290,7 +291,7 @@ namespace RENNOTIA.Client.HS
                 // Selected tiles are always added. Only unselected ones under send-all count
                 // against requestSendCountMax. For example, with 80 friends and a cap of 50, only
                 // the first 50 tiles are sent.
-                if(friendControllers[i].IsSelected || (sendAll && requestCount < requestSendCountMax))
+                if(friendControllers[i].IsSelected || (sendAll && friendControllers[i].gameObject.activeSelf && requestCount < requestSendCountMax))
                 {
                     sendRequestFriendIds.Add(friendControllers[i].FriendID);
                     requestCount++;
@@ -307,6 +308,7 @@ namespace RENNOTIA.Client.HS
         {
             if (Client.FacebookService.GetGiftsToCollectCount() > 0)
             {
+                Notifications.SetActive(true);
                 Notifications.GetComponentInChildren<Text>().text = Client.FacebookService.GetGiftsToCollectCount().ToString();
             }
             else
