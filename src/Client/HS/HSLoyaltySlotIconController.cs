@@ -96,7 +96,7 @@ namespace RENNOTIA.Client.HS
 			// so if several statuses list the slot, the last match wins.
 			foreach(var kvp in Client.LoyaltyPlayerInfoModel.Value.loyaltyConfigModel.loyaltyStatusesModel)
 			{
-				for(int i = 0; i < kvp.Value.slotsUnlocked.Length; i++)
+				for(int i = 0; i < (kvp.Value.slotsUnlocked?.Length ?? 0); i++)
 				{
 					if(SlotData.Id == kvp.Value.slotsUnlocked[i])
 					{

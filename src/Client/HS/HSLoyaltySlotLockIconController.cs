@@ -40,7 +40,7 @@ namespace RENNOTIA.Client.HS
 			// authored.
 			foreach(var kvp in Client.LoyaltyPlayerInfoModel.Value.loyaltyConfigModel.loyaltyStatusesModel)
 			{
-				for(int i = 0; i < kvp.Value.slotsUnlocked.Length; i++)
+				for(int i = 0; i < (kvp.Value.slotsUnlocked?.Length ?? 0); i++)
 				{
 					if(ID == kvp.Value.slotsUnlocked[i])
 					{
