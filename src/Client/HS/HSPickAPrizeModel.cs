@@ -81,7 +81,7 @@ namespace RENNOTIA.Client.HS
         { }
 
         /// <summary>
-        /// This throws if the source's PrizeMultipliers is null. The copy gets its own list.
+        /// The copy gets its own list, or none when the source has none.
         /// </summary>
         public HSPickAPrizeSpinResultModel(HSPickAPrizeSpinResultModel cpy)
 		{
@@ -92,7 +92,7 @@ namespace RENNOTIA.Client.HS
             PrizeIndex = cpy.PrizeIndex;
             WinningMultiplier = cpy.WinningMultiplier;
             // The list is copied so later changes to the source list do not reach this result.
-            PrizeMultipliers = new List<int>(cpy.PrizeMultipliers);
+            PrizeMultipliers = cpy.PrizeMultipliers != null ? new List<int>(cpy.PrizeMultipliers) : null;
 		}
 
         [JsonProperty("won")]
