@@ -399,7 +399,7 @@ namespace RENNOTIA.Client.HS
             }
 
             //50% to 75% progress
-            if (m_oldLevelPercentage < 0.51f && LevelPercentage >= 0.51f && LevelPercentage < 0.76f)
+            if ((m_oldLevelPercentage < 0.51f || m_oldLevelPercentage >= 0.76f) && LevelPercentage >= 0.51f && LevelPercentage < 0.76f)
             {
                 curFuse = FuseSize.Medium;
                 if (Client.SettingsModel.SpecialFX && Fuses.Length > 0)
