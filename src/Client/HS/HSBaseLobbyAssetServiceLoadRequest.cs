@@ -86,10 +86,14 @@ namespace RENNOTIA.Client.HS
                             continue;
                         }
                         // icon.Key is parsed as an integer and used to index the layout's size
-                        // list. A key that is not a number, or that is out of range, throws while
-                        // enumerating.
+                        // list. A key that is not a number throws while enumerating; a key past
+                        // the list loads no icon.
                         foreach (var icon in page.Value.SlotIcons)
                         {
+                            if (Int32.Parse(icon.Key) >= iconTypeList.Length)
+                            {
+                                continue;
+                            }
                             if (icon.Value.Type == "game")
                             {
                                 HSSlotData slotData = null;

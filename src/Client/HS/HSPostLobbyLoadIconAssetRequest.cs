@@ -57,14 +57,18 @@ namespace RENNOTIA.Client.HS
 
                         foreach (var icon in page.Value.SlotIcons)
                         {
+                            // A key past iconTypeList loads no icon.
+                            if (int.Parse(icon.Key) >= iconTypeList.Length)
+                            {
+                                continue;
+                            }
                             if (icon.Value.Type == "game")
                             {
                                 HSSlotData slotData = null;
                                 if (Client.gameListClient.TryGetValue(icon.Value.Id, out slotData))
                                 {
                                     SGAssetManifest manifestAsset = null;
-                                    // int.Parse throws on a non-numeric icon key, and the index
-                                    // must lie inside iconTypeList.
+                                    // int.Parse throws on a non-numeric icon key.
                                     if (((ISGClient)Client).Assets.Manifest.ClientAssets.TryGetValue(slotData.ShortName + iconTypeList[int.Parse(icon.Key)], out manifestAsset))
                                     {
                                         if (!((ISGClient)Client).Assets.IsLoaded(slotData.ShortName + iconTypeList[int.Parse(icon.Key)]))
