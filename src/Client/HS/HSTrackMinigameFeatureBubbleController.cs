@@ -293,12 +293,12 @@ namespace RENNOTIA.Client.HS
 
 		public void InvokeCurrentCheckpointPctUpdated()
 		{
-			OnCurrentCheckpointPctUpdated.Invoke(Minigame.CurrentCheckpointPct);
+			OnCurrentCheckpointPctUpdated.Invoke(currMinigameModel.CurrentCheckpointPct);
 		}
 
 		public void InvokeMostCurrentCheckpointPctUpdated()
 		{
-			OnCurrentCheckpointPctUpdated.Invoke(currMinigameModel.CurrentCheckpointPct);
+			OnCurrentCheckpointPctUpdated.Invoke(Minigame.CurrentCheckpointPct);
 		}
 
 		public void InvokeCurrentCheckpointPctRatioUpdated()
