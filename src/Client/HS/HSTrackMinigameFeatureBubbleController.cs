@@ -332,7 +332,7 @@ namespace RENNOTIA.Client.HS
 
 		public void InvokeMostCurrentCheckpointPrizeBalance()
 		{
-			OnCurrentCheckpointPrizeBalance.Invoke (Minigame.RewardData[Minigame.CurrentCheckpoint]);
+			OnMostCurrentCheckpointPrizeBalance.Invoke (Minigame.RewardData[Minigame.CurrentCheckpoint]);
 		}
 
 		public void InvokeMinigamesCompletedUpdated()
