@@ -127,11 +127,10 @@ namespace RENNOTIA.Client.HS
     {
       if (SlotData == null)
         yield break;
+      // Set before the wait, so HandleOnClick ignores another click during the animation delay.
+      Client.HSPlayer.playerLoadingSlotGame = true;
       // delay so the LaunchType has time to animate
       yield return new WaitForSeconds(SelectedAnimationPlayTime);
-      // Set only after the wait, so HandleOnClick can still accept another click during the
-      // animation delay and start a second coroutine.
-      Client.HSPlayer.playerLoadingSlotGame = true;
       // The serialized event instance is reused and mutated for each load, so loadSlotGameEvent
       // must be assigned in the editor.
       loadSlotGameEvent.slotId = SlotData.Id;

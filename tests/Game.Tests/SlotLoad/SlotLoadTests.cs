@@ -62,7 +62,11 @@ namespace Game.Tests.SlotLoad
 			Resources.RootPath = own;
 			EnterLobby();
 			List<string> percents = new List<string>();
+			int loads = 0;
+			Client.Add<HSLoadSlotGameEvent>(e => loads++);
 
+			Press(Icon(1).gameObject);
+			// A second tap during the icon's selected animation loads nothing more.
 			Press(Icon(1).gameObject);
 			TickUntil(() =>
 			{
@@ -76,6 +80,7 @@ namespace Game.Tests.SlotLoad
 			Assert.Equal(1, Client.Slots.Interface.Info.ID);
 			Assert.Null(Object.FindObjectOfType<HSBaseLobbyController>());
 			Assert.Equal(1, ServerCalls("HSGameLoadServerRequest"));
+			Assert.Equal(1, loads);
 			Assert.True(percents.Count > 2 && percents.Last() == "100%", string.Join(" ", percents));
 			// The player's credits and bets: 25 lines at the lowest denomination.
 			Assert.Equal(StandIns.Players.StartCredits, Client.Slots.Interface.Bankroll);
