@@ -116,9 +116,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.TempleOfTheMayans
 				}
 
 				PhantomWeightTable pWeightTable = GetWeightTable(sReelWeightTable);
-				// Wild tables wrap by item count and non-wild tables by total weight. Either sum
-				// must be non-zero, or the modulo throws.
-				int iSum = bWild ? pWeightTable.GetNumberOfItems() : pWeightTable.GetTotalWeight();
+				// Both tables wrap by item count, one item per stop of the strip. The count must
+				// be non-zero, or the modulo throws.
+				int iSum = pWeightTable.GetNumberOfItems();
 
 				// With iRand at -1, this shifts the picked ID back one stop and wraps. For
 				// example, ID 0 with a sum of 10 gives (0 - 1 + 10) % 10 = 9.
