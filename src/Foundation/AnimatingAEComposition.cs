@@ -907,9 +907,9 @@ namespace RENNOTIA.Foundation
         {
             if ((iReplacementID > -1) && iReplacementID < layers.Length)
             {
-                // Clears the layer's replacement sprite. Indices are range-checked, but the layers
-                // array and entries are used as they are.
-                layers[iReplacementID].SetReplacementSprite(null);
+                // Shows the given sprite in place of the layer. Indices are range-checked, but the
+                // layers array and entries are used as they are.
+                layers[iReplacementID].SetReplacementHydraSprite(pSprite);
             }
             else
             {
