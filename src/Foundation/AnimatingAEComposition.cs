@@ -984,10 +984,10 @@ namespace RENNOTIA.Foundation
         // ==========================================================
         public IAsset CloneAsset(AssetPool pPool)
         {
-            // The owning pool is recorded on this instance. The returned clone is a separate
-            // object with no owning pool set.
-            assetPool_OwningPool = pPool;
-            return this.Clone() as AnimatingAEComposition;
+            // The owning pool is recorded on the clone, which the pool hands out and takes back.
+            AnimatingAEComposition pClone = this.Clone() as AnimatingAEComposition;
+            pClone.assetPool_OwningPool = pPool;
+            return pClone;
         }
         
         // ==========================================================
