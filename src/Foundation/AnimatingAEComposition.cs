@@ -249,9 +249,10 @@ namespace RENNOTIA.Foundation
             {
                 if (bClipRectIsRelative)
                 {
-                    // A relative clip is centred on the draw position and scaled by the transform.
-                    // This path needs a non-null transform, while the parameterless Draw passes
-                    // null.
+                    // A relative clip is centred on the draw position and scaled by the transform;
+                    // without one (the parameterless Draw passes null) it draws unscaled.
+                    if (transform == null)
+                        transform = new RenderTransform();
                     PhantomRect r1 = PhantomUtil.CreateRectFromCenterCoord(xMid, yMid,
                                                                          relativeClipRect.w * transform.globalScale * transform.xScale, 
                                                                          relativeClipRect.h * transform.globalScale * transform.yScale);
