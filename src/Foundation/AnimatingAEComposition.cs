@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 using System.Xml;
 using RENNOTIA.Foundation.Slot;
 
@@ -457,9 +458,9 @@ namespace RENNOTIA.Foundation
                         {
                             if (reader.Name == "Composition")
                             {
-                                fScreenWidth = (float)Convert.ToDouble(reader.GetAttribute("width"));
-                                fScreenHeight = (float)Convert.ToDouble(reader.GetAttribute("height"));
-                                fps = (float)Convert.ToDouble(reader.GetAttribute("fps"));
+                                fScreenWidth = (float)Convert.ToDouble(reader.GetAttribute("width"), CultureInfo.InvariantCulture);
+                                fScreenHeight = (float)Convert.ToDouble(reader.GetAttribute("height"), CultureInfo.InvariantCulture);
+                                fps = (float)Convert.ToDouble(reader.GetAttribute("fps"), CultureInfo.InvariantCulture);
 
                                 currLayerIntArray1 = -1;
                             }
@@ -477,8 +478,8 @@ namespace RENNOTIA.Foundation
                                     currFrameIntArray1 = -1;
                                 }
                                 
-                                float layerWidth = (float)Convert.ToDouble(reader.GetAttribute("width"));
-                                float layerHeight = (float)Convert.ToDouble(reader.GetAttribute("height"));
+                                float layerWidth = (float)Convert.ToDouble(reader.GetAttribute("width"), CultureInfo.InvariantCulture);
+                                float layerHeight = (float)Convert.ToDouble(reader.GetAttribute("height"), CultureInfo.InvariantCulture);
 
                                 // Layer size is stored as a fraction of the composition size. The
                                 // Composition element must therefore come before any Layer, or
@@ -515,12 +516,12 @@ namespace RENNOTIA.Foundation
                                 else
                                     currFrameIntArray1++;
                                 
-                                info = new PhantomAfterEffectsFrameInfo(float.Parse(reader.GetAttribute("xPos")),
-                                                   float.Parse(reader.GetAttribute("yPos")),
-                                                   float.Parse(reader.GetAttribute("xScale")),
-                                                   float.Parse(reader.GetAttribute("yScale")),
-                                                   float.Parse(reader.GetAttribute("rotation")),
-                                                   float.Parse(reader.GetAttribute("opacity")));
+                                info = new PhantomAfterEffectsFrameInfo(float.Parse(reader.GetAttribute("xPos"), CultureInfo.InvariantCulture),
+                                                   float.Parse(reader.GetAttribute("yPos"), CultureInfo.InvariantCulture),
+                                                   float.Parse(reader.GetAttribute("xScale"), CultureInfo.InvariantCulture),
+                                                   float.Parse(reader.GetAttribute("yScale"), CultureInfo.InvariantCulture),
+                                                   float.Parse(reader.GetAttribute("rotation"), CultureInfo.InvariantCulture),
+                                                   float.Parse(reader.GetAttribute("opacity"), CultureInfo.InvariantCulture));
                                 
                                 // A frame equal to the one before it reuses that same instance
                                 // rather than a new one. Index 0 always keeps its own instance, so
@@ -550,10 +551,10 @@ namespace RENNOTIA.Foundation
                                 Int32 int_tileHeight = Convert.ToInt32(reader.GetAttribute("tileHeight"));
                                 // Draw size is normalised by the composition size, while the tile
                                 // and texture sizes are passed through unchanged in pixels.
-                                Single int_drawWidth = (Single)Convert.ToDouble(reader.GetAttribute("drawWidth")) / fScreenWidth;
-                                Single int_drawHeight = (Single)Convert.ToDouble(reader.GetAttribute("drawHeight")) / fScreenHeight;
-                                Single int_textureWidth = (Single)Convert.ToDouble(reader.GetAttribute("textureWidth"));
-                                Single int_textureHeight = (Single)Convert.ToDouble(reader.GetAttribute("textureHeight"));
+                                Single int_drawWidth = (Single)Convert.ToDouble(reader.GetAttribute("drawWidth"), CultureInfo.InvariantCulture) / fScreenWidth;
+                                Single int_drawHeight = (Single)Convert.ToDouble(reader.GetAttribute("drawHeight"), CultureInfo.InvariantCulture) / fScreenHeight;
+                                Single int_textureWidth = (Single)Convert.ToDouble(reader.GetAttribute("textureWidth"), CultureInfo.InvariantCulture);
+                                Single int_textureHeight = (Single)Convert.ToDouble(reader.GetAttribute("textureHeight"), CultureInfo.InvariantCulture);
                                 Int32 int_imageCount = Convert.ToInt32(reader.GetAttribute("imageCount"));
                                 Int32 int_columns = Convert.ToInt32(reader.GetAttribute("columns"));
                                 Int32 int_rows = Convert.ToInt32(reader.GetAttribute("rows"));
@@ -569,10 +570,10 @@ namespace RENNOTIA.Foundation
                             {
                                 bIsUsingClipRect = true;
                                 
-                                float width = (float)Convert.ToDouble(reader.GetAttribute("width"));
-                                float height = (float)Convert.ToDouble(reader.GetAttribute("height"));
-                                float xPos = (float)Convert.ToDouble(reader.GetAttribute("xPos"));
-                                float yPos = (float)Convert.ToDouble(reader.GetAttribute("yPos"));
+                                float width = (float)Convert.ToDouble(reader.GetAttribute("width"), CultureInfo.InvariantCulture);
+                                float height = (float)Convert.ToDouble(reader.GetAttribute("height"), CultureInfo.InvariantCulture);
+                                float xPos = (float)Convert.ToDouble(reader.GetAttribute("xPos"), CultureInfo.InvariantCulture);
+                                float yPos = (float)Convert.ToDouble(reader.GetAttribute("yPos"), CultureInfo.InvariantCulture);
 
                                 // Only width and height are divided by the composition size, so
                                 // xPos and yPos must already be normalised centre coordinates.
@@ -702,8 +703,8 @@ namespace RENNOTIA.Foundation
 
             foreach (String[] strArray in listOfMaskVerticeStrings)
             {
-                float coordX = (float)Convert.ToDouble(strArray[0]);
-                float coordY = (float)Convert.ToDouble(strArray[1]);
+                float coordX = (float)Convert.ToDouble(strArray[0], CultureInfo.InvariantCulture);
+                float coordY = (float)Convert.ToDouble(strArray[1], CultureInfo.InvariantCulture);
 
                 // Coordinates become fractions of the composition size. For example, x 960 in a
                 // 1920-wide comp gives 0.5.
@@ -744,9 +745,9 @@ namespace RENNOTIA.Foundation
                         {
                             if (reader.Name == "Composition")
                             {
-                                fScreenWidth = (float)Convert.ToDouble(reader.GetAttribute("width"));
-                                fScreenHeight = (float)Convert.ToDouble(reader.GetAttribute("height"));
-                                fps = (float)Convert.ToDouble(reader.GetAttribute("fps"));
+                                fScreenWidth = (float)Convert.ToDouble(reader.GetAttribute("width"), CultureInfo.InvariantCulture);
+                                fScreenHeight = (float)Convert.ToDouble(reader.GetAttribute("height"), CultureInfo.InvariantCulture);
+                                fps = (float)Convert.ToDouble(reader.GetAttribute("fps"), CultureInfo.InvariantCulture);
 
                                 currLayerIntArray1 = -1;
                             }
@@ -773,8 +774,8 @@ namespace RENNOTIA.Foundation
                                 if (reader.GetAttribute("maskVertices") != null)
                                     SetupLayerAnchorMask(layers[currLayerIntArray1], reader.GetAttribute("maskVertices"));
 
-                                Single drawWidth = (float)Convert.ToDouble(reader.GetAttribute("width"));
-                                Single drawHeight = (float)Convert.ToDouble(reader.GetAttribute("height"));
+                                Single drawWidth = (float)Convert.ToDouble(reader.GetAttribute("width"), CultureInfo.InvariantCulture);
+                                Single drawHeight = (float)Convert.ToDouble(reader.GetAttribute("height"), CultureInfo.InvariantCulture);
 
                                 // Normalised the same way as the non-JSON load, as a fraction of
                                 // the composition size.
@@ -794,12 +795,12 @@ namespace RENNOTIA.Foundation
                                 else
                                     currFrameIntArray1++;
                                 
-                                info = new PhantomAfterEffectsFrameInfo(float.Parse(reader.GetAttribute("xPos")),
-                                                   float.Parse(reader.GetAttribute("yPos")),
-                                                   float.Parse(reader.GetAttribute("xScale")),
-                                                   float.Parse(reader.GetAttribute("yScale")),
-                                                   float.Parse(reader.GetAttribute("rotation")),
-                                                   float.Parse(reader.GetAttribute("opacity")) );
+                                info = new PhantomAfterEffectsFrameInfo(float.Parse(reader.GetAttribute("xPos"), CultureInfo.InvariantCulture),
+                                                   float.Parse(reader.GetAttribute("yPos"), CultureInfo.InvariantCulture),
+                                                   float.Parse(reader.GetAttribute("xScale"), CultureInfo.InvariantCulture),
+                                                   float.Parse(reader.GetAttribute("yScale"), CultureInfo.InvariantCulture),
+                                                   float.Parse(reader.GetAttribute("rotation"), CultureInfo.InvariantCulture),
+                                                   float.Parse(reader.GetAttribute("opacity"), CultureInfo.InvariantCulture) );
                                 
                                 if (currFrameIntArray1 != 0 && info.IsIdentical(previousFrame))
                                 {
@@ -821,8 +822,8 @@ namespace RENNOTIA.Foundation
                                 }
                                 
                                 String str_name = reader.GetAttribute("name");
-                                Single int_drawWidth = (Single)Convert.ToDouble(reader.GetAttribute("drawWidth")) / fScreenWidth;
-                                Single int_drawHeight = (Single)Convert.ToDouble(reader.GetAttribute("drawHeight")) / fScreenHeight;
+                                Single int_drawWidth = (Single)Convert.ToDouble(reader.GetAttribute("drawWidth"), CultureInfo.InvariantCulture) / fScreenWidth;
+                                Single int_drawHeight = (Single)Convert.ToDouble(reader.GetAttribute("drawHeight"), CultureInfo.InvariantCulture) / fScreenHeight;
                                 Boolean bool_loops = Convert.ToBoolean(reader.GetAttribute("loops"));
                                 Boolean bool_hold = Convert.ToBoolean(reader.GetAttribute("hold"));
                                                               
@@ -832,10 +833,10 @@ namespace RENNOTIA.Foundation
                             {
                                 bIsUsingClipRect = true;
                                 
-                                float width = (float)Convert.ToDouble(reader.GetAttribute("width"));
-                                float height = (float)Convert.ToDouble(reader.GetAttribute("height"));
-                                float xPos = (float)Convert.ToDouble(reader.GetAttribute("xPos"));
-                                float yPos = (float)Convert.ToDouble(reader.GetAttribute("yPos"));
+                                float width = (float)Convert.ToDouble(reader.GetAttribute("width"), CultureInfo.InvariantCulture);
+                                float height = (float)Convert.ToDouble(reader.GetAttribute("height"), CultureInfo.InvariantCulture);
+                                float xPos = (float)Convert.ToDouble(reader.GetAttribute("xPos"), CultureInfo.InvariantCulture);
+                                float yPos = (float)Convert.ToDouble(reader.GetAttribute("yPos"), CultureInfo.InvariantCulture);
 
                                 width /= fScreenWidth;
                                 height /= fScreenHeight;
