@@ -5,7 +5,7 @@ using System;
 public class HSTournamentsTimerController : MonoBehaviour
 {
 	public Text                 m_TimerTitle;
-	public string               m_TimeFormat        = "{0:D2}:{1:D2}";
+	public string               m_TimeFormat        = "{2:D2}:{0:D2}:{1:D2}";
 	public string               m_TimeFormatDays    = "{0} day{1} {2:D2} hrs";
 	public Text                 m_TimerValueText;
 

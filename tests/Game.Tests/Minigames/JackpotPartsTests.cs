@@ -110,7 +110,7 @@ namespace Game.Tests.Minigames
 			Tap("SlotDashboard/HomeButton");
 			TickUntil(() => Live("QuickFirePopup") != null);
 			PlayerLoop.Run(10, 1f / 60f);
-			Assert.Matches("^09:5[0-9]$", TextOf("QuickFirePopup/Timer/Value"));
+			Assert.Matches("^00:09:5[0-9]$", TextOf("QuickFirePopup/Timer/Value"));
 			Tap("QuickFirePopup/CloseButton");
 			TickUntil(() => Live("QuickFirePopup") == null && InLobby());
 

@@ -102,7 +102,7 @@ namespace Game.Tests.Tournaments
 			Assert.Equal("1  PLAYER", TextOf("HSTournamentsPanel/Info"));
 			Assert.Equal("#1", TextOf("HSTournamentsPanel/Position"));
 			Assert.Equal("5,000", TextOf("HSTournamentsPanel/Prize"));
-			Assert.Matches("^\\d\\d:\\d\\d$", TextOf("HSTournamentsPanel/Timer/Value"));
+			Assert.Matches("^\\d\\d:[0-5]\\d:[0-5]\\d$", TextOf("HSTournamentsPanel/Timer/Value"));
 			Assert.Equal("#1", TextOf("HSTournamentsPanel/Items/Item0/Rank"));
 			Assert.Equal("50", TextOf("HSTournamentsPanel/Items/Item0/Score"));
 
